@@ -1,0 +1,163 @@
+using UnityEngine;
+using Evolution.Services;
+using Evolution.Observer;
+using UnityEngine.Purchasing;
+using Firebase.Analytics;
+
+public class AnalyticsManager : MonoBehaviour
+{
+    /// <summary>
+    /// These booster event names are public fields and can be reassigned, so read the value at the
+    /// point where the event is logged.
+    /// </summary>
+    public static string BOOSTER_PURCHASED_EPIC = "booster_purchased_epic";
+    public static string BOOSTER_PURCHASED_EPIC_Q = "booster_purchased_epic_q";
+    public static string BOOSTER_PURCHASED_COMMON = "booster_purchased_common";
+    public static string BOOSTER_PURCHASED_COMMON_Q = "booster_purchased_common_q";
+    public static string BOOSTER_OPENED_EPIC = "booster_opened_epic";
+    public static string BOOSTER_OPENED_COMMON = "booster_opened_common";
+
+    /// <summary>
+    /// Every logging helper in this class has an empty body, so calls to it send nothing.
+    /// </summary>
+    public class Log
+    {
+        public static void LevelReached(int lvl, float timePlayed)
+        {
+        }
+
+        public static void WorldReached(int worldNum, float timePlayed)
+        {
+        }
+
+        public static void WorldReset(int worldResets, int goldDNA, int goldDNAActive)
+        {
+        }
+
+        public static void CheatActivated()
+        {
+        }
+
+        public static void CheatUsed()
+        {
+        }
+
+        public static void Payment(string transactionID, string bundle_id, float price, string bundle_name, string currencyISOCode, Product product = null)
+        {
+        }
+
+        public static void FBLoginTry()
+        {
+        }
+
+        public static void FBLoginSuccess()
+        {
+        }
+
+        public static void GemsSpend(string purchaseName, int purchasePrice)
+        {
+        }
+    }
+
+    public struct PlayerProperties
+    {
+        public bool isFBLogged;
+        public int playerLevel;
+        public int gemsFree;
+        public int gemsPurchased;
+        public float timePlayed;
+        public int worldResets;
+        public int goldDNA;
+        public int goldDNAActive;
+        public int sessionsNumber;        
+        public int daysPlayed;
+        public string installDate;        
+        public int purchaseLevel;
+    }
+
+    public static AnalyticsManager instance;
+
+    public FirebaseAnalytics firebaseAnalytics;
+    public AppsFlyerAnalytics appsflyerAnalytics;
+    public FacebookManager fbAnalytics;
+    public MrgsAnalytics mrgsAnalytics;
+    public PlayerProperties playerProperties;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    /// <summary>
+    /// Start reads Game.instance.player, so the player model must already exist by the time this
+    /// runs.
+    /// </summary>
+    void Start()
+    {
+        // подготовка инфо о плеере для аналитики
+        PreparePlayerProperties();
+    }
+
+    public void LogEvent(string name)
+    {       
+        Firebase.Analytics.FirebaseAnalytics.LogEvent(name);
+    }
+
+    public void LogEvent(string inName, Parameter[] inParameters)
+    {
+        Firebase.Analytics.FirebaseAnalytics.LogEvent(inName, inParameters);
+    }
+
+    public void LogEvent(string name, int parameterValue)
+    {
+        // The parameter name is derived from the event name, so "x" is sent with a parameter
+        // called "x_1".
+        Firebase.Analytics.FirebaseAnalytics.LogEvent(name, new Firebase.Analytics.Parameter(name + "_1", parameterValue));       
+    }
+
+    public void LogEvent(string name, string parameterName, string parameterValue)
+    {
+        Firebase.Analytics.FirebaseAnalytics.LogEvent(name, new Firebase.Analytics.Parameter(parameterName, parameterValue));
+    }
+
+    public void LogEvent(string name, string parameterName, int parameterValue)
+    {
+        Firebase.Analytics.FirebaseAnalytics.LogEvent(name, new Firebase.Analytics.Parameter(parameterName, parameterValue));
+    }    
+
+    /// <summary>
+    /// Подготовка данных об игроке (вызывать один раз на сессию - После старта игры))
+    /// </summary>
+    private void PreparePlayerProperties()
+    {        
+        Evolution.DTO.Player playerModel = Game.instance.player.GetPlayerModel();
+
+        // is user logged with FB
+        if (playerModel.isFBLogged)
+        {                
+            playerProperties.isFBLogged = true;
+        }
+        else
+        {   
+            playerProperties.isFBLogged = false;
+        }
+
+        playerProperties.playerLevel = playerModel.level;
+        playerProperties.gemsFree = playerModel.gems;
+        // Purchased gems come from the profile statistics, while free gems are the player's
+        // current gems.
+        playerProperties.gemsPurchased = playerModel.profile.statistic.totalGemsPurchased;
+
+        // The total game time is truncated to whole seconds, then stored back in a float.
+        playerProperties.timePlayed = (int)playerModel.profile.statistic.totalGameTime;
+
+        playerProperties.worldResets = playerModel.profile.statistic.totalWorldResets;
+        playerProperties.goldDNA = playerModel.dna;
+        playerProperties.goldDNAActive = playerModel.dna_multiplier;
+        playerProperties.sessionsNumber = playerModel.profile.statistic.sessionsNumber;
+        playerProperties.daysPlayed = playerModel.profile.statistic.daysPlayed;
+
+        playerProperties.installDate = playerModel.profile.created;
+        playerProperties.purchaseLevel = playerModel.profile.purchaseLevel;
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to UIBonusBoost; it exists so the coin boost has its own type.
+/// </summary>
+public class BonusCoinBoost : UIBonusBoost
+{
+}

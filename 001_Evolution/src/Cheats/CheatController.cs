@@ -1,0 +1,229 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Evolution.Bean;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+
+namespace Cheats
+{
+    /// <summary>
+    /// Developer console on an InputField: logs device details at start, collects debug commands by
+    /// reflection and runs the typed line as a command.
+    /// </summary>
+    public class CheatController : BeanMonoBehaviour
+    {
+        private void Start()
+        {
+            this.words = new List<string>();
+            this.inputField = base.GetComponent<InputField>();
+            // Requires a child named "Text" holding a Text component; its starting text becomes
+            // the first log entry.
+            this.outputText = this.inputField.transform.Find("Text").GetComponent<Text>();
+            this.inputField.onEndEdit.AddListener(new UnityAction<string>(this.OnEndEdit));
+            this.inputField.onValueChanged.AddListener(new UnityAction<string>(this.OnCalueChanged));
+            string s = this.outputText.text;
+            this.addToLog(s);
+            this.addToLog("OS: " + SystemInfo.operatingSystem);
+            this.addToLog("CPU: " + SystemInfo.processorType);
+            this.addToLog("GPU: " + SystemInfo.graphicsDeviceName);
+            this.addToLog("RAM: " + SystemInfo.systemMemorySize);
+            // Shader level divided by 10, so a level of 45 gives 4.5 and is reported as ES 3.0,
+            // while 40 gives exactly 4 and is reported as ES 2.0.
+            this.addToLog("SHADER: " + ((SystemInfo.graphicsShaderLevel / 10f > 4f) ? "OpenGL ES 3.0" : "OpenGL ES 2.0"));
+            this.addToLog("WIDTH: " + Screen.width.ToString());
+            this.addToLog("HEIGHT: " + Screen.height.ToString());
+            this.cheats = new Dictionary<string, object>();
+            // Only non-public instance methods marked with CheatCommand in this assembly are
+            // registered, keyed by lower-cased method name.
+            foreach (Type type in Assembly.GetExecutingAssembly().GetTypes())
+            {
+                foreach (MethodInfo methodInfo in type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
+                {
+                    string[] customDataArray = methodInfo.IsDefined(typeof(CheatCommand), true)
+                        ? new string[] { methodInfo.Name }
+                        : new string[0];
+                    foreach (string text3 in customDataArray)
+                    {
+                        // Names collide across types regardless of case, so Era.full and
+                        // Shuttle.full compete; the first one enumerated wins and later ones are
+                        // only logged.
+                        if (this.cheats.ContainsKey(text3.ToLower()))
+                        {
+                            Debug.Log(text3 + " already have definition!");
+                        }
+                        else
+                        {
+                            this.cheats.Add(text3.ToLower(), methodInfo);
+                        }
+                    }
+                }
+            }
+            // Stored with a null value and handled inside commandrun; registering a command method
+            // named help would make this Add throw.
+            this.cheats.Add("help", null);
+        }
+
+        [Il2CppDummyDll.AttributeAttribute(Name = "MailAttribute", RVA = "0x235DE8", Offset = "0x235DE8")]
+        private void addToLog(string inText)
+        {
+            // Newest entry goes first; the whole text is rebuilt on each call, so cost grows with
+            // log length, which is never trimmed.
+            this.words.Insert(0, inText + "\n");
+            this.outputText.text = "";
+            for (int i = 0; i < this.words.Count; i++)
+            {
+                Text text = this.outputText;
+                text.text += this.words[i];
+            }
+        }
+
+        private void OnEndEdit(string arg0)
+        {
+            // Echoes even empty input, so pressing enter on an empty field still adds a line.
+            this.addToLog(">" + arg0);
+            if (!string.IsNullOrEmpty(arg0))
+            {
+                string[] arg = arg0.Split(' ');
+                this.commandrun(arg);
+            }
+        }
+
+        private void OnCalueChanged(string arg0)
+        {
+            if (string.IsNullOrEmpty(arg0))
+            {
+                return;
+            }
+            // Only the first word is used for matching, and matching is a case-sensitive substring
+            // test against lower-case keys.
+            string text = this.inputField.text.Split(' ')[0];
+            string cheat = text;
+            string command = arg0 + "\n" + this.arrToStr(this.getStringCompare<string>((from s in this.cheats
+                where s.Key.Contains(text)
+                select s.Key).ToArray<string>(), (string s) => !s.Equals(cheat), (string s) => s));
+            // Once a space is typed, argument entry has begun and the suggestion text is left as
+            // it is.
+            if (this.inputField.text.Contains(" "))
+            {
+                return;
+            }
+            command = this.arrToStr(this.getStringCompare<MethodInfo>((from s in this.cheats
+                where s.Key.Contains(text)
+                select s.Value as MethodInfo).ToArray<MethodInfo>(), (MethodInfo info) => !info.Name.Equals(command), (MethodInfo info) =>
+                {
+                    ParameterInfo[] parameters = info.GetParameters();
+                    // Lists the type names of required parameters other than string and int;
+                    // optional, string and int parameters are left out of the hint.
+                    string[] props = parameters.Where((ParameterInfo parameter) => !(parameter.ParameterType == typeof(string)) && !(parameter.ParameterType == typeof(int)) && !parameter.IsOptional).Select((ParameterInfo parameter) => parameter.ParameterType.ToString()).ToArray<string>();
+                    string parStr = string.Join(" ", props);
+
+                    return info.Name + (string.IsNullOrEmpty(parStr) ? "" : (" " + parStr));
+                }));
+            if (this.inputField.text.Contains(" "))
+            {
+                return;
+            }
+            this.outputText.text = command;
+        }
+
+        private void commandrun(string[] inConsole)
+        {
+            // Dispatch is by the lower-cased first word; a name that matches no command does
+            // nothing.
+            string text = inConsole[0].ToLower();
+            if (
+                !(text == "help")
+            )
+            {
+                // A new instance of the declaring type is created for each call, so that type
+                // needs a public parameterless constructor and keeps no state between calls. The
+                // remaining words go in as one string array, so the method must take a single
+                // string[] parameter or Invoke throws.
+                if (this.cheats.ContainsKey(text))
+                {
+                    ((MethodInfo)this.cheats[text]).Invoke(Activator.CreateInstance((this.cheats[text] as MethodInfo).ReflectedType), new object[]
+                    {
+                        inConsole.Skip(1).ToArray<string>()
+                    });
+                    return;
+                }
+            }
+            else
+            {
+                this.commandHelp(inConsole.Skip(1).ToArray<string>());
+                return;
+            }
+        }
+
+        private void commandHelp(string[] inConsole)
+        {
+            // With no argument, help lists every key, one per line.
+            string text = this.arrToStr(this.cheats.Keys.ToArray<string>());
+            string referencedType;
+            try
+            {
+                // The lookup does not lower-case the argument, and a missing key or the help
+                // entry's null value sends it to the catch, leaving an empty type name.
+                referencedType = (this.cheats[inConsole[0]] as MethodInfo).ReflectedType.Name;
+            }
+            catch
+            {
+                referencedType = "";
+            }
+            this.addToLog(string.Join(" ", inConsole).Length > 0
+                          ? referencedType + "." + string.Join(" ", inConsole)
+                          : text);
+        }
+
+        private string[] getStringCompare<T>(T[] inArray, Predicate<T> inPredicate, Func<T, string> inGetString)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Each item is followed by a newline, including the last; an empty array gives an empty
+        /// string.
+        /// </summary>
+        private string arrToStr(string[] inArr)
+        {
+            string text = "";
+            foreach (string str in inArr)
+            {
+                text = text + str + "\n";
+            }
+            return text;
+        }
+
+        protected override void OnDisable()
+        {
+        }
+
+        protected override void OnEnable()
+        {
+        }
+
+        public CheatController()
+        {
+        }
+
+        [Il2CppDummyDll.TokenAttribute(Token = "0x4000674")]
+        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0xC")]
+        private InputField inputField;
+
+        [Il2CppDummyDll.TokenAttribute(Token = "0x4000675")]
+        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x10")]
+        private List<string> words;
+
+        [Il2CppDummyDll.TokenAttribute(Token = "0x4000676")]
+        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x14")]
+        public Text outputText;
+
+        [Il2CppDummyDll.TokenAttribute(Token = "0x4000677")]
+        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x18")]
+        private Dictionary<string, object> cheats;
+    }
+}

@@ -1,0 +1,17 @@
+using Core;
+using Evolution.Models;
+using Evolution.Observer;
+using Evolution.UI;
+using SPC_Lib;
+using UnityEngine;
+using Utils = Evolution.Utils.Utils;
+
+namespace Evolution.Managers
+{
+	/// <summary>
+	/// Generic single-argument setter; the other two delegates take a Mail or return an object.
+	/// </summary>
+	public delegate void SetterDelegate<T>(T obj);
+	public delegate void MyDelegate(Mail inMail);
+	public delegate object GetterDelegate();
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Evolution.Managers.Trophy {
+    [Serializable]
+    public struct TrophyStruct
+    {
+        public int level;
+
+        /// <summary>
+        /// Computed on every read through getValue. Reading it while the delegate is null throws.
+        /// </summary>
+        public int value => getValue();
+        public Func<int> getValue;
+    }
+}

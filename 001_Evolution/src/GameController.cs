@@ -1,0 +1,1710 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Evolution.Managers;
+using Evolution.Models;
+using Evolution.Services.Audio;
+using System;
+using Evolution.Bean;
+using System.Runtime.CompilerServices;
+using System.Linq;
+using Evolution.Utils;
+using Firebase.Analytics;
+using UnityEngine.UI;
+
+public partial class GameController : BeanMonoBehaviour
+{
+    [DagonInjection]
+    ZooManager zooManager;
+
+    public GameMode currentGameMode;
+    public GameObject canvasMain;
+    public GameObject canvasZoo;
+    public GameObject canvasCommon;
+
+    public LabController _labController;
+    public Text debugText;
+    public UIIngame _uiIngame;
+    public Tutorial _tutorial;
+    public int isGui = 1;
+
+    [Header("Placeholders")]
+    public Collider2D firstEggBounds;
+    public Collider2D[] worldBounds;
+    public Collider2D[] worldBoundsCulture;
+    public Collider2D[] worldBoundsWar;
+    public GameObject branchedWorldsContainer;
+    public Collider2D spawnBounds;
+    public Collider2D firstEggSpawnBounds;
+    public GameObject highlightFX;
+    public GameObject worldTransferFX;
+    public GameObject coinTextFX;
+
+    [Header("Prefabs")]
+    public GameObject[] creaturesPrefab;
+    public GameObject[] creaturesPrefabCulture;
+    public GameObject[] creaturesPrefabWar;
+    public GameObject[] creaturesPrefab_Skin;
+    public GameObject[] creaturesPrefabCulture_Skin;
+    public GameObject[] creaturesPrefabWar_Skin;
+    public GameObject[,] creaturesArray;
+    public GameObject[,] creaturesArrayCulture;
+    public GameObject[,] creaturesArrayWar;
+    public ZooCreaturePrefab zooPrefabs;
+    public GameObject[] ghostPrefab;
+    public GameObject[] happyNYPrefab;
+
+    [Space(10)]
+    public float[] evosIncome;
+    public int[] epicMultiplier;
+    public int[] ascendMultiplier;
+
+    Vector2 spawnPosition;
+
+    [Header("Constants")]
+    public float SPAWN_TIME_BASE;
+    int MAX_CREATURES;
+    public float[] BUY_EVO_MULTIPLIER;
+    public float REWARD_COOLDOWN;
+    public int REWARD_VIDEO_MAX;
+
+    [Header("x2 Offer by Timer")]
+    public float VIDEO_OFFER_START_COOLDOWN = 5f;
+    int videoOffersShown = 0;
+
+    [Header("Golden DNA")]
+    public int GOLD_DNA_MULTIPLIER;
+    public float GOLD_DNA_SPAWN_CHANCE;
+
+    [Header("Merger")]
+    public float MERGER_COOLDOWN;
+
+    [Header("Autosave")]
+    public float AUTOSAVE_COOLDOWN;
+
+    [Header("X2 Timer Bonus")]
+    public float X2_TIMER_BONUS;
+    
+    [Header("Gem Vault")]
+    public int GEM_VAULT_CAP_START;
+    public int GEM_VAULT_CAP_ADD;
+    public int GEM_VAULT_BONUS_START;
+    public int GEM_VAULT_BONUS_ADD;
+    public PersistentData _dataManager;
+
+    public long offlineTimeInSeconds;
+
+    public float eggTime;
+    bool isDataInitialized = false;
+    bool isSwitchingWorld = false;
+    public bool isDraggingCreature;
+
+    public bool isClickedCreatureZoo;
+    public bool isDraggingZooMap;
+
+    public int currentWorld;
+
+    public float videoOfferTimer = 0;
+
+    public bool isQuestWindowShowedAfterPiggy = false;
+
+    public static GameController instance;
+
+    public TimeManager autosaveManager;
+
+    public List<ZooMover> zooCreatures = new List<ZooMover>();
+
+    private float mCPSBoost = 1f;
+
+    public float CPSBoost
+    {
+        get { return mCPSBoost; }
+    }
+
+    private float cooldownSeconds;
+
+    public CreatureMover creatureDragging;
+
+    private void Awake()
+    {
+        instance = this;
+        MAX_CREATURES = 36;
+        for (int i = 0; i < PlayerPrefs.GetInt("PurchasesCount", 0); i++)
+        {
+            BUY_EVO_MULTIPLIER[i] *= 1.25f;
+        }
+    }
+
+    void Start()
+    {
+        G.Init(this);
+
+        FillInitialData();
+        Physics2D.IgnoreLayerCollision(LayerMask.NameToLayer("Creature"), LayerMask.NameToLayer("Creature"), true);
+        UIEnvironment.instance.gemBarManager.Setup();
+
+        UIEnvironment.instance.translucentOverlay.alpha = 0;
+        UIEnvironment.instance.loadingOverlay.SetActive(false);
+        UIEnvironment.instance.translucentOverlay.Show(1f, 0f, null, () =>
+        {
+            UIEnvironment.instance.translucentOverlay.gameObject.SetActive(false);
+        });
+
+        if (G._appState.IsFirstOpen)
+            AnalyticsHelper.NewsFirstTimePlayingTheGame();
+
+        long day = 60 * 60 * 24;
+
+        long todayMidnight = DateTime.UtcNow.AddSeconds(PlayerPrefs.GetFloat("OfflineTime", 0f)).AddHours(UnityEngine.Random.Range(16, 24)).AddSeconds(day - (DateTimeOffset.Now.Offset.Hours * 3600) - ((DateTimeOffset.UtcNow.ToUnixTimeSeconds()) % day)).ToUnixTimeSeconds();
+
+        AppStorage.PushNotificationsDeadline = todayMidnight;
+
+        UIEnvironment.instance.AssignSoundButtons();
+    }
+
+    void FillInitialData()
+    {
+        currentGameMode = GameMode.main;
+
+        _dataManager = PersistentData.Instance;
+        if (_dataManager.playerModel.isFirstRun)
+        {
+            _dataManager.questModel = _dataManager.GetDefaultQuestContainer();
+            _dataManager.shuttleModel = _dataManager.GetDefaultShuttleModel();
+            _dataManager.playerModel.isFirstRun = false;
+            _dataManager.researchModel = _dataManager.GetDefaultResearchModel();
+            _dataManager.worldModel = _dataManager.GetDefaultWorld();
+            _dataManager.zooModel = _dataManager.GetDefaultZooMapModel();
+        }
+
+        eggTime = _dataManager.playerModel.eggTimer;
+
+        offlineTimeInSeconds = _dataManager.playerModel.applicationLastTime;
+
+        _dataManager.playerModel.v_dayNumber = Evolution.Utils.OffersCooldown.GetDayNumberLifecycle();
+        _dataManager.playerModel.v_dayNumberTimestamp = PersistentData.Instance.playerModel.serverTimestamp;
+        _dataManager.playerModel.v_timestampDaily = PersistentData.Instance.playerModel.serverTimestamp;
+        _dataManager.playerModel.v_daysInMRGameStore = 1;
+
+        if(_dataManager.questModel.questShuttleOnBoard)
+        {
+            ActivateShuttle();
+            _dataManager.shuttleModel.shuttleFlyCounter = 0;
+        }
+        
+        spawnPosition = new Vector2(0, 5.5f);
+
+        MAX_CREATURES = 36;
+        SPAWN_TIME_BASE = _dataManager.researchModel.eggCooldownTime.value;
+
+        creaturesArray = new GameObject[7, 6];
+        creaturesArrayCulture = new GameObject[7, 6];
+        creaturesArrayWar = new GameObject[7, 6];
+        getWorldStruct(0, BranchType.science);
+        getWorldStruct(0, BranchType.culture);
+        getWorldStruct(0, BranchType.war);
+        creaturesArray = getCreaturesArrayOfWorld(_dataManager.playerModel.evoWorld, BranchType.science);
+        creaturesArrayCulture = getCreaturesArrayOfWorld(_dataManager.playerModel.evoWorld, BranchType.culture);
+        creaturesArrayWar = getCreaturesArrayOfWorld(_dataManager.playerModel.evoWorld, BranchType.war);
+        if (_dataManager.shuttleModel != null)
+            _uiIngame.setShuttleCharge(_dataManager.shuttleModel.shuttleFlyCounter);
+
+        _uiIngame.wallEggUI.SetInfo();
+        currentWorld = _dataManager.playerModel.evoWorld;
+
+        UnlockSky(true);
+
+        if (_tutorial != null)
+            _labController.SetStage(_dataManager.playerModel.tutorialState, isFirstStart: true);
+        else
+            _labController.SetStage(LabStage.stage6, isFirstStart: true);
+
+        currentGameMode = _dataManager.playerModel.currentGameMode;
+        _uiIngame.EvoLabInitialize(_labController.GetOreTypeByStage(), _dataManager.playerModel.eggCounter);
+        _uiIngame._hyperspaceColony.UIColonyInitialize();
+        if (_dataManager.playerModel.currentLevelForEvoWarFromSeconds > 1)
+             _uiIngame._hyperspaceColony.StartStopHyperSpaceColony(true);
+        else
+             _uiIngame._hyperspaceColony.StartStopHyperSpaceColony(false);
+        _uiIngame.UpdateShields();
+        _uiIngame.UpdateDaily();
+        InhabitateWorld();
+
+        if (G._appState.isActivateMainQuestLogic)
+        {
+            int currentLevel = G._playerModel.currentLevel;
+            bool more2Level = currentLevel >= 2;
+            bool _isActivateByMissingInstallUpdate = !G._playerModel.isActivateByMissingInstallUpdateProcessedOnce;
+            if (more2Level && _isActivateByMissingInstallUpdate)
+            {
+                if (MissingInstallUpdateProvider.Instance.IsActive
+                && !G._playerModel.isMarketAccountInitPassedRetail)
+                {
+                    G._playerModel.isActivateByMissingInstallUpdateProcessedOnce = true;
+                }
+                else
+                {
+                    ActivateMainQuestLogic();
+                }
+            }
+            else
+            {
+                ActivateMainQuestLogic();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Simulates offline time in whole spawn intervals: each pass spawns eggs and pays coins for
+    /// one interval of SPAWN_TIME_BASE / (mCPS * CPSBoost) seconds. A leftover shorter than one
+    /// interval is not spent here.
+    /// </summary>
+    public void Timewarp(float timeInSeconds)
+    {
+        while (timeInSeconds > 0)
+        {
+            float spawnTimer = SPAWN_TIME_BASE / (_dataManager.playerModel.mCPS * CPSBoost);
+            // Stops on a zero or negative interval (mCPS * CPSBoost of zero or below gives an
+            // infinite or negative value), so the loop cannot run forever. Also stops when less
+            // than one interval is left, e.g. base 10, mCPS 2, boost 1 gives 5 s, so 12 s runs
+            // twice and leaves 2 s.
+            if (spawnTimer <= 0 || timeInSeconds < spawnTimer)
+            {
+                break;
+            }
+
+            PopulateEggsAfterSleep();
+            int addedCount = _dataManager.researchModel.levelEgg.value;
+
+            // With ResourcefulPeople enabled this block pays an extra share on top of the base
+            // payment below. The base block always runs, so the extra is added to it rather than
+            // replacing it.
+            if (_dataManager.researchModel.IsResourcefulPeopleEnable)
+            {
+                AddCoinsNoMults(
+                    _dataManager.researchModel.GetCoinCost(addedCount, (int)_dataManager.uiEggsSpawnedModel.EpicSpawnedCounter, (int)_dataManager.uiEggsSpawnedModel.AscendSpawnedCounter)
+                    * (float)_dataManager.researchModel.EggSellCoinMult.value
+                    * (float)_dataManager.researchModel.ResourcefulPeople.value
+                );
+            }
+            {
+                AddCoinsNoMults(
+                    _dataManager.researchModel.GetCoinCost(addedCount, (int)_dataManager.uiEggsSpawnedModel.EpicSpawnedCounter, (int)_dataManager.uiEggsSpawnedModel.AscendSpawnedCounter)
+                    * (float)_dataManager.researchModel.EggSellCoinMult.value
+                );
+            }
+            // eggTimer keeps the unspent remainder after each pass. When the loop ends it holds
+            // the leftover shorter than one interval.
+            timeInSeconds -= spawnTimer;
+            _dataManager.playerModel.eggTimer = timeInSeconds;
+
+            // Each simulated spawn also counts as one shuttle flight while the shuttle quest is on
+            // board.
+            if(_dataManager.questModel.questShuttleOnBoard == true)
+            {
+                _dataManager.shuttleModel.shuttleFlyCounter = _dataManager.shuttleModel.shuttleFlyCounter+1;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Two paths. At or above the smartEggs threshold, one weighted egg is spawned and the spawn
+    /// counters are updated. Below it, an egg is spawned only once eggTime has passed
+    /// SPAWN_TIME_BASE.
+    /// </summary>
+    void PopulateEggsAfterSleep()
+    {
+        if (_dataManager.playerModel.mCPS >= _dataManager.researchModel.smartEggs.value)
+        {
+            int sumEggSpawnChance =
+                (int)_dataManager.researchModel.eggLevel1.value
+                + (int)_dataManager.researchModel.eggLevel2.value
+                + (int)_dataManager.researchModel.eggLevel3.value
+                + (int)_dataManager.researchModel.goo.value;
+
+            // A weighted pick: eggLevel1..3 and goo are the weights for levels 1 to 4.
+            // Random.Range with int arguments excludes the upper bound, so the chance is always
+            // below the sum. The epic branch is reached only through float remainders of the
+            // weights that the int casts in the sum drop.
+            int chance = UnityEngine.Random.Range(0, sumEggSpawnChance);
+            
+            CreatureMover spawnedEgg;
+
+            if (chance < _dataManager.researchModel.eggLevel1.value)
+            {
+                spawnedEgg = SpawnCreatureAtRandomPos(1);
+            }
+            else if (chance < (int)_dataManager.researchModel.eggLevel1.value + _dataManager.researchModel.eggLevel2.value)
+            {
+                spawnedEgg = SpawnCreatureAtRandomPos(2);
+            }
+            else if (chance < (int)_dataManager.researchModel.eggLevel1.value + _dataManager.researchModel.eggLevel2.value +
+                     _dataManager.researchModel.eggLevel3.value)
+            {
+                spawnedEgg = SpawnCreatureAtRandomPos(3);
+            }
+            else if (chance < (int)_dataManager.researchModel.eggLevel1.value + _dataManager.researchModel.eggLevel2.value +
+                     _dataManager.researchModel.eggLevel3.value + _dataManager.researchModel.goo.value)
+            {
+                spawnedEgg = SpawnCreatureAtRandomPos(4);
+            }
+            else
+            {
+                spawnedEgg = SpawnCreatureAtRandomPos(_dataManager.researchModel.epic.value);
+            }
+
+            _dataManager.uiEggsSpawnedModel.IncreaseEggsSpawnedCounter(spawnedEgg.evoLevel);
+
+            return;
+        }
+
+        if (eggTime > SPAWN_TIME_BASE)
+        {
+            // The fixed 3 reserves slots outside the research weights. Slot 0 gives the default
+            // level, and the bands below shift each research weight by those extra slots.
+            int sumEggSpawnChance = 3 + Mathf.FloorToInt((float)_dataManager.researchModel.eggLevel1.value)
+                + Mathf.FloorToInt((float)_dataManager.researchModel.eggLevel2.value)
+                + Mathf.FloorToInt((float)_dataManager.researchModel.eggLevel3.value)
+                + Mathf.FloorToInt((float)_dataManager.researchModel.eggLevel4.value);
+
+            int chance = UnityEngine.Random.Range(0, sumEggSpawnChance);
+
+            // The bands are contiguous. For example, eggLevel1 = 2 gives: chance 0 is the default
+            // level, 1 to 3 is level 2, and from 4 up to 4 + eggLevel2 is level 3.
+            if (chance < 1)
+            {
+                SpawnCreatureAtRandomPos(defaultEvoLevel);
+            }
+            else if (chance < 2 + Mathf.FloorToInt((float)_dataManager.researchModel.eggLevel1.value))
+            {
+                SpawnCreatureAtRandomPos(2);
+            }
+            else if (chance >= 2 + Mathf.FloorToInt((float)_dataManager.researchModel.eggLevel1.value) &&
+                     chance < 3 + Mathf.FloorToInt((float)_dataManager.researchModel.eggLevel1.value) +
+                     Mathf.FloorToInt((float)_dataManager.researchModel.eggLevel2.value))
+            {
+                SpawnCreatureAtRandomPos(3);
+            }
+            else if (chance >= 3 + Mathf.FloorToInt((float)_dataManager.researchModel.eggLevel1.value) +
+                     Mathf.FloorToInt((float)_dataManager.researchModel.eggLevel2.value) &&
+                     chance < 3 + Mathf.FloorToInt((float)_dataManager.researchModel.eggLevel1.value) +
+                     Mathf.FloorToInt((float)_dataManager.researchModel.eggLevel2.value) +
+                     Mathf.FloorToInt((float)_dataManager.researchModel.eggLevel3.value))
+            {
+                SpawnCreatureAtRandomPos(4);
+            }
+            else
+            {
+                SpawnCreatureAtRandomPos(_dataManager.researchModel.epic.value);
+            }
+        }
+    }
+
+    void RefreshAfterSleep()
+    {
+        EnvironmentRefresh();
+
+        _uiIngame.UpdateLvlIcons();
+        if (_dataManager.researchModel.levelEgg.value < 3)
+        {
+            _uiIngame.eggFromExchange.SetActive(false);
+            _uiIngame.eggFromZoo.SetActive(false);
+        }
+
+        UnlockSky();
+    }
+
+    /// <summary>
+    /// Offers from the skip-offer sequence run only while research hiddenInformation is set, world
+    /// 0 science slot 2 is blown up or recently collapsed, and skipOffers is positive. Otherwise
+    /// the counter is reset to zero.
+    /// </summary>
+    void CheckPiggy()
+    {
+        bool pigistry_is_not_recovered = _dataManager.worldModel.getWorldStruct(0, BranchType.science, 2).isCosmicBlowUp
+                                         || _dataManager.worldModel.getWorldStruct(0, BranchType.science, 2).isCollapsedRecently;
+        if (_dataManager.researchModel.hiddenInformation.value > 0 && pigistry_is_not_recovered && _dataManager.playerModel.skipOffers > 0)
+        {
+            var skipOffersOrder = OffersSequence.GetValue(_dataManager.playerModel.skipOffers);
+
+            switch (skipOffersOrder)
+            {
+                case Offer.Skip:
+                    OfferWindow.ShowNextOffer();
+                    break;
+                case Offer.Creature:
+                    OfferWindow.ShowSpecialDealOffer();
+                    break;
+                case Offer.HackShuttle:
+                case Offer.Shuttle:
+                    var shuttleModel = _shuttlePollService.GetSurvival30Model();
+                    var isIntermediateShuttleProposition = _shuttlePollService.IsIntermediateModel(shuttleModel);
+                    OfferWindow.ShowShuttleOffer(isIntermediateShuttleProposition);
+                    break;
+            }
+        }
+        else
+        {
+            _dataManager.playerModel.skipOffers = 0;
+        }
+    }
+
+    void InhabitateWorld() { }
+
+    /// <summary>
+    /// Dragging follows the pointer in FixedUpdate, so the dragged body moves in step with the 2D
+    /// physics.
+    /// </summary>
+    void FixedUpdate()
+    {
+        if (isDraggingCreature)
+            if (creatureDragging != null)
+                creatureDragging.transform.position = creatureDragging.transform.GetDragPos();
+    }
+
+    /// <summary>
+    /// The egg timer runs only in main mode, with income above zero, fewer than MAX_CREATURES on
+    /// the field, and the developer panel closed.
+    /// </summary>
+    void Update()
+    {
+        if (_dataManager.playerModel.mCPS > 0 && getCountCreatures() < MAX_CREATURES && currentGameMode == GameMode.main && UIEnvironment.instance.developerPanel.gameObject.activeSelf == false)
+        {
+            eggTime += Time.deltaTime * CPSBoost;
+
+            float timeToSpawn = SPAWN_TIME_BASE / (_dataManager.playerModel.mCPS * CPSBoost) - eggTime;
+
+            // While a boost other than 1 is active, an overdue timer is reset to zero instead of
+            // carrying the overshoot forward.
+            if (!Mathf.Approximately(CPSBoost, 1f) && timeToSpawn < 0)
+            {
+                eggTime = 0;
+            }
+        }
+    }
+
+    public void SpawnEgg()
+    {
+        SpawnCreatureAtRandomPos(defaultEvoLevel);
+        _dataManager.playerModel.teachedLevel = defaultEvoLevel;
+    }
+
+    public void OnMergerPressed()
+    {
+        if (_dataManager.shuttleModel.magnetBuildCounter == 0)
+        {
+            StartMerger();
+            AudioController.PlaySfx(AudioController.SFX.weld.ToString());
+        }
+    }
+
+    /// <summary>
+    /// The merger runs only after the shuttle magnet build counter has reached zero. The null
+    /// checks let it be called before the data has loaded.
+    /// </summary>
+    public void StartMerger()
+    {
+        if (_dataManager != null && _dataManager.shuttleModel != null)
+        {
+            if (_dataManager.shuttleModel.magnetBuildCounter <= 0)
+            {
+                StartCoroutine(PopEggs());
+            }
+        }
+    }
+
+    /// <summary>
+    /// Spawns 15 default eggs, 0.1 s apart (about 1.5 s in all). The sound plays on i = 0, 3, 6, 9
+    /// and 12, which is five times.
+    /// </summary>
+    IEnumerator PopEggs()
+    {
+        for (int i = 0; i < 15; i++)
+        {
+            SpawnCreatureAtRandomPos(defaultEvoLevel);
+
+            if (i % 3 == 0) // to not spam a sound every 0.1f
+                AudioController.PlaySfx(AudioController.SFX.melt.ToString());
+
+            yield return new WaitForSeconds(.1f);
+        }
+    }
+
+    public void upgradeCreatureFirstLevel(CreatureMover baseCreature)
+    {
+        backgroundFaderBehavior.AddClickCount();
+
+        if (_dataManager.playerModel.firstCreatureMerge == 0)
+        {
+            _dataManager.playerModel.firstCreatureMerge = 1;
+            _uiIngame.eggUI.isReadyMerger.SetTrigger("Start");
+        }
+
+        if (questManager.isQuestSet == true)
+        {
+            G._questModel.OnMergerEvent();
+        }
+
+        _dataManager.uiEggsSpawnedModel.IncreaseEggsMergedCounter(baseCreature.evoLevel);
+
+        _uiIngame.SetLvlIcons();
+
+        _uiIngame.MergeAniStart();
+
+        _labController.ShowFirstClickAura(false);
+    }
+
+    /// <summary>
+    /// Same weighted pick as the smart-egg path in PopulateEggsAfterSleep. Keep the two in step
+    /// when changing the weights.
+    /// </summary>
+    public int CalcSpawnLevel()
+    {
+        var _researchModel = _dataManager.researchModel;
+
+        int sumEggSpawnChance =
+            (int)_researchModel.eggLevel1.value
+            + (int)_researchModel.eggLevel2.value
+            + (int)_researchModel.eggLevel3.value
+            + (int)_researchModel.goo.value;
+
+        int chance = UnityEngine.Random.Range(0, sumEggSpawnChance);
+        int chanceLevel =
+            chance < _researchModel.eggLevel1.value ? 1 :
+            chance < _researchModel.eggLevel1.value + _researchModel.eggLevel2.value ? 2 :
+            chance < _researchModel.eggLevel1.value + _researchModel.eggLevel2.value + _researchModel.eggLevel3.value ? 3 :
+            chance < _researchModel.eggLevel1.value + _researchModel.eggLevel2.value + _researchModel.eggLevel3.value + _researchModel.goo.value ? 4 :
+            _researchModel.epic.value;
+        return chanceLevel;
+    }
+
+    /// <summary>
+    /// Merges the base creatures below the default level that may fuse. One match fades it out.
+    /// Three matches fold into mover1, which is upgraded in place. Exactly two matches spawn one
+    /// creature a level lower at mover1's position. Merging is blocked during the tutorial or while
+    /// the magnet is building.
+    /// </summary>
+    bool TryMergeCreatures()
+    {
+        if (_tutorial != null && _tutorial.gameObject.activeInHierarchy == true)
+            return false;
+
+        // The enumerator is pulled at most three times, so only the first three matches in
+        // Creatures order take part.
+        using (var baseCreatures = Creatures.Where(c =>
+        {
+            var cMover = c.GetComponent<CreatureMover>();
+
+            return cMover.evoLevel < defaultEvoLevel && CheckFuseNoDistance(cMover);
+        }).GetEnumerator())
+        {
+            if (_dataManager.shuttleModel.magnetBuildCounter != 0 || !baseCreatures.MoveNext())
+            {
+                return false;
+            }
+
+            var mover1 = baseCreatures.Current.GetComponent<CreatureMover>();
+
+            if (!baseCreatures.MoveNext())
+            {
+                ui_FieldFadeIcon.Instance.StopAndResetTimer();
+                StartParticleFusion(mover1.transform.position);
+
+                mover1.FadeOut();
+                upgradeCreatureFirstLevel(mover1);
+
+                return true;
+            }
+
+            var mover2 = baseCreatures.Current.GetComponent<CreatureMover>();
+
+            if (baseCreatures.MoveNext())
+            {
+                ui_FieldFadeIcon.Instance.StopAndResetTimer();
+                StartParticleFusion(mover1.transform.position);
+
+                var mover3 = baseCreatures.Current.GetComponent<CreatureMover>();
+
+                mover1.FadeOut();
+                mover1.LevelUpgrade();
+
+                mover2.FadeOut();
+
+                mover3.FadeTo(mover1.transform.position);
+                return true;
+            }
+
+            // A two-creature merge gives a level one below mover1. This value also drives the
+            // quest record and the special-level check below.
+            int finalLevel = mover1.evoLevel - 1;
+
+            if (questManager.lastCreatureMaxLevel < finalLevel)
+                questManager.lastCreatureMaxLevel = finalLevel;
+
+            if (G._questModel.IsSync == false && questManager.isQuestSet
+                && questManager.finalQuestsToTypeContainer.items[questManager.questContainer.currentIndex].type == "upgradeCreature")
+            {
+                questManager.CompleteTaskUpgrade(finalLevel);
+            }
+
+            StartParticleMerges(Creatures.Select(creature => creature.transform.position));
+
+            mover1.FadeOut();
+            if (finalLevel == 4 || finalLevel == 5 || finalLevel == 12 || finalLevel == 18 || finalLevel == 24)
+            {
+                if(mover1.evoModel.isHidden == false)
+                {
+                    G._playClash?.SendSpecialEglasses(mover1.evoModel.level);
+                }
+            }
+
+            SpawnCreatureAtPosition(finalLevel, mover1.transform.position);
+
+            upgradeCreatureFirstLevel(mover1);
+            upgradeCreatureFirstLevel(mover2);
+
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// Only BaseEvo mobs can fuse. Once spottedOnce is set, they must also be below the ascend
+    /// threshold.
+    /// </summary>
+    bool CheckFuseNoDistance(CreatureMover cMover)
+        => cMover.MobType == MobType.BaseEvo && (_dataManager.researchModel.spottedOnce.value == 0 || cMover.evoLevel < ascendThresholdModel.value);
+
+    /// <summary>
+    /// Gets a 2d array of prefabs obtained from a given world on given branch.
+    /// </summary>
+    /// <param name="inEvoWorld"> The ID of the world to get prefabs from.</param>
+    /// <param name="inBranchType">The type of the branch to retrieve prefabs from.</param>
+    /// <returns>The 2d array of the world.</returns>
+    public GameObject[,] getCreaturesArrayOfWorld(int inEvoWorld, BranchType inBranchType = BranchType.science)
+    {
+        var worldStruct = _dataManager.worldModel.getWorldStruct(inEvoWorld, inBranchType);
+
+        int[] levels =
+        {
+            worldStruct.getEvoLevel(0),
+            worldStruct.getEvoLevel(1),
+            worldStruct.getEvoLevel(2),
+            worldStruct.getEvoLevel(3),
+            worldStruct.getEvoLevel(4),
+            worldStruct.getEvoLevel(5)
+        };
+
+        int[] skins =
+        {
+            worldStruct.getEvoSkin(0),
+            worldStruct.getEvoSkin(1),
+            worldStruct.getEvoSkin(2),
+            worldStruct.getEvoSkin(3),
+            worldStruct.getEvoSkin(4),
+            worldStruct.getEvoSkin(5)
+        };
+
+        // The first dimension is sized by getArrayIndexOf(inBranchType), yet all three branch rows
+        // are written. The branch index has to be larger than every branch row index, or the
+        // writes below go out of range.
+        GameObject[,] prefabs = new GameObject[getArrayIndexOf(inBranchType), 6];
+        // Columns 0 to 3 come from the level table and columns 4 and 5 from the skin table, both
+        // indexed by the world struct's values for those slots.
+        prefabs[getArrayIndexOf(BranchType.science), 0] = creaturesPrefab[levels[0]];
+        prefabs[getArrayIndexOf(BranchType.science), 1] = creaturesPrefab[levels[1]];
+        prefabs[getArrayIndexOf(BranchType.science), 2] = creaturesPrefab[levels[2]];
+        prefabs[getArrayIndexOf(BranchType.science), 3] = creaturesPrefab[levels[3]];
+        prefabs[getArrayIndexOf(BranchType.science), 4] = creaturesPrefab_Skin[skins[4]];
+        prefabs[getArrayIndexOf(BranchType.science), 5] = creaturesPrefab_Skin[skins[5]];
+
+        prefabs[getArrayIndexOf(BranchType.culture), 0] = creaturesPrefabCulture[levels[0]];
+        prefabs[getArrayIndexOf(BranchType.culture), 1] = creaturesPrefabCulture[levels[1]];
+        prefabs[getArrayIndexOf(BranchType.culture), 2] = creaturesPrefabCulture[levels[2]];
+        prefabs[getArrayIndexOf(BranchType.culture), 3] = creaturesPrefabCulture[levels[3]];
+        prefabs[getArrayIndexOf(BranchType.culture), 4] = creaturesPrefabCulture_Skin[skins[4]];
+        prefabs[getArrayIndexOf(BranchType.culture), 5] = creaturesPrefabCulture_Skin[skins[5]];
+
+        prefabs[getArrayIndexOf(BranchType.war), 0] = creaturesPrefabWar[levels[0]];
+        prefabs[getArrayIndexOf(BranchType.war), 1] = creaturesPrefabWar[levels[1]];
+        prefabs[getArrayIndexOf(BranchType.war), 2] = creaturesPrefabWar[levels[2]];
+        prefabs[getArrayIndexOf(BranchType.war), 3] = creaturesPrefabWar[levels[3]];
+        prefabs[getArrayIndexOf(BranchType.war), 4] = creaturesPrefabWar_Skin[skins[4]];
+        prefabs[getArrayIndexOf(BranchType.war), 5] = creaturesPrefabWar_Skin[skins[5]];
+
+        return prefabs;
+    }
+
+    /// <summary>
+    /// Gets an array of world structs from given evoWorld.
+    /// </summary>
+    /// <param name="inEvoWorld"> The ID of the world to get structs from.</param>
+    /// <param name="inBranchType">The type of the branch to retrieve structs from.</param>
+    /// <returns> The array of world structs.</returns>
+    public WorldStruct[] getWorldStruct(int inEvoWorld, BranchType inBranchType = BranchType.science)
+        => _dataManager.worldModel.getWorldStruct(inEvoWorld);
+
+    // Merge mechanic
+    public void CheckFuse(GameObject creature)
+    {
+        CreatureMover cMover = creature.GetComponent<CreatureMover>();
+
+        if (CheckFuseNoDistance(cMover))
+        {
+            GameObject[] creaturex = Creatures.ToArray();
+            List<GameObject> creaturesToFuse = new List<GameObject>();
+            for (int j = 0; j < creaturex.Length; j++)
+            {
+                var creature2 = creaturex[j].GetComponent<CreatureMover>();
+
+                if (creature2.MobType != MobType.BaseEvo)
+                    continue;
+                
+                // The value 23 turns this filter off. With any other threshold, creatures below it
+                // are skipped, so only those at or above it are counted.
+                if (ascendThresholdModel.value != 23 && creature2.evoLevel < ascendThresholdModel.value)
+                {
+                    continue;
+                }
+    
+                {
+                    if (creature2.evoLevel == cMover.evoLevel)
+                    {
+                        creaturesToFuse.Add(creaturex[j]);
+                    }
+                }
+            }
+
+            // A fuse needs at least three creatures of the same level. Only the first three are
+            // pulled to the dropped creature's position, and the dropped creature is then
+            // upgraded.
+            if (creaturesToFuse.Count < 3)
+            {
+                return;
+            }
+            int v = 0;
+            foreach(GameObject g in creaturesToFuse)
+            {
+                v++;
+                g.GetComponent<CreatureMover>().FadeTo(creature.transform.position.x, creature.transform.position.y);
+                if(v >= 3)
+                {
+                    break;
+                }
+            }
+
+            cMover.LevelUpgrade();
+        }
+    }
+
+    #region Shuttle
+
+    public void ActivateShuttle()
+    {
+        StartCoroutine(ShuttleTimeCoroutine());
+
+        ShuttlesController.OnSurvival30Start(_dataManager);
+        
+        var model = _dataManager.shuttleModel;
+        AnalyticsHelper.ShuttleStarted(model.isShuttleDestroyed == false, model.destroyedShuttleNumber);
+    }
+
+    #endregion
+
+    #region Creatures
+
+    void removeCreature(GameObject inCreature)
+        => removeCreature(inCreature.GetComponent<CreatureMover>());
+    
+    void AddToGemVault(Vector2 creaturePos)
+    {
+        G._playerModel.gemVaultStock += G._playerModel.gemVaultBonus;
+        AddGemsVFX(0, 0, 1, creaturePos);
+    }    
+
+    public void DebugSpawn(int creatureLevel)
+    {
+        SpawnCreature(creatureLevel, new Vector2(UnityEngine.Random.Range(spawnBounds.bounds.min.x, spawnBounds.bounds.max.x), spawnPosition.y));
+    }
+
+    public void spawnGhost(string nameEvent)
+    {
+    }
+
+    public CreatureMover SpawnCreatureAtRandomPos(int creatureLevel, int id = -1, BranchType branch = BranchType.science)
+        => SpawnCreature(creatureLevel, new Vector2(
+                spawnBounds.bounds.center.x + UnityEngine.Random.value*spawnBounds.bounds.extents.x/2 *(UnityEngine.Random.Range(0, 1) == 0 ? 0 : 1),
+                spawnBounds.bounds.max.y + spawnBounds.bounds.extents.y
+            ), id, branch);    
+
+    #endregion
+
+    #region Switch world
+
+    void unlockedWorld(int inWorldUnlocked)
+    {
+        _worldPollService.CheckFirstUnlockedLevelCondition(inWorldUnlocked); 
+    }
+
+    public void refreshMobSkin(int inEvoLevel, BranchType inBranchType = BranchType.science)
+    {
+        // The loop runs only for i = 1 and i = 4. Skins are refreshed from level 10 and from level
+        // 16 up, reading rows 0 and 3.
+        for (int i = 1; i <= 4; i += 3)
+        {
+            if (inEvoLevel >= 8 + i * 2)
+            {
+                GameObject tempMob = getCreaturesArrayOfWorld(currentWorld, inBranchType)[
+                    i - 1, (inEvoLevel + 1 + (i != 4 ? 6 : 3) - (inEvoLevel >= 16 ? 3 : 0)) % 6];
+
+                // The world struct index is inEvoLevel - 6, clamped to the range from 0 to the war
+                // branch index.
+                int _index = Mathf.Clamp(inEvoLevel - 6, 0, getArrayIndexOf(BranchType.war));
+                tempMob.GetComponent<SpriteRenderer>().sprite = getWorldStruct(currentWorld, inBranchType)[_index].evoSkinsWorld[getWorldStruct(currentWorld, inBranchType)[_index].currentEvoSkinWorld].skinSprite;
+                
+                CreatureMover creatureMover = tempMob.GetComponent<CreatureMover>();
+                creatureMover.mobSkinWorld = tempMob;
+            }
+        }
+    }
+
+    #endregion
+
+    #region Zoo's map
+
+    public void RemoveZoo(ZooMover inZooMover1, ZooMover inZooMover2)
+    {
+        if (inZooMover1.mobType == MobType.BaseEvo && inZooMover2.mobType == MobType.BaseEvo)
+        {
+            RemoveZoo(inZooMover1);
+            RemoveZoo(inZooMover2);
+        }
+    }
+
+    /// <summary>
+    /// Only BaseEvo mobs give back their perk and refresh the bonus label. Every mob is removed
+    /// from the list, used space is recounted, and it is taken off the saved model.
+    /// </summary>
+    void RemoveZoo(ZooMover inZooMover)
+    {
+        if (inZooMover.mobType == MobType.BaseEvo)
+        {
+            _dataManager.zooModel.extractMob(inZooMover.zooMobPerkModel);
+            _uiIngame.currentbonus.text = $"x{getZooPrecent() + 1}";
+        }
+
+        zooCreatures.Remove(inZooMover);
+        calculationZoo();
+
+        _dataManager.zooModel.RemoveCreatureModel(inZooMover.zooMobModel);
+
+        Destroy(inZooMover.gameObject);
+        AudioController.PlaySfx(AudioController.SFX.weld.ToString());
+    }
+
+    /// <summary>
+    /// Recomputes used space from scratch, so it stays right after removals, unlike the incremental
+    /// add in SpawnZoo.
+    /// </summary>
+    void calculationZoo()
+    {
+        _dataManager.zooModel.currentUsedSpace = 0;
+        foreach (ZooMover zooMover in zooCreatures)
+        {
+            _dataManager.zooModel.currentUsedSpace += zooMover.zooMobModel.size;
+        }
+    }
+
+    public ZooMover SpawnZoo(ZooCreatureModel inZooCreatureModel, bool isAddToDataManager = true)
+    {
+        // The 1x1 size, or a size that maps to XXXL, spawns around the active area's centre with a
+        // random offset. Other sizes go to the small-area spawn point, moved by a per-size step.
+        if (RandomZooPointType.Get(inZooCreatureModel.size) == ZooCreatureSize.XXXL || inZooCreatureModel.size == ZooCreatureSize.S1x1)
+        {
+            ZooMover molodec = Instantiate(zooPrefabs.GetPrefab(inZooCreatureModel.size), new Vector3(0f, 0f, 0f), Quaternion.identity).GetComponent<ZooMover>();
+
+            Vector2 _point = new Vector2(_dataManager.zooModel.activeArea.spawnPosition.x + _dataManager.zooModel.size / 2, _dataManager.zooModel.activeArea.spawnPosition.y - _dataManager.zooModel.size / 2);
+
+            molodec.zooMobModel = inZooCreatureModel;
+            _dataManager.zooModel.currentUsedSpace += inZooCreatureModel.size;
+
+            // Pass false when rebuilding mobs that are already saved, so the model is not added
+            // twice. Used space still grows either way.
+            if (isAddToDataManager)
+                _dataManager.zooModel.AddCreaturesModel(inZooCreatureModel);
+
+            _point += new Vector2(BigSignNum.Rnd(-inZooCreatureModel.size / 2), BigSignNum.Rnd(-inZooCreatureModel.size / 2));
+
+            molodec.transform.localPosition = _point;
+            zooCreatures.Add(molodec);
+
+            AudioController.PlaySfx(AudioController.SFX.weld.ToString());
+
+            return molodec;
+        }
+        else
+        {
+            int _step = 0;
+
+            switch (inZooCreatureModel.size)
+            {
+                case ZooCreatureSize.S2x2:
+                    _step = 1;
+                    break;
+                case ZooCreatureSize.M3x3:
+                    _step = 2;
+                    break;
+                case ZooCreatureSize.L4x4:
+                    _step = 2;
+                    break;
+                case ZooCreatureSize.XL5x5:
+                    _step = 3;
+                    break;
+                case ZooCreatureSize.XXL6x6:
+                    _step = 4;
+                    break;
+                default:
+                    Debug.LogError("SPAWN MOBIL ERROR");
+                    break;
+            }
+
+            ZooMover molodec = Instantiate(zooPrefabs.GetPrefab(inZooCreatureModel.size), new Vector3(0f, 0f, 0f), Quaternion.identity).GetComponent<ZooMover>();
+
+            Vector2 _point = new Vector2(_dataManager.zooModel.activeArea.smallAreaSpawn.x + _step, _dataManager.zooModel.activeArea.smallAreaSpawn.y - _step);
+
+            molodec.zooMobModel = inZooCreatureModel;
+            _dataManager.zooModel.currentUsedSpace += inZooCreatureModel.size;
+
+            if (isAddToDataManager)
+                _dataManager.zooModel.AddCreaturesModel(inZooCreatureModel);
+
+            molodec.transform.localPosition = _point;
+            zooCreatures.Add(molodec);
+
+            AudioController.PlaySfx(AudioController.SFX.weld.ToString());
+
+            return molodec;
+        }
+    }
+
+    // Set Zoo Mob position
+    public void SetSort(GameObject inGameObject, int position)
+    {
+        SpriteRenderer inSpriteRenderer = inGameObject.GetComponent<SpriteRenderer>();
+        inSpriteRenderer.sortingOrder = position;
+    }
+
+    // Set Zoo Mob position
+    public void Resorting()
+    {
+        int _indexLayerZoo = 8;
+        int testArray = 0;
+
+        _dataManager.zooModel.activeArea.posY.Sort();
+        while (_dataManager.zooModel.activeArea.posY.Count > testArray)
+        {
+            _dataManager.zooModel.activeArea.posY.Sort();
+            foreach (ZooMover zooCreature in zooCreatures)
+            {
+                if (zooCreature.gameObject.transform.localPosition.y < _dataManager.zooModel.activeArea.posY[testArray])
+                {
+                    zooCreature.spriteRenderer.sortingOrder = _dataManager.zooModel.activeArea.posY.Count - testArray;
+                    continue;
+                }
+            }
+
+            testArray++;
+        }
+
+        testArray = 0;
+        _dataManager.zooModel.activeArea.posX.Sort();
+        while (_dataManager.zooModel.activeArea.posX.Count > testArray)
+        {
+            _dataManager.zooModel.activeArea.posX.Sort();
+            foreach (ZooMover zooCreature in zooCreatures)
+            {
+                if (zooCreature.gameObject.transform.localPosition.x < _dataManager.zooModel.activeArea.posX[testArray])
+                {
+                    zooCreature.spriteRenderer.sortingOrder = _indexLayerZoo--;
+                    continue;
+                }
+            }
+
+            testArray++;
+        }
+    }
+
+    // Add Zoo Mob
+    public void zooPutEgg()
+    {
+        if (_tutorial != null)
+            _tutorial.checkZooComplete();
+        SpawnZoo(_dataManager.zooModel.RandomMobGenerate());
+        Resorting();
+    }
+
+    // Add Zoo Mob
+    public void randomSpawnZoo()
+    {
+        // Picks a token from 1 to 5 inclusive. A roll of 3 spawns nothing, and 4 spawns only when
+        // its world or research condition holds. The sound and the re-sort run for every roll.
+        int token = UnityEngine.Random.Range(1, 5 + 1);
+
+        if (token == 1)
+        {
+            SpawnZoo(_dataManager.zooModel.RandomMobGenerate(BranchType.nothing, 19));
+            UIEnvironment.instance.popup.titlePopup = UIEnvironment.instance.zooRolledBasketball.titlePopup;
+            UIEnvironment.instance.popup.messagePopup = UIEnvironment.instance.zooRolledBasketball.messagePopup;
+            UIEnvironment.instance.popup.gameObject.SetActive(true);
+        }
+        else if (token == 2)
+        {
+            SpawnZoo(_dataManager.zooModel.RandomMobGenerate(BranchType.nothing, 20));
+            UIEnvironment.instance.popup.titlePopup = UIEnvironment.instance.zooRolledRock6e.titlePopup;
+            UIEnvironment.instance.popup.messagePopup = UIEnvironment.instance.zooRolledRock6e.messagePopup;
+            UIEnvironment.instance.popup.gameObject.SetActive(true);
+        }
+        else if (token == 4)
+        {
+            if (_dataManager.worldModel.isValueGC(0, BranchType.science) || _dataManager.researchModel.hiddenInformation.value > 0)
+            {
+                SpawnZoo(_dataManager.zooModel.RandomMobGenerate(BranchType.nothing, 25));
+                UIEnvironment.instance.popup.titlePopup = UIEnvironment.instance.zooRolledVoidMob.titlePopup;
+                UIEnvironment.instance.popup.messagePopup = UIEnvironment.instance.zooRolledVoidMob.messagePopup;
+                UIEnvironment.instance.popup.gameObject.SetActive(true);
+            }
+        }
+        else if (token == 5)
+        {
+            SpawnZoo(_dataManager.zooModel.RandomMobGenerate(BranchType.nothing, 16));
+            SpawnZoo(_dataManager.zooModel.RandomMobGenerate(BranchType.nothing, 24));
+            UIEnvironment.instance.popup.titlePopup = UIEnvironment.instance.zooRolledDinoDino.titlePopup;
+            UIEnvironment.instance.popup.messagePopup = UIEnvironment.instance.zooRolledDinoDino.messagePopup;
+            UIEnvironment.instance.popup.gameObject.SetActive(true);
+        }
+
+        AudioController.PlaySfx(AudioController.SFX.weld.ToString());
+        Resorting();
+    }
+
+    #endregion
+
+    public void removeCreature(CreatureMover inCreatureMover)
+    {
+        NewAudioController.PlayEffect(NewAudioController.instance.Effects.eggEvoPop);
+        inCreatureMover.OnDestroy();
+
+        // The creature is removed from the list before Destroy, so later code iterating over
+        // Creatures does not see a destroyed object.
+        if (Creatures.Contains(inCreatureMover.gameObject))
+        {
+            Creatures.Remove(inCreatureMover.gameObject);
+        }
+
+        Destroy(inCreatureMover.gameObject);
+    }
+
+    public CreatureMover getCreatureMover(BranchType inBranchType, int inEvoLevel, int inEvoWorld)
+    {
+        GameObject _t = Creatures.Where((creature) =>
+        {
+            var creatureMover = creature.GetComponent<CreatureMover>();
+            var eggModel = creatureMover.eggModel;
+            return 
+                eggModel.branchType == inBranchType 
+                && eggModel.evoLevel == inEvoLevel 
+                && eggModel.evoWorld == inEvoWorld;
+        }).FirstOrDefault();
+        return _t ? _t.GetComponent<CreatureMover>() : null;
+    }
+
+    /// <summary>
+    /// Rebuilds the "Gradients" essence set from research and resources before clearing the field.
+    /// It iterates over a copy, because removeCreature changes Creatures during the loop.
+    /// </summary>
+    public void removeAllCreaturesAndSpawnAllOnce(int inCountSkin = 0)
+    {
+        if (!G._questModel.InitializingConditions)
+            UIEnvironment.instance.wallEggUI.SetInfo(asAutospawn: true);
+                    
+        gradients.Clear();
+
+        var usedEssences = new HashSet<string>{ "essence-command" };
+
+        if (G._researchModel.maximumStorageMultiplier.value > 1)
+            usedEssences.Add("essence-storage");
+
+        if (G._researchModel.resourcefulPeople.value > 0)
+            usedEssences.Add("essence-crediters");
+
+        if(G._researchModel.goldenMagic.value > 0 && G._dataManager.playerModel.resourcesConclusion.Contains("POPULATION_CURRENT"))
+            usedEssences.Add("essence-goldendna");
+
+        if (G._researchModel.shadowPower.value > 0)
+            usedEssences.Add("essence-ascender");
+
+        if (G._researchModel.marketingCompany.value > 0)
+            usedEssences.Add("essence-marketing");
+
+        gradients.Add("Gradients", usedEssences);
+
+        foreach (GameObject item in Creatures.ToArray())
+        {
+            removeCreature(item);
+        }
+    }
+
+    /// <param name="evoWorld">Evo world to spawn.</param>
+    public void SpawnWorldWithCreatures(int evoWorld)
+    {
+        // One egg per egg level. From world 1 on, culture and war eggs are also spawned from the
+        // current and the previous world, and a failure in either branch is logged without
+        // stopping the rest.
+        for (int i = 0; i < _dataManager.researchModel.levelEgg.value; i++)
+        {
+            creaturesArray = getCreaturesArrayOfWorld(evoWorld);
+            CreatureMover _creatureMover = SpawnCreatureAtRandomPos(i + 1, UnityEngine.Random.Range(1, 100));
+
+            _creatureMover.TransitionForEvo();
+
+            if (_dataManager.playerModel.evoWorld > 0)
+            {
+                for (int j = 0; j < 2; j++)
+                {
+                    try
+                    {
+                        creaturesArrayCulture = getCreaturesArrayOfWorld(_dataManager.playerModel.evoWorld - j, BranchType.culture);
+                        CreatureMover _creatureMoverCulture = SpawnCreatureAtRandomPos(i + 1, UnityEngine.Random.Range(1, 100), BranchType.culture);
+
+                        _creatureMoverCulture.evoWorld = _dataManager.playerModel.evoWorld;
+
+                        _creatureMoverCulture.TransitionForEvo();
+                    }
+                    catch (NullReferenceException)
+                    {
+                        UnityEngine.Debug.LogError("Crunch culture");
+                    }
+                    catch (Exception ex)
+                    {
+                        UnityEngine.Debug.LogError(ex.ToString());
+                    }
+                    
+                    try
+                    {
+                        creaturesArrayWar = getCreaturesArrayOfWorld(_dataManager.playerModel.evoWorld - j, BranchType.war);
+                        CreatureMover _creatureMoverWar = SpawnCreatureAtRandomPos(i + 1, UnityEngine.Random.Range(1, 100), BranchType.war);
+
+                        _creatureMoverWar.evoWorld = _dataManager.playerModel.evoWorld;
+
+                        _creatureMoverWar.TransitionForEvo();
+                    }
+                    catch (NullReferenceException)
+                    {
+                        UnityEngine.Debug.LogError("Crunch war");
+                    }
+                    catch (Exception ex)
+                    {
+                        UnityEngine.Debug.LogError(ex.ToString());
+                    }
+                }
+            }
+
+            _creatureMover.evoWorld = evoWorld;
+
+            su_am.DropStart(true);
+        }
+    }
+
+    public void DespawnCreature()
+    {
+        var creaturesToFade = LeanPool.FindAll(
+            _creatureMover => 
+                _creatureMover.branchType != BranchType.science 
+                && _creatureMover.branchType != BranchType.nothing
+        );
+
+        foreach (var creatureMover in creaturesToFade)
+        {
+            _returnService.CreateReturn(
+                _creatureMover: creatureMover
+            );
+
+            AudioController.PlaySfx(AudioController.SFX.weld.ToString());
+
+            creatureMover.FadeOutAndDestroy();
+        }
+    }
+
+    void SpawnedFirstEvo()
+    { }
+    void SpawnedSecondEvo()
+    { }
+    void SpawnedThirdEvo()
+    { }
+    void SpawnedFourthEvo()
+    { }
+    void SpawnedFifthEvo()
+    { }
+    void SpawnedSixthEvo()
+    { }
+    void SpawnedTwelvthEvo()
+    { }
+    void Spawned18Evo()
+    { }
+    void Spawned24Evo()
+    { }
+
+    /// <summary>
+    /// Coins are scaled by transmutation and by 2% per gem bonus, then rounded to 2 decimals. For
+    /// example, cAdd 10, transmutation 1.5 and gemBonus 5 give 10 * 1.5 * 1.1 = 16.5.
+    /// </summary>
+    public void AddCoins(float cAdd)
+    {
+        if (_tutorial != null)
+        {
+            _tutorial.CoinAddEggCollection((int)(cAdd * _dataManager.researchModel.multpurposeTransmutation.value), true);
+
+            if (_tutorial.isActiveAndEnabled == false && _tutorial.LastStageNumber == 0 && _tutorial.haveFirstCoin == 0)
+            {
+                _tutorial.haveMoney();
+                _tutorial.haveFirstCoin += 1;
+                _tutorial.gameObject.SetActive(true);
+            }
+        }
+
+        // Resource reserves
+        double coinsMul = 1 + _dataManager.playerModel.gemBonus * 0.02d;
+        _dataManager.playerModel.coinsBase.value += (float)System.Math.Round(cAdd * _dataManager.researchModel.multpurposeTransmutation.value * coinsMul, 2);
+
+        if (G._playerModel.resourcesConclusion.Contains("EGGS_EPIC_NEW"))
+        {
+            if (_dataManager.playerModel.resourcesConclusionData.ContainsKey("HIDDEN_EPICS_VALUE"))
+                _dataManager.playerModel.resourcesConclusionData["HIDDEN_EPICS_VALUE"] += cAdd * _dataManager.researchModel.multpurposeTransmutation.value * coinsMul;
+            else
+                _dataManager.playerModel.resourcesConclusionData.Add("HIDDEN_EPICS_VALUE", cAdd * _dataManager.researchModel.multpurposeTransmutation.value * coinsMul);
+        }
+    }
+
+    /// <summary>
+    /// Same as AddCoins but without transmutation, because the caller already included its own
+    /// multipliers. Only the gem bonus is applied.
+    /// </summary>
+    public void AddCoinsNoMults(float cAdd)
+    {
+        // Resource reserves (adding for offline reward)
+        double coinsMul = 1 + _dataManager.playerModel.gemBonus * 0.02d;
+
+        _dataManager.playerModel.coinsBase.value += (float)System.Math.Round(cAdd * coinsMul, 2);
+
+        if (G._playerModel.resourcesConclusion.Contains("EGGS_EPIC_NEW"))
+        {
+            if (_dataManager.playerModel.resourcesConclusionData.ContainsKey("HIDDEN_EPICS_VALUE"))
+                _dataManager.playerModel.resourcesConclusionData["HIDDEN_EPICS_VALUE"] += cAdd * coinsMul;
+            else
+                _dataManager.playerModel.resourcesConclusionData.Add("HIDDEN_EPICS_VALUE", cAdd * coinsMul);
+        }
+    }
+
+    /// <summary>
+    /// Purchase and share grants are routed to AddGemsPurchased. Migration, event, admin and earn
+    /// grants change the balance only under a matching resources flag, and only when the result
+    /// stays above zero. All other types just record history and play the flying-gem effect here.
+    /// </summary>
+    public void AddGems(int gAdd, string type, string type2)
+    {
+        if (type == "PURCHASE" || type == "SHARE_BONUS")
+        {
+            AddGemsPurchased(gAdd, type2);
+            return;
+        }
+
+        if (type == "MIGRATION" || type == "SERVER_CHALLENGE_EVENT" || type == "ADMIN")
+        {
+            int gemsAmount = G._playerModel.gemsAmount;
+
+            var resourcesConclusion = G._playerModel.resourcesConclusion;
+            if (resourcesConclusion.Contains("S_A_MIGRATION_GEMS")
+                || resourcesConclusion.Contains("SERVER_CHALLENGE_EVENT_GEMS"))
+            {
+                if (resourcesConclusion.Contains("SERVER_CHALLENGE_EVENT_GEMS"))
+                    G._serverChallengeService.TryRegisterEarnedGems(gAdd);
+                else
+                    G._playerModel.migrationMiningMode = true;
+
+                if (gemsAmount + gAdd > 0)
+                {
+                    if (resourcesConclusion.Contains("SERVER_CHALLENGE_EVENT_GEMS"))
+                        G._playerModel.AddGemsDataHistory("SERVER_CHALLENGE_EVENT", gAdd, G._playerModel.serverTimestamp);
+                    else
+                        G._playerModel.AddGemsDataHistory(type, gAdd, G._playerModel.serverTimestamp);
+
+                    G._playerModel.gemsAmount += gAdd;
+
+                    G._serverChallengeService.NotifyGemsResourceValueChanged();
+
+                    AnalyticsHelper.TrackGems(gAdd, G._playerModel.gemsAmount, type, type2);
+                }
+            }
+
+            return;
+        }
+
+        if (type == "EARN")
+        {
+            int gemsAmount = G._playerModel.gemsAmount;
+
+            var resourcesConclusion = G._playerModel.resourcesConclusion;
+            if (resourcesConclusion.Contains("SAB_GEM_EARN_EVENT_GEMS")
+                || resourcesConclusion.Contains("SERVER_CHALLENGE_EVENT_GEMS"))
+            {
+                if (resourcesConclusion.Contains("SERVER_CHALLENGE_EVENT_GEMS"))
+                    G._serverChallengeService.TryRegisterEarnedGems(gAdd);
+                else
+                    G._playerModel.eventGemEarnMode = true;
+
+                if (gemsAmount + gAdd > 0)
+                {
+                    if (resourcesConclusion.Contains("SERVER_CHALLENGE_EVENT_GEMS"))
+                        G._playerModel.AddGemsDataHistory("SERVER_CHALLENGE_EVENT", gAdd, G._playerModel.serverTimestamp);
+                    else
+                        G._playerModel.AddGemsDataHistory(type, gAdd, G._playerModel.serverTimestamp);
+
+                    G._playerModel.gemsAmount += gAdd;
+
+                    G._serverChallengeService.NotifyGemsResourceValueChanged();
+
+                    AnalyticsHelper.TrackGems(gAdd, G._playerModel.gemsAmount, type, type2);
+                }
+            }
+
+            return;
+        }
+
+        GameController.instance._dataManager.playerModel.AddGemsDataHistory(type, gAdd, G._playerModel.serverTimestamp);
+
+        IFlyingGemsService _flyingGemsService = G.Get<IFlyingGemsService>(this);
+        int countOfFlying = _flyingGemsService.countOfCreatedFlying.EvaluateFlyingGems(gAdd);
+
+        // The number of gems spawned is the flight count divided by the service divider, using
+        // integer division, so a remainder is dropped.
+        var gemsCount = countOfFlying / _flyingGemsService.divider;
+
+        for (int i = 0; i < gemsCount; i++)
+        {
+            _spirits.Spawn(Vector3.zero);
+        }
+
+        _flyingGemsService.PopulateGemFlights(_spirits.observedObjects);
+
+        AddGemsVFX(countOfFlying, countOfFlying, 0); 
+    }
+
+    /// <summary>
+    /// Keeping separately from AddGems.
+    /// 
+    /// Two reasons:
+    /// - Not emits vfx
+    /// - To hide gems resource for the first time
+    /// </summary>
+    public void AddGemsPurchased(int gAdd, string productName)
+    {
+        AnalyticsHelper.PurchaseSucceed(gAdd, productName);
+
+        // Nothing is recorded while the UFO shop is showing, or during quest 13 when quests are
+        // not synced.
+        if (G._dataManager.playerModel.ufoShopAppearance
+            || G._questModel.IsSync == false && questManager.questContainer.currentQuestID == 13)
+            return;
+
+        G._dataManager.playerModel.AddGemsDataHistory("PURCHASE", gAdd, G._playerModel.serverTimestamp);
+
+        G._purchasedGems.IsActive = productName == G._frtu.unlockPropositionProduct && G._playerModel.cheaterPetState == 0;
+    }
+
+    public void AddAlienDNA(float value)
+    {
+        // Alien DNA is granted only when income is above zero.
+        if (GameController.instance._dataManager.playerModel.mCPS > 0)
+        {
+            _dataManager.playerModel.AddGoldenDNAHistory("ADS", value, _dataManager.playerModel.serverTimestamp);
+
+            _dataManager.playerModel.alienDNA += value;
+
+            if (questManager.isQuestSet)
+                questManager.questContainer.currentQuestUIController.ShowPanelUI(() => 
+                {
+                    questManager.questContainer.currentQuestUIController.UpdatePanelUI(
+                        questManager.questContainer.velocityGoldenDna,
+                        PersistentData.Instance.questModel.goldenDNAReceived
+                    );
+                });
+        }
+    }
+
+    /// <summary>
+    /// The saved world is set first, because the spawn step reads playerModel.evoWorld for the
+    /// culture and war branches. Branch creatures are despawned before the field is cleared and the
+    /// new world is spawned.
+    /// </summary>
+    public void SwitchWorld(int worldID)
+    {
+        _dataManager.playerModel.evoWorld = worldID;
+
+        foreach (Drareria.AnimatedImage i in FindObjectsOfType<Drareria.AnimatedImage>())
+        {
+            Destroy(i.gameObject);
+        }
+
+        InhabitateWorld();
+        _uiIngame.UpdateLvlIcons();
+        DespawnCreature();
+        removeAllCreaturesAndSpawnAllOnce();
+
+        SpawnWorldWithCreatures(worldID);
+    }
+
+    public void SwitchBranch(int branch)
+    {
+        _dataManager.playerModel.branch = branch;
+        InhabitateWorld();
+        removeAllCreaturesAndSpawnAllOnce();
+
+        SpawnWorldWithCreatures(GameController.instance._dataManager.playerModel.evoWorld);
+    }
+
+    /// <summary>
+    /// On pause, the save runs before the offline reward report. On quit the order is reversed.
+    /// </summary>
+    private void OnApplicationPause(bool pauseStatus)
+    {
+        if (pauseStatus == true)
+        {
+            PersistentData.Instance.Save();
+            PersistentData.Instance.ReportOfflineReward();
+        }
+    }
+
+    private void OnApplicationQuit()
+    {
+        PersistentData.Instance.ReportOfflineReward();
+        PersistentData.Instance.Save();
+    }
+
+    /*--------------------------------CHEAT----------------------------------*/
+
+    public void CheatSomeMoney()
+    {
+        _dataManager.playerModel.coinsBase.value += _dataManager.playerModel.coinsBase.value + 1;
+    }
+
+    public void CheatDaily()
+    {
+        _dataManager.playerModel.dailyDay += 50;
+    }
+
+    public void CheatDisconnectFB()
+    {
+        PlayerPrefs.SetFloat("NoPlayerYet", 0f);
+        LogInManager.Instance.LogOut();
+    }
+
+    public void CheatPanelActivate()
+    {
+        if (UIEnvironment.instance.developerPanel.gameObject.activeSelf)
+            UIEnvironment.instance.developerPanel.gameObject.SetActive(false);
+        else
+            UIEnvironment.instance.developerPanel.gameObject.SetActive(true);
+    }
+    
+    public void CheatShuttleBuild()
+    {
+        _dataManager.shuttleModel.magnetBuildCounter--;
+        _dataManager.shuttleModel.survivalSurprise = $"{nameof(CheatShuttleBuild)}: {_dataManager.shuttleModel.magnetBuildCounter}";
+
+        _uiIngame.setShuttleBuild(_dataManager.shuttleModel.magnetBuildCounter);
+        _magnetResourceController.Setup();
+    }
+
+    public void CheatShuttleFuel()
+    {
+        UnityEngine.Debug.Log("MINUS FUEL");
+        questManager.shuttleFlyRemainingTime = questManager.shuttleFlyRemainingTime - 0.1f;
+    }
+
+    public void CheatAlienDNA()
+    {
+        Debug.Log("Cheat AlienDNA");
+        _dataManager.playerModel.alienDNA += 5000f;
+    }
+
+    public void CheatRateUs()
+    {
+        ShowRateUs();
+    }
+
+    public void showRateUs()
+    {
+        showRateOnce = false;
+        ShowRateUs();
+    }
+
+    public void CheatOffers()
+    {
+        OfferWindow.ShowNextOffer2(OfferDays.DayOne, OfferDaysPortal.Day0);
+    }
+
+    public void CheatCheckMRGS()
+    {
+        foreach (var pair in cachedAchievements3)
+        {
+            N.Log($"Save in cachedAchievements3: {pair.Key}");
+            bool isComRet = cachedAchievements3.TryGetValue(pair.Key, out bool result);
+            N.Log($"TryGetValue result: {isComRet}");
+            N.Log($"result of TryGetValue: {result}");
+            N.Log($"result of [{pair.Key}]: {cachedAchievements3[pair.Key]}");
+        }
+    }
+
+    /*--------------------------------CHEAT----------------------------------*/
+
+    public void reSkining(int inEvoLevel, BranchType inBranchType)
+    {
+        // Steps through the same column in each block of six levels, up to 24.
+        for (int evoLevelBase = inEvoLevel; evoLevelBase < 24; evoLevelBase += 6)
+        {
+            CreatureMover templateCreature = getCreaturesArrayOfWorld(currentWorld, inBranchType)[0, evoLevelBase % 6].GetComponent<CreatureMover>();
+            CreatureMover trueCreatureMover = getCreatureMover(inBranchType, evoLevelBase % 6, currentWorld).GetComponent<CreatureMover>();
+            trueCreatureMover.obj.GetComponent<SpriteRenderer>().sprite = templateCreature.mobSkinWorld.GetComponent<SpriteRenderer>().sprite;
+        }
+    }
+
+    public void ResetWorld()
+    {
+        Application.Quit();
+
+        return;
+    }
+
+    public void SoftReset()
+    {
+        _dataManager.GetDefaultWorld();
+        _dataManager.worldModel.unlockWorld(0, BranchType.science, _dataManager.worldModel.getWorldStruct(0), 0);
+
+        ResetWorld();
+    }
+
+    public void TestAppsflyer()
+    {
+        Debug.Log("UnityEngine.Debug.Log($\"AppsFlyer :: {AppsFlyer.getAppsFlyerId()}\");");
+    }
+
+    public void ShowShareWidget()
+    {
+        _shareWidgetController.ShowShareWidget();
+    }
+
+    public void ShowOfferwall()
+    {
+        FindObjectOfType<mobages.OfferwallController>().StartOfferwall("YOUR_OFFERWALL_ID");
+    }
+
+    public void SwitchToZoo()
+    {
+        // Zoo switching is disabled in NY mode. The camera position and size are set for each
+        // mode.
+        if (G._playerModel.isNYMode) return;
+
+        zooCreatures.Clear();
+        UnityEngine.Camera.main.transform.position = new Vector3(0, 0, -10f);
+        UnityEngine.Camera.main.orthographicSize = 3.2f;
+
+        currentGameMode = GameMode.zoologicalMap;
+
+        backgroundZoo.gameObject.SetActive(true);
+
+        _uiIngame.EggEvoUI.SetActive(false);
+        UIEnvironment.instance.contestMode.gameObject.SetActive(false);
+        UIEnvironment.instance.contestLeaderboard.gameObject.SetActive(false);
+
+        _labController.gameObject.SetActive(false);
+        zooManager.ActivateZoo(true);
+
+        foreach (SpriteOrderContainer child in _creatures.observedObjects)
+        {
+            child.spriteOrderModel.obj.GetComponent<SpriteRenderer>().enabled = false;
+        }
+
+        UIEnvironment.instance.ClickerButton.SetActive(false);
+        zooManager.ClickerButton.SetActive(true);
+
+        UIEnvironment.instance.ZooButton.SetActive(false);
+        UIEnvironment.instance.ZooChest.SetActive(false);
+        UIEnvironment.instance.ZooCurrent.SetActive(true);
+        UIEnvironment.instance.farmButton.SetActive(true);
+
+        _wheelController.OnSwithToZooMap();
+
+        if (Evolution.Bean.G._dataManager.researchModel.specialistAgency.value == 0)
+            UIEnvironment.instance.petsButtonZooMap.gameObject.SetActive(false);
+        else
+            UIEnvironment.instance.petsButtonZooMap.gameObject.SetActive(true);
+    }
+
+    public void SwitchFromZoo()
+    {
+        if (G._playerModel.isNYMode) return;
+
+        currentGameMode = GameMode.main;
+
+        foreach (ZooMover zooM in zooCreatures)
+        {
+            Destroy(zooM.gameObject);
+        }
+
+        backgroundZoo.gameObject.SetActive(false);
+
+        zooCreatures.Clear();
+        UnityEngine.Camera.main.transform.position = new Vector3(0, 0, -10f);
+        UnityEngine.Camera.main.orthographicSize = 5.8f;
+
+        _uiIngame.EggEvoUI.SetActive(true);
+        UIEnvironment.instance.contestMode.gameObject.SetActive(true);
+        UIEnvironment.instance.contestLeaderboard.gameObject.SetActive(true);
+
+        _labController.gameObject.SetActive(true);
+        zooManager.ActivateZoo(false);
+
+        foreach (SpriteOrderContainer child in _creatures.observedObjects)
+        {
+            child.spriteOrderModel.obj.GetComponent<SpriteRenderer>().enabled = true;
+        }
+
+        UIEnvironment.instance.ClickerButton.SetActive(true);
+        zooManager.ClickerButton.SetActive(false);
+
+        UIEnvironment.instance.ZooButton.SetActive(true);
+        UIEnvironment.instance.ZooChest.SetActive(_dataManager.zooModel.worldChestCanBeOpened);
+        UIEnvironment.instance.ZooCurrent.SetActive(false);
+        UIEnvironment.instance.farmButton.SetActive(false);
+
+        _wheelController.OnSwithOutOfZooMap();
+
+        UIEnvironment.instance.petsButtonZooMap.gameObject.SetActive(false);
+    }
+
+    public void SwitchGameMode(GameMode gameMode)
+    {
+        // Switching to the mode already active does nothing, so the zoo setup does not run twice.
+        if (gameMode == currentGameMode) return;
+
+        if (gameMode == GameMode.main)
+        {
+            SwitchFromZoo();
+        } 
+        else 
+        {
+            SwitchToZoo();
+        }
+
+        _tutorialPanZoo?.TryActive3Panoramization();
+    }
+}

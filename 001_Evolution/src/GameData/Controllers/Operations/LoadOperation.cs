@@ -1,0 +1,41 @@
+using Evolution.Models;
+
+namespace GameData.Controllers.Operations
+{
+    public abstract class LoadOperation : Operation
+    {
+        #region Public properties
+        /// <summary>
+        /// Only subclasses can set Data; callers can only read it.
+        /// </summary>
+        public PersistentData Data
+        {
+            get { return _data; }
+            protected set { _data = value; }
+        }
+        #endregion
+
+        #region Private fields
+        private PersistentData _data;
+        /// <summary>
+        /// _lock is private, so subclasses cannot take or replace it directly.
+        /// </summary>
+        private object _lock;
+        #endregion
+
+
+        #region Main methods
+
+        public void start()
+        {
+        }
+
+        #endregion
+
+        #region Additional methods
+
+        protected void jsonToData(string inJson) {  }
+
+        #endregion
+    }
+}

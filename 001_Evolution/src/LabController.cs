@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Evolution.Bean;
+using Evolution.Enums;
+using Evolution.Grids;
+using Evolution.Managers;
+using UnityEngine;
+
+/// <summary>
+/// Lab screen that moves the camera between spawn, incubator and habitats, shows the egg by player
+/// level and spawns DNA particle effects.
+/// </summary>
+public class LabController : BeanMonoBehaviour
+{
+	[DagonInjection]
+	private IncubatorManager _incubatorManager;
+
+	[DagonInjection]
+	private ZooManager _zooManager;
+
+	public Collider2D zooCameraBounds;
+
+	public Collider2D[] zooBounds;
+
+	public Transform[] biomesPos;
+
+	public Transform incubatorPos;
+
+	public GameObject[] biomeStatesSwamp;
+
+	public GameObject[] biomeStatesDesert;
+
+	public GameObject[] biomeStatesGrass;
+
+	public GameObject[] biomeFxLevelUp;
+
+	public GameObject eggObject;
+
+	public SpriteRenderer eggSprite;
+
+	public Transform spawnPoint;
+
+	public Transform creatureContainer;
+
+	public int incubatorsUnlocked;
+
+	private GameController _gameController;
+
+	private void Start()
+	{
+		// Looked up once here, so the camera move methods only work after Start has run.
+		_gameController = FindObjectOfType<GameController>();
+		MoveCameraToSpawn();
+		RefreshIncubators();
+		RefreshBiomesLevelState();
+	}
+
+	private void RefreshIncubators()
+	{
+		// The egg appears once the player's level reaches iAdAvailableOnLevel, and stays hidden
+		// below it.
+		eggObject.SetActive(EvolutionGame.staticData.level >= EvolutionGame.staticData.audioSettings.iAdAvailableOnLevel);
+	}
+
+	/// <summary>
+	/// Runs on the "ReopenPopups" message so the egg state is checked again.
+	/// </summary>
+	[Mail("ReopenPopups")]
+	public void RefreshLab()
+	{
+		RefreshIncubators();
+	}
+
+	public void MoveCameraToSpawn()
+	{
+		MoveCameraToPos(spawnPoint.position);
+	}
+
+	public void MoveCameraToBiome(int _ind)
+	{
+		// _ind must be a valid index into biomesPos.
+		MoveCameraToPos(biomesPos[_ind].position);
+	}
+
+	public void MoveCameraToIncubator()
+	{
+		MoveCameraToPos(incubatorPos.position);
+	}
+
+	private void MoveCameraToPos(Vector3 toPos)
+	{
+		// Enter the moving state before the move starts; the callback puts the camera back to
+		// loitering when the move finishes.
+		Globals.cameraState.TransitionTo(Globals.movingCameraState);
+		_gameController.MoveCameraToPos(toPos, delegate
+		{
+			Globals.cameraState.TransitionTo(Globals.loitersCameraState);
+		});
+	}
+
+	private void Update()
+	{
+	}
+
+	public void RefreshAlienDNAPS()
+	{
+		// Earlier effects are destroyed first so repeated calls do not pile up objects.
+		LabPSController labPS = GetComponentInChildren<LabPSController>();
+		if (labPS.ps != null)
+		{
+			for (int index = labPS.ps.Length - 1; index >= 0; index--)
+			{
+				UnityEngine.Object.Destroy(labPS.ps[index]);
+			}
+		}
+		labPS.ps = new GameObject[0];
+		int i;
+		// One cube per 10 DNA, capped at MAX_PS. With 25 DNA, cubes spawn at i = 0, 10, 20 and i
+		// ends at 30.
+		for (i = 0; i < Mathf.Min(EvolutionGame.staticData.alienDNA, labPS.MAX_PS); i += 10)
+		{
+			GameObject[] cubes = labPS.cubePS;
+			// cubePS must not be empty.
+			GameObject gameObject = UnityEngine.Object.Instantiate((cubes.Length <= UnityEngine.Random.Range(0, cubes.Length)) ? null : cubes[UnityEngine.Random.Range(0, cubes.Length)]);
+			gameObject.transform.parent = labPS.transform;
+			// Multiplying Vector3.one places every effect on the x=y=z diagonal, within ±1.9.
+			gameObject.transform.localPosition = Vector3.one * UnityEngine.Random.Range(-1.9f, 1.9f);
+			// ps keeps every spawned object so the next call can destroy it.
+			GameObject[] grown = new GameObject[labPS.ps.Length + 1];
+			labPS.ps.CopyTo(grown, 0);
+			grown[grown.Length - 1] = gameObject;
+			labPS.ps = grown;
+		}
+		// Coins count alienDNA - i + 10. With 25 DNA that is 25 - 30 + 10 = 5. With 0 DNA, i stays
+		// 0, so 10 coins spawn.
+		for (int j = 0; j < Mathf.Max(0, EvolutionGame.staticData.alienDNA - i + 10); j++)
+		{
+			GameObject[] coins = labPS.moneyPS;
+			GameObject coinObject = UnityEngine.Object.Instantiate((coins.Length <= UnityEngine.Random.Range(0, coins.Length)) ? null : coins[UnityEngine.Random.Range(0, coins.Length)]);
+			coinObject.transform.parent = labPS.transform;
+			coinObject.transform.localPosition = Vector3.one * UnityEngine.Random.Range(-1.9f, 1.9f);
+			coinObject.transform.rotation = UnityEngine.Random.rotation;
+			GameObject[] grown = new GameObject[labPS.ps.Length + 1];
+			labPS.ps.CopyTo(grown, 0);
+			grown[grown.Length - 1] = coinObject;
+			labPS.ps = grown;
+		}
+	}
+
+	public void BoostEggTime()
+	{
+	}
+
+	public void LevelUpBiome(int _ind)
+	{
+	}
+
+	public void RefreshBiomesLevelState()
+	{
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+public class LabUpgradeShuttleFuel : LabUpgradeBase
+{
+    public override void RefreshWidget()
+    {
+        base.RefreshWidget();
+
+        // Shows grade as one plus the current level divided by ten with integer division, so
+        // levels 0 to 9 read as 1 and 10 to 19 as 2.
+        upgradeGrade.text = GetLocalizedString(upgradeID.ToString()).Replace("{0}", ((upgrade.GetCurrentLevel() / 10) + 1) + "/" + level.maxUpgrade);
+
+        upgradeDescr.text = GetLocalizedString(upgradeID + "_D");        
+    }
+
+    /// <summary>
+    /// Empty: applying this upgrade changes no state here.
+    /// </summary>
+    public override void ApplyUpgrade() { }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Runtime.InteropServices;
+using UnityEngine;
+
+public static class NativeShare
+{
+	/// <summary>
+	/// The body is empty; callers get no effect.
+	/// </summary>
+	public static void Share([Optional] string url)
+	{
+	}
+
+	/// <summary>
+	/// Sends a plain-text ACTION_SEND intent with the same prefixed text as both subject and body.
+	/// Any Java failure, including on non-Android platforms, is only logged.
+	/// </summary>
+	public static void ShareAndroid(string url)
+	{
+		Debug.Log("ShareAndroid");
+		try
+		{
+			AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			AndroidJavaClass androidJavaClass2 = new AndroidJavaClass("android.content.Intent");
+			AndroidJavaObject androidJavaObject = new AndroidJavaObject("android.content.Intent", new object[]
+			{
+				androidJavaClass2.GetStatic<string>("ACTION_SEND")
+			});
+			androidJavaObject.Call<AndroidJavaObject>("putExtra", new object[]
+			{
+				androidJavaClass2.GetStatic<string>("EXTRA_SUBJECT"),
+				"Evolution Idle RPG " + url
+			});
+			androidJavaObject.Call<AndroidJavaObject>("putExtra", new object[]
+			{
+				androidJavaClass2.GetStatic<string>("EXTRA_TEXT"),
+				"Evolution Idle RPG " + url
+			});
+			androidJavaObject.Call<AndroidJavaObject>("setType", new object[]
+			{
+				"text/plain"
+			});
+			AndroidJavaObject @static = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity");
+			@static.Call("startActivity", new object[]
+			{
+				androidJavaObject
+			});
+		}
+		catch (Exception ex)
+		{
+			Debug.LogError(ex.Message);
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Unity serializes the public cooldown fields, so they are wired in the inspector rather than
+/// looked up at runtime.
+/// </summary>
+public class RewardVideoButtonWidget : MonoBehaviour
+{
+  public GameObject cooldownWidget;
+  public Image cooldownImage;
+  public Text cooldownText;
+
+  /// <summary>
+  /// A public bool, so each button instance can set its own value in the inspector.
+  /// </summary>
+  public bool isGCDonly;
+
+  public void OnStart() { }
+
+  void OnEnable()
+  {
+  }
+
+  private void Update()
+  {
+  }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+
+using Evolution.Settings;
+using Evolution.Attributes;
+using Evolution.Bean;
+
+/// <summary>
+/// Declares no members, so all its behaviour comes from BeanMonoBehaviour.
+/// </summary>
+public class UIIngame : BeanMonoBehaviour
+{
+}

@@ -1,0 +1,11 @@
+using Evolution.Helpers;
+
+/// <summary>
+/// Logs an analytics event every time this window is enabled.
+/// </summary>
+public class UIMessageNoVideo : UIBaseWindow {
+    protected override void OnEnable() {
+        base.OnEnable();
+        MRGSAnalyticHelper.NoVideoEvent();
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using Evolution.Models;
+using GameData.Controllers;
+using UnityEngine.UI;
+
+public class UIMessageRemoteSaveFound : UIBaseWindow
+{
+	public Text timePlayedText;
+
+	public Text coinsValueText;
+
+	public Text gemsValueText;
+
+	public PersistentData data;
+
+	public AGameDataController controller;
+
+	/// <summary>
+	/// The gem count is stored as text and parsed back in OnYesPressed.
+	/// </summary>
+	public void Init(float timePlayed, float coins, float gems)
+	{
+		this.timePlayedText.text = GameController.PresentTime(timePlayed);
+		Text text = this.coinsValueText;
+		text.text = ((coins != 0f) ? MonoBehaviourSingleton<NumberPresenter>.Instance.PresentFrom((double)coins) : "0");
+		this.gemsValueText.text = gems.ToString();
+	}
+
+	public void OnYesPressed()
+	{
+		// Int32.Parse throws on fractional or oversized text, and gems.ToString can produce either
+		// for a float.
+		this.data.currency.Gems = (double)Int32.Parse(this.gemsValueText.text);
+		// Restores the save with the gem count parsed from the label; Close runs only after the
+		// restore.
+		this.controller.RestoreBackup(this.data);
+		this.Close();
+	}
+
+	public void OnNoPressed()
+	{
+		// Declining deletes the remote backup, so the prompt cannot restore it later.
+		this.controller.DeleteBackup();
+		this.Close();
+	}
+}

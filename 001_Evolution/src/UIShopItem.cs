@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UIShopItem : MonoBehaviour
+{
+    /// <summary>
+    /// Renaming bundleId drops the value already set on each shop item instance.
+    /// </summary>
+    public int bundleId;
+    public Text priceGem;
+    public Text valueGem;
+    public Text bonusGem;
+    public GameObject noAdsLabel;
+}

@@ -1,0 +1,75 @@
+using System;
+using DG.Tweening;
+using Evolution.Controllers;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Rewarded video offer: on each enable it randomly picks gems or coins and a value, then grants it
+/// on Yes and destroys itself on either answer.
+/// </summary>
+public class UIVideoOffer : UIBaseWindow
+{
+	public Text coinsText;
+	public Text gemsText;
+	public int gemsMin;
+	public int gemsMax;
+
+	private RewardType rewardType;
+	private float rewardValue;
+
+    protected override void OnEnable()
+    {
+        base.OnEnable();
+
+        // Range with int bounds excludes the max, so this yields only 0 or 1, the two enum values.
+        rewardType = (RewardType) UnityEngine.Random.Range(0, 2);
+        if (rewardType == RewardType.Gems)
+        {
+            // Integer Range, so gemsMax itself is never rolled; with 5 and 10 the result is 5 to
+            // 9.
+            rewardValue = UnityEngine.Random.Range(gemsMin, gemsMax);
+            gemsText.text = NumberAbbreviator.Abbreviate(rewardValue);
+        }
+        else
+        {
+            // Coins scale with the last egg's cost: 16x to 23.8x. For a cost of 100, a roll of 80
+            // gives 1600.
+            rewardValue = MainController.self.spawnerController.EggController.lastEgg.cost * UnityEngine.Random.Range(80, 120) / 5;
+            coinsText.text = NumberAbbreviator.Abbreviate(new decimal(rewardValue));
+        }
+    }
+
+    public void OnNoPressed()
+    {
+        CloseWindow();
+    }
+
+    public void OnYesPressed()
+    {
+        switch (rewardType)
+        {
+            case RewardType.Gems:
+                MainController.self.uiManager.uiStorage.gemsCounter.CountToCurrent((int)rewardValue, 2);
+                break;
+            // Se is the coin reward; this case adds rewardValue to the coin counter.
+            case RewardType.Se:
+                MainController.self.uiManager.uiStorage.coinCounter.CountToCurrent(new decimal(rewardValue), 2);
+                break;
+        }
+        CloseWindow();
+    }
+
+    private void CloseWindow()
+    {
+        OnWindowHideTop();
+        // The window is destroyed rather than hidden, so each showing needs a new instance.
+        MonoBehaviour.Destroy(gameObject);
+    }
+}
+
+public enum RewardType
+{
+    Gems,
+    Se
+}

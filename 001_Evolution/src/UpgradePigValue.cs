@@ -1,0 +1,19 @@
+public class UpgradePigValue : UIBuyUpgradeWidget
+{
+	public override void RefreshWidget()
+	{
+		// The description is static, so it is added once only.
+		if (!this.infoWidget.isInfoCreated)
+		{
+			this.infoWidget.AddInfo(this.itemNameText.text, "Determines the amount of gems obtained by completing the Summon Pig run.", this.upgradeSprite.sprite, 240f);
+		}
+	}
+
+	public override void ApplyUpgrade()
+	{
+		// Adds flood 2, where the summon-pig upgrade adds 4.
+		MonoBehaviourSingleton<FloodController>.Instance.AddFlood(2, LevelMonster.ByCurrentHero(), 0, 0);
+		base.ApplyUpgrade();
+		this.RefreshWidget();
+	}
+}

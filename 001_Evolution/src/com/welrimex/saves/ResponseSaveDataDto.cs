@@ -1,0 +1,16 @@
+using UnityEngine;
+using Evolution.Settings.Views.SessionSettings;
+
+namespace com.welrimex.saves
+{
+    /// <summary>
+    /// Every field is a string, so the caller must parse serverTime before comparing it.
+    /// </summary>
+    [System.Serializable]
+    public class ResponseSaveDataDto
+    {
+        public string id;
+        public string data;
+        public string serverTime;
+    }
+}
