@@ -6,8 +6,6 @@ using System.Collections;
 using UnityEngine.SignInWithApple;
 using games.my.mrgs;
 using System;
-using Simple;
-using Firebase.Analytics;
 using Facebook.Unity;
 
 public class GameLoader : MonoBehaviour {
@@ -115,7 +113,9 @@ public class GameLoader : MonoBehaviour {
         asyncLoader = SceneManager.LoadSceneAsync(1);
         asyncLoader.allowSceneActivation = false;
         versionText.text = Application.version;
-        yield return null;
+        yield return new WaitUntil(() => asyncLoader.progress >= 0.9f);
+        isLoadedScene = true;
+        ShowButtonPlay();
     }
 
     private void ShowButtonPlay()
@@ -257,12 +257,12 @@ public class GameLoader : MonoBehaviour {
     {
         switch (args.credentialState)
         {
-            case SignInWithApple.CredentialState.Authorized:
+            case UserCredentialState.Authorized:
                 var id = PlayerPrefs.GetString("SignInWithAppleId");
                 MRGSServices.instance.getProfile(MRGSSocialNetwork.apple).login(() => {LogManager.test("*** login Apple "); dataLoaded(); }, error => { LogManager.test("*** login Error id Apple " + error); }, true, "", "", id);
                 break;
-            case SignInWithApple.CredentialState.Revoked:
-            case SignInWithApple.CredentialState.NotFound:
+            case UserCredentialState.Revoked:
+            case UserCredentialState.NotFound:
                 SignInWithAppleManager.instance.Login(OnLogin, OnCreditals, OnError);
                 break;
             default:

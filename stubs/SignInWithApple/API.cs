@@ -1,3 +1,5 @@
+// Part of the Sign in with Apple plugin as the project shipped it (its enums and UserInfo), kept beside
+// the plugin's stand-in (SignInWithApple.cs) so that both build in one assembly.
 using System.Runtime.InteropServices;
 
 namespace UnityEngine.SignInWithApple

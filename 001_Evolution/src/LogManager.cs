@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public static class LogManager
+{
+    public static void test(string message)
+    {
+        Debug.Log(message);
+    }
+}

@@ -1,0 +1,45 @@
+// The player's command grammar: "<object> <method> [argument]" (a tap or a typed value), "wait <seconds>",
+// "look <object>" (the active Texts under it, with their paths).
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Player
+{
+    public static class Commands
+    {
+        public static void Run(string line, TextWriter output)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) return;
+            string[] words = line.Split(new[] { ' ' }, 3, System.StringSplitOptions.RemoveEmptyEntries);
+            if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+            {
+                Host.Run(seconds);
+                return;
+            }
+            GameObject target = GameObject.Find(words[1 < words.Length && words[0] == "look" ? 1 : 0]);
+            if (words[0] == "look" && words.Length == 2)
+            {
+                if (target == null) { output.WriteLine("no active object " + words[1]); return; }
+                foreach (Text text in target.GetComponentsInChildren<Text>())
+                    output.WriteLine(PathOf(text.transform) + ": " + text.text);
+                return;
+            }
+            if (target == null || words.Length < 2) { output.WriteLine("no active object " + words[0]); return; }
+            target.SendMessage(words[1], words.Length == 3 ? Argument(words[2]) : null);
+            Host.Frame();
+        }
+
+        private static object Argument(string word)
+        {
+            if (int.TryParse(word, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i)) return i;
+            if (float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f)) return f;
+            return word;
+        }
+
+        private static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+    }
+}

@@ -1,0 +1,54 @@
+// Stand-in for the Facebook SDK (Facebook.Unity): Init and the access-token refresh, answering as
+// StandIns.SignInSetting says; no Facebook server is reached.
+using System;
+using StandIns;
+
+namespace Facebook.Unity
+{
+    public static class FB
+    {
+        public static string AppId => "local-app";
+        public static string ClientToken => "local-client-token";
+        public static bool IsInitialized { get; private set; }
+
+        public static void Init(Action onInitComplete)
+        {
+            IsInitialized = true;
+            onInitComplete?.Invoke();
+        }
+
+        public static class Mobile
+        {
+            public static void RefreshCurrentAccessToken(Action<IAccessTokenRefreshResult> callback)
+            {
+                AccessToken.CurrentAccessToken = SignInSetting.SignedIn ? new AccessToken(SignInSetting.LocalPlayerId, Guid.NewGuid().ToString("N")) : null;
+                callback?.Invoke(new AccessTokenRefreshResult { AccessToken = AccessToken.CurrentAccessToken, Error = SignInSetting.SignedIn ? null : "not signed in" });
+            }
+        }
+    }
+
+    public class AccessToken
+    {
+        public AccessToken(string userId, string tokenString)
+        {
+            UserId = userId;
+            TokenString = tokenString;
+        }
+
+        public static AccessToken CurrentAccessToken { get; internal set; }
+        public string UserId { get; }
+        public string TokenString { get; }
+    }
+
+    public interface IAccessTokenRefreshResult
+    {
+        AccessToken AccessToken { get; }
+        string Error { get; }
+    }
+
+    internal class AccessTokenRefreshResult : IAccessTokenRefreshResult
+    {
+        public AccessToken AccessToken { get; set; }
+        public string Error { get; set; }
+    }
+}

@@ -1,0 +1,56 @@
+// Stand-in for UnityEngine.Application: the data folder ($EVOLUTION_DATA, else one under the home),
+// the version, the system language from the current culture, and no network (the phone is offline).
+using System;
+using System.Globalization;
+using System.IO;
+
+namespace UnityEngine
+{
+    public enum NetworkReachability
+    {
+        NotReachable = 0,
+        ReachableViaCarrierDataNetwork = 1,
+        ReachableViaLocalAreaNetwork = 2,
+    }
+
+    public static class Application
+    {
+        public static string persistentDataPath
+        {
+            get
+            {
+                string path = Environment.GetEnvironmentVariable("EVOLUTION_DATA");
+                if (string.IsNullOrEmpty(path))
+                    path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".evolution");
+                Directory.CreateDirectory(path);
+                return path;
+            }
+        }
+
+        public static string version => "1.0";
+        public static bool isEditor => false;
+        public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
+
+        public static SystemLanguage systemLanguage
+        {
+            get
+            {
+                switch (CultureInfo.CurrentUICulture.TwoLetterISOLanguageName)
+                {
+                    case "ru": return SystemLanguage.Russian;
+                    case "uk": return SystemLanguage.Ukrainian;
+                    case "be": return SystemLanguage.Belarusian;
+                    default: return SystemLanguage.English;
+                }
+            }
+        }
+    }
+
+    public enum SystemLanguage
+    {
+        English = 10,
+        Russian = 30,
+        Ukrainian = 38,
+        Belarusian = 3,
+    }
+}

@@ -1,0 +1,49 @@
+// Stand-in for UnityEngine.Transform: the parent/child tree, names and plain positions (no physics).
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        internal readonly List<Transform> children = new List<Transform>();
+        private Transform parentRef;
+
+        public Transform parent
+        {
+            get => parentRef;
+            set => SetParent(value);
+        }
+
+        public Transform root => parentRef == null ? this : parentRef.root;
+        public int childCount => children.Count;
+
+        public void SetParent(Transform newParent, bool worldPositionStays = true)
+        {
+            bool was = gameObject.activeInHierarchy;
+            parentRef?.children.Remove(this);
+            parentRef = newParent;
+            newParent?.children.Add(this);
+            if (newParent != null) gameObject.scene = newParent.root.gameObject.scene;
+            if (gameObject.activeInHierarchy != was)
+                foreach (GameObject g in gameObject.Subtree()) g.OnHierarchyActiveChanged(!was);
+        }
+
+        public Transform GetChild(int index) => children[index];
+
+        /// <summary>Finds a child by name, or by a path of names ("A/B"), active or not.</summary>
+        public Transform Find(string path)
+        {
+            Transform t = this;
+            foreach (string part in path.Split('/'))
+            {
+                t = t.children.FirstOrDefault(c => c.name == part);
+                if (t == null) return null;
+            }
+            return t;
+        }
+
+        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
+    }
+}
