@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Evolution.Models;
@@ -18,7 +19,7 @@ namespace Evolution.Managers
         /// <summary>
         /// Lock object for guarding creation of the single __inst instance.
         /// </summary>
-        private static readonly object Instancelock;
+        private static readonly object Instancelock = new object();
 
         private Publisher publisher;
 
@@ -61,52 +62,91 @@ namespace Evolution.Managers
         private CacheData<Type, FieldInfo[] > fieldInfoOfType;
         private CacheData<FieldInfo, IEnumerable<Attribute>> сustomAttributesDagonInjectionOfMethodInfo;
         
+        private GrandManager()
+        {
+            publisher = new Publisher();
+            inventory = new InventoryManager();
+            shuttle = new ShuttleTaskManager();
+            eventManager = new EventManager();
+            incubator = new IncubatorManager();
+            pause = new PauseManager();
+            zoo = new ZooManager();
+            music = new MusicManager();
+            beans = new List<System.Object> { publisher, inventory, shuttle, eventManager, incubator, pause, zoo, music };
+            subs = new List<System.Object>();
+            gettersInObject = new Dictionary<System.Object, List<GetterDelegate>>();
+            methodInType = new CacheData<Type, MethodInfo[]>(type => type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
+            сustomAttributesMailOfMethodInfo = new CacheData<MethodInfo, IEnumerable<Attribute>>(method => method.GetCustomAttributes<MailAttribute>(true));
+            parametersOfMethodInfo = new CacheData<MethodInfo, ParameterInfo[]>(method => method.GetParameters());
+            fieldInfoOfType = new CacheData<Type, FieldInfo[]>(getFields);
+            сustomAttributesDagonInjectionOfMethodInfo = new CacheData<FieldInfo, IEnumerable<Attribute>>(field => field.GetCustomAttributes<DagonInjectionAttribute>(true));
+        }
+
         public static GrandManager getInst()
         {
-            return default(GrandManager);
+            lock (Instancelock)
+            {
+                if (__inst == null)
+                {
+                    __inst = new GrandManager();
+                    // the managers get their own beans once all of them exist
+                    foreach (System.Object manager in __inst.beans.ToArray())
+                        __inst.attachBeanTo(manager);
+                }
+                return __inst;
+            }
         }
 
         private void addedDelegate(object inObject, GetterDelegate inGetter)
         {
+            if (!gettersInObject.TryGetValue(inObject, out List<GetterDelegate> getters))
+                gettersInObject[inObject] = getters = new List<GetterDelegate>();
+            getters.Add(inGetter);
         }
 
         public static IncubatorManager Incubator
         {
-            get { return default(IncubatorManager); }
+            get { return getInst().incubator; }
         }
 
         public static InventoryManager InventoryManager
         {
-            get { return default(InventoryManager); }
+            get { return getInst().inventory; }
         }
 
         public static ShuttleTaskManager ShuttleTaskManager
         {
-            get { return default(ShuttleTaskManager); }
+            get { return getInst().shuttle; }
         }
 
         public static Publisher Publisher
         {
-            get { return default(Publisher); }
+            get { return getInst().publisher; }
         }
 
         public static EventManager EventManager
         {
-            get { return default(EventManager); }
+            get { return getInst().eventManager; }
         }
 
         public static PauseManager PauseManager
         {
-            get { return default(PauseManager); }
+            get { return getInst().pause; }
         }
 
         public static ZooManager ZooManager
         {
-            get { return default(ZooManager); }
+            get { return getInst().zoo; }
         }
 
+        /// <summary>
+        /// Once a frame: the calls queued for the main thread run, then the publisher forgets this
+        /// tick's mail.
+        /// </summary>
         public static void tick(float inDeltaTime)
         {
+            ThreadManager.executeQueue();
+            getInst().publisher.tick();
         }
 
         public MusicManager music { get; set; }
@@ -116,10 +156,17 @@ namespace Evolution.Managers
         /// </summary>
         public static void attachBean(System.Object inBean)
         {
+            getInst().attachBeanTo(inBean);
         }
 
         public void attachBeanTo(object inMonoBehaviour)
         {
+            if (subs.Contains(inMonoBehaviour))
+                return;
+            if (!beans.Contains(inMonoBehaviour))
+                beans.Add(inMonoBehaviour);
+            setClassInstance(inMonoBehaviour);
+            subsribe(inMonoBehaviour);
         }
 
         /// <summary>
@@ -127,30 +174,116 @@ namespace Evolution.Managers
         /// </summary>
         public static void deattachBean(object inBean)
         {
+            getInst().deattachBeanTo(inBean);
         }
 
         public void deattachBeanTo(System.Object inMonoBehaviour)
         {
+            unsubsribe(inMonoBehaviour);
+            removeClassInstance(inMonoBehaviour, beans);
+            beans.Remove(inMonoBehaviour);
+            gettersInObject.Remove(inMonoBehaviour);
         }
 
         private void setClassInstance(object inMonoBehaviour)
         {
+            setClassInstance(inMonoBehaviour, beans);
         }
 
+        /// <summary>
+        /// Each [DagonInjection] field gets the first bean of its type, or the value of a getter
+        /// that returns one.
+        /// </summary>
         private void setClassInstance(System.Object inMonoBehaviour, List<System.Object> inBeans)
         {
+            foreach (FieldInfo field in fieldInfoOfType.get(inMonoBehaviour.GetType()))
+            {
+                if (!сustomAttributesDagonInjectionOfMethodInfo.get(field).Any())
+                    continue;
+                System.Object value = inBeans.FirstOrDefault(bean => bean != inMonoBehaviour && field.FieldType.IsInstanceOfType(bean));
+                if (value == null)
+                    value = gettersInObject.Values.SelectMany(getters => getters).Select(getter => getter()).FirstOrDefault(field.FieldType.IsInstanceOfType);
+                if (value != null)
+                    field.SetValue(inMonoBehaviour, value);
+            }
         }
 
+        /// <summary>
+        /// The bean's own injected fields are emptied, and so are the fields that were filled with it.
+        /// </summary>
         private void removeClassInstance(System.Object inMonoBehaviour, List<System.Object> inBeans)
         {
+            foreach (FieldInfo field in fieldInfoOfType.get(inMonoBehaviour.GetType()))
+                if (сustomAttributesDagonInjectionOfMethodInfo.get(field).Any() && !field.FieldType.IsValueType)
+                    field.SetValue(inMonoBehaviour, null);
+            foreach (System.Object bean in inBeans)
+                foreach (FieldInfo field in fieldInfoOfType.get(bean.GetType()))
+                    if (сustomAttributesDagonInjectionOfMethodInfo.get(field).Any() && field.GetValue(bean) == inMonoBehaviour)
+                        field.SetValue(bean, null);
         }
 
         private void subsribe(System.Object inObject)
         {
+            subs.Add(inObject);
+            if (inObject is ISubcriber subcriber)
+                foreach (MailEnum mailName in Enum.GetValues(typeof(MailEnum)))
+                    publisher.addSub(mailName, subcriber);
+            foreach (MethodInfo method in methodInType.get(inObject.GetType()))
+                foreach (MailAttribute mail in сustomAttributesMailOfMethodInfo.get(method))
+                    foreach (MailEnum mailName in mailNames(mail, method))
+                    {
+                        MethodInfo target = method;
+                        publisher.addSub(mailName, new Publisher.SubcriberMediator(inMail => invoke(inObject, target, mail, inMail), inObject));
+                    }
         }
 
         private void unsubsribe(System.Object inObject)
         {
+            subs.Remove(inObject);
+            publisher.removeAllEventMediatorOwner(inObject);
+        }
+
+        private static FieldInfo[] getFields(Type inType)
+        {
+            List<FieldInfo> fields = new List<FieldInfo>();
+            for (Type type = inType; type != null; type = type.BaseType)
+                fields.AddRange(type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly));
+            return fields.ToArray();
+        }
+
+        private static IEnumerable<MailEnum> mailNames(MailAttribute inMail, MethodInfo inMethod)
+        {
+            if (inMail.typeMail != MailEnum.NONE)
+                yield return inMail.typeMail;
+            else if (Enum.TryParse(inMail.nameMail ?? inMethod.Name, true, out MailEnum named))
+                yield return named;
+            foreach (MailEnum other in inMail.otherMails)
+                yield return other;
+        }
+
+        /// <summary>
+        /// The mail's data goes to the method's parameters: one value to one parameter, an array
+        /// spread over several; defaul stands in for missing data.
+        /// </summary>
+        private void invoke(System.Object inObject, MethodInfo inMethod, MailAttribute inAttribute, Mail inMail)
+        {
+            ParameterInfo[] parameters = parametersOfMethodInfo.get(inMethod);
+            object data = inMail.data ?? inAttribute.defaul;
+            object[] args = new object[parameters.Length];
+            object[] values = parameters.Length > 1 && data is object[] array ? array : new[] { data };
+            for (int i = 0; i < parameters.Length; i++)
+            {
+                object value = i < values.Length ? values[i] : null;
+                Type type = parameters[i].ParameterType;
+                if (value != null && type.IsEnum && !type.IsInstanceOfType(value))
+                    value = Enum.ToObject(type, value);
+                if (value == null || !type.IsInstanceOfType(value))
+                    value = value is IConvertible && typeof(IConvertible).IsAssignableFrom(type) && !type.IsEnum
+                        ? Convert.ChangeType(value, type)
+                        : parameters[i].HasDefaultValue ? parameters[i].DefaultValue : type.IsValueType ? Activator.CreateInstance(type) : null;
+                args[i] = value;
+            }
+            inMethod.Invoke(inObject, args);
         }
     }
 }

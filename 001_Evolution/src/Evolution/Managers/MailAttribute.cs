@@ -5,13 +5,41 @@ using Evolution.WrapClasses;
 namespace Evolution.Managers
 {
     /// <summary>
-    /// Only methods may carry this attribute. typeMail picks the message, and defaul holds its
-    /// default value.
+    /// Only methods may carry this attribute, several times on one method. typeMail picks the
+    /// message, and defaul holds its default value. A mail given by a name (a string, or the
+    /// method's own name when none is given) is the MailEnum member of that name.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Method)]
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public class MailAttribute : Attribute
     {
         public MailEnum typeMail { get; set; }
         public object defaul { get; set; }
+
+        /// <summary>
+        /// Остальные типы почты, на которые подписан метод.
+        /// </summary>
+        public MailEnum[] otherMails { get; } = new MailEnum[0];
+
+        /// <summary>
+        /// Имя почты, заданное строкой.
+        /// </summary>
+        public string nameMail { get; }
+
+        public MailAttribute()
+        {
+            typeMail = MailEnum.NONE;
+        }
+
+        public MailAttribute(string inNameMail)
+        {
+            typeMail = MailEnum.NONE;
+            nameMail = inNameMail;
+        }
+
+        public MailAttribute(MailEnum inTypeMail, params MailEnum[] inOtherMails)
+        {
+            typeMail = inTypeMail;
+            otherMails = inOtherMails;
+        }
     }
 }

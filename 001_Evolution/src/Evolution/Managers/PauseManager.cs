@@ -18,6 +18,19 @@ namespace Evolution.Managers
                 return;
             
             isPaused = inIsPause;
+
+            // The music is muted for the pause and gets its volume back after it.
+            if (soundManager == null)
+                return;
+            if (isPaused)
+            {
+                lastMusicVolume = soundManager.GetMusicVolume();
+                soundManager.SetMusicVolume(0f);
+            }
+            else
+            {
+                soundManager.SetMusicVolume(lastMusicVolume);
+            }
         }
     }
 }

@@ -1,10 +1,6 @@
-using Core;
 using Evolution.Models;
 using Evolution.Observer;
-using Evolution.UI;
-using SPC_Lib;
 using UnityEngine;
-using Utils = Evolution.Utils.Utils;
 
 namespace Evolution.Managers
 {
@@ -13,5 +9,6 @@ namespace Evolution.Managers
 	/// </summary>
 	public delegate void SetterDelegate<T>(T obj);
 	public delegate void MyDelegate(Mail inMail);
+	public delegate void MyDelegate<T>(Mail inMail);
 	public delegate object GetterDelegate();
 }

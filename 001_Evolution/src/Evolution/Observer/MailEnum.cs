@@ -85,6 +85,7 @@ namespace Evolution.Observer
         /// <summary>
         /// AFTER_TICK jumps to 256, which leaves 65 through 255 free for new members.
         /// </summary>
-        AFTER_TICK = 256
+        AFTER_TICK = 256,
+        NONE
     }
 }

@@ -13,12 +13,18 @@ namespace Evolution.Observer
 		/// <summary>
 		/// Словарь типов почты и списков подписчиков на почту.
 		/// </summary>
-		private Dictionary<MailEnum, List<ISubcriber>> subsribers;
+		private Dictionary<MailEnum, List<ISubcriber>> subsribers = new Dictionary<MailEnum, List<ISubcriber>>();
 
 		/// <summary>
 		/// Список отправленных почт.
 		/// </summary>
-		private List<Mail> lastTickMails;
+		private List<Mail> lastTickMails = new List<Mail>();
+
+		public Publisher()
+		{
+			foreach (MailEnum mailName in System.Enum.GetValues(typeof(MailEnum)))
+				subsribers[mailName] = new List<ISubcriber>();
+		}
 
 		/// <summary>
 		/// Добавление обёрнутой функции как подписчика.
@@ -85,7 +91,7 @@ namespace Evolution.Observer
 				// если у почты цель не была указана, то обработка обычная
 
 				// если в этом тике уже была составлена, такая почта, то не обрабатываем
-				if (this.lastTickMails.Find((m) => { return m.name == inMail.name; }).name == inMail.name)
+				if (this.lastTickMails.Exists((m) => { return m.name == inMail.name; }))
 					return; // игнор
 
 				// проверка того, что почта нуждается в обработке
@@ -103,7 +109,7 @@ namespace Evolution.Observer
 				{
 					// Targeted mail skips the once-per-tick filter and isSkip, and is not recorded
 					// in lastTickMails.
-					if (sub.Equals(inMail.target))
+					if (sub.Equals(inMail.target) || sub.getOwner().Equals(inMail.target))
 						sub.sendMail(inMail);
 				}
 			}
@@ -140,7 +146,7 @@ namespace Evolution.Observer
 			mail.target = inTarget;
 			mail.data = inData;
 			// отправка почты
-			ThreadManager.executeOnMainThread<Publisher>(new MyDelegate<Publisher>(this.sendMail), GameController.Instance.PublisherMain, mail);
+			ThreadManager.executeOnMainThread<Publisher>(new MyDelegate<Publisher>(this.sendMail), GameController.instance.PublisherMain, mail);
 		}
 
 		/// <summary>
@@ -182,6 +188,12 @@ namespace Evolution.Observer
 			/// </summary>
 			private object owner;
 
+			public SubcriberMediator(MyDelegate inMethod, object inOwner)
+			{
+				this.method = inMethod;
+				this.owner = inOwner;
+			}
+
 			/// <summary>
 			/// Отправка почты в данный подписчик.
 			/// </summary>
@@ -200,6 +212,14 @@ namespace Evolution.Observer
 			public object getOwner()
 			{
 				return this.owner;
+			}
+
+			/// <summary>
+			/// Обёртка подписана только на ту почту, которую ждёт её метод.
+			/// </summary>
+			public bool isSkip(MailEnum inMailName)
+			{
+				return false;
 			}
 		}
 
