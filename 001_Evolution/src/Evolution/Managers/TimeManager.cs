@@ -10,11 +10,26 @@ namespace Evolution.Managers
 
         private float maxCooldown;
 
+        public TimeManager(float inMaxCooldown, callback1 inCallback)
+        {
+            maxCooldown = inMaxCooldown;
+            callback = inCallback;
+        }
+
+        /// <summary>
+        /// Once the cooldown is reached the callback fires and the count starts again.
+        /// </summary>
         public void tick(float inDeltaSeconds)
         {
             var instanceCooldown = currentCooldown >= maxCooldown ? maxCooldown : currentCooldown;
 
             currentCooldown = instanceCooldown + inDeltaSeconds;
+
+            if (currentCooldown >= maxCooldown)
+            {
+                currentCooldown = 0f;
+                callback?.Invoke();
+            }
         }
     }
 }

@@ -20,14 +20,20 @@ namespace GameData.Controllers.Operations
         /// <summary>
         /// _lock is private, so subclasses cannot take or replace it directly.
         /// </summary>
-        private object _lock;
+        private object _lock = new object();
         #endregion
+
+        protected LoadOperation() : base(TypeOperation.LOAD)
+        {
+        }
 
 
         #region Main methods
 
         public void start()
         {
+            lock (_lock)
+                tryStart();
         }
 
         #endregion

@@ -28,17 +28,31 @@ namespace GameData.Controllers.Operations
 
         #endregion
 
+        protected Operation(TypeOperation inType)
+        {
+            Type = inType;
+        }
+
         #region Main methods
 
         protected abstract void operation();
 
+        /// <summary>
+        /// An operation that is still running is not started a second time.
+        /// </summary>
         protected void tryStart()
         {
-            
+            if (IsProcessing)
+                return;
+            IsProcessing = true;
+            operation();
         }
 
         public void stop(bool inSuccessful)
         {
+            IsSuccessful = inSuccessful;
+            IsProcessing = false;
+            _callback?.Invoke(this);
         }
 
         #endregion

@@ -9,10 +9,16 @@ namespace GameData.Controllers.Operations
         protected string _json;
         #endregion
 
+        protected SaveOperation() : base(TypeOperation.SAVE)
+        {
+        }
+
         #region Main methods
 
         public void start(string inJson)
         {
+            _json = inJson;
+            tryStart();
         }
 
         #endregion
