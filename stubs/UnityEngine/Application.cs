@@ -28,7 +28,6 @@ namespace UnityEngine
         }
 
         public static string version => "1.0";
-        public static bool isEditor => false;
         public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
 
         public static SystemLanguage systemLanguage

@@ -1,6 +1,4 @@
-// Stand-in for UnityEngine.AsyncOperation: progress, allowSceneActivation, isDone and completed.
-using System;
-
+// Stand-in for UnityEngine.AsyncOperation: progress, allowSceneActivation, and isDone.
 namespace UnityEngine
 {
     public class AsyncOperation : YieldInstruction
@@ -11,13 +9,11 @@ namespace UnityEngine
         public float progress { get; internal set; }
         public bool allowSceneActivation { get; set; } = true;
         public virtual bool isDone => finished;
-        public event Action<AsyncOperation> completed;
 
         internal void Finish()
         {
             progress = 1f;
             finished = true;
-            completed?.Invoke(this);
         }
     }
 }

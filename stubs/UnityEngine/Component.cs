@@ -11,16 +11,10 @@ namespace UnityEngine
         public GameObject gameObject => gameObjectRef;
         public Transform transform => gameObjectRef.transform;
         public override string name { get => gameObjectRef.name; set => gameObjectRef.name = value; }
-        public string tag { get => gameObjectRef.tag; set => gameObjectRef.tag = value; }
 
         public T GetComponent<T>() => gameObjectRef.GetComponent<T>();
-        public Component GetComponent(System.Type type) => gameObjectRef.GetComponent(type);
         public T[] GetComponents<T>() => gameObjectRef.GetComponents<T>();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => gameObjectRef.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObjectRef.GetComponentsInChildren<T>(includeInactive);
-        public bool CompareTag(string t) => gameObjectRef.CompareTag(t);
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
-            gameObjectRef.SendMessage(methodName, value, options);
     }
 
     public class Behaviour : Component
@@ -54,15 +48,5 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
-
-        public void StopCoroutine(Coroutine routine) => Host.StopCoroutine(routine);
-
-        public void StopCoroutine(IEnumerator routine) => Host.StopCoroutine(this, routine);
-
-        public void StopAllCoroutines() => Host.StopCoroutinesOf(this);
-
-        public void Invoke(string methodName, float time) => StartCoroutine(Host.InvokeLater(this, methodName, time));
-
-        public static void print(object message) => Debug.Log(message);
     }
 }

@@ -16,7 +16,6 @@ namespace UnityEngine
 
         public Transform transform { get; }
         public GameObject gameObject => this;
-        public string tag { get; set; } = "Untagged";
 
         public GameObject() : this("New Game Object") { }
 
@@ -27,11 +26,6 @@ namespace UnityEngine
             transform = new Transform { gameObjectRef = this };
             components.Add(transform);
             all.Add(this);
-        }
-
-        public GameObject(string name, params Type[] types) : this(name)
-        {
-            foreach (Type t in types) AddComponent(t);
         }
 
         public bool activeSelf => active;
@@ -91,16 +85,10 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.Where(c => c).OfType<T>().FirstOrDefault();
 
-        public Component GetComponent(Type type) => components.FirstOrDefault(c => c && type.IsInstanceOfType(c));
-
         public T[] GetComponents<T>() => components.Where(c => c).OfType<T>().ToArray();
-
-        public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
             Subtree().Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
-
-        public bool CompareTag(string t) => tag == t;
 
         /// <summary>Finds an active object by name, or by a path of names below a root ("A/B").</summary>
         public static GameObject Find(string name)

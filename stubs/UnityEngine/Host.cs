@@ -155,11 +155,6 @@ namespace UnityEngine
             coroutines.Remove(co);
         }
 
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine co in coroutines.Where(c => c.owner == owner && c.Holds(routine)).ToList()) StopCoroutine(co);
-        }
-
         internal static void StopCoroutinesOf(Behaviour owner)
         {
             foreach (Coroutine co in coroutines.Where(c => ReferenceEquals(c.owner, owner)).ToList()) StopCoroutine(co);
@@ -174,12 +169,6 @@ namespace UnityEngine
                 if (co.Ready(endOfFrame)) co.Step();
                 if (co.done) coroutines.Remove(co);
             }
-        }
-
-        internal static IEnumerator InvokeLater(MonoBehaviour owner, string method, float time)
-        {
-            yield return new WaitForSeconds(time);
-            Call(owner, method);
         }
     }
 }

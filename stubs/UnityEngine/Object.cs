@@ -13,8 +13,6 @@ namespace UnityEngine
 
         public virtual string name { get; set; }
 
-        public int GetInstanceID() => id;
-
         public override string ToString() => name + " (" + GetType().Name + ")";
 
         public override bool Equals(object other) => other is Object o ? this == o : other == null && !this;
@@ -37,8 +35,6 @@ namespace UnityEngine
         {
             if (obj) Host.ScheduleDestroy(obj, t);
         }
-
-        public static void DestroyImmediate(Object obj) => Host.DestroyNow(obj);
 
         public static void DontDestroyOnLoad(Object target)
         {

@@ -6,6 +6,5 @@ namespace UnityEngine
         public static float deltaTime => 1f / 60f;
         public static float time { get; internal set; }
         public static int frameCount { get; internal set; }
-        public static float realtimeSinceStartup => time;
     }
 }

@@ -1,11 +1,10 @@
 // Stand-in for UnityEngine.Transform: the parent/child tree, names and plain positions (no physics).
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         private Transform parentRef;
@@ -17,7 +16,6 @@ namespace UnityEngine
         }
 
         public Transform root => parentRef == null ? this : parentRef.root;
-        public int childCount => children.Count;
 
         public void SetParent(Transform newParent, bool worldPositionStays = true)
         {
@@ -30,8 +28,6 @@ namespace UnityEngine
                 foreach (GameObject g in gameObject.Subtree()) g.OnHierarchyActiveChanged(!was);
         }
 
-        public Transform GetChild(int index) => children[index];
-
         /// <summary>Finds a child by name, or by a path of names ("A/B"), active or not.</summary>
         public Transform Find(string path)
         {
@@ -43,7 +39,5 @@ namespace UnityEngine
             }
             return t;
         }
-
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 }

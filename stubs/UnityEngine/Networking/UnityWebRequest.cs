@@ -19,9 +19,6 @@ namespace UnityEngine.Networking
         public bool isNetworkError { get; private set; }
         public bool isHttpError { get; private set; }
         public bool isDone => task != null && task.IsCompleted;
-        public long responseCode { get; private set; }
-        public string error { get; private set; }
-        public DownloadHandler downloadHandler { get; } = new DownloadHandler();
 
         public UnityWebRequest(string url, string method)
         {
@@ -45,7 +42,6 @@ namespace UnityEngine.Networking
             if (!Uri.TryCreate(url, UriKind.Absolute, out Uri uri) || !OnThisMachine(uri))
             {
                 isNetworkError = true;
-                error = "Cannot resolve destination host";
                 return;
             }
             try
@@ -53,24 +49,15 @@ namespace UnityEngine.Networking
                 using var request = new HttpRequestMessage(new HttpMethod(method), uri);
                 using var cts = new System.Threading.CancellationTokenSource(timeout > 0 ? TimeSpan.FromSeconds(timeout) : TimeSpan.FromMinutes(5));
                 using HttpResponseMessage response = await client.SendAsync(request, cts.Token).ConfigureAwait(false);
-                responseCode = (long)response.StatusCode;
-                downloadHandler.text = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                isHttpError = responseCode >= 400;
-                if (isHttpError) error = "HTTP/1.1 " + responseCode;
+                isHttpError = (int)response.StatusCode >= 400;
             }
             catch (Exception e) when (e is HttpRequestException || e is OperationCanceledException)
             {
                 isNetworkError = true;
-                error = e.Message;
             }
         }
 
         public void Dispose() { }
-    }
-
-    public class DownloadHandler
-    {
-        public string text { get; internal set; }
     }
 
     public class UnityWebRequestAsyncOperation : AsyncOperation

@@ -18,7 +18,6 @@ namespace UnityEngine.SceneManagement
     {
         public int buildIndex { get; internal set; }
         public string name { get; internal set; }
-        public bool isLoaded => SceneManager.loaded.Contains(buildIndex);
     }
 
     public static class SceneManager
@@ -37,10 +36,6 @@ namespace UnityEngine.SceneManagement
         /// <summary>The player registers the builder of each scene of the build (not a Unity API).</summary>
         public static void RegisterBuilder(int buildIndex, string name, Action build) => builders[buildIndex] = (name, build);
 
-        public static int sceneCountInBuildSettings => builders.Count;
-
-        public static Scene GetActiveScene() => SceneOf(activeScene);
-
         private static Scene SceneOf(int index) => new Scene { buildIndex = index, name = builders.TryGetValue(index, out var b) ? b.name : "" };
 
         public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single)
@@ -58,9 +53,6 @@ namespace UnityEngine.SceneManagement
             finally { building = false; }
             sceneLoaded?.Invoke(SceneOf(sceneBuildIndex), mode);
         }
-
-        public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single) =>
-            LoadScene(builders.First(b => b.Value.name == sceneName).Key, mode);
 
         /// <summary>A second request for a scene whose load is still pending joins that load.</summary>
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single)
