@@ -20,15 +20,16 @@ namespace Player
                 Host.Run(seconds);
                 return;
             }
-            GameObject target = GameObject.Find(words[1 < words.Length && words[0] == "look" ? 1 : 0]);
-            if (words[0] == "look" && words.Length == 2)
+            bool look = words[0] == "look" && words.Length == 2;
+            string name = look ? words[1] : words[0];
+            GameObject target = GameObject.Find(name);
+            if (target == null || words.Length < 2) { output.WriteLine("no active object " + name); return; }
+            if (look)
             {
-                if (target == null) { output.WriteLine("no active object " + words[1]); return; }
                 foreach (Text text in target.GetComponentsInChildren<Text>())
                     output.WriteLine(PathOf(text.transform) + ": " + text.text);
                 return;
             }
-            if (target == null || words.Length < 2) { output.WriteLine("no active object " + words[0]); return; }
             target.SendMessage(words[1], words.Length == 3 ? Argument(words[2]) : null);
             Host.Frame();
         }

@@ -52,7 +52,6 @@ namespace UnityEngine
             switch (waitingOn)
             {
                 case WaitForEndOfFrame _: return endOfFrame;
-                case null: return !endOfFrame && Time.frameCount > yieldedFrame;
                 case WaitForSeconds _: return !endOfFrame && Time.time >= resumeAt;
                 case Coroutine other: return !endOfFrame && other.done;
                 case AsyncOperation op: return !endOfFrame && op.isDone;

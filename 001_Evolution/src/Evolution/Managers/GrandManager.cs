@@ -191,8 +191,7 @@ namespace Evolution.Managers
         }
 
         /// <summary>
-        /// Each [DagonInjection] field gets the first bean of its type, or the value of a getter
-        /// that returns one.
+        /// Each [DagonInjection] field gets the first bean of its type.
         /// </summary>
         private void setClassInstance(System.Object inMonoBehaviour, List<System.Object> inBeans)
         {
@@ -201,8 +200,6 @@ namespace Evolution.Managers
                 if (!сustomAttributesDagonInjectionOfMethodInfo.get(field).Any())
                     continue;
                 System.Object value = inBeans.FirstOrDefault(bean => bean != inMonoBehaviour && field.FieldType.IsInstanceOfType(bean));
-                if (value == null)
-                    value = gettersInObject.Values.SelectMany(getters => getters).Select(getter => getter()).FirstOrDefault(field.FieldType.IsInstanceOfType);
                 if (value != null)
                     field.SetValue(inMonoBehaviour, value);
             }
