@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using UnityEngine;
 using Evolution.Managers;
 using Evolution.Models;
-using Evolution.Services.Audio;
 using System;
 using Evolution.Bean;
 using System.Runtime.CompilerServices;
 using System.Linq;
-using Evolution.Utils;
 using Firebase.Analytics;
 using UnityEngine.UI;
 

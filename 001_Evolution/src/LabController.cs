@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Evolution.Bean;
 using Evolution.Enums;
-using Evolution.Grids;
 using Evolution.Managers;
 using UnityEngine;
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 
 
-using Evolution.Settings;
-using Evolution.Attributes;
 using Evolution.Bean;
 
 /// <summary>

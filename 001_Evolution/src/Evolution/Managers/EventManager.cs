@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Evolution.Models;
-using Evolution.Utility;
 using UnityEngine;
 
 namespace Evolution.Managers

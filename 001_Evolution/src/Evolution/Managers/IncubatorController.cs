@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Assertions;
 
 using Evolution.Managers;
 using Evolution.Enums;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using Evolution.Models;
-using Evolution.Data;
 using UnityEngine.Events;
-using UI.Controller.Shop;
 using Evolution.Enums;
 namespace Evolution.Managers {
     public class IncubatorManager {

@@ -1,7 +1,5 @@
 using UnityEngine;
-using Evolution.Data;
 using Evolution.Models;
-using UI.Controller.Shop;
 
 namespace Evolution.Managers {
     public class InventoryManager {

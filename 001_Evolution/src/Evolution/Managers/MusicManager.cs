@@ -1,11 +1,6 @@
-using Game.Controllers;
-using Game.Events;
-using Game.Managers.UI;
-using Game.UI.CoreWindow;
 using JetBrains.Annotations;
 using UnityEngine;
 using UnityEngine.UI;
-using UI.Windows.ZooWindows;
 
 namespace Evolution.Managers
 {

@@ -1,8 +1,5 @@
-using Evolution.Events;
-using Evolution.Interface;
 using Evolution.Models;
 using Evolution.Observer;
-using DG.Tweening;
 using System.Collections.Generic;
 using System.Linq;
 using Evolution.Enums;
@@ -498,6 +495,16 @@ namespace Evolution.Managers
                     sendEvent(TaskType.COLLECT_FUEL_SHUTTLE, (int) inMail.value);
                     break;
             }
+        }
+
+        public object getOwner()
+        {
+            return this;
+        }
+
+        public bool isSkip(MailEnum inMailName)
+        {
+            return false;
         }
 
         public void checkActivation()

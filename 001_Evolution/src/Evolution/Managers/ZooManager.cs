@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Evolution.Enums;
-using Evolution.Interface;
-using Evolution.Level;
 using Evolution.Managers.Zoo;
 using Evolution.Models;
 using UnityEngine;

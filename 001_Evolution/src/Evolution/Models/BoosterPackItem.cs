@@ -1,4 +1,3 @@
-using Evolution.Utils;
 
 namespace Evolution.Models
 {

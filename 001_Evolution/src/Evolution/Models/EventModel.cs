@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Evolution.Models.Json;
-using Evolution.Profile.Models;
 using UnityEngine;
 
 namespace Evolution.Models

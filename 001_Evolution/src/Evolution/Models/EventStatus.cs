@@ -1,4 +1,3 @@
-using Evolution.Utils;
 using UnityEngine;
 
 namespace Evolution.Models

@@ -1,6 +1,5 @@
 using System;
 using Evolution.Enums;
-using Evolution.Utilities;
 
 namespace Evolution.Models
 {

@@ -1,5 +1,4 @@
 using System;
-using Evolution.Utils;
 
 
 namespace Evolution.Models

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Evolution.Enums;
 using Evolution.Managers;
-using Evolution.Plugins;
 using UnityEngine;
 
 namespace Evolution.Models {

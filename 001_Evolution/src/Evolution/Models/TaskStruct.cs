@@ -1,6 +1,4 @@
 using Evolution;
-using Evolution.Utils;
-using RandomizeBonus.Model;
 using UnityEngine;
 
 namespace Evolution.Models

@@ -2,7 +2,6 @@ using System;
 using Evolution.Enums;
 using UnityEngine;
 using Evolution.Managers;
-using Evolution.Tools.ABTest;
 
 namespace Evolution.Models {
   /// <summary>

@@ -2,7 +2,6 @@ using System;
 using Evolution.Enums;
 using UnityEngine;
 using System.Linq;
-using Evolution.Extensions;
 
 namespace Evolution.Models {
   [CreateAssetMenu]

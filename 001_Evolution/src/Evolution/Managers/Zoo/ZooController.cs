@@ -1,14 +1,7 @@
 using Evolution;
 using Evolution.Bean;
-using Evolution.Boosters;
-using Evolution.Data;
 using Evolution.Enums;
-using Mr.ObraRa.Scripts.Models;
-using Evolution.Extensions;
-using Evolution.Local;
-using Evolution.Map;
 using Evolution.Models;
-using Evolution.UIControllers.Wallet;
 using UnityEngine;
 
 namespace Evolution.Managers.Zoo
