@@ -1,5 +1,4 @@
 using UnityEngine;
-using Evolution.Services;
 using Evolution.Observer;
 using UnityEngine.Purchasing;
 using Firebase.Analytics;
@@ -73,6 +72,19 @@ public class AnalyticsManager : MonoBehaviour
         public int daysPlayed;
         public string installDate;        
         public int purchaseLevel;
+    }
+
+    /// <summary>
+    /// На что потрачены кристаллы.
+    /// </summary>
+    public enum GEMS_SPEND
+    {
+        CHEST, BOOSTER, CREATURE, EGG, INSTANT_TAP, BOX_UPGRADE, UPGRADES, DAILY_REWARD, PARKING_PLACE, SKIN, OTHER
+    }
+
+    public static void gemSpend(GEMS_SPEND inCategory)
+    {
+        Firebase.Analytics.FirebaseAnalytics.LogEvent("gems_spend", new Parameter("category", inCategory.ToString()));
     }
 
     public static AnalyticsManager instance;

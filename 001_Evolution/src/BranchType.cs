@@ -9,5 +9,13 @@ public enum BranchType
 	// Token: 0x040001AF RID: 431
 	culture,
 	// Token: 0x040001B0 RID: 432
-	war
+	war,
+	Classic,
+	nothing,
+	power,
+	heat,
+	cold,
+	chemical,
+	ascend,
+	size
 }

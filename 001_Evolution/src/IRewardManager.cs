@@ -1,4 +1,3 @@
-using Evolution.Analytics;
 using Evolution.Managers;
 
 // Token: 0x0200006C RID: 108

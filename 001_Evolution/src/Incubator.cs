@@ -17,4 +17,9 @@ public class Incubator
 
 	// Token: 0x040001E3 RID: 483
 	public Incubator.IncubatorTank[] tanks;
+
+    public void ResetSavedData()
+    {
+        if (tanks != null) System.Array.Clear(tanks, 0, tanks.Length);
+    }
 }

@@ -1,11 +1,6 @@
-using DG.Tweening;
 using Dagon;
-using Evolution.Controllers;
-using Evolution.Controllers.Boosts;
-using Evolution.Controllers.Experiments.ABTest;
 using Evolution.Managers;
 using Evolution.Models;
-using Evolution.Widgets;
 using Facebook.Unity;
 using Firebase.Analytics;
 using UnityEngine;

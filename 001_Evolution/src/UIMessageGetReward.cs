@@ -31,8 +31,8 @@ public class UIMessageGetReward : UIBaseWindow {
                 GameController.instance.AddGems((int)(rewardOffers.REWARD_OFFERS_NOADS_GEMS_VALUE * rewardVal));
                 SFXController.instance.PlaySound("btn_pay", 1f);
                 // Sets buyGemTimer to 15 minutes from now. It is saved only after a completed ad.
-                PersistentData.instance.noAdsModel.buyGemTimer = DateTimePlus.Now.AddMinutes(15);
-                PersistentData.instance.SaveNoAdsModel();
+                PersistentData.Instance.noAdsModel.buyGemTimer = DateTimePlus.Now.AddMinutes(15);
+                PersistentData.Instance.SaveNoAdsModel();
                 Hide();
             }
             else {

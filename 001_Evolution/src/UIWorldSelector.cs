@@ -28,15 +28,15 @@ public class UIWorldSelector : BeanMonoBehaviour
 	/// Refresh Buttons. This is used as Event Call called by the UIWorldIcon script attached to each Icon.
 	/// </summary>
 	public void RefreshButtons(){
-		Debug.Log ("REFRESH THIS: "+GameController.Instance.CurrentWorld());
+		Debug.Log ("REFRESH THIS: "+GameController.instance.CurrentWorld());
 		for (int i = 0; i < worldButtons.Length; i++) {
 			// CurrentWorld is 1-based: slot i is unlocked once the current world is past i, and
 			// selected when it equals i+1.
-			bool worldsUnlocked = GameController.Instance.CurrentWorld() > i;
+			bool worldsUnlocked = GameController.instance.CurrentWorld() > i;
 			// Same for every slot; any herolocked value other than "unlocked" marks worlds as
 			// coming soon.
 			bool comingSoon = WorldController.herolocked != "unlocked";
-			bool selected = GameController.Instance.CurrentWorld() == i+1;
+			bool selected = GameController.instance.CurrentWorld() == i+1;
 
 			worldButtons [i].SetActive (!worldsUnlocked || selected); /// Only show this button when the world is selected or not unlocked
 			worldButtons [i].GetComponent<MyButton> ().interactable = !comingSoon; /// If the world is not implemented yet don't make it interactable

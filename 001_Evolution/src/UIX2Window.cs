@@ -94,7 +94,7 @@ public class UIX2Window : UIBaseWindow
 	public void OnGemsButtonPressed(){
 		// The gem total is read as text and then parsed, so the check needs that text to parse as
 		// a number.
-		if (decimal.Parse(GameController.Instance.vaultScript.gemText.GetComponent<Evolution.Managers.StatsManager.VaultScript> ().gems.current.ToString ()) >= gemCost) {
+		if (decimal.Parse(GameController.instance.vaultScript.gemText.GetComponent<Evolution.Managers.StatsManager.VaultScript> ().gems.current.ToString ()) >= gemCost) {
 			// The boost, close, sound and thank-you popup all run inside the callback, after the
 			// gems change is applied.
 			Evolution.Managers.StatsManager.VaultScript.ApplyGemsChange (delegate (long _gems) {

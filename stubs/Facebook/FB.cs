@@ -17,6 +17,8 @@ namespace Facebook.Unity
             onInitComplete?.Invoke();
         }
 
+        public static void LogAppEvent(string logEvent) => UnityEngine.Debug.Log("Facebook event: " + logEvent);
+
         public static class Mobile
         {
             public static void RefreshCurrentAccessToken(Action<IAccessTokenRefreshResult> callback)
@@ -50,5 +52,20 @@ namespace Facebook.Unity
     {
         public AccessToken AccessToken { get; set; }
         public string Error { get; set; }
+    }
+
+    public static class AppEventName
+    {
+        public const string EarnedVirtualCurrency = "fb_mobile_earned_virtual_currency";
+    }
+
+    public interface IResult
+    {
+        string Error { get; }
+    }
+
+    public interface ILoginResult : IResult
+    {
+        AccessToken AccessToken { get; }
     }
 }

@@ -3,6 +3,8 @@ namespace UnityEngine
 {
     public class Sprite : Object { }
 
+    public class Font : Object { }
+
     public class Renderer : Component
     {
         public bool enabled = true;

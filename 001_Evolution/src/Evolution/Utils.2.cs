@@ -68,7 +68,7 @@ namespace Evolution {
 		
 		public static Sprite GetCreatureImage(int evoLevel, bool isEpic, BranchType inBranch)
 		{
-			return GameController.Instance.DataManager.GetImageCreature (evoLevel, isEpic, inBranch);
+			return GameController.instance.DataManager.GetImageCreature (evoLevel, isEpic, inBranch);
 		}
 
 		public static string GetCreatureName(int evoLevel, bool isEpic, BranchType inBranch)
@@ -80,7 +80,7 @@ namespace Evolution {
 
 		public static BranchType getCurrentBranch(int inEvoLevel, BranchType inBranchType)
 		{
-			var mibranch = GameController.Instance.BranchesManager.movedInBranchesList;
+			var mibranch = GameController.instance.BranchesManager.movedInBranchesList;
 			// Random is resolved to the branch stored for this evolution level; inEvoLevel must be
 			// a valid index into movedInBranchesList.
 			return inBranchType != BranchType.Random ? inBranchType : mibranch[inEvoLevel];
@@ -256,10 +256,10 @@ namespace Evolution {
 
 			// Both the quest and treasure point balances are read at evoLevel-1, one level below
 			// the one passed in; both must reach their skin cost.
-			if (GameController.Instance.InventoryManager.getItemCount(ItemEnum.QUEST_POINT, evoLevel-1) >= evolution_balance.AmountResourcesForSkin)
+			if (GameController.instance.InventoryManager.getItemCount(ItemEnum.QUEST_POINT, evoLevel-1) >= evolution_balance.AmountResourcesForSkin)
 				checkedCurrenciesAmount++;
 
-			if (GameController.Instance.InventoryManager.getItemCount(ItemEnum.TREASURE_POINT, evoLevel-1) >= evolution_balance.AmountResourcesForSkinSF)
+			if (GameController.instance.InventoryManager.getItemCount(ItemEnum.TREASURE_POINT, evoLevel-1) >= evolution_balance.AmountResourcesForSkinSF)
 				checkedCurrenciesAmount++;
 			
 			return checkedCurrenciesAmount == 2;
@@ -268,7 +268,7 @@ namespace Evolution {
 		public static bool canSpawnCreatureAvailability(int evoLevel)
 		{
 			// Unlike the skin check, this reads the balance at evoLevel itself.
-			var res = GameController.Instance.InventoryManager.getItemCount(ItemEnum.QUEST_POINT, evoLevel);
+			var res = GameController.instance.InventoryManager.getItemCount(ItemEnum.QUEST_POINT, evoLevel);
 
 			return res >= evolution_balance.AmountResourcesForEvo;
 		}

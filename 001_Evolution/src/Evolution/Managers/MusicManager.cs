@@ -77,7 +77,7 @@ namespace Evolution.Managers
         {
             Debug.Log(music);
             // When debugging is enabled no music plays, although the name is still logged.
-            if (GameController.Instance.CanDebug)
+            if (GameController.instance.CanDebug)
             {
                 return;
             }

@@ -22,7 +22,7 @@ namespace Evolution.Models
 			var banVariation = Utils.getCurrentBranch(inEvoLevel, inCurrentBranchType); 
 
 
-			GameObject[] goArray = GameController.Instance.DataManager.CreatureArraysForSpawn[banVariation][indexEvoWorld];
+			GameObject[] goArray = GameController.instance.DataManager.CreatureArraysForSpawn[banVariation][indexEvoWorld];
 			// отбираем все скины, что надо
 			var lstGO = new List<GameObject>();
 			int InLen = goArray.Length;

@@ -25,5 +25,8 @@ namespace Evolution.Models
         public float coinBoost;
         public float gemSpawn;
         public float evoBoost;
+
+        public float doublePlanetIncomeTimer;
+        public float doubleCreatureIncomeTimer;
     }
 }

@@ -49,7 +49,7 @@ namespace Evolution.Models
 			// The low-level pool is rebuilt for every item, even when the event branch below does
 			// not use it.
 			this.getLowSkins (-2, 1, out var result);
-			GameController.Instance.logService.Log(new[] { LogItem.IntegerItem("skins.size", result.Count) });
+			GameController.instance.logService.Log(new[] { LogItem.IntegerItem("skins.size", result.Count) });
 			BoosterPackItem boosterPackItem;
 
 			//if current event

@@ -12,5 +12,10 @@ namespace Evolution.Models
         public int rewardsInRow;
         public int daysRewarded;
         public int rewardsInRowSaved;
+
+        public void ResetSavedData()
+        {
+            this = default;
+        }
     }
 }

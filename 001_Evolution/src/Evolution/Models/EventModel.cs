@@ -89,7 +89,7 @@ namespace Evolution.Models
 		private int currentDays()
 		{
 			// Day numbers run from Monday = 1 to Sunday = 7, taken in the event time zone.
-			return Utils.getCurrentDateTime().AddSeconds(GameController.Instance.getSecondsToUTCEvent()).DayOfWeek == DayOfWeek.Sunday ? 7: (int) Utils.getCurrentDateTime().AddSeconds(GameController.Instance.getSecondsToUTCEvent()).DayOfWeek;
+			return Utils.getCurrentDateTime().AddSeconds(GameController.instance.getSecondsToUTCEvent()).DayOfWeek == DayOfWeek.Sunday ? 7: (int) Utils.getCurrentDateTime().AddSeconds(GameController.instance.getSecondsToUTCEvent()).DayOfWeek;
 		}
 
 		/// <summary>
@@ -162,7 +162,7 @@ namespace Evolution.Models
 			// списание кулдауна за клик
 			this.cooldownTime -= this.cooldownGhostAfterClick;
 			// увеличение бонусной валюты
-			this.gems += GameController.Instance.Event.GemsPerClick.Get[inIndexWorld];
+			this.gems += GameController.instance.Event.GemsPerClick.Get[inIndexWorld];
 			// проверка на минимум
 			if (this.gems < 0)
 				this.gems = 0;
@@ -179,9 +179,9 @@ namespace Evolution.Models
 				// The value is saved right away; the computed day is only logged.
 				PlayerPrefs.SetInt("DayEvent", value);
 				PlayerPrefs.Save();
-				int day = Utils.getCurrentDateTime().AddSeconds(GameController.Instance.getSecondsToUTCEvent()).DayOfWeek == DayOfWeek.Monday
-					? 2 : (int)Utils.getCurrentDateTime().AddSeconds(GameController.Instance.getSecondsToUTCEvent()).DayOfWeek;
-				Debug.Log("DAY: " + day + " " + Utils.getCurrentDateTime().AddSeconds(GameController.Instance.getSecondsToUTCEvent()).DayOfWeek);
+				int day = Utils.getCurrentDateTime().AddSeconds(GameController.instance.getSecondsToUTCEvent()).DayOfWeek == DayOfWeek.Monday
+					? 2 : (int)Utils.getCurrentDateTime().AddSeconds(GameController.instance.getSecondsToUTCEvent()).DayOfWeek;
+				Debug.Log("DAY: " + day + " " + Utils.getCurrentDateTime().AddSeconds(GameController.instance.getSecondsToUTCEvent()).DayOfWeek);
 			}
 		}
 
@@ -191,7 +191,7 @@ namespace Evolution.Models
 			{ 
 				// True at most once per Monday: it needs a stored non-zero day different from
 				// today, and then writes today.
-				if (Utils.getCurrentDateTime().AddSeconds(GameController.Instance.getSecondsToUTCEvent()).DayOfWeek == DayOfWeek.Monday
+				if (Utils.getCurrentDateTime().AddSeconds(GameController.instance.getSecondsToUTCEvent()).DayOfWeek == DayOfWeek.Monday
 					&& daylic != currentDays() && daylic != 0)
 				{
 					daylic = currentDays();
@@ -209,16 +209,16 @@ namespace Evolution.Models
 			if (itIsDone)
 			{
 				this.toClose();
-				GameController.Instance.redraw(RedrawType.CLOSE_EVENT);
+				GameController.instance.redraw(RedrawType.CLOSE_EVENT);
 				return;
 			}
 
 			// The cast truncates each delta, so a frame shorter than one second adds 0.
 			this.currentTime += (int)inDeltaTime;
-			GameController.Instance.PublisherMain.sendMail(MailEnum.CHANGE_COOLDOWN_EVENT,
+			GameController.instance.PublisherMain.sendMail(MailEnum.CHANGE_COOLDOWN_EVENT,
 				this.cooldownGhost - this.currentTime);
-			GameController.Instance.PublisherMain.sendMail(MailEnum.UPDATE_MONEY_EVENT);
-			GameController.Instance.PublisherMain.sendMail(MailEnum.UPDATE_COOLDOWN_EVENT_BUTTON,
+			GameController.instance.PublisherMain.sendMail(MailEnum.UPDATE_MONEY_EVENT);
+			GameController.instance.PublisherMain.sendMail(MailEnum.UPDATE_COOLDOWN_EVENT_BUTTON,
 				this.cooldownGhost - this.currentTime);
 		}
 

@@ -19,6 +19,27 @@ namespace Evolution.Models
 		public List<Item> items;
 
 		/// <summary>
+		/// Все существа, собранные в инвентаре.
+		/// </summary>
+		public List<Item> creaturesAll;
+
+		/// <summary>
+		/// Инвентарь после сброса мира.
+		/// </summary>
+		public bool isWorldReset;
+
+		public InventoryModel()
+		{
+			items = new List<Item>();
+			creaturesAll = new List<Item>();
+		}
+
+		public InventoryModel(bool inResetWorld) : this()
+		{
+			isWorldReset = inResetWorld;
+		}
+
+		/// <summary>
 		/// Добавление предмета в инвентарь
 		/// </summary>
 		/// <param name="inItem"> Предмет </param>
@@ -26,11 +47,11 @@ namespace Evolution.Models
 		{
 			// Items merge when both type and evolevel match; otherwise the item object passed in
 			// is stored as it is.
-			var item = items.Find(i => i.type == inItem.type && i.evolevel == inItem.evolevel);
+			var item = items.Find(i => i.type == inItem.type && i.evoLevel == inItem.evoLevel);
 			if(item != null)
 			{
-				item.count += inItem.count;
-				UnityEngine.Debug.Log("Add " + inItem.type + " " + inItem.evolevel);
+				item.value += inItem.value;
+				UnityEngine.Debug.Log("Add " + inItem.type + " " + inItem.evoLevel);
 			}
 			else
 			{
@@ -59,12 +80,12 @@ namespace Evolution.Models
 			var item = items.Find((i) => { return i.type == inItem.type; });
 			if (item != null)
 			{
-				if (item.count >= inItem.count)
+				if (item.value >= inItem.value)
 				{
 					// Nothing is deducted unless the whole amount is there; a count that falls to
 					// zero stays in the list.
-					item.count -= inItem.count;
-					Debug.Log("Spent " + inItem.type + " " + inItem.count);
+					item.value -= inItem.value;
+					Debug.Log("Spent " + inItem.type + " " + inItem.value);
 					return true;
 				}
 				else
@@ -86,7 +107,7 @@ namespace Evolution.Models
 		public int Count
 		{
 			// Adds up counts across every type and level.
-			get { return this.items.Sum(i => i.count); }
+			get { return this.items.Sum(i => i.value); }
 		}
 
 		/// <summary>
@@ -97,7 +118,7 @@ namespace Evolution.Models
 		public int getItemCount(ItemEnum inItemEnum, int inEvoLevel = 0)
 		{
 			var item = this.getItem(inItemEnum, inEvoLevel);
-			return item != null ? item.count : 0;
+			return item != null ? item.value : 0;
 		}
 
 		/// <summary>
@@ -108,7 +129,7 @@ namespace Evolution.Models
 		public Item getItem(ItemEnum inItemEnum, int inEvoLevel = 0)
 		{
 			// Returns null when there is no entry of this type at exactly this level.
-			return items.Find((i) => { return i.type == (int)inItemEnum && i.evolevel == inEvoLevel;});
+			return items.Find((i) => { return i.id == inItemEnum && i.evoLevel == inEvoLevel;});
 		}
 	}
 }

@@ -14,5 +14,10 @@ namespace Evolution.Models
 		public bool  weeklyOfferShowed;
 		public float weeklyOfferTimeLeft;
 		public bool  weeklyOfferClaimed;
+
+	    public void ResetSavedData()
+	    {
+	        this = default;
+	    }
 	}
 }

@@ -12,6 +12,41 @@ namespace Evolution.Models
 	[Serializable]
 	public class PersistentData
 	{
+		private static PersistentData instance;
+
+		/// <summary>
+		/// The save read from its file at first use, or a new game when there is none; init and
+		/// afterInit run once on it.
+		/// </summary>
+		public static PersistentData Instance
+		{
+			get
+			{
+				if (instance == null)
+				{
+					instance = JsonStore.load() ?? new PersistentData();
+					instance.init();
+					instance.afterInit();
+				}
+				return instance;
+			}
+		}
+
+		/// <summary>
+		/// A new game: world 1 open, empty worlds, zoo, incubator, inventory and skins.
+		/// </summary>
+		public PersistentData()
+		{
+			worldUnlocked = 1;
+			worldData = new WorldStruct[CONST.WORLDS_NUMBER];
+			worldDataCulture = new WorldStruct[CONST.WORLDS_NUMBER];
+			worldDataWar = new WorldStruct[CONST.WORLDS_NUMBER];
+			zooCreatures = new List<ZooCreatureModel>();
+			incubator = new Incubator();
+			inventory = new InventoryModel();
+			skins = new SkinsModel();
+		}
+
 		public float Coins
 		{
 			get
@@ -216,10 +251,10 @@ namespace Evolution.Models
 			// before any null check on worldData. Any mismatch between creaturesUnlocked and
 			// creaturesInvent, or a creaturesUnlocked length other than 50, forces a fresh save
 			// through initNexSave.
-			if (GameController.Instance != null && (worldData[(int)currentBranch].tryToKillCreature || creaturesUnlocked == null || worldData[(int)currentBranch].zooStats == null || creaturesInvent == null || creaturesUnlocked.Length != creaturesInvent.Length || creaturesUnlocked.Length != 50))
+			if (GameController.instance != null && (worldData[(int)currentBranch].tryToKillCreature || creaturesUnlocked == null || worldData[(int)currentBranch].zooStats == null || creaturesInvent == null || creaturesUnlocked.Length != creaturesInvent.Length || creaturesUnlocked.Length != 50))
 			{
 				Debug.LogWarning("After init");
-				GameController.Instance.initNexSave();
+				GameController.instance.initNexSave();
 				// Only about half of these resets send the error log, which samples the report
 				// volume.
 				if (UnityEngine.Random.value <= 0.5f)
@@ -347,7 +382,7 @@ namespace Evolution.Models
 		/// </summary>
 		public bool IsTutorialCompleted()
 		{
-			if (tutorialStep != TutorialStep.ALL)
+			if (tutorialStep != TutorialStep.finish)
 			{
 				Debug.LogWarning("Tutorial uncompleted");
 				return false;

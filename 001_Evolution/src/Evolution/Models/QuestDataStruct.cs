@@ -27,6 +27,11 @@ namespace Evolution.Models
         public float coinsEarned;
         public bool isEndlessUnlocked;
         public EndlessQuestDataStruct endlessData;
+
+        public void ResetSavedData()
+        {
+            this = default;
+        }
     }
 
     /// <summary>

@@ -36,5 +36,10 @@ namespace Evolution.Models
         public int evosFused;
         public int evosToFuse;
         public int evosToFuseLevel;
+
+        public void ResetSavedData()
+        {
+            this = default;
+        }
     }
 }

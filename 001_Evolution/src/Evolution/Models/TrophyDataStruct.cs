@@ -13,5 +13,15 @@ namespace Evolution.Models
         public int[] trophyLevel;
         public float[] evosMerged;
         public bool isTrophyUnlocked;
+
+        /// <summary>
+        /// Уровни и счётчики обнуляются, длина массивов остаётся.
+        /// </summary>
+        public void ResetSavedData()
+        {
+            if (trophyLevel != null) System.Array.Clear(trophyLevel, 0, trophyLevel.Length);
+            if (evosMerged != null) System.Array.Clear(evosMerged, 0, evosMerged.Length);
+            isTrophyUnlocked = false;
+        }
     }
 }

@@ -44,5 +44,29 @@ namespace Evolution.Models
         public float upgradeCostStep;
         public int upgradeDNABonus;
         public int upgradeDNADrop;
+
+        /// <summary>
+        /// Эпические улучшения и открытые ступени по номеру улучшения (CONST.UPGRADES_ORDER).
+        /// </summary>
+        public int[] epic;
+        public int[] unlocked;
+
+        public int GetUnlocked(int inId)
+        {
+            return unlocked != null && inId < unlocked.Length ? unlocked[inId] : 0;
+        }
+
+        /// <summary>
+        /// 1, если улучшение открыто, иначе 0.
+        /// </summary>
+        public int isUnlocked(int inId)
+        {
+            return GetUnlocked(inId) > 0 ? 1 : 0;
+        }
+
+        public void ResetSavedData()
+        {
+            this = default;
+        }
     }
 }

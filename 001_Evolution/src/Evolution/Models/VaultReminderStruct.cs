@@ -16,5 +16,17 @@ namespace Evolution.Models
         public bool _2500;
         public bool _5000;
         public bool _10000;
+
+        public bool silence;
+
+        public void setSilence(bool inSilence)
+        {
+            silence = inSilence;
+        }
+
+        public void ResetSavedData()
+        {
+            this = default;
+        }
     }
 }

@@ -12,5 +12,23 @@ namespace Evolution.Models
         /// </summary>
         public int creaturesNum;
         public CreatureStruct[] creaturesArray;
+
+        public float parkingSpace;
+        public bool AddParkingSpaceOk;
+        public bool tryToKillCreature;
+        public int[] zooStats;
+
+        /// <summary>
+        /// Парковка растёт до ступени inStep текущей ветки (CONST.PARKING_SPACES).
+        /// </summary>
+        public void addParkingSpace(int inStep)
+        {
+            parkingSpace = Math.Max(parkingSpace, CONST.PARKING_SPACES[(int)PersistentData.Instance.currentBranch, inStep]);
+        }
+
+        public void ResetSavedData()
+        {
+            this = default;
+        }
     }
 }

@@ -11,6 +11,12 @@ namespace Evolution.Models {
   public class ZooCreatureModel : BaseCreatureModel {
     public ZooCreatureEnum type;
 
+    /// <summary>
+    /// Объект существа в сцене, пока оно там есть; в сохранение не входит.
+    /// </summary>
+    [NonSerialized, Newtonsoft.Json.JsonIgnore]
+    public GameObject gameObject;
+
     public override bool Equals(BaseCreatureModel inBaseCreatureModel) {
       return base.Equals(inBaseCreatureModel);
     }

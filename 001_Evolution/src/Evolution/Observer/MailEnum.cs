@@ -86,6 +86,25 @@ namespace Evolution.Observer
         /// AFTER_TICK jumps to 256, which leaves 65 through 255 free for new members.
         /// </summary>
         AFTER_TICK = 256,
-        NONE
+        NONE,
+        BUY_MYSTERY_BOX_LUXURY_ACTION,
+        CLAIM_ALL_REWARD,
+        CLICK_CODEX,
+        CLICK_HATCHING,
+        COMBINER_CREATURE,
+        DECODE_GAME_MODALS,
+        GAIN_RUB,
+        MERGER_CREATURE,
+        OFFER_START,
+        OFFER_STARTERPACK,
+        OFFLINE_TIME,
+        QUEST_COMPLETE_MODAL,
+        REBIRTH_CREATURES_COINS,
+        SPEND_PREMIUM,
+        STARTGAME_CONTROLLER,
+        TIMEOVER,
+        TRADE_CREATURE,
+        UPGRADE_FORFEJSU,
+        ZOO_RECALC
     }
 }

@@ -44,7 +44,7 @@ namespace Evolution.Managers.Offers
             unlockedlevel(0);
         }
 
-        [Mail(ControllersEventsStruct.TIMEOVER + Global.OFFERS_OFFSET)]
+        [Mail(MailEnum.TIMEOVER + Global.OFFERS_OFFSET)]
         void unlockedlevel(int indexCreature)
         {
             // Each weekly offer must implement IUnlockCreature, or the as cast yields null and the
@@ -80,7 +80,7 @@ namespace Evolution.Managers.Offers
                 .showRoot<AscensionPackRoot>(serializeModel);
         }
 
-        [Mail(ControllersEventsStruct.MERGER_CREATURE)]
+        [Mail(MailEnum.MERGER_CREATURE)]
         void newDay(DayOfWeek inDayOfWeek)
         {
             // Lock data is cleared only when the day is Monday.

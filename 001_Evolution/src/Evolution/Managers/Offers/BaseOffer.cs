@@ -31,11 +31,11 @@ namespace Evolution.Managers.Offers {
 
 
 
-        [Mail(ControllersEventsStruct.TIMEOVER + Global.OFFERS_OFFSET)]
+        [Mail(MailEnum.TIMEOVER + Global.OFFERS_OFFSET)]
         void unlocklevel(int indexCreature)
         {
             // OFFER_START goes out before the subclass hook runs.
-            this.trigger(ControllersEventsStruct.OFFER_START, this);
+            this.trigger(MailEnum.OFFER_START, this);
 
             unlockedFirst();
             
@@ -46,10 +46,10 @@ namespace Evolution.Managers.Offers {
 
         
 
-        [Mail(ControllersEventsStruct.DECODE_GAME_MODALS)]
+        [Mail(MailEnum.DECODE_GAME_MODALS)]
         protected virtual void cheat() { }
 
-        [Mail(ControllersEventsStruct.STARTGAME_CONTROLLER)]
+        [Mail(MailEnum.STARTGAME_CONTROLLER)]
         private void offersReset()
         {
             // No reset once the suspension value reaches the threshold.

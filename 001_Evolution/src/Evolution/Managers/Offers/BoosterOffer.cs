@@ -36,7 +36,7 @@ namespace Evolution.Managers.Offers
             refreshBoosterPack();
         }
 
-        [Mail(ControllersEventsStruct.TIMEOVER + Global.OFFERS_OFFSET)]
+        [Mail(MailEnum.TIMEOVER + Global.OFFERS_OFFSET)]
         private void refreshBoosterPack()
         {
             // Non-BOOSTER enums always show. BOOSTER shows only once the selector condition is
@@ -48,7 +48,7 @@ namespace Evolution.Managers.Offers
                     .showRoot<BoosterRoot>(offerRepository.getOfferModel(OFFERENUM));
 
                 // OFFER_START is sent only after the root is shown.
-                this.trigger(ControllersEventsStruct.OFFER_START);
+                this.trigger(MailEnum.OFFER_START);
             }
         }
 

@@ -22,7 +22,7 @@ namespace Evolution.Managers.Offers {
             startGC();
         }
         
-        [Mail(ControllersEventsStruct.TIMEOVER + Global.OFFERS_OFFSET)]
+        [Mail(MailEnum.TIMEOVER + Global.OFFERS_OFFSET)]
         void startGC()
         {
             UIController

@@ -24,7 +24,7 @@ namespace Evolution.Managers.Offers
 {
     public class EraUnlockOffer : BaseOffer
     {
-        [Mail(ControllersEventsStruct.WORLD_UNLOCKED)]
+        [Mail(MailEnum.WORLD_UNLOCKED)]
         void worldUnlocked(int inIndexWorld)
         {
             // Skipped until the tutorial has passed the VIP spawn step.

@@ -62,7 +62,7 @@ namespace Evolution.Managers.Offers {
             return true;
         }
 
-        [Mail(ControllersEventsStruct.MERGER_CREATURE)]
+        [Mail(MailEnum.MERGER_CREATURE)]
         void checkSmartBooster()
         {
             // Times are file-time ticks. The window from nextTimeSE to offerTimer includes both
@@ -73,13 +73,13 @@ namespace Evolution.Managers.Offers {
         }
 
 
-        [Mail(ControllersEventsStruct.TIMEOVER + Global.OFFERS_OFFSET)]
+        [Mail(MailEnum.TIMEOVER + Global.OFFERS_OFFSET)]
         void unlockCreature(int indexCreature) {
             // Indices past the collection skip the condition check and still show the offer.
             if (indexCreature < _data.shopCreaturesCollection.items.Count)
             {
-                if (!PersistentData.instance.shopCreaturesCollection.items[indexCreature]
-                    .cond(PersistentData.instance.levelData.worldLevel))
+                if (!PersistentData.Instance.shopCreaturesCollection.items[indexCreature]
+                    .cond(PersistentData.Instance.levelData.worldLevel))
                     return;
             }
 
@@ -97,7 +97,7 @@ namespace Evolution.Managers.Offers {
 
 
             // Unlike the other offers, this sends OFFER_START with two integer arguments.
-            this.trigger(ControllersEventsStruct.OFFER_START,1,1);
+            this.trigger(MailEnum.OFFER_START,1,1);
         }
         
         

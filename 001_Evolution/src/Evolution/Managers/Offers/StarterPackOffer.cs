@@ -7,7 +7,7 @@ namespace Evolution.Managers.Offers {
         protected override void unlockedFirst()
         {
             // The starter pack only raises an event; the listener decides the display.
-            this.trigger(ControllersEventsStruct.OFFER_STARTERPACK, false);
+            this.trigger(MailEnum.OFFER_STARTERPACK, false);
         }
 
         

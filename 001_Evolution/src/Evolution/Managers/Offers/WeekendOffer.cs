@@ -17,7 +17,7 @@ namespace Evolution.Managers.Offers {
             weekend();
         }
 
-        [Mail(ControllersEventsStruct.TIMEOVER + Global.OFFERS_OFFSET)]
+        [Mail(MailEnum.TIMEOVER + Global.OFFERS_OFFSET)]
         void weekend()
         {
             // Shown only for the WEEKEND enum. OFFER_START follows the modal.
@@ -26,7 +26,7 @@ namespace Evolution.Managers.Offers {
                         .Instance
                     .showRoot<WeekendModal>();
                     
-                this.trigger(ControllersEventsStruct.OFFER_START);
+                this.trigger(MailEnum.OFFER_START);
             }
         }
 

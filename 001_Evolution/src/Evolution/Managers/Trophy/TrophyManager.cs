@@ -1,12 +1,10 @@
 using System;
 using Dagon;
 using Evolution.Bean;
-using Evolution.Data;
 using Evolution.Enums;
 using Evolution.Managers.Zoo;
-using Evolution.Map;
 using Evolution.Models;
-using Mr.ObraRa.Scripts.Models;
+using Evolution.Observer;
 using UnityEngine;
 
 namespace Evolution.Managers.Trophy {
@@ -46,15 +44,15 @@ namespace Evolution.Managers.Trophy {
                 refresh(tmpTropyhEnum);
         }
 
-        [Mail(ControllersEventsStruct.COMBINER_CREATURE, ControllersEventsStruct.OFFLINE_TIME)]
-        [Mail(ControllersEventsStruct.MERGER_CREATURE, ControllersEventsStruct.CLICK_HATCHING)]
-        [Mail(ControllersEventsStruct.TRADE_CREATURE, ControllersEventsStruct.UPGRADE_FORFEJSU)]
-        [Mail(ControllersEventsStruct.CLICK_CODEX, ControllersEventsStruct.SPEND_PREMIUM)]
-        [Mail(ControllersEventsStruct.QUEST_COMPLETE_MODAL)]
-        [Mail(ControllersEventsStruct.REBIRTH_CREATURES_COINS)]
-        [Mail(ControllersEventsStruct.BUY_MYSTERY_BOX_LUXURY_ACTION)]
-        [Mail(ControllersEventsStruct.GAIN_RUB)]
-        [Mail(ControllersEventsStruct.CLAIM_ALL_REWARD)]
+        [Mail(MailEnum.COMBINER_CREATURE, MailEnum.OFFLINE_TIME)]
+        [Mail(MailEnum.MERGER_CREATURE, MailEnum.CLICK_HATCHING)]
+        [Mail(MailEnum.TRADE_CREATURE, MailEnum.UPGRADE_FORFEJSU)]
+        [Mail(MailEnum.CLICK_CODEX, MailEnum.SPEND_PREMIUM)]
+        [Mail(MailEnum.QUEST_COMPLETE_MODAL)]
+        [Mail(MailEnum.REBIRTH_CREATURES_COINS)]
+        [Mail(MailEnum.BUY_MYSTERY_BOX_LUXURY_ACTION)]
+        [Mail(MailEnum.GAIN_RUB)]
+        [Mail(MailEnum.CLAIM_ALL_REWARD)]
         void refresh(TrophyEnum inTrophyEnum)
         {
             // Completed trophies are skipped.

@@ -1,6 +1,5 @@
 using Dagon;
 using Evolution.Enums;
-using Evolution.Map;
 using Evolution.Models;
 using System.Collections.Generic;
 

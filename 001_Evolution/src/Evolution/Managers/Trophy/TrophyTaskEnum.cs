@@ -1,6 +1,4 @@
 using UnityEngine;
-using Evolution.Level;
-using Evolution.Utils;
 
 namespace Evolution.Managers.Trophy
 {

@@ -43,7 +43,7 @@ namespace Evolution.Managers.Zoo
             }
 
             // ZOO_RECALC is sent even when there is no model.
-            this.trigger(ControllersEventsStruct.ZOO_RECALC);
+            this.trigger(MailEnum.ZOO_RECALC);
         }
         
         public void destroy()

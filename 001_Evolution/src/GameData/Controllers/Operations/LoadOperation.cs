@@ -1,4 +1,5 @@
 using Evolution.Models;
+using Newtonsoft.Json;
 
 namespace GameData.Controllers.Operations
 {
@@ -40,7 +41,13 @@ namespace GameData.Controllers.Operations
 
         #region Additional methods
 
-        protected void jsonToData(string inJson) {  }
+        /// <summary>
+        /// The file holds the encrypted text that PersistentData.Save put in JsonStore.
+        /// </summary>
+        protected void jsonToData(string inJson)
+        {
+            Data = JsonConvert.DeserializeObject<PersistentData>(SaveCrypto.Decrypt(inJson));
+        }
 
         #endregion
     }

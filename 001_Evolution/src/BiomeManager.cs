@@ -1,0 +1,6 @@
+/// <summary>
+/// Бин биомов, который GrandManager внедряет в поля [DagonInjection].
+/// </summary>
+public class BiomeManager
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Бин бустеров, который GrandManager внедряет в поля [DagonInjection].
+/// </summary>
+public class BoosterManager
+{
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Бустеры с таймером.
+/// </summary>
+public enum BoosterType
+{
+    DoublePlanetIncome,
+    DoubleCreatureIncome
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Общие действия при закрытии данных игры.
+/// </summary>
+public static class Main
+{
+    public static void OnDestroy()
+    {
+        UnityEngine.PlayerPrefs.Save();
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Род существа: обычная эволюция или особое.
+/// </summary>
+public enum MobType
+{
+    BaseEvo
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Аналитика MRGS рядом с AnalyticsManager.
+/// </summary>
+public class MrgsAnalytics : MonoBehaviour
+{
+}

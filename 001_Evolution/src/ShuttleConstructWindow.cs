@@ -1,0 +1,6 @@
+/// <summary>
+/// Окно постройки шаттла.
+/// </summary>
+public class ShuttleConstructWindow : UIBaseWindow
+{
+}

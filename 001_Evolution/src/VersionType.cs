@@ -1,0 +1,6 @@
+/// <summary>
+/// Версия сохранения, к которой приводит VersionMerge.
+/// </summary>
+public enum VersionType
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Окно зоопарка.
+/// </summary>
+public class ZooWindow : UIBaseWindow
+{
+}

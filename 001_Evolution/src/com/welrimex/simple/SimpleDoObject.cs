@@ -1,0 +1,9 @@
+namespace com.welrimex.simple
+{
+    /// <summary>
+    /// Обёртка над объектом для цепочки вызовов.
+    /// </summary>
+    public class SimpleDoObject<T>
+    {
+    }
+}
