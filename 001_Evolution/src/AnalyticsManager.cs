@@ -101,8 +101,7 @@ public class AnalyticsManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Start reads Game.instance.player, so the player model must already exist by the time this
-    /// runs.
+    /// Start reads PersistentData.Instance, which loads the save on first use.
     /// </summary>
     void Start()
     {
@@ -142,10 +141,10 @@ public class AnalyticsManager : MonoBehaviour
     /// </summary>
     private void PreparePlayerProperties()
     {        
-        Evolution.DTO.Player playerModel = Game.instance.player.GetPlayerModel();
+        Evolution.Models.PersistentData playerModel = Evolution.Models.PersistentData.Instance;
 
         // is user logged with FB
-        if (playerModel.isFBLogged)
+        if (playerModel.FBInfo.isLoggedIn)
         {                
             playerProperties.isFBLogged = true;
         }
@@ -154,22 +153,20 @@ public class AnalyticsManager : MonoBehaviour
             playerProperties.isFBLogged = false;
         }
 
-        playerProperties.playerLevel = playerModel.level;
+        playerProperties.playerLevel = playerModel.evoMaxLevel;
         playerProperties.gemsFree = playerModel.gems;
-        // Purchased gems come from the profile statistics, while free gems are the player's
-        // current gems.
-        playerProperties.gemsPurchased = playerModel.profile.statistic.totalGemsPurchased;
+        playerProperties.gemsPurchased = playerModel.gemsPurchased;
 
         // The total game time is truncated to whole seconds, then stored back in a float.
-        playerProperties.timePlayed = (int)playerModel.profile.statistic.totalGameTime;
+        playerProperties.timePlayed = (int)playerModel.timePlayed;
 
-        playerProperties.worldResets = playerModel.profile.statistic.totalWorldResets;
-        playerProperties.goldDNA = playerModel.dna;
-        playerProperties.goldDNAActive = playerModel.dna_multiplier;
-        playerProperties.sessionsNumber = playerModel.profile.statistic.sessionsNumber;
-        playerProperties.daysPlayed = playerModel.profile.statistic.daysPlayed;
+        playerProperties.worldResets = playerModel.worldResets;
+        playerProperties.goldDNA = playerModel.goldDNA;
+        playerProperties.goldDNAActive = playerModel.goldDNAActive;
+        playerProperties.sessionsNumber = playerModel.launchedTimes;
+        playerProperties.daysPlayed = playerModel.dayEnter;
 
-        playerProperties.installDate = playerModel.profile.created;
-        playerProperties.purchaseLevel = playerModel.profile.purchaseLevel;
+        playerProperties.installDate = playerModel.timeStartPlay.ToString();
+        playerProperties.purchaseLevel = playerModel.purchaseLevel;
     }
 }

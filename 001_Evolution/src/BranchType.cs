@@ -17,5 +17,7 @@ public enum BranchType
 	cold,
 	chemical,
 	ascend,
-	size
+	size,
+	Random,
+	Blue
 }

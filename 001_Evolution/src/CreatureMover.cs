@@ -163,4 +163,57 @@ public class CreatureMover : MonoBehaviour
 	private TransformCreatureMover _transformCreatureMover;
 
 	public bool isGold;
+
+	public MobType MobType;
+
+	/// <summary>
+	/// The creature's look in its world, from the world's skins.
+	/// </summary>
+	public GameObject mobSkinWorld;
+
+	public bool isHidden;
+
+	public void LevelUpgrade()
+	{
+		creatureLevel++;
+	}
+
+	/// <summary>
+	/// The creature leaves the field.
+	/// </summary>
+	public void FadeOut()
+	{
+		GameController.instance.removeCreature(this);
+	}
+
+	public void FadeOutAndDestroy()
+	{
+		FadeOut();
+	}
+
+	/// <summary>
+	/// The creature goes to the position and leaves the field there.
+	/// </summary>
+	public void FadeTo(Vector3 inPosition)
+	{
+		transform.position = inPosition;
+		FadeOut();
+	}
+
+	public void FadeTo(float inX, float inY)
+	{
+		FadeTo(new Vector3(inX, inY, 0f));
+	}
+
+	public void TransitionForEvo()
+	{
+		if (bodyAnimator)
+			bodyAnimator.SetTrigger("TransitionForEvo");
+	}
+
+	public void OnDestroy()
+	{
+		if (GameController.instance)
+			GameController.instance.Creatures.Remove(gameObject);
+	}
 }

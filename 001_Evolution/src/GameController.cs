@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Evolution;
 using Evolution.Managers;
 using Evolution.Models;
 using System;
@@ -9,6 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Linq;
 using Firebase.Analytics;
 using UnityEngine.UI;
+using Evolution.Observer;
 
 public partial class GameController : BeanMonoBehaviour
 {
@@ -153,7 +155,7 @@ public partial class GameController : BeanMonoBehaviour
 
         long day = 60 * 60 * 24;
 
-        long todayMidnight = DateTime.UtcNow.AddSeconds(PlayerPrefs.GetFloat("OfflineTime", 0f)).AddHours(UnityEngine.Random.Range(16, 24)).AddSeconds(day - (DateTimeOffset.Now.Offset.Hours * 3600) - ((DateTimeOffset.UtcNow.ToUnixTimeSeconds()) % day)).ToUnixTimeSeconds();
+        long todayMidnight = DateTimeOffset.UtcNow.AddSeconds(PlayerPrefs.GetFloat("OfflineTime", 0f)).AddHours(UnityEngine.Random.Range(16, 24)).AddSeconds(day - (DateTimeOffset.Now.Offset.Hours * 3600) - ((DateTimeOffset.UtcNow.ToUnixTimeSeconds()) % day)).ToUnixTimeSeconds();
 
         AppStorage.PushNotificationsDeadline = todayMidnight;
 
@@ -162,13 +164,13 @@ public partial class GameController : BeanMonoBehaviour
 
     void FillInitialData()
     {
-        currentGameMode = GameMode.main;
+        currentGameMode = GameMode.normal;
 
         _dataManager = PersistentData.Instance;
         if (_dataManager.playerModel.isFirstRun)
         {
             _dataManager.questModel = _dataManager.GetDefaultQuestContainer();
-            _dataManager.shuttleModel = _dataManager.GetDefaultShuttleModel();
+            _dataManager.shuttle = _dataManager.GetDefaultShuttleModel();
             _dataManager.playerModel.isFirstRun = false;
             _dataManager.researchModel = _dataManager.GetDefaultResearchModel();
             _dataManager.worldModel = _dataManager.GetDefaultWorld();
@@ -187,7 +189,7 @@ public partial class GameController : BeanMonoBehaviour
         if(_dataManager.questModel.questShuttleOnBoard)
         {
             ActivateShuttle();
-            _dataManager.shuttleModel.shuttleFlyCounter = 0;
+            _dataManager.shuttle.flyCount = 0;
         }
         
         spawnPosition = new Vector2(0, 5.5f);
@@ -204,8 +206,8 @@ public partial class GameController : BeanMonoBehaviour
         creaturesArray = getCreaturesArrayOfWorld(_dataManager.playerModel.evoWorld, BranchType.science);
         creaturesArrayCulture = getCreaturesArrayOfWorld(_dataManager.playerModel.evoWorld, BranchType.culture);
         creaturesArrayWar = getCreaturesArrayOfWorld(_dataManager.playerModel.evoWorld, BranchType.war);
-        if (_dataManager.shuttleModel != null)
-            _uiIngame.setShuttleCharge(_dataManager.shuttleModel.shuttleFlyCounter);
+        if (_dataManager.shuttle != null)
+            _uiIngame.setShuttleCharge(_dataManager.shuttle.flyCount);
 
         _uiIngame.wallEggUI.SetInfo();
         currentWorld = _dataManager.playerModel.evoWorld;
@@ -300,7 +302,7 @@ public partial class GameController : BeanMonoBehaviour
             // board.
             if(_dataManager.questModel.questShuttleOnBoard == true)
             {
-                _dataManager.shuttleModel.shuttleFlyCounter = _dataManager.shuttleModel.shuttleFlyCounter+1;
+                _dataManager.shuttle.flyCount = _dataManager.shuttle.flyCount+1;
             }
         }
     }
@@ -351,7 +353,7 @@ public partial class GameController : BeanMonoBehaviour
                 spawnedEgg = SpawnCreatureAtRandomPos(_dataManager.researchModel.epic.value);
             }
 
-            _dataManager.uiEggsSpawnedModel.IncreaseEggsSpawnedCounter(spawnedEgg.evoLevel);
+            _dataManager.uiEggsSpawnedModel.IncreaseEggsSpawnedCounter(spawnedEgg.creatureLevel);
 
             return;
         }
@@ -466,7 +468,7 @@ public partial class GameController : BeanMonoBehaviour
     /// </summary>
     void Update()
     {
-        if (_dataManager.playerModel.mCPS > 0 && getCountCreatures() < MAX_CREATURES && currentGameMode == GameMode.main && UIEnvironment.instance.developerPanel.gameObject.activeSelf == false)
+        if (_dataManager.playerModel.mCPS > 0 && getCountCreatures() < MAX_CREATURES && currentGameMode == GameMode.normal && UIEnvironment.instance.developerPanel.gameObject.activeSelf == false)
         {
             eggTime += Time.deltaTime * CPSBoost;
 
@@ -489,7 +491,7 @@ public partial class GameController : BeanMonoBehaviour
 
     public void OnMergerPressed()
     {
-        if (_dataManager.shuttleModel.magnetBuildCounter == 0)
+        if (_dataManager.shuttle.magnetBuildCounter == 0)
         {
             StartMerger();
             AudioController.PlaySfx(AudioController.SFX.weld.ToString());
@@ -502,9 +504,9 @@ public partial class GameController : BeanMonoBehaviour
     /// </summary>
     public void StartMerger()
     {
-        if (_dataManager != null && _dataManager.shuttleModel != null)
+        if (_dataManager != null && _dataManager.shuttle != null)
         {
-            if (_dataManager.shuttleModel.magnetBuildCounter <= 0)
+            if (_dataManager.shuttle.magnetBuildCounter <= 0)
             {
                 StartCoroutine(PopEggs());
             }
@@ -543,7 +545,7 @@ public partial class GameController : BeanMonoBehaviour
             G._questModel.OnMergerEvent();
         }
 
-        _dataManager.uiEggsSpawnedModel.IncreaseEggsMergedCounter(baseCreature.evoLevel);
+        _dataManager.uiEggsSpawnedModel.IncreaseEggsMergedCounter(baseCreature.creatureLevel);
 
         _uiIngame.SetLvlIcons();
 
@@ -593,10 +595,10 @@ public partial class GameController : BeanMonoBehaviour
         {
             var cMover = c.GetComponent<CreatureMover>();
 
-            return cMover.evoLevel < defaultEvoLevel && CheckFuseNoDistance(cMover);
+            return cMover.creatureLevel < defaultEvoLevel && CheckFuseNoDistance(cMover);
         }).GetEnumerator())
         {
-            if (_dataManager.shuttleModel.magnetBuildCounter != 0 || !baseCreatures.MoveNext())
+            if (_dataManager.shuttle.magnetBuildCounter != 0 || !baseCreatures.MoveNext())
             {
                 return false;
             }
@@ -634,7 +636,7 @@ public partial class GameController : BeanMonoBehaviour
 
             // A two-creature merge gives a level one below mover1. This value also drives the
             // quest record and the special-level check below.
-            int finalLevel = mover1.evoLevel - 1;
+            int finalLevel = mover1.creatureLevel - 1;
 
             if (questManager.lastCreatureMaxLevel < finalLevel)
                 questManager.lastCreatureMaxLevel = finalLevel;
@@ -650,9 +652,9 @@ public partial class GameController : BeanMonoBehaviour
             mover1.FadeOut();
             if (finalLevel == 4 || finalLevel == 5 || finalLevel == 12 || finalLevel == 18 || finalLevel == 24)
             {
-                if(mover1.evoModel.isHidden == false)
+                if(mover1.isHidden == false)
                 {
-                    G._playClash?.SendSpecialEglasses(mover1.evoModel.level);
+                    G._playClash?.SendSpecialEglasses(mover1.creatureLevel);
                 }
             }
 
@@ -670,7 +672,7 @@ public partial class GameController : BeanMonoBehaviour
     /// threshold.
     /// </summary>
     bool CheckFuseNoDistance(CreatureMover cMover)
-        => cMover.MobType == MobType.BaseEvo && (_dataManager.researchModel.spottedOnce.value == 0 || cMover.evoLevel < ascendThresholdModel.value);
+        => cMover.MobType == MobType.BaseEvo && (_dataManager.researchModel.spottedOnce.value == 0 || cMover.creatureLevel < ascendThresholdModel.value);
 
     /// <summary>
     /// Gets a 2d array of prefabs obtained from a given world on given branch.
@@ -759,13 +761,13 @@ public partial class GameController : BeanMonoBehaviour
                 
                 // The value 23 turns this filter off. With any other threshold, creatures below it
                 // are skipped, so only those at or above it are counted.
-                if (ascendThresholdModel.value != 23 && creature2.evoLevel < ascendThresholdModel.value)
+                if (ascendThresholdModel.value != 23 && creature2.creatureLevel < ascendThresholdModel.value)
                 {
                     continue;
                 }
     
                 {
-                    if (creature2.evoLevel == cMover.evoLevel)
+                    if (creature2.creatureLevel == cMover.creatureLevel)
                     {
                         creaturesToFuse.Add(creaturex[j]);
                     }
@@ -802,7 +804,7 @@ public partial class GameController : BeanMonoBehaviour
 
         ShuttlesController.OnSurvival30Start(_dataManager);
         
-        var model = _dataManager.shuttleModel;
+        var model = _dataManager.shuttle;
         AnalyticsHelper.ShuttleStarted(model.isShuttleDestroyed == false, model.destroyedShuttleNumber);
     }
 
@@ -1106,11 +1108,10 @@ public partial class GameController : BeanMonoBehaviour
         GameObject _t = Creatures.Where((creature) =>
         {
             var creatureMover = creature.GetComponent<CreatureMover>();
-            var eggModel = creatureMover.eggModel;
             return 
-                eggModel.branchType == inBranchType 
-                && eggModel.evoLevel == inEvoLevel 
-                && eggModel.evoWorld == inEvoWorld;
+                creatureMover.creatureBranch == inBranchType 
+                && creatureMover.creatureLevel == inEvoLevel 
+                && creatureMover.creatureWorld == inEvoWorld;
         }).FirstOrDefault();
         return _t ? _t.GetComponent<CreatureMover>() : null;
     }
@@ -1131,7 +1132,7 @@ public partial class GameController : BeanMonoBehaviour
         if (G._researchModel.maximumStorageMultiplier.value > 1)
             usedEssences.Add("essence-storage");
 
-        if (G._researchModel.resourcefulPeople.value > 0)
+        if (G._researchModel.ResourcefulPeople.value > 0)
             usedEssences.Add("essence-crediters");
 
         if(G._researchModel.goldenMagic.value > 0 && G._dataManager.playerModel.resourcesConclusion.Contains("POPULATION_CURRENT"))
@@ -1173,7 +1174,7 @@ public partial class GameController : BeanMonoBehaviour
                         creaturesArrayCulture = getCreaturesArrayOfWorld(_dataManager.playerModel.evoWorld - j, BranchType.culture);
                         CreatureMover _creatureMoverCulture = SpawnCreatureAtRandomPos(i + 1, UnityEngine.Random.Range(1, 100), BranchType.culture);
 
-                        _creatureMoverCulture.evoWorld = _dataManager.playerModel.evoWorld;
+                        _creatureMoverCulture.creatureWorld = _dataManager.playerModel.evoWorld;
 
                         _creatureMoverCulture.TransitionForEvo();
                     }
@@ -1191,7 +1192,7 @@ public partial class GameController : BeanMonoBehaviour
                         creaturesArrayWar = getCreaturesArrayOfWorld(_dataManager.playerModel.evoWorld - j, BranchType.war);
                         CreatureMover _creatureMoverWar = SpawnCreatureAtRandomPos(i + 1, UnityEngine.Random.Range(1, 100), BranchType.war);
 
-                        _creatureMoverWar.evoWorld = _dataManager.playerModel.evoWorld;
+                        _creatureMoverWar.creatureWorld = _dataManager.playerModel.evoWorld;
 
                         _creatureMoverWar.TransitionForEvo();
                     }
@@ -1206,7 +1207,7 @@ public partial class GameController : BeanMonoBehaviour
                 }
             }
 
-            _creatureMover.evoWorld = evoWorld;
+            _creatureMover.creatureWorld = evoWorld;
 
             su_am.DropStart(true);
         }
@@ -1216,8 +1217,8 @@ public partial class GameController : BeanMonoBehaviour
     {
         var creaturesToFade = LeanPool.FindAll(
             _creatureMover => 
-                _creatureMover.branchType != BranchType.science 
-                && _creatureMover.branchType != BranchType.nothing
+                _creatureMover.creatureBranch != BranchType.science 
+                && _creatureMover.creatureBranch != BranchType.nothing
         );
 
         foreach (var creatureMover in creaturesToFade)
@@ -1515,10 +1516,10 @@ public partial class GameController : BeanMonoBehaviour
     
     public void CheatShuttleBuild()
     {
-        _dataManager.shuttleModel.magnetBuildCounter--;
-        _dataManager.shuttleModel.survivalSurprise = $"{nameof(CheatShuttleBuild)}: {_dataManager.shuttleModel.magnetBuildCounter}";
+        _dataManager.shuttle.magnetBuildCounter--;
+        _dataManager.shuttle.survivalSurprise = $"{nameof(CheatShuttleBuild)}: {_dataManager.shuttle.magnetBuildCounter}";
 
-        _uiIngame.setShuttleBuild(_dataManager.shuttleModel.magnetBuildCounter);
+        _uiIngame.setShuttleBuild(_dataManager.shuttle.magnetBuildCounter);
         _magnetResourceController.Setup();
     }
 
@@ -1571,7 +1572,7 @@ public partial class GameController : BeanMonoBehaviour
         {
             CreatureMover templateCreature = getCreaturesArrayOfWorld(currentWorld, inBranchType)[0, evoLevelBase % 6].GetComponent<CreatureMover>();
             CreatureMover trueCreatureMover = getCreatureMover(inBranchType, evoLevelBase % 6, currentWorld).GetComponent<CreatureMover>();
-            trueCreatureMover.obj.GetComponent<SpriteRenderer>().sprite = templateCreature.mobSkinWorld.GetComponent<SpriteRenderer>().sprite;
+            trueCreatureMover.gameObject.GetComponent<SpriteRenderer>().sprite = templateCreature.mobSkinWorld.GetComponent<SpriteRenderer>().sprite;
         }
     }
 
@@ -1615,7 +1616,7 @@ public partial class GameController : BeanMonoBehaviour
         UnityEngine.Camera.main.transform.position = new Vector3(0, 0, -10f);
         UnityEngine.Camera.main.orthographicSize = 3.2f;
 
-        currentGameMode = GameMode.zoologicalMap;
+        currentGameMode = GameMode.zoo;
 
         backgroundZoo.gameObject.SetActive(true);
 
@@ -1651,7 +1652,7 @@ public partial class GameController : BeanMonoBehaviour
     {
         if (G._playerModel.isNYMode) return;
 
-        currentGameMode = GameMode.main;
+        currentGameMode = GameMode.normal;
 
         foreach (ZooMover zooM in zooCreatures)
         {
@@ -1694,7 +1695,7 @@ public partial class GameController : BeanMonoBehaviour
         // Switching to the mode already active does nothing, so the zoo setup does not run twice.
         if (gameMode == currentGameMode) return;
 
-        if (gameMode == GameMode.main)
+        if (gameMode == GameMode.normal)
         {
             SwitchFromZoo();
         } 
@@ -1705,4 +1706,209 @@ public partial class GameController : BeanMonoBehaviour
 
         _tutorialPanZoo?.TryActive3Panoramization();
     }
+
+    #region Parts of the main screen that the code reads
+
+    public QuestManager questManager;
+    public BackgroundFaderBehavior backgroundFaderBehavior;
+    public SuAm su_am;
+    public ObjectsPool _spirits;
+    public ObjectsPool _creatures;
+    public MagnetResourceController _magnetResourceController;
+    public ShareWidgetController _shareWidgetController;
+    public SpriteRenderer backgroundZoo;
+    public WheelController _wheelController;
+    public TutorialPanZoo _tutorialPanZoo;
+    public GameObject[] skies = new GameObject[0];
+
+    public ShuttlePollService _shuttlePollService = new ShuttlePollService();
+    public WorldPollService _worldPollService = new WorldPollService();
+    public ReturnService _returnService = new ReturnService();
+    public BiomeManager actualBiome = new BiomeManager();
+    public BranchesManager BranchesManager = new BranchesManager();
+
+    /// <summary>
+    /// The creatures on the field.
+    /// </summary>
+    public List<GameObject> Creatures = new List<GameObject>();
+    public int defaultEvoLevel = 1;
+    public EventSettings Event = new EventSettings();
+
+    /// <summary>
+    /// Offset of the event's time zone from UTC, in seconds.
+    /// </summary>
+    public int secondsToUTCEvent;
+
+    public int getSecondsToUTCEvent() => secondsToUTCEvent;
+
+    /// <summary>
+    /// The screens that listen for "Redraw" redraw that part.
+    /// </summary>
+    public void redraw(RedrawType inType)
+    {
+        GlobalMsg.Instance.SendMessage("Redraw", inType);
+    }
+
+    /// <summary>
+    /// From this level creatures ascend instead of merging (23: every level merges).
+    /// </summary>
+    public ValueModel<int> ascendThresholdModel = new ValueModel<int>(23);
+    public Dictionary<string, HashSet<string>> gradients = new Dictionary<string, HashSet<string>>();
+    public Dictionary<string, bool> cachedAchievements3 = new Dictionary<string, bool>();
+    public bool showRateOnce = true;
+    public bool CanDebug;
+
+    /// <summary>
+    /// Level of each biome (BiomeEnum order), up to CURRENT_BIOME_LEVEL.
+    /// </summary>
+    public int[] currentbiomeLevel = new int[3];
+    public int CURRENT_BIOME_LEVEL = 5;
+
+    public GameDataManager DataManager => new GameDataManager(this);
+    public InventoryManager InventoryManager => GrandManager.InventoryManager;
+    public Publisher PublisherMain => GrandManager.Publisher;
+
+    public int getCountCreatures() => Creatures.Count;
+
+    /// <summary>
+    /// Row of a branch in the creature arrays: science 0, culture 1, war 2.
+    /// </summary>
+    public int getArrayIndexOf(BranchType inBranchType)
+        => inBranchType == BranchType.culture ? 1 : inBranchType == BranchType.war ? 2 : 0;
+
+    public float getZooPrecent()
+        => 100f * _dataManager.zooModel.currentUsedSpace / (_dataManager.zooModel.size * _dataManager.zooModel.size);
+
+    public void EnvironmentRefresh()
+    {
+        UIEnvironment.instance.gemBarManager.Setup();
+    }
+
+    /// <summary>
+    /// The skies of the worlds reached so far are shown.
+    /// </summary>
+    public void UnlockSky(bool isFirstStart = false)
+    {
+        for (int i = 0; i < skies.Length; i++)
+            skies[i].SetActive(i <= currentWorld);
+    }
+
+    public void ActivateMainQuestLogic()
+    {
+        questManager.isQuestSet = true;
+        questManager.Init();
+    }
+
+    public void ShowRateUs()
+    {
+        if (PlayerPrefs.GetInt("RateUsShown", 0) == 1 && showRateOnce)
+            return;
+        PlayerPrefs.SetInt("RateUsShown", 1);
+        Debug.Log("Rate us");
+    }
+
+    public IEnumerator ShuttleTimeCoroutine()
+    {
+        while (questManager.shuttleFlyRemainingTime > 0f)
+        {
+            questManager.shuttleFlyRemainingTime -= Time.deltaTime;
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// A creature of the level from its branch's prefabs, at the position, on the field.
+    /// </summary>
+    public CreatureMover SpawnCreature(int creatureLevel, Vector2 position, int id = -1, BranchType branch = BranchType.science)
+    {
+        GameObject[] prefabs = branch == BranchType.culture ? creaturesPrefabCulture : branch == BranchType.war ? creaturesPrefabWar : creaturesPrefab;
+        GameObject creature = Instantiate(prefabs[Mathf.Clamp(creatureLevel, 0, prefabs.Length - 1)], position, Quaternion.identity);
+        CreatureMover mover = creature.GetComponent<CreatureMover>() ?? creature.AddComponent<CreatureMover>();
+        mover.creatureLevel = creatureLevel;
+        mover.creatureWorld = currentWorld;
+        mover.creatureBranch = branch;
+        mover.creatureId = id;
+        Creatures.Add(creature);
+        return mover;
+    }
+
+    public void SpawnCreatureAtPosition(int creatureLevel, Vector3 position)
+        => SpawnCreature(creatureLevel, position);
+
+    public void StartParticleFusion(Vector3 position)
+    {
+        Destroy(Instantiate(highlightFX, position, Quaternion.identity), 1f);
+    }
+
+    public void StartParticleMerges(IEnumerable<Vector3> positions)
+    {
+        foreach (Vector3 position in positions)
+            StartParticleFusion(position);
+    }
+
+    /// <summary>
+    /// The gems' text flies up from the position.
+    /// </summary>
+    public void AddGemsVFX(int count, int total, int vault, Vector2 position = default)
+    {
+        GameObject fx = Instantiate(coinTextFX, position, Quaternion.identity);
+        Text text = fx.GetComponent<Text>();
+        if (text)
+            text.text = "+" + (count + vault);
+        Destroy(fx, 1f);
+    }
+
+    /// <summary>
+    /// A snapshot of the data, kept locally.
+    /// </summary>
+    public void memento()
+    {
+        _dataManager.Save(true);
+    }
+
+    public int CurrentUnlockingIncubatorsCode() => currentbiomeLevel.Sum();
+
+    /// <summary>
+    /// One incubator for each zoo creature that may spawn.
+    /// </summary>
+    public void attempUnlockIncubator(List<ZooCreatureModel> models)
+    {
+        _labController.incubatorsUnlocked = models.Count(model => model.unlockSpawning);
+    }
+
+    /// <summary>
+    /// A save that failed its checks starts its creature lists anew.
+    /// </summary>
+    public void initNexSave()
+    {
+        PersistentData data = PersistentData.Instance;
+        data.creaturesUnlocked = new bool[50];
+        data.creaturesInvent = new bool[50];
+        for (int i = 0; i < data.worldData.Length; i++)
+        {
+            data.worldData[i].tryToKillCreature = false;
+            if (data.worldData[i].zooStats == null)
+                data.worldData[i].zooStats = new int[0];
+        }
+    }
+
+    public void MoveCameraToPos(Vector3 position, Action onArrived)
+    {
+        StartCoroutine(moveCamera(position, onArrived));
+    }
+
+    private IEnumerator moveCamera(Vector3 position, Action onArrived)
+    {
+        Transform cameraTransform = UnityEngine.Camera.main.transform;
+        Vector3 start = cameraTransform.position;
+        for (float time = 0f; time < 0.5f; time += Time.deltaTime)
+        {
+            cameraTransform.position = start + (position - start) * (time / 0.5f);
+            yield return null;
+        }
+        cameraTransform.position = position;
+        onArrived?.Invoke();
+    }
+
+    #endregion
 }

@@ -7,5 +7,6 @@ public enum GameMode
 	// Token: 0x040001B2 RID: 434
 	normal,
 	// Token: 0x040001B3 RID: 435
-	zoo
+	zoo,
+	SHUTTLE_CONSTRUCT
 }

@@ -44,6 +44,10 @@ public class LabController : BeanMonoBehaviour
 
 	public int incubatorsUnlocked;
 
+	public GameObject firstClickAura;
+
+	public LabStage stage;
+
 	private GameController _gameController;
 
 	private void Start()
@@ -145,6 +149,24 @@ public class LabController : BeanMonoBehaviour
 			grown[grown.Length - 1] = coinObject;
 			labPS.ps = grown;
 		}
+	}
+
+	public void SetStage(LabStage inStage, bool isFirstStart = false)
+	{
+		stage = inStage;
+	}
+
+	/// <summary>
+	/// Each stage of the lab mines its own ore.
+	/// </summary>
+	public int GetOreTypeByStage()
+	{
+		return (int)stage;
+	}
+
+	public void ShowFirstClickAura(bool inShow)
+	{
+		firstClickAura.SetActive(inShow);
 	}
 
 	public void BoostEggTime()

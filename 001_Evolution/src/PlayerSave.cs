@@ -93,7 +93,21 @@ public enum TaskType
     merge,
     upgradesEpic,
     coins,
-    shuttleFuel
+    shuttleFuel,
+    HATCH_CREATURES,
+    COLLECT_NEW_ZOO_CREATURE,
+    LVL_UP,
+    FOR_LEVEL,
+    COLLECT_TICKETS,
+    OPEN_BOX,
+    REWARDED,
+    COLLECT_PLANET_RESOURCE,
+    COLLECT_ALIEN_RESOURCE,
+    UPGRADE_ADULT_CREATURE,
+    COLLECT_GEM,
+    COLLECT_FUEL_SHUTTLE,
+    FOR_FUEL,
+    FOR_ALL_STAGE
 }
 
 [Serializable]

@@ -24,6 +24,25 @@ public class QuestManager : MonoBehaviour
   /// </summary>
   public static QuestManager instance;
 
+  /// <summary>
+  /// Квест выдан: его задания считаются.
+  /// </summary>
+  public bool isQuestSet;
+  public int lastCreatureMaxLevel;
+  public float shuttleFlyRemainingTime;
+  public QuestsToTypeContainer finalQuestsToTypeContainer = new QuestsToTypeContainer();
+
+  public QuestContainer questContainer => PersistentData.Instance.questModel;
+
+  /// <summary>
+  /// Задание «получить существо уровня N» выполнено, когда получен уровень не ниже N.
+  /// </summary>
+  public void CompleteTaskUpgrade(int inLevel)
+  {
+    if (inLevel >= finalQuestsToTypeContainer.items[questContainer.currentIndex].level)
+      questContainer.currentIndex++;
+  }
+
   private void Awake()
   {
   }

@@ -58,6 +58,12 @@ public class RewardsManager : MonoBehaviour, IRewardManager
 
   [Il2CppDummyDll.TokenAttribute(Token = "0x60003F5")]
   [Il2CppDummyDll.AddressAttribute(RVA = "0x43A038", Offset = "0x43A038", VA = "0x43A038")]
+  public void showReward(Evolution.Managers.Trophy.TrophyTaskEnum inTask, float inReward, object inTarget, bool inShowed)
+  {
+    _rewardValue = inReward;
+    fromObj = inTarget as GameObject;
+  }
+
   public void StartRewardFX(RewardType rewardType)
   {
   }

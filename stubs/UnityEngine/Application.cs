@@ -28,6 +28,8 @@ namespace UnityEngine
         }
 
         public static string version => "1.0";
+
+        public static void Quit() => Host.Quit();
         public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
 
         public static SystemLanguage systemLanguage

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour: the lifecycle is run by Host,
 // coroutines by Host's scheduler.
 using System.Collections;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -15,6 +16,7 @@ namespace UnityEngine
         public T GetComponent<T>() => gameObjectRef.GetComponent<T>();
         public T[] GetComponents<T>() => gameObjectRef.GetComponents<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObjectRef.GetComponentsInChildren<T>(includeInactive);
+        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
     }
 
     public class Behaviour : Component

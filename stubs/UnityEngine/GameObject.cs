@@ -13,6 +13,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         private bool active = true;
         internal int scene;
+        public int layer;
 
         public Transform transform { get; }
         public GameObject gameObject => this;
@@ -65,6 +66,43 @@ namespace UnityEngine
                     Host.StopCoroutinesOf(b);
                 }
             }
+        }
+
+        internal static GameObject CloneTree(GameObject source, Dictionary<Object, Object> copies)
+        {
+            var copy = new GameObject(source.name) { active = source.active, layer = source.layer };
+            copies[source] = copy;
+            copies[source.transform] = copy.transform;
+            copy.transform.localPosition = source.transform.localPosition;
+            copy.transform.localScale = source.transform.localScale;
+            copy.transform.rotation = source.transform.rotation;
+            foreach (Component c in source.components)
+            {
+                if (c is Transform || !c) continue;
+                var cc = (Component)c.Copy();
+                cc.gameObjectRef = copy;
+                if (cc is Behaviour b) b.awoken = b.started = false;
+                copy.components.Add(cc);
+                copies[c] = cc;
+            }
+            foreach (Transform child in source.transform.children)
+                CloneTree(child.gameObject, copies).transform.SetParent(copy.transform);
+            return copy;
+        }
+
+        /// <summary>Fields that point into the copied tree are pointed at the copies.</summary>
+        internal static void Remap(Component c, Dictionary<Object, Object> copies)
+        {
+            for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (f.GetValue(c) is Object o && copies.TryGetValue(o, out Object copy)) f.SetValue(c, copy);
+        }
+
+        /// <summary>Awake and OnEnable for the live behaviours of a new tree, as AddComponent does.</summary>
+        internal void Wake()
+        {
+            foreach (GameObject g in Subtree())
+                if (g.activeInHierarchy) g.OnHierarchyActiveChanged(true);
         }
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));

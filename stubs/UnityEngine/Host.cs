@@ -46,9 +46,14 @@ namespace UnityEngine
         /// <summary>Quits as Unity quits an app: OnApplicationQuit on every live component.</summary>
         public static void Quit()
         {
+            if (HasQuit) return;
+            HasQuit = true;
             foreach (Behaviour b in Live()) Call(b, "OnApplicationQuit");
             PlayerPrefs.Save();
         }
+
+        /// <summary>The app has quit (Application.Quit, or the end of the commands).</summary>
+        public static bool HasQuit { get; private set; }
 
         /// <summary>Destroys everything and starts time again (a fresh app, for the tests).</summary>
         public static void Reset()
@@ -58,6 +63,7 @@ namespace UnityEngine
             behaviours.Clear();
             coroutines.Clear();
             toDestroy.Clear();
+            HasQuit = false;
             Time.frameCount = 0;
             Time.time = 0;
             SceneManagement.SceneManager.Reset();

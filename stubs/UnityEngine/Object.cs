@@ -36,6 +36,31 @@ namespace UnityEngine
             if (obj) Host.ScheduleDestroy(obj, t);
         }
 
+        /// <summary>
+        /// As in Unity: a copy of the object's GameObject with its components and children, named
+        /// "(Clone)"; references inside the copied tree point at the copies.
+        /// </summary>
+        public static T Instantiate<T>(T original) where T : Object
+        {
+            GameObject source = original as GameObject ?? (original as Component)?.gameObject;
+            var copies = new Dictionary<Object, Object>();
+            GameObject copy = GameObject.CloneTree(source, copies);
+            copy.name = source.name + "(Clone)";
+            foreach (Object o in copies.Values) if (o is Component c) GameObject.Remap(c, copies);
+            copy.Wake();
+            return (T)copies[original];
+        }
+
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
+        {
+            GameObject copy = Instantiate(original);
+            copy.transform.position = position;
+            copy.transform.rotation = rotation;
+            return copy;
+        }
+
+        internal Object Copy() => (Object)MemberwiseClone();
+
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;

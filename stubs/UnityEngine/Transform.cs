@@ -17,6 +17,17 @@ namespace UnityEngine
 
         public Transform root => parentRef == null ? this : parentRef.root;
 
+        public Vector3 localPosition;
+        public Vector3 localScale = Vector3.one;
+        public Quaternion rotation = Quaternion.identity;
+
+        /// <summary>World position: the parents' positions added up (no rotation or scale).</summary>
+        public Vector3 position
+        {
+            get => parentRef == null ? localPosition : parentRef.position + localPosition;
+            set => localPosition = parentRef == null ? value : value - parentRef.position;
+        }
+
         public void SetParent(Transform newParent, bool worldPositionStays = true)
         {
             bool was = gameObject.activeInHierarchy;

@@ -73,7 +73,7 @@ namespace Evolution {
 
 		public static string GetCreatureName(int evoLevel, bool isEpic, BranchType inBranch)
 		{
-			var result = LOCALIZATION.Get("Creature " + evoLevel);
+			var result = Localizator.GetLoc("Creature " + evoLevel);
 
 			return result;
 		}
@@ -401,5 +401,19 @@ namespace Evolution {
 				   (inVector1.y - inVector2.y) * (inVector1.y - inVector2.y);
 		}
 
+	
+		/// <summary>
+		/// Сроки предложений.
+		/// </summary>
+		public static class OffersCooldown {
+
+			/// <summary>
+			/// День жизни игрока в игре: первый — день начала игры.
+			/// </summary>
+			public static int GetDayNumberLifecycle() {
+				long start = Evolution.Models.PersistentData.Instance.timeStartPlay;
+				return start <= 0 ? 1 : (int)((DateTimeOffset.UtcNow.ToUnixTimeSeconds() - start) / 86400) + 1;
+			}
+		}
 	}
 }

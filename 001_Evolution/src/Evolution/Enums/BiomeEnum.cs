@@ -10,6 +10,9 @@ namespace Evolution.Enums
 	{
 		SWAMP,
 		DESERT,
-		GRASS
+		GRASS,
+		CURRENT,
+		MEADOW,
+		tundra
 	}
 }

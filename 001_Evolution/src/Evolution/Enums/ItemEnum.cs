@@ -13,6 +13,8 @@ namespace Evolution.Enums
 		BOOSTER_PACK_EPIC,
 		CREATURE,
 		SKIN_,
-		EGG
+		EGG,
+		QUEST_POINT,
+		TREASURE_POINT
 	}
 }

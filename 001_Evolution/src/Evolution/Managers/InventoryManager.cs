@@ -12,6 +12,13 @@ namespace Evolution.Managers {
      public delegate void CallbackBoosterPackOpened(BoosterPackItem[] inBoosterPack);
       public CallbackBoosterPackOpened callback;
 
+     /// <summary>
+     /// Сколько предметов этого вида и уровня в инвентаре игрока.
+     /// </summary>
+     public int getItemCount(Evolution.Enums.ItemEnum inItemEnum, int inEvoLevel = 0) {
+        return PersistentData.Instance.inventory.getItemCount(inItemEnum, inEvoLevel);
+     }
+
      public void useItem( Item inItem) {
     }
 

@@ -104,7 +104,7 @@ namespace Evolution.Managers
                     switchLocation(lastWordID);
                     playMusic(NameMusic.SHUTTLE_CONSTRACTION_COMPLETED);
                     break;
-                case GameMode.NORMAL:
+                case GameMode.normal:
                     playMusic($"{NameMusic.PREFIX}{lastWordID.ToString()}");
                     break;
             }

@@ -8,6 +8,9 @@ namespace Evolution.Managers
 {
     public partial class ShuttleTaskManager : ISubcriber
     {
+        [DagonInjection]
+        private IDataService dataService;
+
         public ShuttleModel Shuttle
         {
             get => dataService.shuttle;
@@ -163,12 +166,12 @@ namespace Evolution.Managers
 
             // FOR_LEVEL tasks do not collect progress; every other type adds the value to the
             // front task.
-            switch (shuttleTaskModel.TaskType)
+            switch (shuttleTaskModel.type)
             {
                 case TaskType.FOR_LEVEL:
                     break;
                 default:
-                    shuttleTaskModel.Value = inValue + shuttleTaskModel.Value;
+                    shuttleTaskModel.currentCount = inValue + shuttleTaskModel.currentCount;
                     break;
             }
 
@@ -181,7 +184,7 @@ namespace Evolution.Managers
             // present.
             return dataService.shuttle.shuttleTaskModelsQueue
                 .First(taskModel
-                        => taskModel.TaskType == TaskType.FOR_FUEL
+                        => taskModel.type == TaskType.FOR_FUEL
                            && taskModel.TaskState != TaskStates.COMPLETED);
         }
 
@@ -245,7 +248,7 @@ namespace Evolution.Managers
                     // 0..3.
                     float value = shuttle.getBranchValue((BranchType) index);
 
-                    shuttle.result[index] = value >= taskModel.General;
+                    shuttle.result[index] = value >= taskModel.TargetCount;
                 }
             }
 
@@ -415,7 +418,7 @@ namespace Evolution.Managers
         {
             var model =
                 dataService.shuttle.shuttleTaskModelsQueue.First(item
-                    => item.TaskType == TaskType.FOR_ALL_STAGE
+                    => item.type == TaskType.FOR_ALL_STAGE
                        && item.TaskState != TaskStates.COMPLETED);
 
             model.TaskState = TaskStates.COMPLETED;
@@ -446,20 +449,20 @@ namespace Evolution.Managers
 
         public void sendMail(Mail inMail)
         {
-            var command = inMail.commandInt;
+            var command = inMail.name;
 
             switch (command)
             {
-                case Commands.HATCH_CREATURES:
+                case MailEnum.HATCH_CREATURES:
                     sendEvent(TaskType.HATCH_CREATURES);
                     break;
-                case Commands.COLLECT_NEW_ZOO_CREATURE:
+                case MailEnum.COLLECT_NEW_ZOO_CREATURE:
                     sendEvent(TaskType.COLLECT_NEW_ZOO_CREATURE);
                     break;
-                case Commands.RANK_UP:
+                case MailEnum.RANK_UP:
                     // The mail value is cast to bool and int unchecked; a different boxed type
                     // throws.
-                    if (((bool)inMail.value) == false)
+                    if (((bool)inMail.data) == false)
                     {
                         sendEvent(TaskType.LVL_UP);
                     }
@@ -468,31 +471,31 @@ namespace Evolution.Managers
                         sendEvent(TaskType.FOR_LEVEL);
                     }
                     break;
-                case Commands.COLLECT_TICKETS:
-                    sendEvent(TaskType.COLLECT_TICKETS,(int) inMail.value);
+                case MailEnum.COLLECT_TICKETS:
+                    sendEvent(TaskType.COLLECT_TICKETS,(int) inMail.data);
                     break;
-                case Commands.OPEN_BOX:
+                case MailEnum.OPEN_BOX:
                     sendEvent(TaskType.OPEN_BOX);
                     break;
-                case Commands.WATCH_VIDEO:
+                case MailEnum.WATCH_VIDEO:
                     break;
-                case Commands.REWARDED:
+                case MailEnum.REWARDED:
                     sendEvent(TaskType.REWARDED);
                     break;
-                case Commands.COLLECT_PLANET_RESOURCE:
+                case MailEnum.COLLECT_PLANET_RESOURCE:
                     sendEvent(TaskType.COLLECT_PLANET_RESOURCE);
                     break;
-                case Commands.COLLECT_ALIEN_RESOURCE:
+                case MailEnum.COLLECT_ALIEN_RESOURCE:
                     sendEvent(TaskType.COLLECT_ALIEN_RESOURCE);
                     break;
-                case Commands.UPGRADE_ADULT_CREATURE:
+                case MailEnum.UPGRADE_ADULT_CREATURE:
                     sendEvent(TaskType.UPGRADE_ADULT_CREATURE);
                     break;
-                case Commands.COLLECT_GEM:
+                case MailEnum.COLLECT_GEM:
                     sendEvent(TaskType.COLLECT_GEM);
                     break;
-                case Commands.COLLECT_FUEL_SHUTTLE:
-                    sendEvent(TaskType.COLLECT_FUEL_SHUTTLE, (int) inMail.value);
+                case MailEnum.COLLECT_FUEL_SHUTTLE:
+                    sendEvent(TaskType.COLLECT_FUEL_SHUTTLE, (int) inMail.data);
                     break;
             }
         }
@@ -509,7 +512,7 @@ namespace Evolution.Managers
 
         public void checkActivation()
         {
-            TaskType indexTask = dataService.shuttle.shuttleTaskModelsQueue.Peek().TaskType;
+            TaskType indexTask = dataService.shuttle.shuttleTaskModelsQueue.Peek().type;
 
             switch (indexTask)
             {

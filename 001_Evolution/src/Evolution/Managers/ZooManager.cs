@@ -25,6 +25,21 @@ namespace Evolution.Managers
 
         private int[] valuesArray;
 
+        /// <summary>
+        /// Кнопка кликера на карте зоопарка.
+        /// </summary>
+        public GameObject ClickerButton;
+
+        public bool isActive;
+
+        /// <summary>
+        /// Карта зоопарка открыта или закрыта.
+        /// </summary>
+        public void ActivateZoo(bool inActive)
+        {
+            isActive = inActive;
+        }
+
         public int getZooCountByZooCreatureEnum(ZooCreatureEnum inZooCreatureEnum)
         {
             // Only spawn-unlocked models are counted, matched by the enum's name.
@@ -107,13 +122,13 @@ namespace Evolution.Managers
             // The incubator unlock runs only when the unlock code has gone past the last level
             // seen.
             if(_GC.CurrentUnlockingIncubatorsCode() <= lastInubatorsUnlockingLevel) 
-                return _GC.zooPrefabs;
+                return _GC.zooPrefabs.prefabs;
 
             _GC.attempUnlockIncubator(_data.creaturesWithParameters.creaturesModels.ToList());
 
             lastInubatorsUnlockingLevel = _GC.CurrentUnlockingIncubatorsCode();
 
-            return _GC.zooPrefabs;
+            return _GC.zooPrefabs.prefabs;
         }
 
         /// <summary>
@@ -136,12 +151,12 @@ namespace Evolution.Managers
         {
             // The prefab is chosen by comparing its creature kind's name with the model's biome
             // name; First throws if none match.
-            var alien = _GC.zooPrefabs.First(zooPrefab => 
-                string.Equals(zooPrefab.GetComponent<ZooController>().zooCreatureModel.ZooCreatureEnum.ToString(), 
+            var alien = _GC.zooPrefabs.prefabs.First(zooPrefab => 
+                string.Equals(zooPrefab.prefab.GetComponent<ZooController>().zooCreatureModel.ZooCreatureEnum.ToString(), 
                     inZooCreatureModel.biomeEnum.ToString()));
 
-            var result = alien.GetComponent<ZooController>();
-            result.biomeZoo = _GC.actualBiome.GetBiome(inZooCreatureModel.biomeEnum.ToString());
+            var result = alien.prefab.GetComponent<ZooController>();
+            result.biome = _GC.actualBiome.GetBiome(inZooCreatureModel.biomeEnum.ToString());
 
             // Ranks up only while the biome is within its limit and below the current biome level;
             // otherwise the rank is 0.

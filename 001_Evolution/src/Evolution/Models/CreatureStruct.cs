@@ -11,5 +11,7 @@ namespace Evolution.Models
     {
         public int level;
         public int id;
+        public bool isCosmicBlowUp;
+        public bool isCollapsedRecently;
     }
 }

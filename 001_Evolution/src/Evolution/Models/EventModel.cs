@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Evolution.Observer;
 using UnityEngine;
 
 namespace Evolution.Models
@@ -99,7 +100,7 @@ namespace Evolution.Models
 		{
 			get
 			{
-				return this.status == EventStatus.play|| this.status == EventStatus.prepare;
+				return this.status == EventStatus.active|| this.status == EventStatus.prepare;
 			}
 		}
 
@@ -124,7 +125,7 @@ namespace Evolution.Models
 				// && binds tighter than ||, so the event is done when it is ready and closed, or
 				// when currentTime has reached cooldownTime whatever ready says.
 				return this.ready &&
-						this.status == EventStatus.close ||
+						this.status == EventStatus.completed ||
 						this.currentTime >= this.cooldownTime;
 			}
 		}
@@ -138,17 +139,22 @@ namespace Evolution.Models
 			{
 				return this.ready &&
 						this.dayly.FindIndex((day) => { return day == (int)Utils.getCurrentDateTime().DayOfWeek; }) != -1 &&
-						this.status != EventStatus.close;
+						this.status != EventStatus.completed;
 			}
 		}
 
 		/// <summary>
 		/// Настройка ивента для запуска.
 		/// </summary>
+		public void toClose()
+		{
+			this.status = EventStatus.completed;
+		}
+
 		public void toActive()
 		{
 			// установка событий в проигрывающее состояние
-			this.status = EventStatus.play;
+			this.status = EventStatus.active;
 			// сброс таймера
 			this.currentTime = 0;
 		}

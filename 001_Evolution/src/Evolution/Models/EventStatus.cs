@@ -9,6 +9,7 @@ namespace Evolution.Models
 	{
 		nonactive,
 		active,
-		completed
+		completed,
+		prepare
 	}
 }

@@ -15,6 +15,19 @@ namespace Evolution.Models
 
 		public int evoLevel;
 
+		/// <summary>
+		/// Сколько существ выводит яйцо.
+		/// </summary>
+		public int hatchCount = 1;
+
+		/// <summary>
+		/// Вид существа из яйца: по его уровню.
+		/// </summary>
+		public ZooCreatureEnum getCreatureEnum()
+		{
+			return (ZooCreatureEnum)evoLevel;
+		}
+
 		
 		/// <summary>
 		/// Returns true when the current map's rewards hold an item with the same id. Special items

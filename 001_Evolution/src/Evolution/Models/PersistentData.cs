@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Evolution.Enums;
 using Evolution.Managers;
 using Evolution.Managers.Trophy;
 using Firebase.Analytics;
@@ -45,6 +46,109 @@ namespace Evolution.Models
 			incubator = new Incubator();
 			inventory = new InventoryModel();
 			skins = new SkinsModel();
+			playerModel = new PlayerModel();
+			uiEggsSpawnedModel = new EggsSpawnedModel();
+		}
+
+		[SerializeField]
+		public PlayerModel playerModel;
+
+		[SerializeField]
+		public QuestContainer questModel;
+
+		[SerializeField]
+		public ResearchModel researchModel;
+
+		[SerializeField]
+		public ZooModel zooModel;
+
+		[SerializeField]
+		public EggsSpawnedModel uiEggsSpawnedModel;
+
+		[SerializeField]
+		public GameProfile gameProfile = new GameProfile();
+
+		/// <summary>
+		/// Aliens (ZooCreatureEnum names) free to board the shuttle.
+		/// </summary>
+		[SerializeField]
+		public List<string> freeAlienResource = new List<string>();
+
+		[SerializeField]
+		public ZooCreatureEnum[] alienPassengers = new ZooCreatureEnum[0];
+
+		/// <summary>
+		/// Ids of the default shuttle tasks still to run once.
+		/// </summary>
+		[SerializeField]
+		public string[] shuttleDefault = { "BASIC_1_TaskTimeS1" };
+
+		public void removeAlienResource(string inAlien)
+		{
+			freeAlienResource.Remove(inAlien);
+		}
+
+		public void setAlienPassenger(ZooCreatureEnum[] inPassengerTypes)
+		{
+			alienPassengers = (ZooCreatureEnum[])inPassengerTypes.Clone();
+		}
+
+		/// <summary>
+		/// The passengers of the seats that flew become free aliens again.
+		/// </summary>
+		public void setFreeAlienResource(bool[] inActiveSeats)
+		{
+			for (int i = 0; i < inActiveSeats.Length && i < alienPassengers.Length; i++)
+				if (inActiveSeats[i])
+					freeAlienResource.Add(alienPassengers[i].ToString());
+		}
+
+		/// <summary>
+		/// The worlds of the three branches: worldData, worldDataCulture and worldDataWar.
+		/// </summary>
+		[JsonIgnore]
+		public WorldModel worldModel
+		{
+			get { return new WorldModel(worldData, worldDataCulture, worldDataWar); }
+			set
+			{
+				worldData = value.science;
+				worldDataCulture = value.culture;
+				worldDataWar = value.war;
+			}
+		}
+
+		public QuestContainer GetDefaultQuestContainer()
+		{
+			return new QuestContainer();
+		}
+
+		public ShuttleModel GetDefaultShuttleModel()
+		{
+			return new ShuttleModel();
+		}
+
+		public ResearchModel GetDefaultResearchModel()
+		{
+			return new ResearchModel();
+		}
+
+		public WorldModel GetDefaultWorld()
+		{
+			return new WorldModel(new WorldStruct[CONST.WORLDS_NUMBER], new WorldStruct[CONST.WORLDS_NUMBER], new WorldStruct[CONST.WORLDS_NUMBER]);
+		}
+
+		public ZooModel GetDefaultZooMapModel()
+		{
+			return new ZooModel();
+		}
+
+		/// <summary>
+		/// Leaving the game: the time is kept, so the next start knows how long the player was away.
+		/// </summary>
+		public void ReportOfflineReward()
+		{
+			playerModel.applicationLastTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 		}
 
 		public float Coins
@@ -75,6 +179,12 @@ namespace Evolution.Models
 		/// Clears per-session rates and cooldowns and forces the Classic branch, so any branch
 		/// stored in the save is overridden on every init.
 		/// </summary>
+		/// <summary>
+		/// The zoo creatures (zooCreatures) with their parameters.
+		/// </summary>
+		[JsonIgnore]
+		public CreaturesWithParameters creaturesWithParameters => new CreaturesWithParameters(zooCreatures);
+
 		public void init()
 		{
 			coinsPS = 0f;

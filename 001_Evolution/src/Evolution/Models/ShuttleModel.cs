@@ -13,6 +13,74 @@ namespace Evolution.Models
         public static readonly int MAX_STAGES;
         public float[] fuel;
         public int flyCount;
+        public int magnetBuildCounter;
+        public bool isShuttleDestroyed;
+        public int destroyedShuttleNumber;
+        public string survivalSurprise;
+
+        /// <summary>
+        /// Места пассажиров по порядку веток: power, heat, cold, chemical.
+        /// </summary>
+        public bool[] active = new bool[4];
+        public ZooCreatureEnum[] passengerTypes = new ZooCreatureEnum[4];
+
+        /// <summary>
+        /// Ветки, залитые топливом при последней проверке.
+        /// </summary>
+        public bool[] result = new bool[4];
+        public float speed = 1f;
+        public int currentOrder;
+        public ShuttleTaskQueue shuttleTaskModelsQueue = new ShuttleTaskQueue();
+
+        /// <summary>
+        /// Место ветки: power, heat, cold, chemical — 0..3; ветки 0..3 по номеру — те же места.
+        /// </summary>
+        private static int seat(BranchType inBranchType)
+        {
+            switch (inBranchType)
+            {
+                case BranchType.power: return 0;
+                case BranchType.heat: return 1;
+                case BranchType.cold: return 2;
+                case BranchType.chemical: return 3;
+                default: return (int)inBranchType;
+            }
+        }
+
+        public float getBranchValue(BranchType inBranchType)
+        {
+            return fuel[seat(inBranchType)];
+        }
+
+        public void saveBranchValue(BranchType inBranchType, float inValue)
+        {
+            fuel[seat(inBranchType)] = inValue;
+        }
+
+        /// <summary>
+        /// Все ветки залиты.
+        /// </summary>
+        public bool checkResult()
+        {
+            return Array.TrueForAll(result, filled => filled);
+        }
+
+        /// <summary>
+        /// Шаттл готов к первому заданию: баки на четыре ветки.
+        /// </summary>
+        public void checkParams()
+        {
+            if (fuel == null || fuel.Length != 4)
+                fuel = new float[4];
+        }
+
+        /// <summary>
+        /// Проверка места inIndexStage: залита ли его ветка.
+        /// </summary>
+        public void testSlot(int inIndexStage)
+        {
+            result[inIndexStage] = fuel[inIndexStage] > 0f;
+        }
         public ShuttlePrepareToLaunch prepareToLaunch;
         public ShuttleFlyToMars flying;
         /// <summary>
@@ -33,7 +101,10 @@ namespace Evolution.Models
         public float getAllFuel(float inMaxTarget) { return 0f; }
         public bool IsActive { get { return false; } set { } }
 
-        public ShuttleModel() { }
+        public ShuttleModel()
+        {
+            fuel = new float[4];
+        }
         public void clickStage(int inIndexStage) { }
         public void merge() { }
         public ShuttleStageData getActiveTask(int inIndexStage) { return null; }

@@ -20,12 +20,38 @@ namespace Evolution.Models
         public bool isClicked;
         public float costToClick;
 
-        public float TargetCount { get { return 0f; } set { } } // 0x370FD8
+        public string Id;
+        public Evolution.Managers.TaskStates TaskState;
+        public Evolution.Managers.FuelType TypeFuel;
 
-        public ShuttleTaskModel(TaskType inTaskType, float inValue, float inCostToClick) { }
+        public float TargetCount { get { return targetCount; } set { targetCount = value; } }
+
+        public ShuttleTaskModel(TaskType inTaskType, float inValue, float inCostToClick)
+        {
+            type = inTaskType;
+            targetCount = inValue;
+            costToClick = inCostToClick;
+        }
+
+        /// <summary>
+        /// Задание inId с параметрами из inModels (если они там есть).
+        /// </summary>
+        public ShuttleTaskModel(string inId, System.Collections.Generic.Dictionary<string, ShuttleTaskModel> inModels)
+        {
+            Id = inId;
+            if (inModels.TryGetValue(inId, out ShuttleTaskModel model))
+                getDataFrom(model);
+        }
 
         public string toString() { return null; }
-        public void getDataFrom(ShuttleTaskModel inShuttleTaskModel) { }
+        public void getDataFrom(ShuttleTaskModel inShuttleTaskModel)
+        {
+            type = inShuttleTaskModel.type;
+            targetCount = inShuttleTaskModel.targetCount;
+            currentCount = inShuttleTaskModel.currentCount;
+            costToClick = inShuttleTaskModel.costToClick;
+            TypeFuel = inShuttleTaskModel.TypeFuel;
+        }
         protected override bool completedAll() { return false; }
         public override void cheatCompleted() { }
     }

@@ -14,6 +14,11 @@ namespace Evolution.Models
         public int value;
         public bool visible;
 
+        /// <summary>
+        /// Мир, к которому относится скин.
+        /// </summary>
+        public int world;
+
         public bool match(SkinModel inItem) { return false; }
         /// <summary>
         /// The branch defaults to science when omitted, and getHash uses the same default.

@@ -23,11 +23,11 @@ namespace Evolution.Models {
     /// </summary>
     public void Add(SkinModel inItem, int value = 1) {
       items.Add(inItem);
-      collected[(int)inItem.branchType] += value;
+      collected[(int)inItem.branch] += value;
 
-      if (inItem.branchType == BranchType.war) {
+      if (inItem.branch == BranchType.war) {
         collectedWar[(int)inItem.world]++;
-      } else if (inItem.branchType == BranchType.culture) {
+      } else if (inItem.branch == BranchType.culture) {
         collectedCul[(int)inItem.world]++;
       }
     }
@@ -52,11 +52,11 @@ namespace Evolution.Models {
 
     private void remove(SkinModel inItem) {
       items.Remove(inItem);
-      collected[(int)inItem.branchType] -= 1;
+      collected[(int)inItem.branch] -= 1;
 
-      if (inItem.branchType == BranchType.war) {
+      if (inItem.branch == BranchType.war) {
         collectedWar[(int)inItem.world]--;
-      } else if (inItem.branchType == BranchType.culture) {
+      } else if (inItem.branch == BranchType.culture) {
         collectedCul[(int)inItem.world]--;
       }
     }
@@ -88,7 +88,7 @@ namespace Evolution.Models {
       // Ascend levels are passed scaled by 100, so 300 is looked up as level 3; zero and negatives
       // pass unchanged.
       if (inEvoLevel > 0 && inBranchType == BranchType.ascend) inEvoLevel = inEvoLevel / 100;
-      return items.FindAll(a => a.IDlvl == inEvoLevel && (int) getCurrentBranch(inEvoLevel, a.branchType) == (int) inBranchType).Count;
+      return items.FindAll(a => a.evoLevel == inEvoLevel && (int) getCurrentBranch(inEvoLevel, a.branch) == (int) inBranchType).Count;
     }
 
     public int getWorldCollecting(int inWorldIndex, BranchType inBranchType = BranchType.science){
@@ -107,7 +107,7 @@ namespace Evolution.Models {
 
     public int getCountUniqueSkinForWorldCollecting(int inWorldIndex, BranchType inBranchType = BranchType.science){
       return items.FindAll(a => 
-          Equals(getCurrentBranchWorld(inWorldIndex,inBranchType), a.branchType) &&
+          Equals(getCurrentBranchWorld(inWorldIndex,inBranchType), a.branch) &&
           inWorldIndex == (int)a.world
         ).Count;
 
@@ -120,12 +120,12 @@ namespace Evolution.Models {
     public int getCountCollectedInWorld(int inWorldIndex, BranchType inBranchType = BranchType.science){
       return items.FindAll(a => 
         inWorldIndex == (int)a.world && 
-        Equals(getCurrentBranchWorld(inWorldIndex,inBranchType), a.branchType)).Count;
+        Equals(getCurrentBranchWorld(inWorldIndex,inBranchType), a.branch)).Count;
     }
 
     public SkinModel getItem(int inEvoLevel, BranchType inBranchType = BranchType.science) {
       if (inEvoLevel > 0 && inBranchType == BranchType.ascend) inEvoLevel = inEvoLevel / 100;
-      return items.Find(a => a.IDlvl == inEvoLevel && (int) getCurrentBranch(inEvoLevel, a.branchType) == (int) inBranchType);
+      return items.Find(a => a.evoLevel == inEvoLevel && (int) getCurrentBranch(inEvoLevel, a.branch) == (int) inBranchType);
     }
 
     /// <summary>

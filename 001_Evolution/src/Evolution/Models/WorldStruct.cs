@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using Newtonsoft.Json;
 
 namespace Evolution.Models
 {
@@ -12,6 +13,32 @@ namespace Evolution.Models
         /// </summary>
         public int creaturesNum;
         public CreatureStruct[] creaturesArray;
+
+        [Serializable]
+        public struct EvoSkinWorld
+        {
+            [JsonIgnore]
+            public Sprite skinSprite;
+        }
+
+        public EvoSkinWorld[] evoSkinsWorld;
+        public int currentEvoSkinWorld;
+
+        /// <summary>
+        /// Уровень существа в ячейке inSlot (0, если ячейка пуста).
+        /// </summary>
+        public int getEvoLevel(int inSlot)
+        {
+            return creaturesArray != null && inSlot < creaturesArray.Length ? creaturesArray[inSlot].level : 0;
+        }
+
+        /// <summary>
+        /// Скин (id) существа в ячейке inSlot.
+        /// </summary>
+        public int getEvoSkin(int inSlot)
+        {
+            return creaturesArray != null && inSlot < creaturesArray.Length ? creaturesArray[inSlot].id : 0;
+        }
 
         public float parkingSpace;
         public bool AddParkingSpaceOk;

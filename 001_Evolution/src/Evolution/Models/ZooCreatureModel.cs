@@ -12,6 +12,50 @@ namespace Evolution.Models {
     public ZooCreatureEnum type;
 
     /// <summary>
+    /// Имя вида (ZooCreatureEnum) — по нему ищутся параметры существа.
+    /// </summary>
+    public string id;
+
+    /// <summary>
+    /// Размер на карте зоопарка (ZooCreatureSize).
+    /// </summary>
+    public int size;
+
+    public int lvlOnWorld;
+    public BiomeEnum biomeEnum;
+    public bool unlockSpawning;
+    public CreatureTypedModel CreatureTypedModel;
+
+    /// <summary>
+    /// Процент ДНК, который существо даёт соседям, по его уровню.
+    /// </summary>
+    public AnimationCurve tagAffect;
+
+    public ZooCreatureEnum ZooCreatureEnum => type;
+
+    public ZooCreatureModel() {
+    }
+
+    /// <summary>
+    /// Новое существо вида inType с параметрами inParameters.
+    /// </summary>
+    public ZooCreatureModel(ZooCreatureModel inParameters, ZooCreatureEnum inType, bool inUnlockSpawning) {
+      level = inParameters.level;
+      size = inParameters.size;
+      lvlOnWorld = inParameters.lvlOnWorld;
+      biomeEnum = inParameters.biomeEnum;
+      CreatureTypedModel = inParameters.CreatureTypedModel;
+      tagAffect = inParameters.tagAffect;
+      type = inType;
+      id = inType.ToString();
+      unlockSpawning = inUnlockSpawning;
+    }
+
+    public float getDNAps() {
+      return CreatureTypedModel != null ? CreatureTypedModel.DNAClickValue : 0f;
+    }
+
+    /// <summary>
     /// Объект существа в сцене, пока оно там есть; в сохранение не входит.
     /// </summary>
     [NonSerialized, Newtonsoft.Json.JsonIgnore]

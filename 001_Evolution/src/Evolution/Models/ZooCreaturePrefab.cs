@@ -17,6 +17,11 @@ namespace Evolution.Models {
     /// A missing level falls back once to level 0 of the same type; if level 0 is missing too, null
     /// is returned.
     /// </summary>
+    public GameObject GetPrefab(int inSize) {
+      // Sizes start at 1, so size N takes the N-th prefab; larger sizes take the last.
+      return prefabs[Mathf.Clamp(inSize - 1, 0, prefabs.Length - 1)].prefab;
+    }
+
     public ZooPrefabs getZooPrefab(ZooCreatureModel inZooCreatureModel) {
       Debug.Log(prefabs.Length);
       ZooPrefabs zooPrefabs = prefabs.FirstOrDefault(item => 

@@ -105,6 +105,21 @@ namespace Evolution.Observer
         TIMEOVER,
         TRADE_CREATURE,
         UPGRADE_FORFEJSU,
-        ZOO_RECALC
+        ZOO_RECALC,
+        CHANGE_COOLDOWN_EVENT,
+        UPDATE_MONEY_EVENT,
+        UPDATE_COOLDOWN_EVENT_BUTTON,
+        HATCH_CREATURES,
+        COLLECT_NEW_ZOO_CREATURE,
+        RANK_UP,
+        COLLECT_TICKETS,
+        OPEN_BOX,
+        WATCH_VIDEO,
+        REWARDED,
+        COLLECT_PLANET_RESOURCE,
+        COLLECT_ALIEN_RESOURCE,
+        UPGRADE_ADULT_CREATURE,
+        COLLECT_GEM,
+        COLLECT_FUEL_SHUTTLE
     }
 }

@@ -26,7 +26,9 @@ namespace Evolution.Managers.Trophy
         OPEN_BOOSTERS,
         COMBO_BONUS,
         HATCH_ALIENS,
-        UPGRADE_BIOMES
+        UPGRADE_BIOMES,
+        TROPHY_WORLD,
+        TROPHY_COLONY
 
     }
 }

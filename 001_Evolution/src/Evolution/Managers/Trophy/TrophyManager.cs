@@ -16,6 +16,16 @@ namespace Evolution.Managers.Trophy {
         protected TrophyRepositories _rep;
         [DagonInjection]
         protected RewardsManager _reward;
+        public static TrophyManager Instance { get; } = new TrophyManager();
+
+        /// <summary>
+        /// Новые данные трофеев: по одному на каждый TrophyEnum, с нулевого уровня.
+        /// </summary>
+        public TrophyStruct[] GenerateTrophyStructForResetSavedData()
+        {
+            return new TrophyStruct[Enum.GetValues(typeof(TrophyEnum)).Length];
+        }
+
         public static TrophyEnum[] trophyEra=new[]{TrophyEnum.TROPHY_WORLD,TrophyEnum.TROPHY_COLONY};
         
         [Mail]

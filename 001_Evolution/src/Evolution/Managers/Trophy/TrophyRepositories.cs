@@ -46,7 +46,7 @@ namespace Evolution.Managers.Trophy {
         }
 
         public TrophyStruct getTrophyData(TrophyEnum inTrophyCustomEnum) {
-            return _data.trophySerializeModel.getData(inTrophyCustomEnum);
+            return _data.trophyCustomData[(int)inTrophyCustomEnum];
         }
         #endregion
     }

@@ -2,11 +2,12 @@ using Evolution;
 using Evolution.Bean;
 using Evolution.Enums;
 using Evolution.Models;
+using Evolution.Observer;
 using UnityEngine;
 
 namespace Evolution.Managers.Zoo
 {
-    public class ZooController
+    public class ZooController : BeanMonoBehaviour
     {
         [DagonInjection] 
         BiomeManager _biomeManager;
@@ -21,8 +22,14 @@ namespace Evolution.Managers.Zoo
         /// </summary>
         public float DNAps => model != null ? (alienDNAps + model.CreatureTypedModel.DNAClickValue) *
             Global.BOOSTERS_COEF : 0.0f;
-        ZooCreatureModel model;
-        BiomeEnum biome;
+        public ZooCreatureModel model;
+        public BiomeEnum biome;
+
+        /// <summary>
+        /// Образец существа на префабе.
+        /// </summary>
+        public ZooCreatureModel zooCreatureModel;
+        public int rankUp;
         float alienDNAps;
         
         [Mail]

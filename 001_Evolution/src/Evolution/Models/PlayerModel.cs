@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+
+namespace Evolution.Models
+{
+    /// <summary>
+    /// Игрок на главном экране: уровень, мир, таймеры, монеты, кристаллы и их история.
+    /// </summary>
+    [Serializable]
+    public class PlayerModel
+    {
+        public bool isFirstRun = true;
+        public int currentLevel;
+        public int evoWorld;
+        public int branch;
+        public LabStage tutorialState;
+        public GameMode currentGameMode;
+
+        public float eggTimer;
+        public int eggCounter;
+        public int teachedLevel;
+        public int firstCreatureMerge;
+        public float mCPS = 1f;
+        public float currentLevelForEvoWarFromSeconds;
+
+        /// <summary>
+        /// Время последнего выхода из игры (unix, с).
+        /// </summary>
+        public long applicationLastTime;
+        public long serverTimestamp;
+        public int v_dayNumber;
+        public long v_dayNumberTimestamp;
+        public long v_timestampDaily;
+        public int v_daysInMRGameStore;
+        public int dailyDay;
+
+        public ValueModel<float> coinsBase = new ValueModel<float>();
+        public int gemsAmount;
+        public int gemBonus;
+        public float alienDNA;
+        public int gemVaultStock;
+        public int gemVaultBonus;
+        public int skipOffers;
+
+        /// <summary>
+        /// Флаги ресурсов игрока (события, миграции) и их числа.
+        /// </summary>
+        public List<string> resourcesConclusion = new List<string>();
+        public Dictionary<string, double> resourcesConclusionData = new Dictionary<string, double>();
+
+        public List<HistoryRecord> gemsDataHistory = new List<HistoryRecord>();
+        public List<HistoryRecord> goldenDNAHistory = new List<HistoryRecord>();
+
+        public bool ufoShopAppearance;
+        public bool isNYMode;
+        public bool migrationMiningMode;
+        public bool eventGemEarnMode;
+        public int cheaterPetState;
+        public bool isActivateByMissingInstallUpdateProcessedOnce;
+        public bool isMarketAccountInitPassedRetail;
+
+        public void AddGemsDataHistory(string inType, int inValue, long inTimestamp)
+        {
+            gemsDataHistory.Add(new HistoryRecord { type = inType, value = inValue, timestamp = inTimestamp });
+        }
+
+        public void AddGoldenDNAHistory(string inType, float inValue, long inTimestamp)
+        {
+            goldenDNAHistory.Add(new HistoryRecord { type = inType, value = inValue, timestamp = inTimestamp });
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Evolution.Models;
+
+/// <summary>
+/// Сведения об игре для экранов: уровень игрока, ДНК пришельцев, настройки.
+/// </summary>
+public static class EvolutionGame
+{
+    public class AudioSettings
+    {
+        /// <summary>
+        /// С этого уровня игроку показывается реклама.
+        /// </summary>
+        public int iAdAvailableOnLevel = 3;
+    }
+
+    public class StaticData
+    {
+        public AudioSettings audioSettings = new AudioSettings();
+
+        public int level => PersistentData.Instance.evoMaxLevel;
+
+        public int alienDNA => (int)PersistentData.Instance.alienDNA;
+    }
+
+    public static readonly StaticData staticData = new StaticData();
+}

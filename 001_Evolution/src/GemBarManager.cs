@@ -1,0 +1,19 @@
+using Evolution.Bean;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Полоса кристаллов.
+/// </summary>
+public class GemBarManager : MonoBehaviour
+{
+    public Text gemsText;
+
+    /// <summary>
+    /// Показывает кристаллы игрока.
+    /// </summary>
+    public void Setup()
+    {
+        gemsText.text = G._playerModel.gemsAmount.ToString();
+    }
+}

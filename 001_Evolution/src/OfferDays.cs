@@ -1,0 +1,7 @@
+/// <summary>
+/// День серии предложений.
+/// </summary>
+public enum OfferDays
+{
+    DayOne
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// День серии предложений портала.
+/// </summary>
+public enum OfferDaysPortal
+{
+    Day0
+}

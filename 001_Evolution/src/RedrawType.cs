@@ -1,0 +1,7 @@
+/// <summary>
+/// Что перерисовать на экране.
+/// </summary>
+public enum RedrawType
+{
+    CLOSE_EVENT
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Анимация падения яиц.
+/// </summary>
+public class SuAm : MonoBehaviour
+{
+    public bool isAutoDrop;
+
+    public void DropStart(bool inIsAuto)
+    {
+        isAutoDrop = inIsAuto;
+        gameObject.SetActive(true);
+    }
+}
