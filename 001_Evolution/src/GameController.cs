@@ -138,6 +138,7 @@ public partial class GameController : BeanMonoBehaviour
     void Start()
     {
         G.Init(this);
+        autosaveManager = new TimeManager(AUTOSAVE_COOLDOWN, () => _dataManager.Save());
 
         FillInitialData();
         Physics2D.IgnoreLayerCollision(LayerMask.NameToLayer("Creature"), LayerMask.NameToLayer("Creature"), true);
@@ -463,11 +464,14 @@ public partial class GameController : BeanMonoBehaviour
     }
 
     /// <summary>
-    /// The egg timer runs only in main mode, with income above zero, fewer than MAX_CREATURES on
-    /// the field, and the developer panel closed.
+    /// The message bus and the autosave timer tick first, every frame. The egg timer runs only in main mode, with income
+    /// above zero, fewer than MAX_CREATURES on the field, and the developer panel closed.
     /// </summary>
     void Update()
     {
+        GrandManager.tick(Time.deltaTime);
+        autosaveManager.tick(Time.deltaTime);
+
         if (_dataManager.playerModel.mCPS > 0 && getCountCreatures() < MAX_CREATURES && currentGameMode == GameMode.normal && UIEnvironment.instance.developerPanel.gameObject.activeSelf == false)
         {
             eggTime += Time.deltaTime * CPSBoost;
@@ -1471,10 +1475,12 @@ public partial class GameController : BeanMonoBehaviour
     }
 
     /// <summary>
-    /// On pause, the save runs before the offline reward report. On quit the order is reversed.
+    /// The game pauses with the app. On pause, the save runs before the offline reward report. On
+    /// quit the order is reversed.
     /// </summary>
     private void OnApplicationPause(bool pauseStatus)
     {
+        GrandManager.PauseManager.setPause(pauseStatus);
         if (pauseStatus == true)
         {
             PersistentData.Instance.Save();

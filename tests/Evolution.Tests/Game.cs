@@ -1,6 +1,9 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
+using Evolution.Managers;
+using Evolution.Models;
 using StandIns;
 using UnityEngine;
 using Xunit;
@@ -19,13 +22,22 @@ namespace Evolution.Tests
             Environment.SetEnvironmentVariable("EVOLUTION_DATA", dataFolder);
             CultureInfo.CurrentUICulture = new CultureInfo("en-US");
             SignInSetting.SignedIn = false;
+            NewProcess();
         }
 
         /// <summary>Starts the app anew on the same device (the data folder stays).</summary>
         protected void Launch()
         {
             Host.Reset();
+            NewProcess();
             Player.Program.Start();
+        }
+
+        /// <summary>The game's statics start empty, as in a new process.</summary>
+        private static void NewProcess()
+        {
+            typeof(PersistentData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(GrandManager).GetField("__inst", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         protected static string Run(string line)

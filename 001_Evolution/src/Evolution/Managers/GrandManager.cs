@@ -35,6 +35,8 @@ namespace Evolution.Managers
 
         private ZooManager zoo;
 
+        private DataService data;
+
         /// <summary>
         /// Objects registered through attachBean, kept separately from the subscribers in subs.
         /// </summary>
@@ -72,7 +74,8 @@ namespace Evolution.Managers
             pause = new PauseManager();
             zoo = new ZooManager();
             music = new MusicManager();
-            beans = new List<System.Object> { publisher, inventory, shuttle, eventManager, incubator, pause, zoo, music };
+            data = new DataService();
+            beans = new List<System.Object> { publisher, inventory, shuttle, eventManager, incubator, pause, zoo, music, data, data.persistentData, new SoundManager() };
             subs = new List<System.Object>();
             gettersInObject = new Dictionary<System.Object, List<GetterDelegate>>();
             methodInType = new CacheData<Type, MethodInfo[]>(type => type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
@@ -165,7 +168,9 @@ namespace Evolution.Managers
                 return;
             if (!beans.Contains(inMonoBehaviour))
                 beans.Add(inMonoBehaviour);
-            setClassInstance(inMonoBehaviour);
+            // the new bean gets its beans, and the beans that wait for one of its type get it
+            foreach (System.Object bean in beans.ToArray())
+                setClassInstance(bean, beans);
             subsribe(inMonoBehaviour);
         }
 
@@ -185,19 +190,14 @@ namespace Evolution.Managers
             gettersInObject.Remove(inMonoBehaviour);
         }
 
-        private void setClassInstance(object inMonoBehaviour)
-        {
-            setClassInstance(inMonoBehaviour, beans);
-        }
-
         /// <summary>
-        /// Each [DagonInjection] field gets the first bean of its type.
+        /// Each empty [DagonInjection] field gets the first bean of its type.
         /// </summary>
         private void setClassInstance(System.Object inMonoBehaviour, List<System.Object> inBeans)
         {
             foreach (FieldInfo field in fieldInfoOfType.get(inMonoBehaviour.GetType()))
             {
-                if (!сustomAttributesDagonInjectionOfMethodInfo.get(field).Any())
+                if (!сustomAttributesDagonInjectionOfMethodInfo.get(field).Any() || field.GetValue(inMonoBehaviour) != null)
                     continue;
                 System.Object value = inBeans.FirstOrDefault(bean => bean != inMonoBehaviour && field.FieldType.IsInstanceOfType(bean));
                 if (value != null)
@@ -252,8 +252,14 @@ namespace Evolution.Managers
         {
             if (inMail.typeMail != MailEnum.NONE)
                 yield return inMail.typeMail;
-            else if (Enum.TryParse(inMail.nameMail ?? inMethod.Name, true, out MailEnum named))
-                yield return named;
+            else
+            {
+                // a name matches the member spelled alike, case and underscores aside
+                string name = (inMail.nameMail ?? inMethod.Name).Replace("_", "");
+                foreach (string member in Enum.GetNames(typeof(MailEnum)))
+                    if (string.Equals(member.Replace("_", ""), name, StringComparison.OrdinalIgnoreCase))
+                        yield return (MailEnum)Enum.Parse(typeof(MailEnum), member);
+            }
             foreach (MailEnum other in inMail.otherMails)
                 yield return other;
         }

@@ -7,7 +7,8 @@ namespace Evolution.Managers
     /// <summary>
     /// Only methods may carry this attribute, several times on one method. typeMail picks the
     /// message, and defaul holds its default value. A mail given by a name (a string, or the
-    /// method's own name when none is given) is the MailEnum member of that name.
+    /// method's own name when none is given) is the MailEnum member spelled alike, case and
+    /// underscores aside ("ReopenPopups" is REOPEN_POPUPS).
     /// </summary>
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public class MailAttribute : Attribute

@@ -24,6 +24,7 @@ namespace Evolution.Managers
             internal const string ZOO = "bgm_9";
         }
 
+        [Mail]
         private void switchLocation(int worldID)
         {
             // Re-entering the same world keeps the current track instead of restarting it.
@@ -38,6 +39,7 @@ namespace Evolution.Managers
             this.playMusic(musicName);
         }
 
+        [Mail]
         private void openWindow(UIBaseWindow windowInstance)
         {
             if (windowInstance.WindowType.Equals(typeof(ShuttleConstructWindow)))
@@ -60,6 +62,7 @@ namespace Evolution.Managers
             }
         }
 
+        [Mail]
         private void closeWindow(UIBaseWindow windowInstance)
         {
             // Closing the shuttle or zoo window falls back to the world track, because opening
@@ -94,6 +97,7 @@ namespace Evolution.Managers
         /// Обработка смены игрового режима
         /// </summary>
         /// <param name="inGameMode">Игровой режим</param>
+        [Mail]
         private void switchGameMode(GameMode inGameMode)
         {
             switch (inGameMode)

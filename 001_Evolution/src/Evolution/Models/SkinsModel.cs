@@ -18,6 +18,14 @@ namespace Evolution.Models {
     private Dictionary<int, SkinModel> cashFind = new Dictionary<int, SkinModel>();
 
     /// <summary>
+    /// No skins yet, every tally at zero.
+    /// </summary>
+    public SkinsModel() {
+      items = new List<SkinModel>();
+      Clear();
+    }
+
+    /// <summary>
     /// value is added to the branch tally, but the per-world war and culture tallies always rise by
     /// exactly one.
     /// </summary>

@@ -120,6 +120,12 @@ namespace Evolution.Observer
         COLLECT_ALIEN_RESOURCE,
         UPGRADE_ADULT_CREATURE,
         COLLECT_GEM,
-        COLLECT_FUEL_SHUTTLE
+        COLLECT_FUEL_SHUTTLE,
+        REOPEN_POPUPS,
+        RECALC,
+        START,
+        TAKE_REWARD,
+        INIT,
+        BEFORE_INIT
     }
 }
