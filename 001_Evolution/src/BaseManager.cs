@@ -1,4 +1,5 @@
 using System;
+using Evolution.Models;
 
 /// <summary>
 /// Данные игрока для загрузчика: запрашиваются при старте, а после входа в аккаунт загрузчик ждёт их ответа.
@@ -28,8 +29,11 @@ public static class BaseManager
             waiting += callback;
     }
 
+    /// <summary>
+    /// The save is read (or a new game begins) and the data is ready.
+    /// </summary>
     private static void loadUserData(Action<bool> onLoaded)
     {
-        onLoaded(false);
+        onLoaded(PersistentData.Instance != null);
     }
 }

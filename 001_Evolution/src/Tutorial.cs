@@ -7,20 +7,29 @@ public class Tutorial : MonoBehaviour
 {
     public int LastStageNumber;
     public int haveFirstCoin;
-    private int coinsCollected;
-    private bool zooComplete;
 
+    /// <summary>
+    /// Монеты, собранные с яиц за обучение.
+    /// </summary>
+    public int coinsFromEggs;
+
+    /// <summary>
+    /// Зоопарк показан: обучение переходит к следующему этапу.
+    /// </summary>
     public void checkZooComplete()
     {
-        zooComplete = true;
+        LastStageNumber++;
     }
 
     public void CoinAddEggCollection(int inCoins, bool inFromEgg)
     {
         if (inFromEgg)
-            coinsCollected += inCoins;
+            coinsFromEggs += inCoins;
     }
 
+    /// <summary>
+    /// У игрока первые монеты: начинается первый этап.
+    /// </summary>
     public void haveMoney()
     {
         LastStageNumber = 1;

@@ -15,7 +15,7 @@ public class UIVideoOffer : UIBaseWindow
 	public int gemsMin;
 	public int gemsMax;
 
-	private RewardType rewardType;
+	private VideoOfferRewardType rewardType;
 	private float rewardValue;
 
     protected override void OnEnable()
@@ -23,8 +23,8 @@ public class UIVideoOffer : UIBaseWindow
         base.OnEnable();
 
         // Range with int bounds excludes the max, so this yields only 0 or 1, the two enum values.
-        rewardType = (RewardType) UnityEngine.Random.Range(0, 2);
-        if (rewardType == RewardType.Gems)
+        rewardType = (VideoOfferRewardType) UnityEngine.Random.Range(0, 2);
+        if (rewardType == VideoOfferRewardType.Gems)
         {
             // Integer Range, so gemsMax itself is never rolled; with 5 and 10 the result is 5 to
             // 9.
@@ -49,11 +49,11 @@ public class UIVideoOffer : UIBaseWindow
     {
         switch (rewardType)
         {
-            case RewardType.Gems:
+            case VideoOfferRewardType.Gems:
                 MainController.self.uiManager.uiStorage.gemsCounter.CountToCurrent((int)rewardValue, 2);
                 break;
             // Se is the coin reward; this case adds rewardValue to the coin counter.
-            case RewardType.Se:
+            case VideoOfferRewardType.Se:
                 MainController.self.uiManager.uiStorage.coinCounter.CountToCurrent(new decimal(rewardValue), 2);
                 break;
         }
@@ -68,7 +68,7 @@ public class UIVideoOffer : UIBaseWindow
     }
 }
 
-public enum RewardType
+public enum VideoOfferRewardType
 {
     Gems,
     Se
