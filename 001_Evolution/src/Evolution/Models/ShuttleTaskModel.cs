@@ -26,6 +26,10 @@ namespace Evolution.Models
 
         public float TargetCount { get { return targetCount; } set { targetCount = value; } }
 
+        public ShuttleTaskModel()
+        {
+        }
+
         public ShuttleTaskModel(TaskType inTaskType, float inValue, float inCostToClick)
         {
             type = inTaskType;
