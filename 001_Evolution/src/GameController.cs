@@ -464,8 +464,9 @@ public partial class GameController : BeanMonoBehaviour
     }
 
     /// <summary>
-    /// The message bus and the autosave timer tick first, every frame. The egg timer runs only in main mode, with income
-    /// above zero, fewer than MAX_CREATURES on the field, and the developer panel closed.
+    /// The message bus and the autosave timer tick first, every frame. The egg timer runs only in
+    /// main mode, with income above zero, fewer than MAX_CREATURES on the field, and the developer
+    /// panel closed.
     /// </summary>
     void Update()
     {

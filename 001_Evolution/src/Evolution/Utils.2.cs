@@ -401,7 +401,6 @@ namespace Evolution {
 				   (inVector1.y - inVector2.y) * (inVector1.y - inVector2.y);
 		}
 
-	
 		/// <summary>
 		/// Сроки предложений.
 		/// </summary>
