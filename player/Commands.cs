@@ -1,5 +1,7 @@
 // The player's command grammar: "<object> <method> [argument]" (a tap or a typed value), "wait <seconds>",
-// "look <object>" (the active Texts under it, with their paths).
+// "look <object>" (the active Texts under it, with their paths), "pointer <x> <y>" (where the pointer is),
+// "field" (the creatures on the field, each as "<name>#<k>", the k-th active object of that name).
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -20,9 +22,22 @@ namespace Player
                 Host.Run(seconds);
                 return;
             }
+            if (words[0] == "pointer" && words.Length == 3)
+            {
+                Input.mousePosition = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), 0f);
+                return;
+            }
+            if (words[0] == "field")
+            {
+                foreach (GameObject creature in GameController.instance.Creatures)
+                    output.WriteLine(creature.name + "#" + (Named(creature.name).IndexOf(creature) + 1) + " level " + creature.GetComponent<CreatureMover>().creatureLevel
+                        + string.Format(CultureInfo.InvariantCulture, " at ({0:0.##}, {1:0.##})", creature.transform.position.x, creature.transform.position.y));
+                return;
+            }
             bool look = words[0] == "look" && words.Length == 2;
             string name = look ? words[1] : words[0];
-            GameObject target = GameObject.Find(name);
+            int hash = name.LastIndexOf('#');
+            GameObject target = hash < 0 ? GameObject.Find(name) : Named(name.Substring(0, hash)).ElementAtOrDefault(int.Parse(name.Substring(hash + 1)) - 1);
             if (target == null || words.Length < 2) { output.WriteLine("no active object " + name); return; }
             if (look)
             {
@@ -40,6 +55,9 @@ namespace Player
             if (float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f)) return f;
             return word;
         }
+
+        private static List<GameObject> Named(string name) =>
+            Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.name == name).ToList();
 
         private static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
     }

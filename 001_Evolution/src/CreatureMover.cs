@@ -9,6 +9,7 @@ public class CreatureMover : MonoBehaviour
 	/// </summary>
 	public void Awake()
 	{
+		_transformCreatureMover = new TransformCreatureMover(transform);
 	}
 
 	/// <summary>
@@ -18,11 +19,11 @@ public class CreatureMover : MonoBehaviour
 	{
 		get
 		{
-			float result = default(float);
-			return result;
+			return cPScurrent;
 		}
 		set
 		{
+			cPScurrent = value;
 		}
 	}
 
@@ -30,16 +31,38 @@ public class CreatureMover : MonoBehaviour
 	{
 		get
 		{
-			return null;
+			return GameController.instance;
 		}
 	}
 
 	private void Start()
 	{
+		coinSpawnCooldown = 5f;
+		SetNewTarget();
 	}
 
+	/// <summary>
+	/// Unless dragged, the creature walks to its target and picks a new one when its time is up;
+	/// every coinSpawnCooldown seconds it earns its level's income for that time.
+	/// </summary>
 	private void Update()
 	{
+		_transformCreatureMover.Update();
+		CPScurrent = _GC.evosIncome[Mathf.Clamp(creatureLevel, 0, _GC.evosIncome.Length - 1)];
+		coinSpawnTime += Time.deltaTime;
+		if (coinSpawnTime >= coinSpawnCooldown)
+		{
+			coinSpawnTime = 0f;
+			_GC.AddCoins(CPScurrent * coinSpawnCooldown);
+			ShowCoinsText(CPScurrent * coinSpawnCooldown);
+		}
+		if (isDragging)
+			return;
+		moveDuration -= Time.deltaTime;
+		if (moveDuration <= 0f)
+			SetNewTarget();
+		Vector3 position = transform.position;
+		transform.position = position + ((Vector3)targetPosition - position) * Time.deltaTime;
 	}
 
 	/// <summary>
@@ -47,6 +70,8 @@ public class CreatureMover : MonoBehaviour
 	/// </summary>
 	private void ShowCoinsText(float coinsToShow, bool whiteColor = false)
 	{
+		GameObject coinText = Instantiate(coinsToShow >= 10f ? coinPrefab10 : coinPrefab1, transform.position, Quaternion.identity);
+		Destroy(coinText, 1f);
 	}
 
 	private bool IsPointerOverShuttleButton()
@@ -63,10 +88,19 @@ public class CreatureMover : MonoBehaviour
 
 	public void stopDrag()
 	{
+		isDragging = false;
+		_GC.isDraggingCreature = false;
+		_GC.creatureDragging = null;
+		_transformCreatureMover.ScaleToNormal();
 	}
 
 	public void startDrag()
 	{
+		isDragging = true;
+		pickupPoint = transform.position;
+		_GC.isDraggingCreature = true;
+		_GC.creatureDragging = this;
+		_transformCreatureMover.ScaleToDrag();
 	}
 
 	/// <summary>
@@ -74,10 +108,13 @@ public class CreatureMover : MonoBehaviour
 	/// </summary>
 	private void OnMouseDown()
 	{
+		startDrag();
 	}
 
 	private void OnMouseUp()
 	{
+		stopDrag();
+		_GC.CheckFuse(gameObject);
 	}
 
 	private void onClick()
@@ -90,6 +127,9 @@ public class CreatureMover : MonoBehaviour
 
 	public void SetNewTarget()
 	{
+		moveDuration = Random.Range(4, 6);
+		Bounds bounds = worldBounds.bounds;
+		targetPosition = new Vector2(Random.Range(bounds.min.x, bounds.max.x), Random.Range(bounds.min.y, bounds.max.y));
 	}
 
 	public void StopMovement()

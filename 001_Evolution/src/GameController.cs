@@ -94,7 +94,11 @@ public partial class GameController : BeanMonoBehaviour
 
     public long offlineTimeInSeconds;
 
-    public float eggTime;
+    public float eggTime
+    {
+        get { return _dataManager.playerModel.eggTimer; }
+        set { _dataManager.playerModel.eggTimer = value; }
+    }
     bool isDataInitialized = false;
     bool isSwitchingWorld = false;
     public bool isDraggingCreature;
@@ -138,7 +142,7 @@ public partial class GameController : BeanMonoBehaviour
     void Start()
     {
         G.Init(this);
-        autosaveManager = new TimeManager(AUTOSAVE_COOLDOWN, () => _dataManager.Save());
+        autosaveManager = new TimeManager(AUTOSAVE_COOLDOWN, () => { SaveField(); _dataManager.Save(); });
 
         FillInitialData();
         Physics2D.IgnoreLayerCollision(LayerMask.NameToLayer("Creature"), LayerMask.NameToLayer("Creature"), true);
@@ -177,8 +181,6 @@ public partial class GameController : BeanMonoBehaviour
             _dataManager.worldModel = _dataManager.GetDefaultWorld();
             _dataManager.zooModel = _dataManager.GetDefaultZooMapModel();
         }
-
-        eggTime = _dataManager.playerModel.eggTimer;
 
         offlineTimeInSeconds = _dataManager.playerModel.applicationLastTime;
 
@@ -230,6 +232,11 @@ public partial class GameController : BeanMonoBehaviour
         _uiIngame.UpdateShields();
         _uiIngame.UpdateDaily();
         InhabitateWorld();
+        if (offlineTimeInSeconds > 0)
+        {
+            Timewarp(DateTimeOffset.UtcNow.ToUnixTimeSeconds() - offlineTimeInSeconds);
+            RefreshAfterSleep();
+        }
 
         if (G._appState.isActivateMainQuestLogic)
         {
@@ -450,7 +457,26 @@ public partial class GameController : BeanMonoBehaviour
         }
     }
 
-    void InhabitateWorld() { }
+    /// <summary>
+    /// The creatures saved on the current world's field come back to it.
+    /// </summary>
+    void InhabitateWorld()
+    {
+        foreach (CreatureStruct creature in _dataManager.worldData[currentWorld].creaturesArray ?? new CreatureStruct[0])
+            SpawnCreatureAtRandomPos(creature.level, creature.id);
+    }
+
+    /// <summary>
+    /// The field's creatures are kept in the current world's save, so the next start finds them.
+    /// </summary>
+    void SaveField()
+    {
+        _dataManager.worldData[currentWorld].creaturesArray = Creatures
+            .Select(creature => creature.GetComponent<CreatureMover>())
+            .Select(mover => new CreatureStruct { level = mover.creatureLevel, id = mover.creatureId })
+            .ToArray();
+        _dataManager.worldData[currentWorld].creaturesNum = Creatures.Count;
+    }
 
     /// <summary>
     /// Dragging follows the pointer in FixedUpdate, so the dragged body moves in step with the 2D
@@ -478,6 +504,12 @@ public partial class GameController : BeanMonoBehaviour
             eggTime += Time.deltaTime * CPSBoost;
 
             float timeToSpawn = SPAWN_TIME_BASE / (_dataManager.playerModel.mCPS * CPSBoost) - eggTime;
+
+            if (timeToSpawn <= 0)
+            {
+                SpawnCreatureAtRandomPos(CalcSpawnLevel());
+                eggTime = -timeToSpawn;
+            }
 
             // While a boost other than 1 is active, an overdue timer is reset to zero instead of
             // carrying the overshoot forward.
@@ -709,10 +741,8 @@ public partial class GameController : BeanMonoBehaviour
             worldStruct.getEvoSkin(5)
         };
 
-        // The first dimension is sized by getArrayIndexOf(inBranchType), yet all three branch rows
-        // are written. The branch index has to be larger than every branch row index, or the
-        // writes below go out of range.
-        GameObject[,] prefabs = new GameObject[getArrayIndexOf(inBranchType), 6];
+        // One row for each of the three branches.
+        GameObject[,] prefabs = new GameObject[3, 6];
         // Columns 0 to 3 come from the level table and columns 4 and 5 from the skin table, both
         // indexed by the world struct's values for those slots.
         prefabs[getArrayIndexOf(BranchType.science), 0] = creaturesPrefab[levels[0]];
@@ -761,7 +791,7 @@ public partial class GameController : BeanMonoBehaviour
             {
                 var creature2 = creaturex[j].GetComponent<CreatureMover>();
 
-                if (creature2.MobType != MobType.BaseEvo)
+                if (creature2.MobType != MobType.BaseEvo || creaturex[j] == creature)
                     continue;
                 
                 // The value 23 turns this filter off. With any other threshold, creatures below it
@@ -779,10 +809,10 @@ public partial class GameController : BeanMonoBehaviour
                 }
             }
 
-            // A fuse needs at least three creatures of the same level. Only the first three are
+            // A fuse needs the dropped creature and two more of its level. The first two are
             // pulled to the dropped creature's position, and the dropped creature is then
             // upgraded.
-            if (creaturesToFuse.Count < 3)
+            if (creaturesToFuse.Count < 2)
             {
                 return;
             }
@@ -791,13 +821,14 @@ public partial class GameController : BeanMonoBehaviour
             {
                 v++;
                 g.GetComponent<CreatureMover>().FadeTo(creature.transform.position.x, creature.transform.position.y);
-                if(v >= 3)
+                if(v >= 2)
                 {
                     break;
                 }
             }
 
             cMover.LevelUpgrade();
+            upgradeCreatureFirstLevel(cMover);
         }
     }
 
@@ -837,7 +868,7 @@ public partial class GameController : BeanMonoBehaviour
 
     public CreatureMover SpawnCreatureAtRandomPos(int creatureLevel, int id = -1, BranchType branch = BranchType.science)
         => SpawnCreature(creatureLevel, new Vector2(
-                spawnBounds.bounds.center.x + UnityEngine.Random.value*spawnBounds.bounds.extents.x/2 *(UnityEngine.Random.Range(0, 1) == 0 ? 0 : 1),
+                spawnBounds.bounds.center.x + UnityEngine.Random.value*spawnBounds.bounds.extents.x/2 *(UnityEngine.Random.Range(0, 2) == 0 ? 0 : 1),
                 spawnBounds.bounds.max.y + spawnBounds.bounds.extents.y
             ), id, branch);    
 
@@ -1277,7 +1308,7 @@ public partial class GameController : BeanMonoBehaviour
 
         // Resource reserves
         double coinsMul = 1 + _dataManager.playerModel.gemBonus * 0.02d;
-        _dataManager.playerModel.coinsBase.value += (float)System.Math.Round(cAdd * _dataManager.researchModel.multpurposeTransmutation.value * coinsMul, 2);
+        _dataManager.Coins += (float)System.Math.Round(cAdd * _dataManager.researchModel.multpurposeTransmutation.value * coinsMul, 2);
 
         if (G._playerModel.resourcesConclusion.Contains("EGGS_EPIC_NEW"))
         {
@@ -1297,7 +1328,7 @@ public partial class GameController : BeanMonoBehaviour
         // Resource reserves (adding for offline reward)
         double coinsMul = 1 + _dataManager.playerModel.gemBonus * 0.02d;
 
-        _dataManager.playerModel.coinsBase.value += (float)System.Math.Round(cAdd * coinsMul, 2);
+        _dataManager.Coins += (float)System.Math.Round(cAdd * coinsMul, 2);
 
         if (G._playerModel.resourcesConclusion.Contains("EGGS_EPIC_NEW"))
         {
@@ -1313,7 +1344,7 @@ public partial class GameController : BeanMonoBehaviour
     /// grants change the balance only under a matching resources flag, and only when the result
     /// stays above zero. All other types just record history and play the flying-gem effect here.
     /// </summary>
-    public void AddGems(int gAdd, string type, string type2)
+    public void AddGems(int gAdd, string type = "ADS", string type2 = null)
     {
         if (type == "PURCHASE" || type == "SHARE_BONUS")
         {
@@ -1323,7 +1354,7 @@ public partial class GameController : BeanMonoBehaviour
 
         if (type == "MIGRATION" || type == "SERVER_CHALLENGE_EVENT" || type == "ADMIN")
         {
-            int gemsAmount = G._playerModel.gemsAmount;
+            int gemsAmount = G._dataManager.gems;
 
             var resourcesConclusion = G._playerModel.resourcesConclusion;
             if (resourcesConclusion.Contains("S_A_MIGRATION_GEMS")
@@ -1341,11 +1372,11 @@ public partial class GameController : BeanMonoBehaviour
                     else
                         G._playerModel.AddGemsDataHistory(type, gAdd, G._playerModel.serverTimestamp);
 
-                    G._playerModel.gemsAmount += gAdd;
+                    G._dataManager.gems += gAdd;
 
                     G._serverChallengeService.NotifyGemsResourceValueChanged();
 
-                    AnalyticsHelper.TrackGems(gAdd, G._playerModel.gemsAmount, type, type2);
+                    AnalyticsHelper.TrackGems(gAdd, G._dataManager.gems, type, type2);
                 }
             }
 
@@ -1354,7 +1385,7 @@ public partial class GameController : BeanMonoBehaviour
 
         if (type == "EARN")
         {
-            int gemsAmount = G._playerModel.gemsAmount;
+            int gemsAmount = G._dataManager.gems;
 
             var resourcesConclusion = G._playerModel.resourcesConclusion;
             if (resourcesConclusion.Contains("SAB_GEM_EARN_EVENT_GEMS")
@@ -1372,11 +1403,11 @@ public partial class GameController : BeanMonoBehaviour
                     else
                         G._playerModel.AddGemsDataHistory(type, gAdd, G._playerModel.serverTimestamp);
 
-                    G._playerModel.gemsAmount += gAdd;
+                    G._dataManager.gems += gAdd;
 
                     G._serverChallengeService.NotifyGemsResourceValueChanged();
 
-                    AnalyticsHelper.TrackGems(gAdd, G._playerModel.gemsAmount, type, type2);
+                    AnalyticsHelper.TrackGems(gAdd, G._dataManager.gems, type, type2);
                 }
             }
 
@@ -1431,7 +1462,7 @@ public partial class GameController : BeanMonoBehaviour
         {
             _dataManager.playerModel.AddGoldenDNAHistory("ADS", value, _dataManager.playerModel.serverTimestamp);
 
-            _dataManager.playerModel.alienDNA += value;
+            _dataManager.alienDNA += value;
 
             if (questManager.isQuestSet)
                 questManager.questContainer.currentQuestUIController.ShowPanelUI(() => 
@@ -1468,7 +1499,7 @@ public partial class GameController : BeanMonoBehaviour
 
     public void SwitchBranch(int branch)
     {
-        _dataManager.playerModel.branch = branch;
+        _dataManager.currentBranch = (BranchType)branch;
         InhabitateWorld();
         removeAllCreaturesAndSpawnAllOnce();
 
@@ -1484,6 +1515,7 @@ public partial class GameController : BeanMonoBehaviour
         GrandManager.PauseManager.setPause(pauseStatus);
         if (pauseStatus == true)
         {
+            SaveField();
             PersistentData.Instance.Save();
             PersistentData.Instance.ReportOfflineReward();
         }
@@ -1492,6 +1524,7 @@ public partial class GameController : BeanMonoBehaviour
     private void OnApplicationQuit()
     {
         PersistentData.Instance.ReportOfflineReward();
+        SaveField();
         PersistentData.Instance.Save();
     }
 
@@ -1499,7 +1532,7 @@ public partial class GameController : BeanMonoBehaviour
 
     public void CheatSomeMoney()
     {
-        _dataManager.playerModel.coinsBase.value += _dataManager.playerModel.coinsBase.value + 1;
+        _dataManager.Coins += _dataManager.Coins + 1;
     }
 
     public void CheatDaily()
@@ -1539,7 +1572,7 @@ public partial class GameController : BeanMonoBehaviour
     public void CheatAlienDNA()
     {
         Debug.Log("Cheat AlienDNA");
-        _dataManager.playerModel.alienDNA += 5000f;
+        _dataManager.alienDNA += 5000f;
     }
 
     public void CheatRateUs()

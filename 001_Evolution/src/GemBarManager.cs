@@ -14,6 +14,6 @@ public class GemBarManager : MonoBehaviour
     /// </summary>
     public void Setup()
     {
-        gemsText.text = G._playerModel.gemsAmount.ToString();
+        gemsText.text = G._dataManager.gems.ToString();
     }
 }

@@ -1,8 +1,8 @@
-// Stand-in for UnityEngine.Input: no device; the pointer rests at the origin.
+// Stand-in for UnityEngine.Input: no device; the pointer rests where the player last put it (world units).
 namespace UnityEngine
 {
     public static class Input
     {
-        public static Vector3 mousePosition => Vector3.zero;
+        public static Vector3 mousePosition { get; set; }
     }
 }

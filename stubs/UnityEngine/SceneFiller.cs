@@ -32,7 +32,7 @@ namespace UnityEngine
         private static object Placeholder(Component owner, FieldInfo f)
         {
             Type type = f.FieldType;
-            if (type.IsArray && IsReference(type.GetElementType())) return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsSZArray && IsReference(type.GetElementType())) return Array.CreateInstance(type.GetElementType(), 0);
             if (typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract) return ScriptableObject.CreateInstance(type);
             if (type != typeof(GameObject) && (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract)) return null;
             var child = new GameObject(f.Name);

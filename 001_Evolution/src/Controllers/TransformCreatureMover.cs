@@ -14,16 +14,33 @@ namespace Controllers
         /// </summary>
         private readonly Vector3 _baseLocalScale;
 
-        public void ScaleToNormal()
+        public TransformCreatureMover(Transform transform)
         {
+            Transform = transform;
+            _baseLocalScale = transform.localScale;
         }
 
+        public void ScaleToNormal()
+        {
+            ScaleTo(_baseLocalScale);
+        }
+
+        /// <summary>
+        /// A dragged creature is shown a fifth larger.
+        /// </summary>
         public void ScaleToDrag()
         {
+            ScaleTo(_baseLocalScale * 1.2f);
+        }
+
+        private void ScaleTo(Vector3 scale)
+        {
+            _scaleTween = TweenController.of(value => Transform.localScale = value, Transform.localScale, scale, 0.1f);
         }
 
         public void Update()
         {
+            _scaleTween = TweenController.Update(_scaleTween);
         }
     }
 }

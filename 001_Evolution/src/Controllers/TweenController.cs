@@ -20,16 +20,27 @@ namespace Controllers
 
         private readonly Vector3 _deltaValue;
 
+        private TweenController(Action<Vector3> setNewValue, Vector3 startValue, Vector3 endValue, float second)
+        {
+            _setNewValue = setNewValue;
+            _startValue = startValue;
+            _deltaValue = endValue - startValue;
+            _second = second;
+        }
+
+        /// <summary>
+        /// One frame of the tween: true while it still runs.
+        /// </summary>
         public bool Update()
         {
-            bool result = false;
-
-            return result;
+            _currentSecond = Mathf.Min(_currentSecond + Time.deltaTime, _second);
+            CalcVector(_currentSecond);
+            return _currentSecond < _second;
         }
 
         private void CalcVector(float second)
         {
-
+            _setNewValue(_startValue + _deltaValue * (second / _second));
         }
 
         /// <summary>
@@ -38,16 +49,12 @@ namespace Controllers
         /// </summary>
         public static TweenController Update(TweenController tweenController)
         {
-            TweenController result = null;
-
-            return result;
+            return tweenController != null && tweenController.Update() ? tweenController : null;
         }
 
         public static TweenController of(Action<Vector3> setNewValue, Vector3 startValue, Vector3 endValue, float second)
         {
-            TweenController result = null;
-
-            return result;
+            return new TweenController(setNewValue, startValue, endValue, second);
         } 
     }
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Evolution.Models
 {
     /// <summary>
-    /// Игрок на главном экране: уровень, мир, таймеры, монеты, кристаллы и их история.
+    /// Игрок на главном экране: уровень, мир, таймеры, история кристаллов (сами монеты и кристаллы — в сохранении).
     /// </summary>
     [Serializable]
     public class PlayerModel
@@ -12,7 +12,6 @@ namespace Evolution.Models
         public bool isFirstRun = true;
         public int currentLevel;
         public int evoWorld;
-        public int branch;
         public LabStage tutorialState;
         public GameMode currentGameMode;
 
@@ -34,10 +33,7 @@ namespace Evolution.Models
         public int v_daysInMRGameStore;
         public int dailyDay;
 
-        public ValueModel<float> coinsBase = new ValueModel<float>();
-        public int gemsAmount;
         public int gemBonus;
-        public float alienDNA;
         public int gemVaultStock;
         public int gemVaultBonus;
         public int skipOffers;

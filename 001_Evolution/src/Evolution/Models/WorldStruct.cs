@@ -33,11 +33,11 @@ namespace Evolution.Models
         }
 
         /// <summary>
-        /// Скин (id) существа в ячейке inSlot.
+        /// Скин для ячейки inSlot: текущий скин мира (в creaturesArray — существа поля, их id не скины).
         /// </summary>
         public int getEvoSkin(int inSlot)
         {
-            return creaturesArray != null && inSlot < creaturesArray.Length ? creaturesArray[inSlot].id : 0;
+            return currentEvoSkinWorld;
         }
 
         public float parkingSpace;
