@@ -27,20 +27,21 @@ namespace Player
             var prefabs = new GameObject("Prefabs");
             prefabs.SetActive(false);
             var game = new GameObject("GameController").AddComponent<GameController>();
-            game.creaturesPrefab = game.creaturesPrefabCulture = game.creaturesPrefabWar = Creatures(prefabs.transform, 30);
-            game.creaturesPrefab_Skin = game.creaturesPrefabCulture_Skin = game.creaturesPrefabWar_Skin = Creatures(prefabs.transform, 1);
+            game.creaturesPrefab = game.creaturesPrefabCulture = game.creaturesPrefabWar = Creatures(prefabs.transform, 30, game.spawnBounds);
+            game.creaturesPrefab_Skin = game.creaturesPrefabCulture_Skin = game.creaturesPrefabWar_Skin = Creatures(prefabs.transform, 1, game.spawnBounds);
             game.evosIncome = Enumerable.Range(0, 30).Select(level => (float)level).ToArray();
             game.spawnBounds.bounds = new Bounds { center = new Vector3(0f, 0f, 0f), extents = new Vector3(2.5f, 4f, 0f) };
             game.BUY_EVO_MULTIPLIER = new float[10];
             game.AUTOSAVE_COOLDOWN = 60f;
+            game._uiIngame.shopWindow.SetActive(false);
         }
 
         /// <summary>The creature prefabs, one per level, as assets kept out of the running scene.</summary>
-        private static GameObject[] Creatures(Transform assets, int count) => Enumerable.Range(0, count).Select(level =>
+        private static GameObject[] Creatures(Transform assets, int count, Collider2D field) => Enumerable.Range(0, count).Select(level =>
         {
             var creature = new GameObject("Creature" + level);
             creature.transform.SetParent(assets);
-            creature.AddComponent<CreatureMover>();
+            creature.AddComponent<CreatureMover>().worldBounds = field;
             return creature;
         }).ToArray();
     }

@@ -172,6 +172,7 @@ public partial class GameController : BeanMonoBehaviour
         currentGameMode = GameMode.normal;
 
         _dataManager = PersistentData.Instance;
+        if (_dataManager.tutorialStep == TutorialStep.init) _dataManager.tutorialStep = TutorialStep.clickEgg;
         if (_dataManager.playerModel.isFirstRun)
         {
             _dataManager.questModel = _dataManager.GetDefaultQuestContainer();
@@ -524,6 +525,7 @@ public partial class GameController : BeanMonoBehaviour
     {
         SpawnCreatureAtRandomPos(defaultEvoLevel);
         _dataManager.playerModel.teachedLevel = defaultEvoLevel;
+        if (_dataManager.tutorialStep == TutorialStep.clickEgg || _dataManager.tutorialStep == TutorialStep.clickSecondEgg) _dataManager.tutorialStep++;
     }
 
     public void OnMergerPressed()
@@ -829,6 +831,7 @@ public partial class GameController : BeanMonoBehaviour
 
             cMover.LevelUpgrade();
             upgradeCreatureFirstLevel(cMover);
+            if (_dataManager.tutorialStep == TutorialStep.mergeCreature) _dataManager.tutorialStep++;
         }
     }
 
@@ -1305,6 +1308,8 @@ public partial class GameController : BeanMonoBehaviour
                 _tutorial.gameObject.SetActive(true);
             }
         }
+
+        if (_dataManager.tutorialStep == TutorialStep.beforeClickShop) _dataManager.tutorialStep++;
 
         // Resource reserves
         double coinsMul = 1 + _dataManager.playerModel.gemBonus * 0.02d;

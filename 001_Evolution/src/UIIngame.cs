@@ -24,6 +24,7 @@ public class UIIngame : BeanMonoBehaviour
     public GameObject dailyButton;
     public GameObject[] lvlIcons = new GameObject[0];
     public Animator mergeAnimator;
+    public GameObject shopWindow;
 
     public void setShuttleCharge(int inFlyCount)
     {
@@ -65,6 +66,15 @@ public class UIIngame : BeanMonoBehaviour
     public void SetLvlIcons()
     {
         UpdateLvlIcons();
+    }
+
+    /// <summary>
+    /// Кнопка магазина: окно магазина открыто, обучение на этом шаге заканчивается.
+    /// </summary>
+    public void OnShopPressed()
+    {
+        shopWindow.SetActive(true);
+        if (PersistentData.Instance.tutorialStep == TutorialStep.clickShop) PersistentData.Instance.tutorialStep++;
     }
 
     public void MergeAniStart()
