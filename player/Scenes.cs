@@ -23,7 +23,6 @@ namespace Player
         {
             new GameObject("UIEnvironment").AddComponent<UIEnvironment>().developerPanel.SetActive(false);
             new GameObject("Main Camera").AddComponent<Camera>();
-            new GameObject("NewAudioController").AddComponent<NewAudioController>();
             var prefabs = new GameObject("Prefabs");
             prefabs.SetActive(false);
             var game = new GameObject("GameController").AddComponent<GameController>();

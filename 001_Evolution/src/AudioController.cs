@@ -1,16 +1,23 @@
+using Evolution.Models;
+
 /// <summary>
-/// Звуковые эффекты по имени.
+/// Звуковые эффекты по имени: одна точка для всех эффектов игры, с громкостью и выключателем звука
+/// из сохранения.
 /// </summary>
 public static class AudioController
 {
     public enum SFX
     {
         weld,
-        melt
+        melt,
+        ButtonPress,
+        eggEvoPop
     }
 
     public static void PlaySfx(string inName)
     {
-        Sound.Play(inName);
+        if (PersistentData.Instance.soundMuted)
+            return;
+        Sound.Play(inName).source.volume = PersistentData.Instance.soundVolume;
     }
 }

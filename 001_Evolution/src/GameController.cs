@@ -1129,7 +1129,7 @@ public partial class GameController : BeanMonoBehaviour
 
     public void removeCreature(CreatureMover inCreatureMover)
     {
-        NewAudioController.PlayEffect(NewAudioController.instance.Effects.eggEvoPop);
+        AudioController.PlaySfx(AudioController.SFX.eggEvoPop.ToString());
         inCreatureMover.OnDestroy();
 
         // The creature is removed from the list before Destroy, so later code iterating over

@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using Evolution;
 using Evolution.Managers;
-using Evolution.UI.Score;
-using Scripts;
 using UnityEngine;
 using UnityEngine.Purchasing;
 

@@ -1,12 +1,14 @@
+using Evolution.Models;
 using UnityEngine;
 
 /// <summary>
-/// Звук игры: музыка и её громкость.
+/// Звук игры: музыка и её громкость (громкость и выключатель музыки — в сохранении).
 /// </summary>
 public class SoundManager : ISoundManager
 {
     private Sound music;
-    private float musicVolume = 1f;
+
+    private static float playingVolume => PersistentData.Instance.musicMuted ? 0f : PersistentData.Instance.musicVolume;
 
     public void StopAll()
     {
@@ -16,14 +18,14 @@ public class SoundManager : ISoundManager
 
     public void SetMusicVolume(float vol)
     {
-        musicVolume = vol;
+        PersistentData.Instance.musicVolume = vol;
         if (music != null)
-            music.source.volume = vol;
+            music.source.volume = playingVolume;
     }
 
     public float GetMusicVolume()
     {
-        return musicVolume;
+        return PersistentData.Instance.musicVolume;
     }
 
     /// <summary>
@@ -34,6 +36,6 @@ public class SoundManager : ISoundManager
         music?.Stop();
         music = Sound.Play(musicName, music?.source, true);
         music.source.name = musicName;
-        music.source.volume = musicVolume;
+        music.source.volume = playingVolume;
     }
 }

@@ -1,5 +1,4 @@
 using Evolution.Enums;
-using Evolution.Helpers;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,10 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 using Evolution;
 using Evolution.Models;
-using Google.Play.Review;
 
 public class UIMessageRateUs : UIBaseWindow
 {

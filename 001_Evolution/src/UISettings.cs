@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Simple;
-using MgsCommonCSharp;
-using ProtocolVersionExtensions;
-using Evolution.Localization;
+using Evolution;
+using Evolution.Models;
 
 #if UNITY_EDITOR
 using UnityEditor;
@@ -33,6 +31,10 @@ public class UISettings : UIBaseWindow {
     public GameObject DCIDCopyButton;
 
     public Text debugText;
+    public GameObject settingBlock;
+
+    [DagonInjection]
+    private ISoundManager soundManager;
 
     private int cheatsEnablerClicked;
 
@@ -41,7 +43,7 @@ public class UISettings : UIBaseWindow {
         // backbtn
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            if(SimpleManager.instance.topWindow == Enums.UIWindowsType.Settings)
+            if(topWindow == this)
                 Hide();
         }
     }
@@ -49,77 +51,78 @@ public class UISettings : UIBaseWindow {
     void Start() {
     }
     protected override void OnEnable() {
+        base.OnEnable();
         if (PlayerPrefs.HasKey("fortune")) { } else { PlayerPrefs.SetInt("fortune", 0); };
 
-        string[] t = TimeSpan.ticksCounterToStr(game.instance.playTime, TimeSpan.TicksFormatPosition.FORMAT_YEAR_MINUTE).Split(',');
-        timePlayedText.text = "(" + t[2] + "h, " + t[1] + "d, " + t[0] + "y)";
+        System.TimeSpan t = System.TimeSpan.FromSeconds(PersistentData.Instance.timePlayed);
+        timePlayedText.text = "(" + t.Hours + "h, " + t.Days % 365 + "d, " + t.Days / 365 + "y)";
 
-        soundToggle.isOn = Settings.instance.sound;
-        musicToggle.isOn = Settings.instance.music;
-        soundSlider.value = (float) (Settings.instance.soundValue*100) /4000f+5;
-        musicSlider.value = (float) (Settings.instance.musicValue*100) /4000f+5;
+        soundToggle.isOn = !PersistentData.Instance.soundMuted;
+        musicToggle.isOn = !PersistentData.Instance.musicMuted;
+        soundSlider.value = PersistentData.Instance.soundVolume * 100f;
+        musicSlider.value = PersistentData.Instance.musicVolume * 100f;
 
-        locRegion.text = Loc.Get("Loc_Language_EN");
-        if (Settings.instance.locRegion >= Loc.instance.locRegionsCount)
-            Settings.instance.locRegion = 0;
+        locRegion.text = Localizator.GetLoc("Loc_Language_EN");
+        if ((int)PersistentData.Instance.locSetup >= System.Enum.GetValues(typeof(LocaleType)).Length)
+            PersistentData.Instance.locSetup = 0;
 
-        switch (Settings.instance.locRegion) {
-            case LocRegion.RU:
-                locRegion.text = Loc.Get("Loc_Language_RU");
+        switch (PersistentData.Instance.locSetup) {
+            case LocaleType.RU:
+                locRegion.text = Localizator.GetLoc("Loc_Language_RU");
                 break;
-            case LocRegion.EN:
-                locRegion.text = Loc.Get("Loc_Language_EN");
+            case LocaleType.EN:
+                locRegion.text = Localizator.GetLoc("Loc_Language_EN");
                 break;
-            case LocRegion.GER:
-                locRegion.text = Loc.Get("Loc_Language_DE");
+            case LocaleType.DE:
+                locRegion.text = Localizator.GetLoc("Loc_Language_DE");
                 break;
-            case LocRegion.FR:
-                locRegion.text = Loc.Get("Loc_Language_FR");
+            case LocaleType.FR:
+                locRegion.text = Localizator.GetLoc("Loc_Language_FR");
                 break;
-            case LocRegion.PT:
-                locRegion.text = Loc.Get("Loc_Language_PT");
+            case LocaleType.PT:
+                locRegion.text = Localizator.GetLoc("Loc_Language_PT");
                 break;
-            case LocRegion.ES:
-                locRegion.text = Loc.Get("Loc_Language_ES");
+            case LocaleType.ES:
+                locRegion.text = Localizator.GetLoc("Loc_Language_ES");
                 break;
-            case LocRegion.JA:
-                locRegion.text = Loc.Get("Loc_Language_JA");
+            case LocaleType.JA:
+                locRegion.text = Localizator.GetLoc("Loc_Language_JA");
                 break;
-            case LocRegion.CN:
-                locRegion.text = Loc.Get("Loc_Language_CN");
+            case LocaleType.CN:
+                locRegion.text = Localizator.GetLoc("Loc_Language_CN");
                 break;
         }
 
-        fbLoginButton.SetActive(SM.instance.player.fbLogged == 0);
-        fbInfoFrame.SetActive(SM.instance.player.fbLogged != 0);
+        fbLoginButton.SetActive(!PersistentData.Instance.FBInfo.isLoggedIn);
+        fbInfoFrame.SetActive(PersistentData.Instance.FBInfo.isLoggedIn);
 
-        DCIDFrame.SetActive(SimpleManager.instance.DCPlayerId != null);
-        if (SimpleManager.instance.DCPlayerId != null)
+        DCIDFrame.SetActive(PersistentData.Instance.AppleId != null);
+        if (PersistentData.Instance.AppleId != null)
         {
-            GameIDText.text = SimpleManager.instance.fbPlayerId;
-            DCIDText.text = SimpleManager.instance.DCPlayerId;
+            GameIDText.text = PersistentData.Instance.FBInfo.userId;
+            DCIDText.text = PersistentData.Instance.AppleId;
         }
 
         userIdCopyButton.SetActive(!Application.isEditor);
         userIDText.gameObject.SetActive(!Application.isEditor);
-        userIDText.text = ""+ Player.ID;
+        userIDText.text = ""+ Social.localUser.id;
 
         cheatsEnablerClicked = 0;
 
-        cheatPanel.SetActive(UIMessage.instance.cheatsPassed);
+        cheatPanel.SetActive(cheatPanel.activeSelf);
     }
     
     public void OnCopyDCIDButtonPressed()
     {
         TextEditor te = new TextEditor();
-        te.text = SimpleManager.instance.DCPlayerId;
+        te.text = PersistentData.Instance.AppleId;
         te.SelectAll();
         te.Copy();
     }
 
     public void OnCheatsEnablerClick()
     {
-        if (UIMessage.instance.cheatsPassed)
+        if (cheatPanel.activeSelf)
             return;
 
         cheatsEnablerClicked++;
@@ -136,61 +139,62 @@ public class UISettings : UIBaseWindow {
 
     public void OnSoundToggleClick()
     {
-        Settings.instance.sound = soundToggle.isOn;
+        PersistentData.Instance.soundMuted = !soundToggle.isOn;
     }
     public void OnMusicToggleClick()
     {
-        Settings.instance.music = musicToggle.isOn;
+        PersistentData.Instance.musicMuted = !musicToggle.isOn;
+        soundManager.SetMusicVolume(soundManager.GetMusicVolume());
     }
 
     public void OnMusicSliderChanged()
     {
-        Settings.instance.musicValue = (int)(((musicSlider.value)/100f)*4000 +-200);
+        soundManager.SetMusicVolume(musicSlider.value / 100f);
     }
 
     public void OnSoundSliderChanged()
     {
-        Settings.instance.soundValue = (int)(((soundSlider.value)/100) * 4000 + -200);
+        PersistentData.Instance.soundVolume = soundSlider.value / 100f;
     }
 
     public void SetLocRu()
     {
-        Settings.instance.locRegion = LocRegion.RU;
+        PersistentData.Instance.locSetup = LocaleType.RU;
         OnLocChanged();
     }
     public void SetLocEn()
     {
-        Settings.instance.locRegion = LocRegion.EN;
+        PersistentData.Instance.locSetup = LocaleType.EN;
         OnLocChanged();
     }
     public void SetLocDe()
     {
-        Settings.instance.locRegion = LocRegion.GER;
+        PersistentData.Instance.locSetup = LocaleType.DE;
         OnLocChanged();
     }
     public void SetLocFr()
     {
-        Settings.instance.locRegion = LocRegion.FR;
+        PersistentData.Instance.locSetup = LocaleType.FR;
         OnLocChanged();
     }
     public void SetLocPt()
     {
-        Settings.instance.locRegion = LocRegion.PT;
+        PersistentData.Instance.locSetup = LocaleType.PT;
         OnLocChanged();
     }
     public void SetLocEs()
     {
-        Settings.instance.locRegion = LocRegion.ES;
+        PersistentData.Instance.locSetup = LocaleType.ES;
         OnLocChanged();
     }
     public void SetLocJa()
     {
-        Settings.instance.locRegion = LocRegion.JA;
+        PersistentData.Instance.locSetup = LocaleType.JA;
         OnLocChanged();
     }
     public void SetLocCn()
     {
-        Settings.instance.locRegion = LocRegion.CN;
+        PersistentData.Instance.locSetup = LocaleType.CN;
         OnLocChanged();
     }
     public void SetLocKr()
@@ -199,52 +203,40 @@ public class UISettings : UIBaseWindow {
 
     void OnLocChanged()
     {
-        SoundsManager.instance.PlaySound(Enums.Sounds.ButtonPress);
+        AudioController.PlaySfx(AudioController.SFX.ButtonPress.ToString());
 
-        locRegion.text = Loc.Get("Loc_Language_EN");
+        locRegion.text = Localizator.GetLoc("Loc_Language_EN");
 
-        switch (Settings.instance.locRegion)
+        switch (PersistentData.Instance.locSetup)
         {
-            case LocRegion.RU:
-                locRegion.text = Loc.Get("Loc_Language_RU");
+            case LocaleType.RU:
+                locRegion.text = Localizator.GetLoc("Loc_Language_RU");
                 break;
-            case LocRegion.EN:
-                locRegion.text = Loc.Get("Loc_Language_EN");
+            case LocaleType.EN:
+                locRegion.text = Localizator.GetLoc("Loc_Language_EN");
                 break;
-            case LocRegion.GER:
-                locRegion.text = Loc.Get("Loc_Language_DE");
+            case LocaleType.DE:
+                locRegion.text = Localizator.GetLoc("Loc_Language_DE");
                 break;
-            case LocRegion.FR:
-                locRegion.text = Loc.Get("Loc_Language_FR");
+            case LocaleType.FR:
+                locRegion.text = Localizator.GetLoc("Loc_Language_FR");
                 break;
-            case LocRegion.PT:
-                locRegion.text = Loc.Get("Loc_Language_PT");
+            case LocaleType.PT:
+                locRegion.text = Localizator.GetLoc("Loc_Language_PT");
                 break;
-            case LocRegion.ES:
-                locRegion.text = Loc.Get("Loc_Language_ES");
+            case LocaleType.ES:
+                locRegion.text = Localizator.GetLoc("Loc_Language_ES");
                 break;
-            case LocRegion.JA:
-                locRegion.text = Loc.Get("Loc_Language_JA");
+            case LocaleType.JA:
+                locRegion.text = Localizator.GetLoc("Loc_Language_JA");
                 break;
-            case LocRegion.CN:
-                locRegion.text = Loc.Get("Loc_Language_CN");
+            case LocaleType.CN:
+                locRegion.text = Localizator.GetLoc("Loc_Language_CN");
                 break;
         }
 
 
-        Loc.instance.RefreshStrings();
-
-        RefreshStrings();
-
-        FindObjectOfType<UI>().tabsUi.machineLvl.Refresh();
-
-        UIShop uif = FindObjectOfType<UIDiscountShop>();
-        if(uif)
-            uif.Close();
-
-        var uibd = FindObjectOfType<UIDailyBonus>();
-        if(uibd)
-            uibd.Init(true);
+        PersistentData.Instance.isLocChanged = true;
     }
 
     void RefreshMiniLocWidgets()
@@ -274,17 +266,9 @@ public class UISettings : UIBaseWindow {
 
     void RefreshStrings()
     {
-        int ind = (int)Settings.instance.locRegion;
+        int ind = (int)PersistentData.Instance.locSetup;
 
-        string locStr = Loc.Get("ID") + ": " + ind; ;
-        if (Loc.mode == Loc.Mode.DevHash)
-        {
-            locStr = Loc.Get("ID") + "-DH: " + ind; ;
-        }
-        if (Loc.mode == Loc.Mode.DevEN)
-        {
-            locStr = Loc.Get("ID") + "-DEN: " + ind; ;
-        }
+        string locStr = Localizator.GetLoc("ID") + ": " + ind; ;
 
         locRegion.text = locStr;
     }
@@ -296,14 +280,14 @@ public class UISettings : UIBaseWindow {
     public void OnCopyIdButtonPressed()
     {
         TextEditor te = new TextEditor();
-        te.text = ""+Player.ID;
+        te.text = ""+Social.localUser.id;
         te.SelectAll();
         te.Copy();
     }
 
     public void OnResetSaveButtonPressed()
     {
-        SM.instance.OnSave();
+        PersistentData.Instance.ResetSavedData();
     }
 
     public void OnFbConnectPressed()
@@ -312,6 +296,6 @@ public class UISettings : UIBaseWindow {
 
     public void OnKillRemotePressed()
     {
-        game.instance.RemoteStateSet(0);
+        PersistentData.Instance.KillRemoteSave();
     }
 }

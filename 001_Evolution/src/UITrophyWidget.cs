@@ -1,5 +1,4 @@
 using UnityEngine;
-using Telrania.Gothic;
 using Evolution;
 
 /// <summary>

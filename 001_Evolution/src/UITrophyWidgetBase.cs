@@ -2,12 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Evolution.Managers.Trophy;
 using Evolution.Managers;
-using Evolution.Controllers.Subcontrollers.Calculator;
-using Evolution.Controllers.WorldController;
-using Evolution.Managers.Eggs;
-using Evolution.Managers.StatsManager;
-using Evolution.Controllers.SpawnerController;
-using Evolution.Configs.Variations;
 
 /// <summary>
 /// Base for one trophy task row: era title, task text, progress bar, the reward icon that applies

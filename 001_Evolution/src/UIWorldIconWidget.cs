@@ -1,4 +1,3 @@
-using Evolution.Controllers.WorldController;
 using UnityEngine;
 
 public class UIWorldIconWidget : MonoBehaviour

@@ -30,6 +30,19 @@ namespace UnityEngine
         public static string version => "1.0";
 
         public static void Quit() => Host.Quit();
+
+        public static string identifier => "com.evolution.game";
+
+        public static bool isEditor => false;
+
+        /// <summary>The pages the game opened (a stand-in has no browser): the last one.</summary>
+        public static string openedURL { get; private set; }
+
+        public static void OpenURL(string url)
+        {
+            openedURL = url;
+            Debug.Log("Open URL: " + url);
+        }
         public static NetworkReachability internetReachability => NetworkReachability.NotReachable;
 
         public static SystemLanguage systemLanguage

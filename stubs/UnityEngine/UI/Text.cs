@@ -11,5 +11,6 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public float fillAmount { get; set; } = 1f;
+        public Sprite sprite { get; set; }
     }
 }

@@ -34,7 +34,7 @@ namespace Evolution.Models
 		}
 
 		/// <summary>
-		/// A new game: world 1 open, empty worlds, zoo, incubator, inventory and skins.
+		/// A new game: world 1 open, empty worlds, zoo, incubator, inventory and skins, full volume.
 		/// </summary>
 		public PersistentData()
 		{
@@ -48,6 +48,7 @@ namespace Evolution.Models
 			skins = new SkinsModel();
 			playerModel = new PlayerModel();
 			uiEggsSpawnedModel = new EggsSpawnedModel();
+			soundVolume = musicVolume = 1f;
 		}
 
 		[SerializeField]
@@ -338,7 +339,7 @@ namespace Evolution.Models
 		{
 			if (isLocChanged)
 			{
-				GlobalMsg.Instance.SendMessage("LocalizationChange", GameLocalization.Instance.language);
+				GlobalMsg.Instance.SendMessage("LocalizationChange", locSetup);
 				isLocChanged = false;
 				Save();
 			}
