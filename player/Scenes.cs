@@ -1,6 +1,7 @@
 // The scenes of the build, as the scene files would hold them: one line per object or setting, no art.
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 namespace Player
@@ -21,7 +22,20 @@ namespace Player
 
         private static void BuildMain()
         {
-            new GameObject("UIEnvironment").AddComponent<UIEnvironment>().developerPanel.SetActive(false);
+            var ui = new GameObject("UIEnvironment").AddComponent<UIEnvironment>();
+            ui.developerPanel.SetActive(false);
+            ui.rateUs.gameObject.SetActive(false);
+            var settings = Window<UISettings>("Settings");
+            settings.cheatPanel.SetActive(false);
+            settings.soundSlider.maxValue = settings.musicSlider.maxValue = 100f;
+            settings.soundToggle.onValueChanged.AddListener(on => settings.OnSoundToggleClick());
+            settings.musicToggle.onValueChanged.AddListener(on => settings.OnMusicToggleClick());
+            settings.soundSlider.onValueChanged.AddListener(value => settings.OnSoundSliderChanged());
+            settings.musicSlider.onValueChanged.AddListener(value => settings.OnMusicSliderChanged());
+            new GameObject("SettingsButton").AddComponent<Button>().onClick.AddListener(() => settings.gameObject.SetActive(true));
+            var safeArea = new GameObject("SafeArea");
+            safeArea.AddComponent<RectTransform>();
+            safeArea.AddComponent<UISafeArea>();
             new GameObject("Main Camera").AddComponent<Camera>();
             var prefabs = new GameObject("Prefabs");
             prefabs.SetActive(false);
@@ -33,6 +47,14 @@ namespace Player
             game.BUY_EVO_MULTIPLIER = new float[10];
             game.AUTOSAVE_COOLDOWN = 60f;
             game._uiIngame.shopWindow.SetActive(false);
+        }
+
+        /// <summary>A window as the scene holds it: inactive until the game or its button opens it.</summary>
+        private static T Window<T>(string name) where T : Component
+        {
+            var window = new GameObject(name);
+            window.SetActive(false);
+            return window.AddComponent<T>();
         }
 
         /// <summary>The creature prefabs, one per level, as assets kept out of the running scene.</summary>

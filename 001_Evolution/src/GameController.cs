@@ -215,6 +215,7 @@ public partial class GameController : BeanMonoBehaviour
 
         _uiIngame.wallEggUI.SetInfo();
         currentWorld = _dataManager.playerModel.evoWorld;
+        this.trigger(MailEnum.SWITCH_LOCATION, currentWorld);
 
         UnlockSky(true);
 
@@ -499,6 +500,7 @@ public partial class GameController : BeanMonoBehaviour
     {
         GrandManager.tick(Time.deltaTime);
         autosaveManager.tick(Time.deltaTime);
+        _dataManager.timePlayed += Time.deltaTime;
 
         if (_dataManager.playerModel.mCPS > 0 && getCountCreatures() < MAX_CREATURES && currentGameMode == GameMode.normal && UIEnvironment.instance.developerPanel.gameObject.activeSelf == false)
         {
@@ -1347,7 +1349,7 @@ public partial class GameController : BeanMonoBehaviour
     /// <summary>
     /// Purchase and share grants are routed to AddGemsPurchased. Migration, event, admin and earn
     /// grants change the balance only under a matching resources flag, and only when the result
-    /// stays above zero. All other types just record history and play the flying-gem effect here.
+    /// stays above zero. All other types add the gems, record history and play the flying-gem effect.
     /// </summary>
     public void AddGems(int gAdd, string type = "ADS", string type2 = null)
     {
@@ -1419,6 +1421,7 @@ public partial class GameController : BeanMonoBehaviour
             return;
         }
 
+        G._dataManager.gems += gAdd;
         GameController.instance._dataManager.playerModel.AddGemsDataHistory(type, gAdd, G._playerModel.serverTimestamp);
 
         IFlyingGemsService _flyingGemsService = G.Get<IFlyingGemsService>(this);
@@ -1488,6 +1491,7 @@ public partial class GameController : BeanMonoBehaviour
     public void SwitchWorld(int worldID)
     {
         _dataManager.playerModel.evoWorld = worldID;
+        this.trigger(MailEnum.SWITCH_LOCATION, worldID);
 
         foreach (Drareria.AnimatedImage i in FindObjectsOfType<Drareria.AnimatedImage>())
         {
@@ -1749,6 +1753,7 @@ public partial class GameController : BeanMonoBehaviour
             SwitchToZoo();
         }
 
+        this.trigger(MailEnum.SWITCH_GAMEMODE, gameMode);
         _tutorialPanZoo?.TryActive3Panoramization();
     }
 
@@ -1846,10 +1851,10 @@ public partial class GameController : BeanMonoBehaviour
 
     public void ShowRateUs()
     {
-        if (PlayerPrefs.GetInt("RateUsShown", 0) == 1 && showRateOnce)
+        if (_dataManager.isRateUs || PlayerPrefs.GetInt("RateUsShown", 0) == 1 && showRateOnce)
             return;
         PlayerPrefs.SetInt("RateUsShown", 1);
-        Debug.Log("Rate us");
+        UIEnvironment.instance.rateUs.Show();
     }
 
     public IEnumerator ShuttleTimeCoroutine()

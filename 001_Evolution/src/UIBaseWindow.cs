@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Evolution.Bean;
 using Evolution.Managers;
 using Evolution.Observer;
@@ -14,10 +16,12 @@ public class UIBaseWindow : BeanMonoBehaviour
     /// </summary>
     public string id;
 
+    private static readonly List<UIBaseWindow> openWindows = new List<UIBaseWindow>();
+
     /// <summary>
-    /// Окно поверх остальных: открытое последним и ещё не закрытое.
+    /// Окно поверх остальных: открытое последним из ещё не закрытых.
     /// </summary>
-    public static UIBaseWindow topWindow;
+    public static UIBaseWindow topWindow => openWindows.LastOrDefault();
 
     public Type WindowType
     {
@@ -27,15 +31,14 @@ public class UIBaseWindow : BeanMonoBehaviour
     protected override void OnEnable()
     {
         base.OnEnable();
-        topWindow = this;
+        openWindows.Add(this);
         this.trigger(MailEnum.OPEN_WINDOW, this);
     }
 
     protected override void OnDisable()
     {
         base.OnDisable();
-        if (topWindow == this)
-            topWindow = null;
+        openWindows.Remove(this);
         this.trigger(MailEnum.CLOSE_WINDOW, this);
     }
 

@@ -28,6 +28,7 @@ public class UIEnvironment : MonoBehaviour
     public GameObject farmButton;
     public GameObject soundOnButton;
     public GameObject soundOffButton;
+    public UIMessageRateUs rateUs;
 
     private void Awake()
     {

@@ -15,16 +15,29 @@ public class UIMessageRateUs : UIBaseWindow
 
 	private string url;
 
+	/// <summary>
+	/// Opens the game's store page; the player is not asked again.
+	/// </summary>
 	public void OnRateClick()
 	{
+		url = string.Format(AndroidRatingURI, Application.identifier);
+		Application.OpenURL(url);
+		PersistentData.Instance.isRateUs = true;
+		Hide();
 	}
 
+	/// <summary>
+	/// The player declined: not asked again.
+	/// </summary>
 	public void OnDeclineClick()
 	{
+		PersistentData.Instance.isRateUs = true;
+		Hide();
 	}
 
 	public void OnLaterClick()
 	{
+		Hide();
 	}
 
 	/// <summary>
@@ -133,6 +146,8 @@ public class UIMessageUpgradeInfo : UIBaseWindow
 
 	public void Init(string caption, string message)
 	{
+		captionText.text = caption;
+		infoText.text = message;
 	}
 }
 

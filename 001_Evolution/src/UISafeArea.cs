@@ -13,15 +13,23 @@ public class UISafeArea : MonoBehaviour
 
     void Awake()
     {
+        panel = GetComponent<RectTransform>();
+        ApplySafeArea(GetSafeArea());
     }
 
     Rect GetSafeArea()
     {
-        return new Rect();
+        return Screen.safeArea;
     }
 
+    /// <summary>
+    /// The panel's anchors span the safe area, in parts of the screen.
+    /// </summary>
     void ApplySafeArea(Rect r)
     {
+        _lastSafeArea = r;
+        panel.anchorMin = new Vector2(r.x / Screen.width, r.y / Screen.height);
+        panel.anchorMax = new Vector2((r.x + r.width) / Screen.width, (r.y + r.height) / Screen.height);
     }
 
 }

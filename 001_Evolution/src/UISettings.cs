@@ -56,6 +56,7 @@ public class UISettings : UIBaseWindow {
 
         System.TimeSpan t = System.TimeSpan.FromSeconds(PersistentData.Instance.timePlayed);
         timePlayedText.text = "(" + t.Hours + "h, " + t.Days % 365 + "d, " + t.Days / 365 + "y)";
+        versionText.text = Application.version;
 
         soundToggle.isOn = !PersistentData.Instance.soundMuted;
         musicToggle.isOn = !PersistentData.Instance.musicMuted;

@@ -68,6 +68,7 @@ namespace UnityEngine
             Time.time = 0;
             SceneManagement.SceneManager.Reset();
             PlayerPrefs.Reload();
+            Input.Reset();
         }
 
         /// <summary>Calls each [RuntimeInitializeOnLoadMethod] of the scripts once, as Unity does when the app starts.</summary>

@@ -22,5 +22,11 @@ namespace UnityEngine
         }
 
         public static bool GetKeyUp(KeyCode key) => key == released && Time.frameCount == releasedFrame;
+
+        internal static void Reset()
+        {
+            releasedFrame = -1;
+            mousePosition = Vector3.zero;
+        }
     }
 }

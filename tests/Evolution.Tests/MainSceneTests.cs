@@ -135,6 +135,7 @@ namespace Evolution.Tests
             Assert.Equal(5f, Data.alienDNA);
 
             GameController.instance.AddGems(3);
+            Assert.Equal(3, Data.gems);
             Assert.Equal("ADS", Data.playerModel.gemsDataHistory.Last().type);
         }
 

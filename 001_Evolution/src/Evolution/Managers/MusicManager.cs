@@ -11,7 +11,7 @@ namespace Evolution.Managers
     {
         [DagonInjection]
         private ISoundManager soundManager;
-        private int lastWordID;
+        private int lastWordID = -1;
         
         [UsedImplicitly]
         private class NameMusic
