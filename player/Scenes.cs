@@ -22,6 +22,7 @@ namespace Player
 
         private static void BuildMain()
         {
+            new GameObject("AnalyticsManager").AddComponent<AnalyticsManager>();
             var ui = new GameObject("UIEnvironment").AddComponent<UIEnvironment>();
             ui.developerPanel.SetActive(false);
             ui.rateUs.gameObject.SetActive(false);
@@ -32,7 +33,23 @@ namespace Player
             settings.musicToggle.onValueChanged.AddListener(on => settings.OnMusicToggleClick());
             settings.soundSlider.onValueChanged.AddListener(value => settings.OnSoundSliderChanged());
             settings.musicSlider.onValueChanged.AddListener(value => settings.OnMusicSliderChanged());
-            new GameObject("SettingsButton").AddComponent<Button>().onClick.AddListener(() => settings.gameObject.SetActive(true));
+            OpenButton("SettingsButton", settings.gameObject);
+            ui.noVideo.gameObject.SetActive(false);
+            var ads = new GameObject("AdManager").AddComponent<AdManager>();
+            ads.adGCDTimer = ads.adGCD;
+            new GameObject("RewardsManager").AddComponent<RewardsManager>();
+            new GameObject("Offerwall").AddComponent<mobages.OfferwallController>();
+            var videoButton = new GameObject("VideoButton").AddComponent<RewardVideoButtonWidget>();
+            videoButton.cooldownText.transform.SetParent(videoButton.cooldownWidget.transform);
+            var freeGems = Window<UIMessageGetReward>("FreeGems");
+            new GameObject("FreeGemsButton").AddComponent<Button>().onClick.AddListener(() => { freeGems.Init(10f); freeGems.gameObject.SetActive(true); });
+            OpenButton("ShareLinkButton", Window<UIMessageGetRewardShareLink>("ShareLink").gameObject);
+            OpenButton("NoVideoRewardButton", Window<UIMessageNoVideoReward>("NoVideoReward").gameObject);
+            OpenButton("InterstitialRewardButton", Window<UIInterstitialReward>("InterstitialReward").gameObject);
+            var videoOffer = Window<UIVideoOffer>("VideoOffer");
+            videoOffer.gemsMin = 5;
+            videoOffer.gemsMax = 10;
+            OpenButton("VideoOfferButton", videoOffer.gameObject);
             var safeArea = new GameObject("SafeArea");
             safeArea.AddComponent<RectTransform>();
             safeArea.AddComponent<UISafeArea>();
@@ -46,8 +63,13 @@ namespace Player
             game.spawnBounds.bounds = new Bounds { center = new Vector3(0f, 0f, 0f), extents = new Vector3(2.5f, 4f, 0f) };
             game.BUY_EVO_MULTIPLIER = new float[10];
             game.AUTOSAVE_COOLDOWN = 60f;
+            game.GOLD_DNA_MULTIPLIER = 10;
             game._uiIngame.shopWindow.SetActive(false);
         }
+
+        /// <summary>A button that opens a window.</summary>
+        private static void OpenButton(string name, GameObject window) =>
+            new GameObject(name).AddComponent<Button>().onClick.AddListener(() => window.SetActive(true));
 
         /// <summary>A window as the scene holds it: inactive until the game or its button opens it.</summary>
         private static T Window<T>(string name) where T : Component

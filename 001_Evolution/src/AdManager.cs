@@ -1,9 +1,8 @@
 using Evolution.Bean;
-using Evolution.Controllers;
 using Evolution.Enums;
 using Evolution.Managers;
+using Evolution.Models;
 using Evolution.Observer;
-using Evolution.Services;
 using MRGS;
 using System;
 using UnityEngine;
@@ -40,9 +39,24 @@ public class AdManager : BeanMonoBehaviour
 
     private bool _isCrossPromoAtOnce = false;
 
+    /// <summary>
+    /// The window waiting for the video it asked for.
+    /// </summary>
+    private Action<AdState> onVideoDone;
+
     private void Awake()
     {
         instance = this;
+    }
+
+    /// <summary>
+    /// The ad networks start with the game (AdMob loads its video in its own Start).
+    /// </summary>
+    private void Start()
+    {
+        unityAdsManager.Init();
+        fbAdsManager.Init();
+        crossPromoManager.Init();
     }
 
     [MailAttribute]
@@ -77,24 +91,27 @@ public class AdManager : BeanMonoBehaviour
         this.totalOfferWall = 0;
     }
 
+    /// <summary>
+    /// A window's rewarded video: its callback hears Done once the video has played to its end, or
+    /// Failed when none can be shown. The window pays its own reward.
+    /// </summary>
+    public void ShowRewardedVideo(AdExtra inAdExtra, Action<AdState> inOnDone)
+    {
+        this.onVideoDone = inOnDone;
+        ShowRewardedVideo(Evolution.Enums.AdMobType.VideoReward, new RewardModel());
+    }
+
     public void ShowRewardedVideo(Evolution.Enums.AdMobType inAdMobType, RewardModel inRewardModel)
     {
         this.isStart = false;
         this._isCrossPromoAtOnce = false;
-        // A scene name that is empty or starts with '$' or '#' is replaced by the last scene
-        // Facebook logged, so the reward is always tied to a real scene.
-        if (string.IsNullOrEmpty(inRewardModel.sceneName) || inRewardModel.sceneName[0] == '$' || inRewardModel.sceneName[0] == '#')
-        {
-            inRewardModel.sceneName = AnalyticsManager.instance.fbAnalytics.loggedScene;
-        }
-
         this.rewardModel = inRewardModel;
 
-        // The credit UI fetch runs only when the reward source is a credit offer opened from the
-        // temples container clone.
-        if (inRewardModel.stat_source == "credit_offer" && inRewardModel.sceneName == "UITemplesContainer(Clone)")
+        // The global cooldown holds between two videos.
+        if (this.adGCDTimer < this.adGCD)
         {
-            this.rewardModel.guiLinker.Send(new Mail(MailType.CREDIT_UI_FETCH_BY_SCENE, this.rewardModel.sceneName));
+            HandleNoVideoLoadedMessage(AdSourceType.none, inAdMobType);
+            return;
         }
 
         // While isAdmob is true, the rewarded video is shown straight away and the listener path
@@ -110,10 +127,8 @@ public class AdManager : BeanMonoBehaviour
             }
         }
 
-        // The listener only runs isStarted, and the isStart flag stops it from starting a second
-        // video for the same request.
-        EventManager.AddListener(IEventType.ADMOB_REWARDED_EVT, new EventHandlerApplication(this.isStarted));
-
+        // The network's IS_STARTED mail runs isStarted, and the isStart flag stops it from starting
+        // a second video for the same request.
         this.adMobManager.ShowAd(inAdMobType);
     }
 
@@ -122,6 +137,15 @@ public class AdManager : BeanMonoBehaviour
         this.isStart = false;
         this._isCrossPromoAtOnce = true;
         this.adMobManager.CreateAndLoadRewardedAd(inAdMobType);
+        this.trigger(MailEnum.AD_FAILED);
+        Finish(AdState.Failed);
+    }
+
+    private void Finish(AdState inAdState)
+    {
+        Action<AdState> done = this.onVideoDone;
+        this.onVideoDone = null;
+        done?.Invoke(inAdState);
     }
 
     public void HandleReward(Evolution.Enums.AdMobType inAdMobType)
@@ -135,6 +159,7 @@ public class AdManager : BeanMonoBehaviour
         }
         this.isStart = true;
         this.handleReward();
+        Finish(AdState.Done);
     }
 
     public void ResetTimer()
@@ -142,27 +167,12 @@ public class AdManager : BeanMonoBehaviour
         this.adGCDTimer = 0f;
     }
 
+    /// <summary>
+    /// One of the day's reward videos is used.
+    /// </summary>
     public void MinusVideo()
     {
-        // Precondition: rewardModel has been set by ShowRewardedVideo, otherwise this throws a
-        // null reference.
-        if (this.rewardModel.item_id == RewardItems.REWARD_CREDIT_13)
-        {
-            AchievementManager.Instance.achievementData.freeCreditAchieved = this.freeRewardsGained;
-        }
-        if (this.rewardModel.item_id == RewardItems.REWARD_GEM_24)
-        {
-            FreeGems_2 achievementByType = AchievementManager.Instance.GetAchievementByType<FreeGems_2>();
-            if (achievementByType != null)
-            {
-                AchievementManager.Instance.GainAchievementProgress(achievementByType, this.rewardModel.amount);
-            }
-        }
-        if (this.rewardModel.item_id == RewardItems.FREE_WISH)
-        {
-            // Unlike the gem branch, there is no null check on this achievement lookup.
-            AchievementManager.Instance.GainAchievementProgress(AchievementManager.Instance.GetAchievementByType<FreeWishes_2>(), this.rewardModel.amount);
-        }
+        PersistentData.Instance.rewardVideosLeft--;
     }
 
     private void Update()
@@ -180,13 +190,11 @@ public class AdManager : BeanMonoBehaviour
     [MailAttribute]
     public void handleReward()
     {
-        // This needs a loaded world; with none loaded it throws before the item is added or the
-        // mail is sent.
-        Game.instance.worldController.GetWorld().AddCredits(this.rewardModel.credit);
+        // The reward of the video is paid (a window's video carries none: the window pays), then
+        // the REWARDED_AD mail goes out.
+        RewardsManager.instance.GetReward(this.rewardModel);
 
-        Game.instance.inventory.AddItemFree(this.rewardModel);
-
-        EventManager.Send(new Mail(MailType.NONE, null, BoosterMailSender.REWARDED_AD));
+        this.trigger(MailEnum.AD_REWARDED);
     }
 
     public void showOfferwall(Evolution.Enums.OfferWallEnum inOfferWallEnum)

@@ -1,9 +1,8 @@
 using Evolution.Observer;
-using Evolution.Services;
 using System.Collections.Generic;
 using UnityEngine;
 using Evolution.Enums;
-using Evolution.CommandPattern;
+using GoogleMobileAds.Api;
 
 public class AdMobManager : MonoBehaviour, ISubcriber
 {
@@ -17,6 +16,11 @@ public class AdMobManager : MonoBehaviour, ISubcriber
     /// adCurrentIndex is only ever reset or incremented, and nothing here reads it.
     /// </summary>
     private int adCurrentIndex = 0;
+
+    /// <summary>
+    /// The rewarded ad loaded and not shown yet, or null.
+    /// </summary>
+    private RewardedAd rewardedAd;
 
     public void resetIndex()
     {
@@ -38,28 +42,58 @@ public class AdMobManager : MonoBehaviour, ISubcriber
     {
     }
 
+    /// <summary>
+    /// The rewarded video is loaded ahead, when the game starts.
+    /// </summary>
     void Start ()
     {
+        CreateAllAndLoadReward(new[] { AdMobType.VideoReward });
     }
 
     public void RequestRewardAd(AdMobType inAdMobType)
     {
+        string unit = adMobUnits.TryGetValue(inAdMobType, out string id) ? id : inAdMobType.ToString();
+        RewardedAd.Load(unit, (ad, error) =>
+        {
+            rewardedAd = ad;
+            if (ad != null)
+                AfterLoadedLoadReward();
+            else
+                Debug.Log("AdMob: " + error);
+        });
     }
 
+    /// <summary>
+    /// Plays the loaded video: the ad manager pays when it has played to its end, and the next one is
+    /// loaded. With none loaded the ad manager hears there is no video.
+    /// </summary>
     public void ShowAd(AdMobType inAdMobType)
     {
+        if (rewardedAd == null || !rewardedAd.CanShowAd())
+        {
+            AdManager.instance.HandleNoVideoLoadedMessage(AdSourceType.adMob, inAdMobType);
+            return;
+        }
+        RewardedAd shown = rewardedAd;
+        rewardedAd = null;
+        shown.Show(() => AdManager.instance.HandleReward(inAdMobType));
+        RequestRewardAd(inAdMobType);
     }
 
     public void CreateAllAndLoadReward(AdMobType[] inAdMobTypes)
     {
+        foreach (AdMobType adMobType in inAdMobTypes)
+            CreateAndLoadRewardedAd(adMobType);
     }
 
     public void AfterLoadedLoadReward()
     {
+        resetIndex();
     }
 
     public void CreateAndLoadRewardedAd(AdMobType inAdMobType)
     {
+        RequestRewardAd(inAdMobType);
     }
 
     /// <summary>
@@ -68,19 +102,29 @@ public class AdMobManager : MonoBehaviour, ISubcriber
     /// </summary>
     public void sendMail(Mail inMail)
     {
-        switch (inMail.type)
+        switch (inMail.name)
         {
-            case MailType.FACEBOOK_LOGIN_SUCCESS:
+            case MailEnum.FACEBOOK_LOGIN_SUCCESS:
                 break;
 
-            case MailType.FACEBOOK_LOGIN_FAIL:
+            case MailEnum.FACEBOOK_LOGIN_FAIL:
                 break;
 
-            case MailType.TENJIN_OFFERWALL_CLOSE:
+            case MailEnum.TENJIN_OFFERWALL_CLOSE:
                 break;
 
-            case MailType.TENJIN_OFFERWALL_OPEN:
+            case MailEnum.TENJIN_OFFERWALL_OPEN:
                 break;
         }
+    }
+
+    public object getOwner()
+    {
+        return this;
+    }
+
+    public bool isSkip(MailEnum inMailName)
+    {
+        return false;
     }
 }

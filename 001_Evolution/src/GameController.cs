@@ -1849,6 +1849,19 @@ public partial class GameController : BeanMonoBehaviour
         questManager.Init();
     }
 
+    /// <summary>
+    /// No video to show: the player is told so.
+    /// </summary>
+    public void OnNoVideo(object inData)
+    {
+        UIEnvironment.instance.noVideo.Show();
+    }
+
+    /// <summary>
+    /// Alien DNA for a rewarded video: what a golden DNA is worth.
+    /// </summary>
+    public float GetDNAReward() => GOLD_DNA_MULTIPLIER;
+
     public void ShowRateUs()
     {
         if (_dataManager.isRateUs || PlayerPrefs.GetInt("RateUsShown", 0) == 1 && showRateOnce)

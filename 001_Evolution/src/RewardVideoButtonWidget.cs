@@ -20,9 +20,17 @@ public class RewardVideoButtonWidget : MonoBehaviour
 
   void OnEnable()
   {
+    Update();
   }
 
+  /// <summary>
+  /// While the ads' global cooldown runs, the button shows what is left of it.
+  /// </summary>
   private void Update()
   {
+    float left = AdManager.instance.adGCD - AdManager.instance.adGCDTimer;
+    cooldownWidget.SetActive(left > 0f);
+    cooldownImage.fillAmount = Mathf.Clamp01(left / AdManager.instance.adGCD);
+    cooldownText.text = Mathf.CeilToInt(left) + "s";
   }
 }

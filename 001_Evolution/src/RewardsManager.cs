@@ -23,37 +23,64 @@ public class RewardsManager : MonoBehaviour, IRewardManager
   [Il2CppDummyDll.TokenAttribute(Token = "0x60003EF")]
   [Il2CppDummyDll.AddressAttribute(RVA = "0x434738", Offset = "0x434738", VA = "0x434738")]
   private void Awake() {
+    instance = this;
   }
 
   [Il2CppDummyDll.TokenAttribute(Token = "0x60003F0")]
   [Il2CppDummyDll.AddressAttribute(RVA = "0x434794", Offset = "0x434794", VA = "0x434794")]
   private void OnEnable() {
+    GrandManager.attachBean(this);
   }
 
   [Il2CppDummyDll.TokenAttribute(Token = "0x60003F1")]
   [Il2CppDummyDll.AddressAttribute(RVA = "0x43482C", Offset = "0x43482C", VA = "0x43482C")]
   private void OnDisable() {
+    GrandManager.deattachBean(this);
   }
 
   [Il2CppDummyDll.TokenAttribute(Token = "0x60003F2")]
   [Il2CppDummyDll.AddressAttribute(RVA = "0x434018", Offset = "0x434018", VA = "0x434018", Slot = "4")]
   public bool GetReward(RewardModel reward, string type = "", string type2 = "")
   {
-    return false;
+    _rewardType = reward.type;
+    _rewardValue = reward.value;
+    _rewardLevel = reward.level;
+    _rewardBranchType = reward.branch;
+    fromObj = reward.fromObj;
+    return GetReward(type, type2);
   }
 
   [Il2CppDummyDll.TokenAttribute(Token = "0x60003F3")]
   [Il2CppDummyDll.AddressAttribute(RVA = "0x4348C4", Offset = "0x4348C4", VA = "0x4348C4")]
+  /// <summary>
+  /// Pays the reward kept last: gems, coins or alien DNA, and shows it flying. Other kinds are not
+  /// paid here.
+  /// </summary>
   public bool GetReward(string type = "", string type2 = "")
   {
-    return false;
+    switch (_rewardType)
+    {
+      case RewardType.gems:
+        GameController.instance.AddGems((int)_rewardValue, type, type2);
+        break;
+      case RewardType.coins:
+        GameController.instance.AddCoinsNoMults(_rewardValue);
+        break;
+      case RewardType.goldDna:
+        GameController.instance.AddAlienDNA(_rewardValue);
+        break;
+      default:
+        return false;
+    }
+    StartRewardFX(_rewardType);
+    return true;
   }
 
   [Il2CppDummyDll.TokenAttribute(Token = "0x60003F4")]
   [Il2CppDummyDll.AddressAttribute(RVA = "0x438A4C", Offset = "0x438A4C", VA = "0x438A4C")]
   private Vector2 CalcScatter(float scat = 1.3f)
   {
-    return Vector2.zero;
+    return new Vector2(Random.Range(-scat, scat), Random.Range(-scat, scat));
   }
 
   [Il2CppDummyDll.TokenAttribute(Token = "0x60003F5")]
@@ -64,7 +91,12 @@ public class RewardsManager : MonoBehaviour, IRewardManager
     fromObj = inTarget as GameObject;
   }
 
+  /// <summary>
+  /// The reward's amount flies up from where it was won, scattered a little.
+  /// </summary>
   public void StartRewardFX(RewardType rewardType)
   {
+    Vector2 from = fromObj ? (Vector2)fromObj.transform.position : Vector2.zero;
+    GameController.instance.AddGemsVFX((int)_rewardValue, (int)_rewardValue, 0, from + CalcScatter());
   }
 }

@@ -51,4 +51,12 @@ public class UIBaseWindow : BeanMonoBehaviour
     {
         gameObject.SetActive(false);
     }
+
+    /// <summary>
+    /// The window on top goes away, the one below it is on top again.
+    /// </summary>
+    public void OnWindowHideTop()
+    {
+        Hide();
+    }
 }

@@ -29,6 +29,7 @@ public class UIEnvironment : MonoBehaviour
     public GameObject soundOnButton;
     public GameObject soundOffButton;
     public UIMessageRateUs rateUs;
+    public UIMessageNoVideo noVideo;
 
     private void Awake()
     {

@@ -1,4 +1,4 @@
-using Evolution.GameMenus;
+using Evolution.DBs;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -11,14 +11,14 @@ public class UIInterstitialReward : UIBaseWindow
 		base.OnEnable();
 		Text text = this.rewardText;
 		// A zero reward is shown as "0" instead of going through NumberPresenter.
-		double interstitialCoinsReward = MonoBehaviourSingleton<ConfigController>.Instance.configuration.InterstitialCoinsReward;
-		text.text = ((interstitialCoinsReward != 0.0) ? MonoBehaviourSingleton<NumberPresenter>.Instance.PresentFrom(interstitialCoinsReward) : "0");
+		double interstitialCoinsReward = DBGameConfig.Instance.gameConfigItem.settings.InterstitialCoinsReward;
+		text.text = ((interstitialCoinsReward != 0.0) ? NumberAbbreviator.Abbreviate((float)interstitialCoinsReward) : "0");
 	}
 
 	public void OnGetButtonPressed()
 	{
-		// Closes first, then plays the coin animation with the configured reward.
-		base.Close();
-		MonoBehaviourSingleton<VirtualCurrencyController>.Instance.PlayCoinsAddedFlyingAnimation(MonoBehaviourSingleton<ConfigController>.Instance.configuration.InterstitialCoinsReward, 1.0);
+		// Closes first, then the configured coins fly to their counter.
+		base.Hide();
+		RewardsManager.instance.GetReward(new RewardModel { type = RewardType.coins, value = (float)DBGameConfig.Instance.gameConfigItem.settings.InterstitialCoinsReward });
 	}
 }

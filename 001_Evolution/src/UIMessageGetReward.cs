@@ -1,6 +1,6 @@
 using Evolution.DBs;
 using Evolution.Managers;
-using Game.InAppPurchases;
+using Evolution.Models;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -24,14 +24,14 @@ public class UIMessageGetReward : UIBaseWindow {
     }
 
     public void OnGetRewardClick() {
-        FirebaseManager.instance.LogEvent("show_Timer_Gem_Reward");
-        AdsHelper.instance.ShowRewardedVideo(AdExtra.NO_ADS_FREE_GEMS, state => {
+        AnalyticsManager.instance.LogEvent("show_Timer_Gem_Reward");
+        AdManager.instance.ShowRewardedVideo(AdExtra.NO_ADS_FREE_GEMS, state => {
             if (state == AdState.Done) {
                 var rewardOffers = DBGameConfig.Instance.gameConfigItem.settings.offers;
                 GameController.instance.AddGems((int)(rewardOffers.REWARD_OFFERS_NOADS_GEMS_VALUE * rewardVal));
-                SFXController.instance.PlaySound("btn_pay", 1f);
+                AudioController.PlaySfx("btn_pay");
                 // Sets buyGemTimer to 15 minutes from now. It is saved only after a completed ad.
-                PersistentData.Instance.noAdsModel.buyGemTimer = DateTimePlus.Now.AddMinutes(15);
+                PersistentData.Instance.noAdsModel.buyGemTimer = System.DateTime.Now.AddMinutes(15);
                 PersistentData.Instance.SaveNoAdsModel();
                 Hide();
             }

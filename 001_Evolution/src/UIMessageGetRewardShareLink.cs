@@ -1,6 +1,6 @@
 using Evolution.DBs;
 using Evolution.Managers;
-using Game.InAppPurchases;
+using Evolution.Models;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -22,16 +22,16 @@ public class UIMessageGetRewardShareLink : UIBaseWindow {
     }
 
     public void OnGetRewardClick() {
-        FirebaseManager.instance.LogEvent("mini_button_2x_tap");
-        AdsHelper.instance.ShowRewardedVideo(AdExtra.SHARE_VIDEO, state => {
+        AnalyticsManager.instance.LogEvent("mini_button_2x_tap");
+        AdManager.instance.ShowRewardedVideo(AdExtra.SHARE_VIDEO, state => {
             if (state == AdState.Done) {
-                FirebaseManager.instance.LogEvent("mini_button_2x_reward");
+                AnalyticsManager.instance.LogEvent("mini_button_2x_reward");
                 float rewardVal = 10;
                 var rewardOffers = DBGameConfig.Instance.gameConfigItem.settings.offers;
                 GameController.instance.AddGems((int)(rewardOffers.REWARD_OFFERS_NOADS_GEMS_VALUE*rewardVal));
-                SFXController.instance.PlaySound("btn_pay", 1f);
+                AudioController.PlaySfx("btn_pay");
                 // Applies the same 15-minute buyGemTimer as UIMessageGetReward.
-                PersistentData.Instance.noAdsModel.buyGemTimer = DateTimePlus.Now.AddMinutes(15);
+                PersistentData.Instance.noAdsModel.buyGemTimer = System.DateTime.Now.AddMinutes(15);
                 PersistentData.Instance.SaveNoAdsModel();
                 Hide();
             }

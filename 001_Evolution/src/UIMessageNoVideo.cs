@@ -1,4 +1,3 @@
-using Evolution.Helpers;
 
 /// <summary>
 /// Logs an analytics event every time this window is enabled.
@@ -6,6 +5,6 @@ using Evolution.Helpers;
 public class UIMessageNoVideo : UIBaseWindow {
     protected override void OnEnable() {
         base.OnEnable();
-        MRGSAnalyticHelper.NoVideoEvent();
+        AnalyticsManager.instance.LogEvent("no_video");
     }
 }

@@ -9,10 +9,10 @@ public class UIMessageNoVideoReward : UIBaseWindow {
     /// message.
     /// </summary>
     public void GetRewards() {
-        AdsHelper.instance.ShowRewardedVideo(AdExtra.NO_VIDEO, state => {
+        AdManager.instance.ShowRewardedVideo(AdExtra.NO_VIDEO, state => {
             if (state == AdState.Done) {
-                SFXController.instance.PlaySound("btn_pay", 1f);
-                GameController.instance.mainCharacter.AddDNA((int)(GameController.instance.GetDNAReward()*2), WayOfEarning.VideoPlay);
+                AudioController.PlaySfx("btn_pay");
+                GameController.instance.AddAlienDNA((int)(GameController.instance.GetDNAReward()*2));
                 GameController.instance.AddGems(3);
                 Hide();
             }

@@ -1,6 +1,5 @@
 using System;
-using DG.Tweening;
-using Evolution.Controllers;
+using Evolution.Models;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -33,9 +32,10 @@ public class UIVideoOffer : UIBaseWindow
         }
         else
         {
-            // Coins scale with the last egg's cost: 16x to 23.8x. For a cost of 100, a roll of 80
+            // Coins scale with an egg's coin cost: 16x to 23.8x. For a cost of 100, a roll of 80
             // gives 1600.
-            rewardValue = MainController.self.spawnerController.EggController.lastEgg.cost * UnityEngine.Random.Range(80, 120) / 5;
+            ResearchModel research = PersistentData.Instance.researchModel;
+            rewardValue = research.GetCoinCost(research.levelEgg.value, 0, 0) * UnityEngine.Random.Range(80, 120) / 5;
             coinsText.text = NumberAbbreviator.Abbreviate(new decimal(rewardValue));
         }
     }
@@ -50,11 +50,11 @@ public class UIVideoOffer : UIBaseWindow
         switch (rewardType)
         {
             case VideoOfferRewardType.Gems:
-                MainController.self.uiManager.uiStorage.gemsCounter.CountToCurrent((int)rewardValue, 2);
+                RewardsManager.instance.GetReward(new RewardModel { type = RewardType.gems, value = (int)rewardValue });
                 break;
             // Se is the coin reward; this case adds rewardValue to the coin counter.
             case VideoOfferRewardType.Se:
-                MainController.self.uiManager.uiStorage.coinCounter.CountToCurrent(new decimal(rewardValue), 2);
+                RewardsManager.instance.GetReward(new RewardModel { type = RewardType.coins, value = rewardValue });
                 break;
         }
         CloseWindow();

@@ -1,4 +1,3 @@
-using Evolution.Controllers.Subcontrollers.Calculator.Cost;
 using UnityEngine;
 #if UNITY_ADS
 using UnityEngine.Advertisements;
@@ -7,8 +6,27 @@ using UnityEngine.Advertisements;
 public class UnityAdsManager : MonoBehaviour
 {
 
+	public static UnityAdsManager Instance;
+
 	public string placementId;
 	private string gameId;
+
+	private void Awake()
+	{
+		Instance = this;
+	}
+
+	/// <summary>
+	/// Unity Ads has no video to show (always so in a build without Unity Ads).
+	/// </summary>
+	public bool willNotShow()
+	{
+		#if UNITY_ADS
+		return !Advertisement.IsReady();
+		#else
+		return true;
+		#endif
+	}
 
 	//Call this for initial setup
 	public void Init()

@@ -18,6 +18,8 @@ namespace Evolution.Enums
 		GoE_reward_medium,
 		GoE_reward_low,
 		GoE_reward_manual,
+		VideoReward,
+		Banner,
 
 	}
 }

@@ -8,6 +8,8 @@ namespace Evolution.Enums
 	/// </summary>
 	public enum OfferWallEnum
 	{
-		DefaultOfferWall
+		DefaultOfferWall,
+		IRONSOURCE,
+		TENJIN
 	}
 }

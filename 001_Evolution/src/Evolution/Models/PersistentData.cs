@@ -866,5 +866,13 @@ namespace Evolution.Models
 
 		[SerializeField]
 		public int dayEnter;
+
+		[SerializeField]
+		public NoAdsModel noAdsModel = new NoAdsModel();
+
+		public void SaveNoAdsModel()
+		{
+			Save();
+		}
 	}
 }

@@ -126,6 +126,12 @@ namespace Evolution.Observer
         START,
         TAKE_REWARD,
         INIT,
-        BEFORE_INIT
+        BEFORE_INIT,
+        IS_STARTED,
+        HANDLE_REWARD,
+        FACEBOOK_LOGIN_SUCCESS,
+        FACEBOOK_LOGIN_FAIL,
+        TENJIN_OFFERWALL_CLOSE,
+        TENJIN_OFFERWALL_OPEN
     }
 }

@@ -1,0 +1,9 @@
+/// <summary>
+/// Откуда просят ролик с наградой (окно или кнопка).
+/// </summary>
+public enum AdExtra
+{
+    NO_ADS_FREE_GEMS,
+    SHARE_VIDEO,
+    NO_VIDEO
+}

@@ -1,0 +1,43 @@
+using Newtonsoft.Json;
+using UnityEngine;
+
+namespace Evolution.DBs
+{
+    /// <summary>
+    /// Настройки игры из Resources/GameConfig: награды за рекламу и предложения.
+    /// </summary>
+    public class DBGameConfig
+    {
+        private static DBGameConfig instance;
+
+        public static DBGameConfig Instance
+        {
+            get { return instance ?? (instance = new DBGameConfig()); }
+        }
+
+        public GameConfigItem gameConfigItem = JsonConvert.DeserializeObject<GameConfigItem>(Resources.Load<TextAsset>("GameConfig").text);
+
+        public class GameConfigItem
+        {
+            public SettingsItem settings;
+        }
+
+        public class SettingsItem
+        {
+            public OffersItem offers;
+
+            /// <summary>
+            /// Монеты за досмотренную межстраничную рекламу.
+            /// </summary>
+            public double InterstitialCoinsReward;
+        }
+
+        public class OffersItem
+        {
+            /// <summary>
+            /// Кристаллы за ролик на единицу множителя окна.
+            /// </summary>
+            public float REWARD_OFFERS_NOADS_GEMS_VALUE;
+        }
+    }
+}
