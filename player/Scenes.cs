@@ -23,9 +23,11 @@ namespace Player
         private static void BuildMain()
         {
             new GameObject("AnalyticsManager").AddComponent<AnalyticsManager>();
-            var ui = new GameObject("UIEnvironment").AddComponent<UIEnvironment>();
+            var ui = Window<UIEnvironment>("UIEnvironment");
             ui.developerPanel.SetActive(false);
             ui.rateUs.gameObject.SetActive(false);
+            ui.noVideo.gameObject.SetActive(false);
+            ui.gameObject.SetActive(true);
             var settings = Window<UISettings>("Settings");
             settings.cheatPanel.SetActive(false);
             settings.soundSlider.maxValue = settings.musicSlider.maxValue = 100f;
@@ -34,7 +36,6 @@ namespace Player
             settings.soundSlider.onValueChanged.AddListener(value => settings.OnSoundSliderChanged());
             settings.musicSlider.onValueChanged.AddListener(value => settings.OnMusicSliderChanged());
             OpenButton("SettingsButton", settings.gameObject);
-            ui.noVideo.gameObject.SetActive(false);
             var ads = new GameObject("AdManager").AddComponent<AdManager>();
             ads.adGCDTimer = ads.adGCD;
             new GameObject("RewardsManager").AddComponent<RewardsManager>();
