@@ -23,12 +23,13 @@ namespace Player
         private static void BuildMain()
         {
             new GameObject("AnalyticsManager").AddComponent<AnalyticsManager>();
-            var ui = Window<UIEnvironment>("UIEnvironment");
+            var ui = Inactive<UIEnvironment>("UIEnvironment");
             ui.developerPanel.SetActive(false);
             ui.rateUs.gameObject.SetActive(false);
             ui.noVideo.gameObject.SetActive(false);
+            ui.message.gameObject.SetActive(false);
             ui.gameObject.SetActive(true);
-            var settings = Window<UISettings>("Settings");
+            var settings = Inactive<UISettings>("Settings");
             settings.cheatPanel.SetActive(false);
             settings.soundSlider.maxValue = settings.musicSlider.maxValue = 100f;
             settings.soundToggle.onValueChanged.AddListener(on => settings.OnSoundToggleClick());
@@ -42,12 +43,12 @@ namespace Player
             new GameObject("Offerwall").AddComponent<mobages.OfferwallController>();
             var videoButton = new GameObject("VideoButton").AddComponent<RewardVideoButtonWidget>();
             videoButton.cooldownText.transform.SetParent(videoButton.cooldownWidget.transform);
-            var freeGems = Window<UIMessageGetReward>("FreeGems");
+            var freeGems = Inactive<UIMessageGetReward>("FreeGems");
             new GameObject("FreeGemsButton").AddComponent<Button>().onClick.AddListener(() => { freeGems.Init(10f); freeGems.gameObject.SetActive(true); });
-            OpenButton("ShareLinkButton", Window<UIMessageGetRewardShareLink>("ShareLink").gameObject);
-            OpenButton("NoVideoRewardButton", Window<UIMessageNoVideoReward>("NoVideoReward").gameObject);
-            OpenButton("InterstitialRewardButton", Window<UIInterstitialReward>("InterstitialReward").gameObject);
-            var videoOffer = Window<UIVideoOffer>("VideoOffer");
+            OpenButton("ShareLinkButton", Inactive<UIMessageGetRewardShareLink>("ShareLink").gameObject);
+            OpenButton("NoVideoRewardButton", Inactive<UIMessageNoVideoReward>("NoVideoReward").gameObject);
+            OpenButton("InterstitialRewardButton", Inactive<UIInterstitialReward>("InterstitialReward").gameObject);
+            var videoOffer = Inactive<UIVideoOffer>("VideoOffer");
             videoOffer.gemsMin = 5;
             videoOffer.gemsMax = 10;
             OpenButton("VideoOfferButton", videoOffer.gameObject);
@@ -66,14 +67,65 @@ namespace Player
             game.AUTOSAVE_COOLDOWN = 60f;
             game.GOLD_DNA_MULTIPLIER = 10;
             game._uiIngame.shopWindow.SetActive(false);
+            var worlds = new GameObject("WorldSelector").AddComponent<UIWorldSelector>();
+            worlds.worldButtons = Children<Button>(worlds.transform, "worldButton", CONST.WORLDS_NUMBER);
+            worlds.worldSelectors = Children<Transform>(worlds.transform, "worldSelector", CONST.WORLDS_NUMBER);
+            worlds.icoBoostX2 = Children<Transform>(worlds.transform, "icoBoostX2", CONST.WORLDS_NUMBER);
+            worlds.icoBoostX2progress = Children<Transform>(worlds.transform, "icoBoostX2progress", CONST.WORLDS_NUMBER);
+            var scenery = new GameObject("World3Elements").AddComponent<World3Elements>();
+            scenery.elements = Children<Transform>(scenery.transform, "element", CONST.WORLDS_NUMBER - 2);
+            var reset = Inactive<UIResetWorld>("ResetWorld");
+            reset.resetButton.onClick.AddListener(reset.OnWorldReset);
+            var yes = new GameObject("yesButton").AddComponent<Button>();
+            yes.transform.SetParent(reset.confirmPanel.transform);
+            yes.onClick.AddListener(game.SoftReset);
+            OpenButton("ResetWorldButton", reset.gameObject);
+            game.ghostPrefab = Ghosts(prefabs.transform, "Ghost");
+            game.happyNYPrefab = Ghosts(prefabs.transform, "HappyNY");
+            new GameObject("ComboLine").AddComponent<ComboLine>().comboMaxTaps = 10;
+            var coinBoost = Inactive<CoinBoost>("CoinBoost");
+            coinBoost.uiBonusController = new GameObject("CoinBonus").AddComponent<BonusCoinBoost>();
+            coinBoost.uiBonusController.bonusValue = 100f;
+            var gemBoost = Inactive<GemBoost>("GemBoost");
+            gemBoost.gameObject.AddComponent<Animator>();
+            var evoBoost = Inactive<EvoBoost>("EvoBoost");
+            foreach (BoostEntity boost in new BoostEntity[] { coinBoost, gemBoost, evoBoost })
+            {
+                boost.worldBounds = game.spawnBounds;
+                boost.gameObject.SetActive(true);
+            }
+        }
+
+        /// <summary>Children named name0, name1, ... each with a T, as a scene's array of them.</summary>
+        private static GameObject[] Children<T>(Transform parent, string name, int count) where T : Component =>
+            Enumerable.Range(0, count).Select(i =>
+            {
+                var child = new GameObject(name + i);
+                child.transform.SetParent(parent);
+                if (typeof(T) != typeof(Transform)) child.AddComponent<T>();
+                return child;
+            }).ToArray();
+
+        /// <summary>A ghost prefab: it flies for 10 s.</summary>
+        private static GameObject[] Ghosts(Transform assets, string name)
+        {
+            var ghost = new GameObject(name);
+            ghost.transform.SetParent(assets);
+            var mover = ghost.AddComponent<GhostMover>();
+            mover.timeLife = 10f;
+            mover.soundName = "ghost";
+            return new[] { ghost };
         }
 
         /// <summary>A button that opens a window.</summary>
         private static void OpenButton(string name, GameObject window) =>
             new GameObject(name).AddComponent<Button>().onClick.AddListener(() => window.SetActive(true));
 
-        /// <summary>A window as the scene holds it: inactive until the game or its button opens it.</summary>
-        private static T Window<T>(string name) where T : Component
+        /// <summary>
+        /// An object the scene holds inactive: a window until the game or its button opens it, or an
+        /// object whose settings its OnEnable reads.
+        /// </summary>
+        private static T Inactive<T>(string name) where T : Component
         {
             var window = new GameObject(name);
             window.SetActive(false);

@@ -1,8 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Adds nothing to UIBonusBoost; it exists so the coin boost has its own type.
+/// The coin boost: taken, it pays its coins.
 /// </summary>
 public class BonusCoinBoost : UIBonusBoost
 {
+    public override void OnBonusTaken()
+    {
+        GameController.instance.AddCoins(bonusValue);
+        base.OnBonusTaken();
+    }
 }

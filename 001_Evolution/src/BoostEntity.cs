@@ -2,11 +2,10 @@ using Evolution.Managers;
 using Evolution.Observer;
 using UnityEngine;
 using MRGS;
-using System.Security;
-using Evolution.Absctractions;
 
 /// <summary>
-/// Every method is empty, so the bounds and controller references are held but never used.
+/// A bonus floating on the field: it appears somewhere inside worldBounds, and when taken its boost
+/// on the main screen hears of it and the bonus is gone.
 /// </summary>
 public class BoostEntity : MonoBehaviour 
 {
@@ -15,13 +14,18 @@ public class BoostEntity : MonoBehaviour
 
     private void LocateBonus()
     {        
+        Bounds bounds = worldBounds.bounds;
+        transform.position = new Vector2(Random.Range(bounds.min.x, bounds.max.x), Random.Range(bounds.min.y, bounds.max.y));
     }
 
     private void OnEnable()
     {       
+        LocateBonus();
     }
 
     public void OnUseBonus()
     {   
+        uiBonusController.OnBonusTaken();
+        gameObject.SetActive(false);
     }
 }

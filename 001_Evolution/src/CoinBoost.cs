@@ -11,5 +11,6 @@ public class CoinBoost : BoostEntity
 	/// </summary>
 	private void OnMouseDown()
 	{
+		OnUseBonus();
 	}
 }

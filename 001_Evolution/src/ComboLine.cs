@@ -5,17 +5,46 @@ public class ComboLine : MonoBehaviour
 {
 	private void Start()
 	{
+		_gameController = GameController.instance;
+		comboPanelAnimator = comboPanel.GetComponent<Animator>();
+		comboCompleteAnimator = comboComplete.GetComponent<Animator>();
+		comboValueAnimator = comboValue.GetComponent<Animator>();
 	}
 
 	/// <summary>
 	/// FixedUpdate runs on the physics timestep, so per-call work does not scale with frame rate.
+	/// A full line gives x2 while it drains, a tap a second; then taps count again.
 	/// </summary>
 	private void FixedUpdate()
 	{
+		if (isOnCooldown)
+		{
+			comboEvosTapped = Mathf.Max(0f, comboEvosTapped - Time.deltaTime);
+			if (comboEvosTapped <= 0f)
+			{
+				isOnCooldown = false;
+				_gameController.CPSBoost = 1f;
+				comboComplete.SetActive(false);
+				comboValue.SetActive(false);
+			}
+		}
+		else if (comboEvosTapped >= comboMaxTaps)
+		{
+			LaunchX2Fx();
+		}
+		progressImage.fillAmount = comboEvosTapped / comboMaxTaps;
+		comboProgressText.text = Mathf.CeilToInt(comboEvosTapped) + "/" + comboMaxTaps;
 	}
 
 	private void LaunchX2Fx()
 	{
+		isOnCooldown = true;
+		_gameController.CPSBoost = 2f;
+		x2_position.transform.position = lastMover.transform.position;
+		comboComplete.SetActive(true);
+		comboValue.SetActive(true);
+		comboValueText.text = "x2";
+		comboCompleteAnimator?.SetTrigger("Start");
 	}
 
 	/// <summary>
@@ -23,6 +52,9 @@ public class ComboLine : MonoBehaviour
 	/// </summary>
 	private void OnEnable()
 	{
+		comboText.text = "COMBO";
+		comboComplete.SetActive(isOnCooldown);
+		comboValue.SetActive(isOnCooldown);
 	}
 
 	public GameObject comboPanel;

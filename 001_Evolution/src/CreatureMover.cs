@@ -111,14 +111,29 @@ public class CreatureMover : MonoBehaviour
 		startDrag();
 	}
 
+	/// <summary>
+	/// Let go where it was picked up, it is a tap; elsewhere, a drop that may fuse.
+	/// </summary>
 	private void OnMouseUp()
 	{
 		stopDrag();
-		_GC.CheckFuse(gameObject);
+		if (Mathf.Abs(transform.position.x - pickupPoint.x) + Mathf.Abs(transform.position.y - pickupPoint.y) < 0.2f)
+			onClick();
+		else
+			_GC.CheckFuse(gameObject);
 	}
 
+	/// <summary>
+	/// A tap fills the combo line unless it is cooling down.
+	/// </summary>
 	private void onClick()
 	{
+		ComboLine comboLine = FindObjectOfType<ComboLine>();
+		if (comboLine && !comboLine.isOnCooldown)
+		{
+			comboLine.comboEvosTapped++;
+			comboLine.lastMover = this;
+		}
 	}
 
 	private void OnMouseDrag()

@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// The evo boost: taken, it hatches an egg.
+/// </summary>
 public class EvoBoost : BoostEntity
 {
 	/// <summary>
@@ -7,5 +10,7 @@ public class EvoBoost : BoostEntity
 	/// </summary>
 	private void OnMouseDown()
 	{
+		GameController.instance.SpawnCreatureAtRandomPos(GameController.instance.CalcSpawnLevel());
+		OnUseBonus();
 	}
 }

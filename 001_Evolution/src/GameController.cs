@@ -123,6 +123,7 @@ public partial class GameController : BeanMonoBehaviour
     public float CPSBoost
     {
         get { return mCPSBoost; }
+        set { mCPSBoost = value; }
     }
 
     private float cooldownSeconds;
@@ -867,8 +868,17 @@ public partial class GameController : BeanMonoBehaviour
         SpawnCreature(creatureLevel, new Vector2(UnityEngine.Random.Range(spawnBounds.bounds.min.x, spawnBounds.bounds.max.x), spawnPosition.y));
     }
 
+    /// <summary>
+    /// A ghost of the event (the New Year's own, else the Halloween one) flies across the field of
+    /// the current world.
+    /// </summary>
     public void spawnGhost(string nameEvent)
     {
+        GameObject[] prefabs = nameEvent == EventManager.HAPPY_NEW_YEAR ? happyNYPrefab : ghostPrefab;
+        GhostMover ghost = Instantiate(prefabs[Mathf.Clamp(currentWorld, 0, prefabs.Length - 1)], spawnBounds.bounds.center, Quaternion.identity).GetComponent<GhostMover>();
+        ghost.worldBounds = spawnBounds;
+        ghost.indexWorld = currentWorld;
+        ghost.isReversed = UnityEngine.Random.value < 0.5f;
     }
 
     public CreatureMover SpawnCreatureAtRandomPos(int creatureLevel, int id = -1, BranchType branch = BranchType.science)
@@ -1491,6 +1501,8 @@ public partial class GameController : BeanMonoBehaviour
     public void SwitchWorld(int worldID)
     {
         _dataManager.playerModel.evoWorld = worldID;
+        currentWorld = worldID;
+        GlobalMsg.Instance.SendMessage("RefreshElements");
         this.trigger(MailEnum.SWITCH_LOCATION, worldID);
 
         foreach (Drareria.AnimatedImage i in FindObjectsOfType<Drareria.AnimatedImage>())
@@ -1625,16 +1637,19 @@ public partial class GameController : BeanMonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The world starts over: one more reset counted, the field cleared and world 0 filled anew.
+    /// </summary>
     public void ResetWorld()
     {
-        Application.Quit();
-
-        return;
+        _dataManager.worldResets++;
+        removeAllCreaturesAndSpawnAllOnce();
+        SwitchWorld(0);
     }
 
     public void SoftReset()
     {
-        _dataManager.GetDefaultWorld();
+        _dataManager.worldModel = _dataManager.GetDefaultWorld();
         _dataManager.worldModel.unlockWorld(0, BranchType.science, _dataManager.worldModel.getWorldStruct(0), 0);
 
         ResetWorld();
@@ -1819,6 +1834,11 @@ public partial class GameController : BeanMonoBehaviour
     public Publisher PublisherMain => GrandManager.Publisher;
 
     public int getCountCreatures() => Creatures.Count;
+
+    /// <summary>
+    /// The current world's number as the player counts worlds, from 1 (currentWorld counts from 0).
+    /// </summary>
+    public int CurrentWorld() => currentWorld + 1;
 
     /// <summary>
     /// Row of a branch in the creature arrays: science 0, culture 1, war 2.

@@ -1,3 +1,4 @@
+using Evolution.Managers;
 using UnityEngine;
 
 public class GhostMover : MonoBehaviour
@@ -6,7 +7,7 @@ public class GhostMover : MonoBehaviour
 	{
 		get
 		{
-			return null;
+			return GameController.instance;
 		}
 	}
 
@@ -15,23 +16,43 @@ public class GhostMover : MonoBehaviour
 	/// </summary>
 	private void OnMouseDown()
 	{
-	}
-
-	private bool IsUiActive()
-	{
-		bool result = default(bool);
-		return result;
-	}
-
-	private void Start()
-	{
+		if (IsUiActive())
+			return;
+		GrandManager.EventManager.clickGhost(indexWorld);
+		AudioController.PlaySfx(soundName);
+		Destroy(gameObject);
 	}
 
 	/// <summary>
-	/// Runs every frame while the component is enabled.
+	/// A window is open over the field.
+	/// </summary>
+	private bool IsUiActive()
+	{
+		return UIBaseWindow.topWindow != null;
+	}
+
+	/// <summary>
+	/// The ghost crosses the world's bounds from one side to the other, at heights of its own.
+	/// </summary>
+	private void Start()
+	{
+		Bounds bounds = worldBounds.bounds;
+		pickupPoint = new Vector2(isReversed ? bounds.max.x : bounds.min.x, Random.Range(bounds.min.y, bounds.max.y));
+		targetPosition = new Vector2(isReversed ? bounds.min.x : bounds.max.x, Random.Range(bounds.min.y, bounds.max.y));
+		transform.position = pickupPoint;
+	}
+
+	/// <summary>
+	/// Runs every frame while the component is enabled: the ghost flies for timeLife seconds, then
+	/// is gone.
 	/// </summary>
 	private void Update()
 	{
+		deltaTime += Time.deltaTime;
+		Vector3 from = pickupPoint;
+		transform.position = from + ((Vector3)targetPosition - from) * Mathf.Clamp01(deltaTime / timeLife);
+		if (deltaTime >= timeLife)
+			Destroy(gameObject);
 	}
 
 	public Vector2 pickupPoint;

@@ -1,8 +1,20 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// Кнопка буста на главном экране: его окно ускорения (UIMessageSpeedUp) открывается с ней.
+/// Буст на главном экране: подобранный на поле бонус (BoostEntity) показывает здесь, что он дал.
 /// </summary>
 public class UIBonusBoost : MonoBehaviour
 {
+    /// <summary>
+    /// Сколько даёт бонус (у монетного — монет).
+    /// </summary>
+    public float bonusValue;
+
+    public Text bonusText;
+
+    public virtual void OnBonusTaken()
+    {
+        bonusText.text = "+" + bonusValue;
+    }
 }

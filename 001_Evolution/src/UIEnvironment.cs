@@ -30,6 +30,7 @@ public class UIEnvironment : MonoBehaviour
     public GameObject soundOffButton;
     public UIMessageRateUs rateUs;
     public UIMessageNoVideo noVideo;
+    public UIMessage message;
 
     private void Awake()
     {

@@ -1,7 +1,8 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Evolution.Localization;
+using Evolution;
+using Evolution.Models;
 
 #if UNITY_EDITOR
 using UnityEditor;
@@ -22,27 +23,30 @@ public class UIResetWorld : UIBaseWindow
         if (UIMessage.instance.waitingReward)
             return;
 
-        if (SM.instance.player.goldADNA != 0)
-            UIMessage.instance.Show(Loc.Get("UI_ResetWorld_ConfirmReplay"), ShowConfirmation, 2f);
+        if (PersistentData.Instance.alienDNA != 0)
+            UIMessage.instance.Show(Localizator.GetLoc("UI_ResetWorld_ConfirmReplay"), ShowConfirmation, 2f);
         else
-            UIMessage.instance.Show(Loc.Get("UI_ResetWorld_NotifyAdna"));
+            UIMessage.instance.Show(Localizator.GetLoc("UI_ResetWorld_NotifyAdna"));
     }
 
     void RefreshWindow()
     {
-        int resetsCount = SM.instance.player.resetsCount + SM.instance.bonusSaves.bonusResetCount;
-        worldResetsText.text = Loc.Get("UI_World_Resets") + Environment.NewLine + "<color=\"#3ff242\"><size=+9>x" + resetsCount + "</size></color>";
+        int resetsCount = PersistentData.Instance.worldResets;
+        worldResetsText.text = Localizator.GetLoc("UI_World_Resets") + Environment.NewLine + "<color=\"#3ff242\"><size=+9>x" + resetsCount + "</size></color>";
 
-        goldDNAActiveText.text = "<color=\"#3ff242\"><size=+9>" + Simple.Utils.FormatMoney(SM.instance.player.goldADNA) + "</size></color>" + Environment.NewLine + Loc.Get("ADNA");
-        goldDNAText.text = "<color=\"#3ff242\"><size=+9>" + Simple.Utils.FormatMoney(SM.instance.player.worldADNA) + "</size></color>" + Environment.NewLine + Loc.Get("ADNA");
-        goldDNAIncomeBonusText.text = Loc.Get("UI_ResetWorld_GeneBonus") +
+        goldDNAActiveText.text = "<color=\"#3ff242\"><size=+9>" + NumberAbbreviator.Abbreviate(PersistentData.Instance.alienDNA) + "</size></color>" + Environment.NewLine + Localizator.GetLoc("ADNA");
+        goldDNAText.text = "<color=\"#3ff242\"><size=+9>" + NumberAbbreviator.Abbreviate((float)PersistentData.Instance.goldDNA) + "</size></color>" + Environment.NewLine + Localizator.GetLoc("ADNA");
+        // No gene bonus is applied to income in this game, so the multiplier is 1.
+        int geneBonus = 1;
+        goldDNAIncomeBonusText.text = Localizator.GetLoc("UI_ResetWorld_GeneBonus") +
             Environment.NewLine +
-            "<color=\"#3ff242\"><size=+9>x" + string.Format("{0},{1}", SM.instance.globalMultiplierADNA, 0).Split(',')[SM.instance.globalMultiplierADNA == 1 ? 0 : 1] + "</size></color>";
+            "<color=\"#3ff242\"><size=+9>x" + geneBonus + "</size></color>";
     }
 
 
     protected override void OnEnable()
     {
+        base.OnEnable();
         RefreshWindow();
 
         confirmPanel.SetActive(false);

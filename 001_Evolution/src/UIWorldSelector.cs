@@ -1,8 +1,7 @@
 using Evolution.Bean;
-using Evolution.Controllers;
-using Evolution.Controllers.Subcontrollers;
-using Evolution.Controllers.WorldController;
+using Evolution.Managers;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// World buttons, selectors and boost badges. All arrays are indexed by world slot, so
@@ -15,6 +14,9 @@ public class UIWorldSelector : BeanMonoBehaviour
 	public GameObject[] icoNewWorld;
 	public GameObject[] icoBoostX2;
 	public GameObject[] icoBoostX2progress;
+
+	[DagonInjection]
+	private BoosterManager boosterManager;
 
 	/// <summary>
 	/// Init. Refresh Buttons
@@ -33,13 +35,12 @@ public class UIWorldSelector : BeanMonoBehaviour
 			// CurrentWorld is 1-based: slot i is unlocked once the current world is past i, and
 			// selected when it equals i+1.
 			bool worldsUnlocked = GameController.instance.CurrentWorld() > i;
-			// Same for every slot; any herolocked value other than "unlocked" marks worlds as
-			// coming soon.
-			bool comingSoon = WorldController.herolocked != "unlocked";
+			// A slot past the game's worlds is coming soon.
+			bool comingSoon = i >= CONST.WORLDS_NUMBER;
 			bool selected = GameController.instance.CurrentWorld() == i+1;
 
 			worldButtons [i].SetActive (!worldsUnlocked || selected); /// Only show this button when the world is selected or not unlocked
-			worldButtons [i].GetComponent<MyButton> ().interactable = !comingSoon; /// If the world is not implemented yet don't make it interactable
+			worldButtons [i].GetComponent<Button> ().interactable = !comingSoon; /// If the world is not implemented yet don't make it interactable
 			worldSelectors [i].SetActive (comingSoon && (worldsUnlocked || selected)); /// Show this only when we dont have worlds in the game
 			// icoNewWorld may be left empty; if it is filled, it must match the length of
 			// worldButtons.
@@ -56,11 +57,10 @@ public class UIWorldSelector : BeanMonoBehaviour
 	/// </summary>
 	/// <param name="worldNum">World number to change to</param>
 	public void SetCurrentWorld(int worldNum){
-		// Plays the first sound when one is set, then refreshes so the new selection shows.
-		MainController.self.worldController.ChangeWorld (worldNum);
-		if (MainController.self.audioArray.Length > 0) {
-			MainController.self.audioArray [0].Play ();
-		}
+		// The world numbers of the selector count from 1. A click sounds, then the buttons refresh
+		// so the new selection shows.
+		GameController.instance.SwitchWorld (worldNum - 1);
+		AudioController.PlaySfx (AudioController.SFX.ButtonPress.ToString ());
 		RefreshButtons ();
 	}
 
@@ -72,8 +72,8 @@ public class UIWorldSelector : BeanMonoBehaviour
 		// Boost status is read per world slot index, and icoBoostX2progress must be as long as
 		// icoBoostX2.
 		for (int i = 0; i < icoBoostX2.Length; i++) {
-			bool _isActive = MainController.self.boosterController.GetBoostStatus(i) == Evolution.Managers.Boosters.Status.ACTIVE;
-			bool _isAvailable = MainController.self.boosterController.GetBoostStatus(i) == Evolution.Managers.Boosters.Status.AVAILABLE;
+			bool _isActive = boosterManager.GetBoostStatus(i) == Evolution.Managers.Boosters.Status.ACTIVE;
+			bool _isAvailable = boosterManager.GetBoostStatus(i) == Evolution.Managers.Boosters.Status.AVAILABLE;
 			// A missing green icon is skipped, but the progress icon has no such check.
 			if(icoBoostX2[i]){
 				icoBoostX2 [i].SetActive (_isActive);

@@ -9,6 +9,16 @@ public class ValSettings
 
     private bool firebaseInited;
 
+    /// <summary>
+    /// Бусты ограниченного действия, взятые игроком.
+    /// </summary>
+    public int limitedBoosts;
+
+    public void addLimitedBoost()
+    {
+        limitedBoosts++;
+    }
+
     public void InitFirebasePackage()
     {
         if (firebaseInited)

@@ -1,4 +1,3 @@
-using GameData.Controllers;
 using UnityEngine;
 
 public class World3Elements : MonoBehaviour
@@ -14,7 +13,7 @@ public class World3Elements : MonoBehaviour
 	{
 		int num = 0;
 		// If no world number is stored, num stays 0 and every element is hidden.
-		MonoBehaviourSingleton<GameController>.Instance.persistentData.TryGetWorldNumber(out num);
+		GameController.instance._dataManager.TryGetWorldNumber(out num);
 		for (int i = 0; i < this.elements.Length; i++)
 		{
 			// Element i shows only in world i+3, so element 0 belongs to world 3.

@@ -33,6 +33,8 @@ namespace UnityEngine.SceneManagement
 
         internal static int CurrentSceneIndex => activeScene;
 
+        public static Scene GetActiveScene() => SceneOf(activeScene);
+
         /// <summary>The player registers the builder of each scene of the build (not a Unity API).</summary>
         public static void RegisterBuilder(int buildIndex, string name, Action build) => builders[buildIndex] = (name, build);
 

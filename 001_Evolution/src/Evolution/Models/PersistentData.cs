@@ -870,6 +870,15 @@ namespace Evolution.Models
 		[SerializeField]
 		public NoAdsModel noAdsModel = new NoAdsModel();
 
+		/// <summary>
+		/// The world the player is in, counted from 1 as the player counts worlds.
+		/// </summary>
+		public bool TryGetWorldNumber(out int num)
+		{
+			num = playerModel.evoWorld + 1;
+			return true;
+		}
+
 		public void SaveNoAdsModel()
 		{
 			Save();
