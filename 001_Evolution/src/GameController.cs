@@ -746,8 +746,9 @@ public partial class GameController : BeanMonoBehaviour
             worldStruct.getEvoSkin(5)
         };
 
-        // One row for each of the three branches.
-        GameObject[,] prefabs = new GameObject[3, 6];
+        // The same size as the arrays FillInitialData allocates: a row per branch (refreshMobSkin
+        // also reads row 3).
+        GameObject[,] prefabs = new GameObject[7, 6];
         // Columns 0 to 3 come from the level table and columns 4 and 5 from the skin table, both
         // indexed by the world struct's values for those slots.
         prefabs[getArrayIndexOf(BranchType.science), 0] = creaturesPrefab[levels[0]];
