@@ -67,6 +67,18 @@ namespace Player
             game.AUTOSAVE_COOLDOWN = 60f;
             game.GOLD_DNA_MULTIPLIER = 10;
             game._uiIngame.shopWindow.SetActive(false);
+            LabController lab = game._labController;
+            lab.biomesPos = Children<Transform>(lab.transform, "biome", 3).Select(biome => biome.transform).ToArray();
+            for (int i = 0; i < lab.biomesPos.Length; i++) lab.biomesPos[i].position = new Vector3(10f * (i + 1), 0f, -10f);
+            lab.incubatorPos.position = new Vector3(0f, -10f, -10f);
+            lab.biomeStatesSwamp = Children<Transform>(lab.transform, "swampLevel", game.CURRENT_BIOME_LEVEL + 1);
+            lab.biomeStatesDesert = Children<Transform>(lab.transform, "desertLevel", game.CURRENT_BIOME_LEVEL + 1);
+            lab.biomeStatesGrass = Children<Transform>(lab.transform, "grassLevel", game.CURRENT_BIOME_LEVEL + 1);
+            lab.biomeFxLevelUp = Children<Transform>(lab.transform, "biomeFxLevelUp", 3);
+            var particles = Children<LabPSController>(lab.transform, "particles", 1)[0].GetComponent<LabPSController>();
+            particles.cubePS = Children<Transform>(prefabs.transform, "dnaCube", 1);
+            particles.moneyPS = Children<Transform>(prefabs.transform, "coin", 1);
+            OpenButton("StorageDNAButton", Inactive<UIStorageDNA>("StorageDNA").gameObject);
             var worlds = new GameObject("WorldSelector").AddComponent<UIWorldSelector>();
             worlds.worldButtons = Children<Button>(worlds.transform, "worldButton", CONST.WORLDS_NUMBER);
             worlds.worldSelectors = Children<Transform>(worlds.transform, "worldSelector", CONST.WORLDS_NUMBER);

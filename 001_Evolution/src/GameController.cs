@@ -1535,6 +1535,8 @@ public partial class GameController : BeanMonoBehaviour
     private void OnApplicationPause(bool pauseStatus)
     {
         GrandManager.PauseManager.setPause(pauseStatus);
+        if (pauseStatus == false)
+            this.trigger(MailEnum.REOPEN_POPUPS);
         if (pauseStatus == true)
         {
             SaveField();
@@ -1827,7 +1829,7 @@ public partial class GameController : BeanMonoBehaviour
     /// <summary>
     /// Level of each biome (BiomeEnum order), up to CURRENT_BIOME_LEVEL.
     /// </summary>
-    public int[] currentbiomeLevel = new int[3];
+    public int[] currentbiomeLevel => PersistentData.Instance.biomeLevel;
     public int CURRENT_BIOME_LEVEL = 5;
 
     public GameDataManager DataManager => new GameDataManager(this);

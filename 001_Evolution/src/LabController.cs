@@ -50,6 +50,13 @@ public class LabController : BeanMonoBehaviour
 
 	private GameController _gameController;
 
+	public static LabController instance;
+
+	private void Awake()
+	{
+		instance = this;
+	}
+
 	private void Start()
 	{
 		// Looked up once here, so the camera move methods only work after Start has run.
@@ -57,6 +64,7 @@ public class LabController : BeanMonoBehaviour
 		MoveCameraToSpawn();
 		RefreshIncubators();
 		RefreshBiomesLevelState();
+		RefreshAlienDNAPS();
 	}
 
 	private void RefreshIncubators()
@@ -73,6 +81,7 @@ public class LabController : BeanMonoBehaviour
 	public void RefreshLab()
 	{
 		RefreshIncubators();
+		RefreshAlienDNAPS();
 	}
 
 	public void MoveCameraToSpawn()
@@ -173,11 +182,24 @@ public class LabController : BeanMonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// The biome goes up a level: its level-up effect plays and its scenery follows.
+	/// </summary>
 	public void LevelUpBiome(int _ind)
 	{
+		_gameController.currentbiomeLevel[_ind]++;
+		biomeFxLevelUp[_ind].SetActive(true);
+		RefreshBiomesLevelState();
 	}
 
+	/// <summary>
+	/// Each biome (swamp, desert, grass) shows the scenery of its level.
+	/// </summary>
 	public void RefreshBiomesLevelState()
 	{
+		GameObject[][] states = { biomeStatesSwamp, biomeStatesDesert, biomeStatesGrass };
+		for (int biome = 0; biome < states.Length; biome++)
+			for (int level = 0; level < states[biome].Length; level++)
+				states[biome][level].SetActive(level == _gameController.currentbiomeLevel[biome]);
 	}
 }

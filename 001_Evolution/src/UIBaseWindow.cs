@@ -23,6 +23,8 @@ public class UIBaseWindow : BeanMonoBehaviour
     /// </summary>
     public static UIBaseWindow topWindow => openWindows.LastOrDefault();
 
+    protected GameController _gameController => GameController.instance;
+
     public Type WindowType
     {
         get { return GetType(); }

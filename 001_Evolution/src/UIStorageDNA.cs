@@ -1,13 +1,10 @@
 using UnityEngine;
-using Telrania.Gothic;
 using Evolution;
-using SimpleJSON;
 using Evolution.Models;
-using Evolution.Formulas;
 using UnityEngine.UI;
 
 /// <summary>
-/// Window for claiming a fixed 250 DNA from storage.
+/// Window for claiming a fixed 250 DNA from storage (the save's alienDNAStored).
 /// </summary>
 public class UIStorageDNA : UIBaseWindow
 {
@@ -21,21 +18,16 @@ public class UIStorageDNA : UIBaseWindow
 	{
 		// Each press grants 250 with no guard here. Hiding dnaObject once allClaimed is set is the
 		// only limit shown.
-		this._gameController.ActionResource("add", "dna", 250, "DNA_Storage");
-		this._gameController.Analytics_Send("Claim_DNA_From_Storage", new JSONClass
-		{
-			{
-				"count",
-				"250"
-			}
-		}, false);
+		this._data.alienDNAStored -= 250;
+		this._gameController.AddAlienDNA(250);
+		AnalyticsManager.instance.LogEvent("Claim_DNA_From_Storage", "count", 250);
 		this.RefreshValues();
 	}
 
 	public void RefreshValues()
 	{
 		this.dnaValueText.text = "250";
-		this.dnaObject.SetActive(!this._gameController.model.dna.allClaimed);
+		this.dnaObject.SetActive(this._data.alienDNAStored >= 250);
 	}
 
 	[DagonInjection]

@@ -65,7 +65,7 @@ namespace Evolution.Tests
         public void EnabledBeanGetsTheManagersAndDataAndIsGivenToThem()
         {
             var gameController = new GameObject("GameController").AddComponent<GameController>();
-            gameController.currentbiomeLevel = new[] { 2, 0, 3 };
+            PersistentData.Instance.biomeLevel = new[] { 2, 0, 3 };
             PersistentData.Instance.zooCreatures.Add(new ZooCreatureModel { id = "unicorn", unlockSpawning = true });
 
             Assert.Equal(37, GrandManager.ZooManager.GetTotalBiomesLvel());

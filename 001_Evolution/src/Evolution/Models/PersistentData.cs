@@ -34,7 +34,8 @@ namespace Evolution.Models
 		}
 
 		/// <summary>
-		/// A new game: world 1 open, empty worlds, zoo, incubator, inventory and skins, full volume.
+		/// A new game: world 1 open, empty worlds, zoo, incubator, inventory and skins, full volume,
+		/// three biomes at level 0.
 		/// </summary>
 		public PersistentData()
 		{
@@ -49,6 +50,7 @@ namespace Evolution.Models
 			playerModel = new PlayerModel();
 			uiEggsSpawnedModel = new EggsSpawnedModel();
 			soundVolume = musicVolume = 1f;
+			biomeLevel = new int[3];
 		}
 
 		[SerializeField]
