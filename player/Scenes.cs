@@ -28,9 +28,24 @@ namespace Player
             ui.rateUs.gameObject.SetActive(false);
             ui.noVideo.gameObject.SetActive(false);
             ui.message.gameObject.SetActive(false);
+            var console = new GameObject("Console");
+            console.transform.SetParent(ui.developerPanel.transform);
+            console.AddComponent<InputField>();
+            Children<Text>(console.transform, "Text", 1)[0].name = "Text";
+            console.AddComponent<Cheats.CheatController>();
+            var cheatUtil = Children<CheatUtil>(ui.developerPanel.transform, "CheatUtil", 1)[0].GetComponent<CheatUtil>();
+            foreach (string cheat in new[] { "CheatSomeMoney", "CheatDaily", "CheatDisconnectFB", "CheatShuttleBuild", "CheatShuttleFuel", "CheatAlienDNA", "CheatOffers", "CheatCheckMRGS", "TestAppsflyer", "CheatRateUs" })
+            {
+                var button = new GameObject(cheat).AddComponent<Button>();
+                button.transform.SetParent(ui.developerPanel.transform);
+                button.onClick.AddListener(() => { GameController.instance.gameObject.SendMessage(cheat); cheatUtil.LaunchFx(); });
+            }
             ui.gameObject.SetActive(true);
             var settings = Inactive<UISettings>("Settings");
             settings.cheatPanel.SetActive(false);
+            var developerButton = new GameObject("DeveloperPanelButton").AddComponent<Button>();
+            developerButton.transform.SetParent(settings.cheatPanel.transform);
+            developerButton.onClick.AddListener(() => GameController.instance.CheatPanelActivate());
             settings.soundSlider.maxValue = settings.musicSlider.maxValue = 100f;
             settings.soundToggle.onValueChanged.AddListener(on => settings.OnSoundToggleClick());
             settings.musicToggle.onValueChanged.AddListener(on => settings.OnMusicToggleClick());

@@ -1,13 +1,12 @@
 using UnityEngine;
 using MRGS;
 using Firebase;
-using Evolution.Services;
 using Evolution.Enums;
 using Facebook.Unity;
 using Evolution.Observer;
 
 /// <summary>
-/// LaunchFx is empty, so the buttonFx reference is never used.
+/// A cheat button's effect: buttonFx plays where the button is, for a second.
 /// </summary>
 public class CheatUtil : MonoBehaviour
 {
@@ -15,5 +14,6 @@ public class CheatUtil : MonoBehaviour
 
     public void LaunchFx()
     {
+        Destroy(Instantiate(buttonFx, transform.position, Quaternion.identity), 1f);
     }
 }

@@ -1660,7 +1660,7 @@ public partial class GameController : BeanMonoBehaviour
 
     public void TestAppsflyer()
     {
-        Debug.Log("UnityEngine.Debug.Log($\"AppsFlyer :: {AppsFlyer.getAppsFlyerId()}\");");
+        Debug.Log($"AppsFlyer :: {AppsFlyerSDK.AppsFlyer.getAppsFlyerId()}");
     }
 
     public void ShowShareWidget()

@@ -8,5 +8,13 @@ namespace Cheats
 	public class CheatCommand : Attribute
 	{
 		public string description;
+
+		/// <summary>
+		/// The command's name and how it is typed (its words).
+		/// </summary>
+		public CheatCommand(string inName, string[] inWords)
+		{
+			description = inName + ": " + string.Join(" ", inWords);
+		}
 	}
 }

@@ -141,14 +141,16 @@ namespace Cheats
             {
                 // A new instance of the declaring type is created for each call, so that type
                 // needs a public parameterless constructor and keeps no state between calls. The
-                // remaining words go in as one string array, so the method must take a single
-                // string[] parameter or Invoke throws.
+                // remaining words become the method's parameters, in order; a parameter with no
+                // word takes its default.
                 if (this.cheats.ContainsKey(text))
                 {
-                    ((MethodInfo)this.cheats[text]).Invoke(Activator.CreateInstance((this.cheats[text] as MethodInfo).ReflectedType), new object[]
-                    {
-                        inConsole.Skip(1).ToArray<string>()
-                    });
+                    MethodInfo method = (MethodInfo)this.cheats[text];
+                    string[] words = inConsole.Skip(1).ToArray<string>();
+                    object[] args = method.GetParameters()
+                        .Select((parameter, i) => i < words.Length ? Convert.ChangeType(words[i], parameter.ParameterType) : parameter.DefaultValue)
+                        .ToArray();
+                    method.Invoke(Activator.CreateInstance(method.ReflectedType), args);
                     return;
                 }
             }
@@ -166,9 +168,9 @@ namespace Cheats
             string referencedType;
             try
             {
-                // The lookup does not lower-case the argument, and a missing key or the help
-                // entry's null value sends it to the catch, leaving an empty type name.
-                referencedType = (this.cheats[inConsole[0]] as MethodInfo).ReflectedType.Name;
+                // A missing key or the help entry's null value sends it to the catch, leaving an
+                // empty type name.
+                referencedType = (this.cheats[inConsole[0].ToLower()] as MethodInfo).ReflectedType.Name;
             }
             catch
             {
@@ -179,9 +181,12 @@ namespace Cheats
                           : text);
         }
 
+        /// <summary>
+        /// The items that pass the predicate, as text; the help entry (null) is left out.
+        /// </summary>
         private string[] getStringCompare<T>(T[] inArray, Predicate<T> inPredicate, Func<T, string> inGetString)
         {
-            return null;
+            return inArray.Where(item => item != null && inPredicate(item)).Select(inGetString).ToArray();
         }
 
         /// <summary>

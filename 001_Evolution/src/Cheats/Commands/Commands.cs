@@ -1,3 +1,6 @@
+using Evolution.Models;
+using UnityEngine;
+
 namespace Cheats.Commands
 {
     /// <summary>
@@ -17,6 +20,8 @@ namespace Cheats.Commands
         [Il2CppDummyDll.AttributeAttribute(Name = "CheatCommand", RVA = "0x235E00", Offset = "0x235E00")]
         private void dec(int step = 1)
         {
+            GameController game = GameController.instance;
+            game.SwitchWorld(Mathf.Clamp(game.currentWorld - step, 0, CONST.WORLDS_NUMBER - 1));
         }
 
         [Il2CppDummyDll.AttributeAttribute(Name = "CheatCommand", RVA = "0x235E34", Offset = "0x235E34")]
@@ -26,6 +31,8 @@ namespace Cheats.Commands
         })]
         private void inc(int step = 1)
         {
+            GameController game = GameController.instance;
+            game.SwitchWorld(Mathf.Clamp(game.currentWorld + step, 0, CONST.WORLDS_NUMBER - 1));
         }
 
         /// <summary>
@@ -39,6 +46,7 @@ namespace Cheats.Commands
         })]
         private void clean()
         {
+            GameController.instance.removeAllCreaturesAndSpawnAllOnce();
         }
 
         /// <summary>
@@ -52,6 +60,9 @@ namespace Cheats.Commands
         [Il2CppDummyDll.AttributeAttribute(Name = "CheatCommand", RVA = "0x235E9C", Offset = "0x235E9C")]
         private void full()
         {
+            GameController game = GameController.instance;
+            while (game.getCountCreatures() < 36)
+                game.SpawnEgg();
         }
     }
 
@@ -66,6 +77,7 @@ namespace Cheats.Commands
         [Il2CppDummyDll.AttributeAttribute(Name = "CheatCommand", RVA = "0x235ED0", Offset = "0x235ED0")]
         private void world(int inWorld)
         {
+            GameController.instance.SwitchWorld(inWorld);
         }
 
         /// <summary>
@@ -79,6 +91,9 @@ namespace Cheats.Commands
         [Il2CppDummyDll.AttributeAttribute(Name = "CheatCommand", RVA = "0x235F04", Offset = "0x235F04")]
         private void fill(int inСountSkin = 0)
         {
+            GameController game = GameController.instance;
+            game.removeAllCreaturesAndSpawnAllOnce(inСountSkin);
+            game.SpawnWorldWithCreatures(game.currentWorld);
         }
     }
 
@@ -94,6 +109,7 @@ namespace Cheats.Commands
         [Il2CppDummyDll.AttributeAttribute(Name = "CheatCommand", RVA = "0x235F38", Offset = "0x235F38")]
         private void show(int number = 0)
         {
+            AdManager.instance.showOfferwall((Evolution.Enums.OfferWallEnum)number);
         }
     }
 
@@ -107,6 +123,7 @@ namespace Cheats.Commands
         [Il2CppDummyDll.AttributeAttribute(Name = "CheatCommand", RVA = "0x235F6C", Offset = "0x235F6C")]
         private void genNewSave()
         {
+            GameController.instance.initNexSave();
         }
     }
 
@@ -124,6 +141,7 @@ namespace Cheats.Commands
         [Il2CppDummyDll.AttributeAttribute(Name = "CheatCommand", RVA = "0x235FA0", Offset = "0x235FA0")]
         private void full()
         {
+            PersistentData.Instance.shuttle.magnetBuildCounter = 0;
         }
     }
 }
