@@ -1,7 +1,8 @@
 // The player's command grammar: "<object> <method> [argument]" (a tap or a typed value), "wait <seconds>",
 // "look <object>" (the active Texts under it, with their paths), "pointer <x> <y>" (where the pointer is),
 // "field" (the creatures on the field, each as "<name>#<k>", the k-th active object of that name),
-// "key <KeyCode>" (a key pressed and released, e.g. the phone's back button, Escape).
+// "key <KeyCode>" (a key pressed and released, e.g. the phone's back button, Escape),
+// "load <build index>" (opens a scene, as Unity's editor does).
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -26,6 +27,12 @@ namespace Player
             if (words[0] == "pointer" && words.Length == 3)
             {
                 Input.mousePosition = new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture), 0f);
+                return;
+            }
+            if (words[0] == "load" && words.Length == 2)
+            {
+                UnityEngine.SceneManagement.SceneManager.LoadScene(int.Parse(words[1]));
+                Host.Frame();
                 return;
             }
             if (words[0] == "key" && words.Length == 2)

@@ -12,6 +12,7 @@ namespace Player
         {
             SceneManager.RegisterBuilder(0, "Loader", BuildLoader);
             SceneManager.RegisterBuilder(1, "Main", BuildMain);
+            SceneManager.RegisterBuilder(2, "Planet", BuildPlanet);
         }
 
         private static void BuildLoader()
@@ -31,9 +32,9 @@ namespace Player
             var console = new GameObject("Console");
             console.transform.SetParent(ui.developerPanel.transform);
             console.AddComponent<InputField>();
-            Children<Text>(console.transform, "Text", 1)[0].name = "Text";
+            Child<Text>(console.transform, "Text");
             console.AddComponent<Cheats.CheatController>();
-            var cheatUtil = Children<CheatUtil>(ui.developerPanel.transform, "CheatUtil", 1)[0].GetComponent<CheatUtil>();
+            var cheatUtil = Child<CheatUtil>(ui.developerPanel.transform, "CheatUtil");
             foreach (string cheat in new[] { "CheatSomeMoney", "CheatDaily", "CheatDisconnectFB", "CheatShuttleBuild", "CheatShuttleFuel", "CheatAlienDNA", "CheatOffers", "CheatCheckMRGS", "TestAppsflyer", "CheatRateUs" })
             {
                 var button = new GameObject(cheat).AddComponent<Button>();
@@ -90,7 +91,7 @@ namespace Player
             lab.biomeStatesDesert = Children<Transform>(lab.transform, "desertLevel", game.CURRENT_BIOME_LEVEL + 1);
             lab.biomeStatesGrass = Children<Transform>(lab.transform, "grassLevel", game.CURRENT_BIOME_LEVEL + 1);
             lab.biomeFxLevelUp = Children<Transform>(lab.transform, "biomeFxLevelUp", 3);
-            var particles = Children<LabPSController>(lab.transform, "particles", 1)[0].GetComponent<LabPSController>();
+            var particles = Child<LabPSController>(lab.transform, "particles");
             particles.cubePS = Children<Transform>(prefabs.transform, "dnaCube", 1);
             particles.moneyPS = Children<Transform>(prefabs.transform, "coin", 1);
             OpenButton("StorageDNAButton", Inactive<UIStorageDNA>("StorageDNA").gameObject);
@@ -121,6 +122,44 @@ namespace Player
                 boost.worldBounds = game.spawnBounds;
                 boost.gameObject.SetActive(true);
             }
+        }
+
+        /// <summary>The planet: its controller with its HUD, the DNA bank, the kitty and the creature prefabs.</summary>
+        private static void BuildPlanet()
+        {
+            new GameObject("Main Camera").AddComponent<Camera>();
+            new GameObject("DNABank").AddComponent<DNABankSelector>();
+            var kitty = new GameObject("UIKitty").AddComponent<UIKitty>();
+            kitty.KittyModel.SetActive(false);
+            Child<Kitty_Movement_Rand>(kitty.KittyModel.transform, "Kitty");
+            var bubble = Child<Transform>(kitty.transform, "BubbleTutor").gameObject;
+            Child<Text>(bubble.transform, "text");
+            bubble.SetActive(false);
+            var prefabs = new GameObject("Prefabs");
+            prefabs.SetActive(false);
+            var planet = new GameObject("GameControllerPlanet").AddComponent<GameControllerPlanet>();
+            Child<UIIngamePlanet>(planet.transform, "UIPlanetIngame");
+            planet.worldBounds = new[] { "left", "right", "top" }.Select(side => Child<Collider2D>(planet.transform, side)).ToArray();
+            planet.worldBounds[0].bounds = new Bounds { center = new Vector3(-2.5f, 0f, 0f), extents = new Vector3(0.1f, 4f, 0f) };
+            planet.worldBounds[1].bounds = new Bounds { center = new Vector3(2.5f, 0f, 0f), extents = new Vector3(0.1f, 4f, 0f) };
+            planet.worldBounds[2].bounds = new Bounds { center = new Vector3(0f, 4f, 0f), extents = new Vector3(2.5f, 0.1f, 0f) };
+            planet.creaturesPrefab = Enumerable.Range(1, 10).Select(level =>
+            {
+                var creature = Child<Creature>(prefabs.transform, "Creature" + level);
+                creature.level = level;
+                return creature.gameObject;
+            }).ToArray();
+            planet.unlockCost = new float[] { 0, 50, 300, 1000, 3000, 4000, 10000, 30000, 300000, 100000 };
+            planet.priceCost = new float[] { 1, 5, 10, 80, 320, 1280, 5120, 20480, 81920, 327680 };
+            planet.creaturesArray = new System.Collections.Generic.List<GameObject>();
+        }
+
+        /// <summary>A child of that name with a T.</summary>
+        private static T Child<T>(Transform parent, string name) where T : Component
+        {
+            var child = new GameObject(name);
+            child.transform.SetParent(parent);
+            return typeof(T) == typeof(Transform) ? (T)(Component)child.transform : child.AddComponent<T>();
         }
 
         /// <summary>Children named name0, name1, ... each with a T, as a scene's array of them.</summary>

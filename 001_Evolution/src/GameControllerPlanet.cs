@@ -89,10 +89,17 @@ public class GameControllerPlanet : MonoBehaviour {
         ValSettings.state.pricesVar.priceCreatures = priceCost;
     }
 
+    /// <summary>
+    /// DNA into the bank (a negative value spends it); the bank is kept.
+    /// </summary>
     public void AddDna(float val)
     {
         dnaValue += val;
-        DNABankSelector.instance.proccessBalanse(dnaValue);
+        PlayerPrefs.SetFloat("MaxMinebex_DNABank", dnaValue);
+        if(MRGS.MRGSCore.instance.eventController.isEvent(MRGS.MRGSEventLocation.planet))
+            DNABankSelector.instance.proccessBalanseEvent(dnaValue);
+        else
+            DNABankSelector.instance.proccessBalanse(dnaValue);
     }
 
     public void CheckFuse(GameObject creatureObj)

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -17,6 +18,32 @@ public class ValSettings
     public void addLimitedBoost()
     {
         limitedBoosts++;
+    }
+
+    /// <summary>
+    /// Цены планеты: реклама и существа по уровням.
+    /// </summary>
+    public class PricesVar
+    {
+        public float priceAD;
+        public float[] priceCreatures;
+    }
+
+    public PricesVar pricesVar = new PricesVar();
+
+    /// <summary>
+    /// Обучение на планете пройдено (хранится в PlayerPrefs).
+    /// </summary>
+    public bool TutorialDone
+    {
+        get { return PlayerPrefs.GetInt("TutorialDone", 0) == 1; }
+        set { PlayerPrefs.SetInt("TutorialDone", value ? 1 : 0); }
+    }
+
+    public IEnumerator SaveState()
+    {
+        PlayerPrefs.Save();
+        yield break;
     }
 
     public void InitFirebasePackage()

@@ -32,5 +32,18 @@ namespace MRGS
         public void requestIDFATrackingAuthorizationWithCompleteHandler(Action<int> onComplete) => onComplete(0);
 
         public AsyncOperation loadSceneAsync(int sceneBuildIndex) => SceneManager.LoadSceneAsync(sceneBuildIndex);
+
+        public MRGSEventController eventController { get; } = new MRGSEventController();
+    }
+
+    public enum MRGSEventLocation
+    {
+        planet,
+    }
+
+    /// <summary>The events the MRGS server runs: with no server here, none runs.</summary>
+    public class MRGSEventController
+    {
+        public bool isEvent(MRGSEventLocation location) => false;
     }
 }

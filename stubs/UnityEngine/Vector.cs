@@ -44,5 +44,20 @@ namespace UnityEngine
         public float x, y, z, w;
 
         public static Quaternion identity => new Quaternion { w = 1f };
+
+        /// <summary>A turn by the angles in degrees, about z, then x, then y.</summary>
+        public static Quaternion Euler(float x, float y, float z)
+        {
+            double cx = Math.Cos(x * Math.PI / 360), sx = Math.Sin(x * Math.PI / 360);
+            double cy = Math.Cos(y * Math.PI / 360), sy = Math.Sin(y * Math.PI / 360);
+            double cz = Math.Cos(z * Math.PI / 360), sz = Math.Sin(z * Math.PI / 360);
+            return new Quaternion
+            {
+                w = (float)(cx * cy * cz + sx * sy * sz),
+                x = (float)(sx * cy * cz + cx * sy * sz),
+                y = (float)(cx * sy * cz - sx * cy * sz),
+                z = (float)(cx * cy * sz - sx * sy * cz),
+            };
+        }
     }
 }
