@@ -30,9 +30,10 @@ public static class JsonStore
     }
 
     /// <summary>
-    /// Отправка сохранения на сервер; сервер подключается в задаче бэкенда.
+    /// Отправка сохранения на сервер.
     /// </summary>
     public static void SendCacheToServer()
     {
+        com.welrimex.backend.BackendController.Instance.saveData(cache, status => UnityEngine.Debug.Log("Cloud save: " + status));
     }
 }

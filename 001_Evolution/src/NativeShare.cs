@@ -5,10 +5,14 @@ using UnityEngine;
 public static class NativeShare
 {
 	/// <summary>
-	/// The body is empty; callers get no effect.
+	/// On Android the system's share sheet gets the link; elsewhere the share is a log line.
 	/// </summary>
 	public static void Share([Optional] string url)
 	{
+		if (Application.platform == RuntimePlatform.Android)
+			ShareAndroid(url);
+		else
+			Debug.Log("Share: " + url);
 	}
 
 	/// <summary>

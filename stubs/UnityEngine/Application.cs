@@ -35,6 +35,11 @@ namespace UnityEngine
 
         public static bool isEditor => false;
 
+        public static RuntimePlatform platform =>
+            System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.Windows) ? RuntimePlatform.WindowsPlayer
+            : System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.OSX) ? RuntimePlatform.OSXPlayer
+            : RuntimePlatform.LinuxPlayer;
+
         /// <summary>The pages the game opened (a stand-in has no browser): the last one.</summary>
         public static string openedURL { get; private set; }
 

@@ -6,6 +6,10 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
+        public static void LogFormat(string format, params object[] args) => Console.WriteLine(format, args);
+
+        /// <summary>The player runs a development build.</summary>
+        public static bool isDebugBuild => true;
         public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
         public static void LogException(Exception exception) => Console.WriteLine("Exception: " + exception);

@@ -17,6 +17,12 @@ namespace Evolution.Tests
     {
         protected readonly string dataFolder = Path.Combine(Path.GetTempPath(), "evolution-tests", Guid.NewGuid().ToString("N"));
 
+        /// <summary>The backend of the tests' builds: a port of their own on this machine.</summary>
+        static Game()
+        {
+            Environment.SetEnvironmentVariable("EVOLUTION_BACKEND", "http://127.0.0.1:18787");
+        }
+
         protected Game()
         {
             Environment.SetEnvironmentVariable("EVOLUTION_DATA", dataFolder);
@@ -38,6 +44,8 @@ namespace Evolution.Tests
         {
             typeof(PersistentData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             typeof(GrandManager).GetField("__inst", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(com.welrimex.backend.BackendController).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(com.welrimex.backend.BackendController).GetField("pathApp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         protected static string Run(string line)
@@ -49,7 +57,7 @@ namespace Evolution.Tests
 
         protected static GameObject Child(string root, string path) => GameObject.Find(root).transform.Find(path).gameObject;
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Host.Reset();
             Directory.Delete(dataFolder, true);

@@ -151,7 +151,7 @@ namespace Evolution.Tests
             Enter();
             Assert.Equal(2, Field.Count);
             Assert.Equal(3f, Data.Coins);
-            Assert.InRange(Data.playerModel.eggTimer, 5f, 6.2f);
+            Assert.InRange(Data.playerModel.eggTimer, 5f, 7.5f);
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using Evolution.Models;
-using Core.Mrgs;
 using UnityEngine;
 using CI.HttpClient;
 

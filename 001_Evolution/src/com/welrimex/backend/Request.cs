@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Networking;
-using com.welrimex.extensions;
 
 namespace com.welrimex.backend
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Evolution.Settings.Views.SessionSettings;
 
 namespace com.welrimex.saves
 {

@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Net;
+using com.welrimex.backend;
+using com.welrimex.common;
+using Evolution.Models;
+using Newtonsoft.Json.Linq;
+using StandIns;
+using UnityEngine;
+using Xunit;
+
+namespace Evolution.Tests
+{
+    public class BackendTests : Game
+    {
+        private readonly HttpListener server = BackendServer.Start(Player.Program.BackendUrl);
+
+        public BackendTests()
+        {
+            Launch();
+        }
+
+        private static BackendController Backend => BackendController.Instance;
+
+        public override void Dispose()
+        {
+            server.Stop();
+            base.Dispose();
+        }
+
+        [Fact]
+        public void AcceptedPrivacyIsKeptOnTheServerInThePrefsAndInThePolicyFile()
+        {
+            bool answered = false;
+            Backend.startLoader(() => answered = true);
+            Assert.True(answered);
+            Assert.True(Backend.UserId > 0);
+            Assert.Equal((int)PolicyStateType.None, PlayerPrefs.GetInt(BackendConfig.PRIVACY_STATE_PREFS_KEY));
+
+            Backend.acceptPrivacy(null);
+            Assert.Equal((int)PolicyStateType.Accepted, PlayerPrefs.GetInt(BackendConfig.PRIVACY_STATE_PREFS_KEY));
+            Assert.Contains("\"accept\":true", File.ReadAllText(Path.Combine(dataFolder, "policy.json")));
+
+            Launch();
+            Backend.historyPrivacy(null);
+            Assert.Equal((int)PolicyStateType.Accepted, PlayerPrefs.GetInt(BackendConfig.PRIVACY_STATE_PREFS_KEY));
+            Backend.rejectPrivacy(null);
+            Assert.Equal((int)PolicyStateType.Rejected, PlayerPrefs.GetInt(BackendConfig.PRIVACY_STATE_PREFS_KEY));
+            Assert.Contains("\"accept\":false", File.ReadAllText(Path.Combine(dataFolder, "policy.json")));
+        }
+
+        [Fact]
+        public void TheSaveGoesToTheCloudAndComesBackByUserOrFacebookId()
+        {
+            Backend.historyPrivacy(null);
+            PersistentData data = PersistentData.Instance;
+            data.FBInfo.userId = "fb-7";
+            data.tutorialStep = TutorialStep.finish;
+            data.gems = 12;
+            data.Save();
+
+            string byUser = null, byFacebook = null;
+            Assert.True(Backend.loadData(json => byUser = json));
+            Backend.loadDataFB("fb-7", json => byFacebook = json);
+            Assert.Equal(JsonStore.json, byUser);
+            Assert.Equal(byUser, byFacebook);
+        }
+
+        [Fact]
+        public void WithNoServerTheBackendIsMarkedBehindAndNothingLoads()
+        {
+            server.Stop();
+            bool answered = false;
+            Backend.acceptPrivacy(() => answered = true);
+            Assert.True(answered);
+            Assert.Equal(0, PlayerPrefs.GetInt(BackendConfig.BACKEND_UP_TO_DATE_PREFS_KEY));
+            Assert.False(Backend.loadData(json => { }));
+        }
+
+        [Fact]
+        public void ShareLogsTheLinkAndTheClipboardKeepsItsText()
+        {
+            var output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                NativeShare.Share("https://link");
+                Controllers.HttpPostJSON.SendJson(Player.Program.BackendUrl + "/savedata/set", "{\"userId\": 5, \"data\": \"x\"}");
+            }
+            finally { Console.SetOut(console); }
+            Assert.Contains("Share: https://link", output.ToString());
+            Assert.Contains("HTTPPostJSON: True", output.ToString());
+
+            UniClipboard.SetText("copied");
+            Assert.Equal("copied", UniClipboard.GetText());
+        }
+    }
+}
