@@ -17,44 +17,53 @@ public class AnalyticsManager : MonoBehaviour
     public static string BOOSTER_OPENED_COMMON = "booster_opened_common";
 
     /// <summary>
-    /// Every logging helper in this class has an empty body, so calls to it send nothing.
+    /// Each helper logs one event with its values.
     /// </summary>
     public class Log
     {
         public static void LevelReached(int lvl, float timePlayed)
         {
+            Firebase.Analytics.FirebaseAnalytics.LogEvent("level_reached", new Parameter("level", lvl), new Parameter("time_played", (long)timePlayed));
         }
 
         public static void WorldReached(int worldNum, float timePlayed)
         {
+            Firebase.Analytics.FirebaseAnalytics.LogEvent("world_reached", new Parameter("world", worldNum), new Parameter("time_played", (long)timePlayed));
         }
 
         public static void WorldReset(int worldResets, int goldDNA, int goldDNAActive)
         {
+            Firebase.Analytics.FirebaseAnalytics.LogEvent("world_reset", new Parameter("resets", worldResets), new Parameter("gold_dna", goldDNA), new Parameter("gold_dna_active", goldDNAActive));
         }
 
         public static void CheatActivated()
         {
+            Firebase.Analytics.FirebaseAnalytics.LogEvent("cheat_activated");
         }
 
         public static void CheatUsed()
         {
+            Firebase.Analytics.FirebaseAnalytics.LogEvent("cheat_used");
         }
 
         public static void Payment(string transactionID, string bundle_id, float price, string bundle_name, string currencyISOCode, Product product = null)
         {
+            Firebase.Analytics.FirebaseAnalytics.LogEvent("payment", new Parameter("transaction", transactionID), new Parameter("bundle", bundle_id), new Parameter("price", price.ToString(System.Globalization.CultureInfo.InvariantCulture)), new Parameter("currency", currencyISOCode));
         }
 
         public static void FBLoginTry()
         {
+            Firebase.Analytics.FirebaseAnalytics.LogEvent("fb_login_try");
         }
 
         public static void FBLoginSuccess()
         {
+            Firebase.Analytics.FirebaseAnalytics.LogEvent("fb_login_success");
         }
 
         public static void GemsSpend(string purchaseName, int purchasePrice)
         {
+            Firebase.Analytics.FirebaseAnalytics.LogEvent("gems_spend", new Parameter("purchase", purchaseName), new Parameter("price", purchasePrice));
         }
     }
 
@@ -107,6 +116,8 @@ public class AnalyticsManager : MonoBehaviour
     {
         // подготовка инфо о плеере для аналитики
         PreparePlayerProperties();
+        ValSettings.state.InitFirebasePackage();
+        appsflyerAnalytics.Init();
     }
 
     public void LogEvent(string name)

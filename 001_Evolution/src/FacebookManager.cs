@@ -1,9 +1,11 @@
 using System;
+using Evolution.Models;
 using UnityEngine;
 using Facebook.Unity;
 
 /// <summary>
-/// Holds social SDK state for the game; login fields stay default until set elsewhere.
+/// Holds social SDK state for the game: the SDK starts with it; a login fills the user's id and first
+/// name, kept in the save's FBInfo.
 /// </summary>
 public class FacebookManager : MonoBehaviour
 {
@@ -20,11 +22,14 @@ public class FacebookManager : MonoBehaviour
 
     void Awake()
     {
+        instance = this;
+        FB.Init(InitCallback);
     }
 
 
     private void InitCallback()
     {
+        isInitialized = FB.IsInitialized;
     }
     
     void OnHideUnity(bool isGameShown)
@@ -33,18 +38,32 @@ public class FacebookManager : MonoBehaviour
 
     public void InitiateFBLogin()
     {
+        AnalyticsManager.Log.FBLoginTry();
+        FB.LogInWithReadPermissions(new[] { "public_profile" }, AuthCallback);
     }
 
     private void AuthCallback(ILoginResult result)
     {
+        if (result.Error == null && result.AccessToken != null)
+        {
+            isLoggedIn = true;
+            userId = result.AccessToken.UserId;
+            OnLoggedIn();
+        }
     }
 
     private void OnLoggedIn()
     {
+        AnalyticsManager.Log.FBLoginSuccess();
+        FB.API("/me?fields=first_name", HttpMethod.GET, NameCallBack);
     }
 
     void NameCallBack(IResult result)
     {
+        if (result.Error != null)
+            return;
+        userName = (string)result.ResultDictionary["first_name"];
+        PersistentData.Instance.FBInfo = new FBInfoStruct { isLoggedIn = true, userId = userId, firstName = userName };
     }
 
     /// <summary>

@@ -293,6 +293,7 @@ public class UISettings : UIBaseWindow {
 
     public void OnFbConnectPressed()
     {
+        FacebookManager.instance.InitiateFBLogin();
     }
 
     public void OnKillRemotePressed()

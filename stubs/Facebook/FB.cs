@@ -1,5 +1,5 @@
-// Stand-in for the Facebook SDK (Facebook.Unity): Init and the access-token refresh, answering as
-// StandIns.SignInSetting says; no Facebook server is reached.
+// Stand-in for the Facebook SDK (Facebook.Unity): Init, login, the user's first name and the access-token
+// refresh, answering as StandIns.SignInSetting says (a local player: "Local"); no Facebook server is reached.
 using System;
 using StandIns;
 
@@ -18,6 +18,20 @@ namespace Facebook.Unity
         }
 
         public static void LogAppEvent(string logEvent) => UnityEngine.Debug.Log("Facebook event: " + logEvent);
+
+        public static void LogInWithReadPermissions(System.Collections.Generic.IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
+        {
+            AccessToken.CurrentAccessToken = SignInSetting.SignedIn ? new AccessToken(SignInSetting.LocalPlayerId, Guid.NewGuid().ToString("N")) : null;
+            callback(new Result { AccessToken = AccessToken.CurrentAccessToken, Error = SignInSetting.SignedIn ? null : "cancelled" });
+        }
+
+        /// <summary>The Graph API: the signed-in user's first name.</summary>
+        public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback) =>
+            callback(new Result
+            {
+                Error = AccessToken.CurrentAccessToken == null ? "not signed in" : null,
+                ResultDictionary = new System.Collections.Generic.Dictionary<string, object> { ["first_name"] = "Local" },
+            });
 
         public static class Mobile
         {
@@ -59,13 +73,30 @@ namespace Facebook.Unity
         public const string EarnedVirtualCurrency = "fb_mobile_earned_virtual_currency";
     }
 
+    public delegate void FacebookDelegate<T>(T result) where T : IResult;
+
+    public enum HttpMethod
+    {
+        GET,
+    }
+
     public interface IResult
     {
         string Error { get; }
+        System.Collections.Generic.IDictionary<string, object> ResultDictionary { get; }
     }
 
     public interface ILoginResult : IResult
     {
         AccessToken AccessToken { get; }
+    }
+
+    public interface IGraphResult : IResult { }
+
+    internal class Result : ILoginResult, IGraphResult
+    {
+        public string Error { get; set; }
+        public AccessToken AccessToken { get; set; }
+        public System.Collections.Generic.IDictionary<string, object> ResultDictionary { get; set; } = new System.Collections.Generic.Dictionary<string, object>();
     }
 }

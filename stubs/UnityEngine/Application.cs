@@ -33,6 +33,11 @@ namespace UnityEngine
 
         public static string identifier => "com.evolution.game";
 
+        public delegate void AdvertisingIdentifierCallback(string advertisingId, bool trackingEnabled, string errorMsg);
+
+        /// <summary>A desktop has no advertising id: false, and no callback, as Unity does where unsupported.</summary>
+        public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback delegateMethod) => false;
+
         public static bool isEditor => false;
 
         public static RuntimePlatform platform =>

@@ -78,6 +78,29 @@ namespace Evolution.Tests
         }
 
         [Fact]
+        public void AnalyticsStartWithTheGameAndAFacebookLoginKeepsTheNameAndLogsBothSteps()
+        {
+            SignInSetting.SignedIn = true;
+            var output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                Run("GameLoader OnPlayPressed");
+                Run("wait 1");
+                Run("SettingsButton OnPointerClick");
+                Run("Settings OnFbConnectPressed");
+                PersistentData.Instance.GemsSpend(0, "egg", null);
+            }
+            finally { Console.SetOut(console); }
+            Assert.Contains("AppsFlyer: started", output.ToString());
+            Assert.Contains("Analytics: fb_login_success", output.ToString());
+            Assert.Contains("Analytics: gems_spend category=EGG", output.ToString());
+            Assert.Equal("Local", PersistentData.Instance.FBInfo.firstName);
+            Assert.True(PersistentData.Instance.FBInfo.isLoggedIn);
+        }
+
+        [Fact]
         public void ShareLogsTheLinkAndTheClipboardKeepsItsText()
         {
             var output = new StringWriter();

@@ -17,6 +17,24 @@ namespace com.welrimex.backend {
         /// </summary>
         [RuntimeInitializeOnLoadMethod]
         private static void RequestAdvertisingId()
-        {}
+        {
+            if (_requestRunning)
+                return;
+            _requestRunning = true;
+            bool supported = Application.RequestAdvertisingIdentifierAsync((advertisingId, trackingEnabled, errorMsg) =>
+            {
+                Id = _advertisingId = advertisingId;
+                TrackingEnabled = trackingEnabled;
+                ErrorMessage = errorMsg;
+                RequestCompleted = true;
+                _requestRunning = false;
+            });
+            if (!supported)
+            {
+                ErrorMessage = "No advertising id on this platform";
+                RequestCompleted = true;
+                _requestRunning = false;
+            }
+        }
     }
 }
