@@ -1,5 +1,6 @@
 // The scenes of the build, as the scene files would hold them: one line per object or setting, no art.
 using System.Linq;
+using Evolution.Managers;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -108,6 +109,12 @@ namespace Player
             yes.transform.SetParent(reset.confirmPanel.transform);
             yes.onClick.AddListener(game.SoftReset);
             OpenButton("ResetWorldButton", reset.gameObject);
+            game.zooPrefabs.prefabs = Enumerable.Range(1, ZooCreatureSize.XXXL).Select(size => new Evolution.Models.ZooPrefabs
+            {
+                prefab = Child<ZooMover>(prefabs.transform, "ZooMob" + size).gameObject,
+            }).ToArray();
+            GrandManager.ZooManager.ClickerButton = Child<Button>(ui.transform, "ZooClickerButton").gameObject;
+            GrandManager.ZooManager.ClickerButton.SetActive(false);
             game.ghostPrefab = Ghosts(prefabs.transform, "Ghost");
             game.happyNYPrefab = Ghosts(prefabs.transform, "HappyNY");
             new GameObject("ComboLine").AddComponent<ComboLine>().comboMaxTaps = 10;

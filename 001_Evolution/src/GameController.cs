@@ -225,7 +225,7 @@ public partial class GameController : BeanMonoBehaviour
         else
             _labController.SetStage(LabStage.stage6, isFirstStart: true);
 
-        currentGameMode = _dataManager.playerModel.currentGameMode;
+        SwitchGameMode(_dataManager.playerModel.currentGameMode);
         _uiIngame.EvoLabInitialize(_labController.GetOreTypeByStage(), _dataManager.playerModel.eggCounter);
         _uiIngame._hyperspaceColony.UIColonyInitialize();
         if (_dataManager.playerModel.currentLevelForEvoWarFromSeconds > 1)
@@ -1680,6 +1680,10 @@ public partial class GameController : BeanMonoBehaviour
         if (G._playerModel.isNYMode) return;
 
         zooCreatures.Clear();
+        foreach (ZooCreatureModel mob in _dataManager.zooModel.creatures.ToArray())
+            SpawnZoo(mob, false);
+        calculationZoo();
+        Resorting();
         UnityEngine.Camera.main.transform.position = new Vector3(0, 0, -10f);
         UnityEngine.Camera.main.orthographicSize = 3.2f;
 
@@ -1761,6 +1765,7 @@ public partial class GameController : BeanMonoBehaviour
     {
         // Switching to the mode already active does nothing, so the zoo setup does not run twice.
         if (gameMode == currentGameMode) return;
+        _dataManager.playerModel.currentGameMode = gameMode;
 
         if (gameMode == GameMode.normal)
         {

@@ -1,0 +1,62 @@
+using Evolution.Models;
+using UnityEngine;
+using Xunit;
+
+namespace Evolution.Tests
+{
+    public class ZooTests : Game
+    {
+        public ZooTests()
+        {
+            Launch();
+            Run("GameLoader OnPlayPressed");
+            Run("wait 1");
+        }
+
+        private static GameController Controller => GameController.instance;
+
+        private static PersistentData Data => PersistentData.Instance;
+
+        [Fact]
+        public void TheZooMapOpensAndClosesWithItsCameraAndButtonsButNotInNewYearMode()
+        {
+            Controller.SwitchGameMode(GameMode.zoo);
+            Assert.Equal(3.2f, Camera.main.orthographicSize);
+            Assert.Equal(GameMode.zoo, Data.playerModel.currentGameMode);
+            Assert.NotNull(GameObject.Find("UIEnvironment/ZooClickerButton"));
+            Assert.Null(GameObject.Find("UIEnvironment/ZooButton"));
+
+            Controller.SwitchGameMode(GameMode.normal);
+            Assert.Equal(5.8f, Camera.main.orthographicSize);
+            Assert.NotNull(GameObject.Find("UIEnvironment/ZooButton"));
+
+            Data.playerModel.isNYMode = true;
+            Run("GameController SwitchToZoo");
+            Assert.Equal(GameMode.normal, Controller.currentGameMode);
+        }
+
+        [Fact]
+        public void AGameSavedOnTheZooMapOpensThereWithItsMobs()
+        {
+            Data.tutorialStep = TutorialStep.finish;
+            Controller.SwitchGameMode(GameMode.zoo);
+            Run("GameController zooPutEgg");
+            Run("GameController zooPutEgg");
+            Assert.Equal(2, Controller.zooCreatures.Count);
+            Assert.Equal(2, Data.zooModel.currentUsedSpace);
+            Host.Quit();
+
+            Launch();
+            Run("GameLoader OnPlayPressed");
+            Run("wait 1");
+            Assert.Equal(GameMode.zoo, Controller.currentGameMode);
+            Assert.Equal(2, Controller.zooCreatures.Count);
+            Assert.Equal(2, Data.zooModel.currentUsedSpace);
+
+            Controller.RemoveZoo(Controller.zooCreatures[0], Controller.zooCreatures[1]);
+            Assert.Empty(Controller.zooCreatures);
+            Assert.Empty(Data.zooModel.creatures);
+            Assert.Equal(0, Data.zooModel.currentUsedSpace);
+        }
+    }
+}
