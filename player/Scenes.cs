@@ -69,6 +69,9 @@ namespace Player
             videoOffer.gemsMin = 5;
             videoOffer.gemsMax = 10;
             OpenButton("VideoOfferButton", videoOffer.gameObject);
+            var gift = Inactive<UIXMasGift>("XMasGift");
+            gift.gemObject.SetActive(false);
+            OpenButton("XMasGiftButton", gift.gameObject);
             var safeArea = new GameObject("SafeArea");
             safeArea.AddComponent<RectTransform>();
             safeArea.AddComponent<UISafeArea>();

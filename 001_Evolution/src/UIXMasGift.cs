@@ -1,5 +1,5 @@
 using DG.Tweening;
-using Evolution.Controllers;
+using Evolution.Models;
 using UnityEngine;
 
 //This escrip is applied to UI_XMasGift
@@ -9,9 +9,14 @@ public class UIXMasGift : UIBaseWindow
 	/// Template that is copied for each flight; the original stays where it is.
 	/// </summary>
 	public GameObject gemObject;							/// It moves this gem
+	/// <summary>
+	/// The gift is taken once: the gem flight starts after a one second delay.
+	/// </summary>
 	public void OnCollectPressed()
     {
-		// Starts the gem flight after a one second delay.
+		if (PersistentData.Instance.xMasGift2018Taken)
+			return;
+		PersistentData.Instance.xMasGift2018Taken = true;
 		Invoke ("LaunchGem",1);
     }
 
@@ -25,12 +30,12 @@ public class UIXMasGift : UIBaseWindow
 		_temp.transform.SetParent (gemObject.transform.parent.transform);
 		_temp.transform.localScale = new Vector3 (1,1,1);
 		_temp.transform.position = gemObject.transform.position;
-		// The copy flies to the gem vault button in one second; on arrival it is destroyed, 15
-		// gems are counted in and the window hides.
-		_temp.transform.DOMove (MainController.self.uiManager.uiStorage.gemsButtonIn.transform.position, 1f).OnComplete (delegate {
+		// The copy flies to the gem counter in one second; on arrival it is destroyed, 15 gems
+		// are counted in and the window hides.
+		_temp.transform.DOMove (UIEnvironment.instance.gemBarManager.transform.position, 1f).OnComplete (delegate {
 
 			Destroy(_temp.gameObject);
-			MainController.self.uiManager.uiStorage.gemsCounter.CountToCurrent(15, 2);
+			GameController.instance.AddGems(15, "XMAS_GIFT");
 
 			OnWindowHideTop ();
 		});

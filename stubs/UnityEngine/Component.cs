@@ -50,5 +50,14 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
+
+        /// <summary>Calls the method of that name after time seconds, as Unity does.</summary>
+        public void Invoke(string methodName, float time) => StartCoroutine(InvokeAfter(methodName, time));
+
+        private IEnumerator InvokeAfter(string methodName, float time)
+        {
+            yield return new WaitForSeconds(time);
+            Host.Call(this, methodName);
+        }
     }
 }
