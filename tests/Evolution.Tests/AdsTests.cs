@@ -14,8 +14,7 @@ namespace Evolution.Tests
         {
             RewardedAd.VideosAvailable = true;
             Launch();
-            Run("GameLoader OnPlayPressed");
-            Run("wait 1");
+            EnterMainScene();
         }
 
         private static PersistentData Data => PersistentData.Instance;
@@ -46,8 +45,7 @@ namespace Evolution.Tests
         {
             RewardedAd.VideosAvailable = false;
             Launch();
-            Run("GameLoader OnPlayPressed");
-            Run("wait 1");
+            EnterMainScene();
             Run("NoVideoRewardButton OnPointerClick");
             Run("NoVideoReward GetRewards");
             Assert.NotNull(GameObject.Find("UIEnvironment/noVideo"));

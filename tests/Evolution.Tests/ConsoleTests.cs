@@ -9,8 +9,7 @@ namespace Evolution.Tests
         public ConsoleTests()
         {
             Launch();
-            Run("GameLoader OnPlayPressed");
-            Run("wait 1");
+            EnterMainScene();
             Run("SettingsButton OnPointerClick");
             for (int i = 0; i < 5; i++) Run("Settings OnCheatsEnablerClick");
             Run("Settings/cheatPanel/DeveloperPanelButton OnPointerClick");

@@ -11,8 +11,7 @@ namespace Evolution.Tests
         public FieldTests()
         {
             Launch();
-            Run("GameLoader OnPlayPressed");
-            Run("wait 1");
+            EnterMainScene();
         }
 
         private static PersistentData Data => PersistentData.Instance;

@@ -48,6 +48,13 @@ namespace Evolution.Tests
             typeof(com.welrimex.backend.BackendController).GetField("pathApp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
+        /// <summary>Play on the loading screen, then the main scene's first second.</summary>
+        protected static void EnterMainScene()
+        {
+            Run("GameLoader OnPlayPressed");
+            Run("wait 1");
+        }
+
         protected static string Run(string line)
         {
             var output = new StringWriter();

@@ -9,8 +9,7 @@ namespace Evolution.Tests
         public GiftTests()
         {
             Launch();
-            Run("GameLoader OnPlayPressed");
-            Run("wait 1");
+            EnterMainScene();
         }
 
         [Fact]

@@ -9,8 +9,7 @@ namespace Evolution.Tests
         public LabTests()
         {
             Launch();
-            Run("GameLoader OnPlayPressed");
-            Run("wait 1");
+            EnterMainScene();
         }
 
         private static PersistentData Data => PersistentData.Instance;

@@ -42,8 +42,7 @@ namespace Evolution.Tests
             Assert.False(Child("GameLoader", "uiSplash").activeSelf);
             Assert.Equal(0, mainSceneLoads);
 
-            Run("GameLoader OnPlayPressed");
-            Run("wait 1");
+            EnterMainScene();
             Assert.Equal(1, mainSceneLoads);
             Assert.Null(GameObject.Find("GameLoader"));
         }
@@ -93,8 +92,7 @@ namespace Evolution.Tests
             Assert.True(music.loop);
 
             Run("wait 1");
-            Run("GameLoader OnPlayPressed");
-            Run("wait 1");
+            EnterMainScene();
             Assert.Equal(1, mainSceneLoads);
             Assert.True(GameObject.Find("GameMusic").GetComponent<AudioSource>().isPlaying);
         }

@@ -12,13 +12,7 @@ namespace Evolution.Tests
         public MainSceneTests()
         {
             Launch();
-            Enter();
-        }
-
-        private static void Enter()
-        {
-            Run("GameLoader OnPlayPressed");
-            Run("wait 1");
+            EnterMainScene();
         }
 
         private static PersistentData Data => PersistentData.Instance;
@@ -148,7 +142,7 @@ namespace Evolution.Tests
             Data.Save();
 
             Launch();
-            Enter();
+            EnterMainScene();
             Assert.Equal(2, Field.Count);
             Assert.Equal(3f, Data.Coins);
             Assert.InRange(Data.playerModel.eggTimer, 5f, 7.5f);
@@ -181,7 +175,7 @@ namespace Evolution.Tests
             GameController.instance.gameObject.SendMessage("OnApplicationPause", true);
 
             Launch();
-            Enter();
+            EnterMainScene();
             Assert.Equal(new[] { 4 }, Levels);
             Assert.Equal(7, Data.gems);
             Assert.InRange(Data.Coins, 42f, 42f + 4f * 5f);
@@ -189,7 +183,7 @@ namespace Evolution.Tests
             Run("GameController SpawnEgg");
             Host.Quit();
             Launch();
-            Enter();
+            EnterMainScene();
             Assert.Equal(new[] { 1, 4 }, Levels);
         }
     }

@@ -11,8 +11,7 @@ namespace Evolution.Tests
         public SettingsTests()
         {
             Launch();
-            Run("GameLoader OnPlayPressed");
-            Run("wait 1");
+            EnterMainScene();
         }
 
         private static PersistentData Data => PersistentData.Instance;
@@ -38,8 +37,7 @@ namespace Evolution.Tests
 
             Host.Quit();
             Launch();
-            Run("GameLoader OnPlayPressed");
-            Run("wait 1");
+            EnterMainScene();
             Assert.True(Data.soundMuted);
             Assert.Equal(0.3f, Data.musicVolume, 3);
             Assert.Equal(LocaleType.RU, Data.locSetup);

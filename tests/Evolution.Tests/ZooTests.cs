@@ -9,8 +9,7 @@ namespace Evolution.Tests
         public ZooTests()
         {
             Launch();
-            Run("GameLoader OnPlayPressed");
-            Run("wait 1");
+            EnterMainScene();
         }
 
         private static GameController Controller => GameController.instance;
@@ -47,8 +46,7 @@ namespace Evolution.Tests
             Host.Quit();
 
             Launch();
-            Run("GameLoader OnPlayPressed");
-            Run("wait 1");
+            EnterMainScene();
             Assert.Equal(GameMode.zoo, Controller.currentGameMode);
             Assert.Equal(2, Controller.zooCreatures.Count);
             Assert.Equal(2, Data.zooModel.currentUsedSpace);
