@@ -13,10 +13,11 @@ namespace Evolution.Tests
 {
     public class BackendTests : Game
     {
-        private readonly HttpListener server = BackendServer.Start(Player.Program.BackendUrl);
+        private readonly HttpListener server;
 
         public BackendTests()
         {
+            server = BackendServer.Start(Player.Program.BackendUrl);
             Launch();
         }
 
