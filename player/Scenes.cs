@@ -174,23 +174,15 @@ namespace Player
 
         /// <summary>Children named name0, name1, ... each with a T, as a scene's array of them.</summary>
         private static GameObject[] Children<T>(Transform parent, string name, int count) where T : Component =>
-            Enumerable.Range(0, count).Select(i =>
-            {
-                var child = new GameObject(name + i);
-                child.transform.SetParent(parent);
-                if (typeof(T) != typeof(Transform)) child.AddComponent<T>();
-                return child;
-            }).ToArray();
+            Enumerable.Range(0, count).Select(i => Child<T>(parent, name + i).gameObject).ToArray();
 
         /// <summary>A ghost prefab: it flies for 10 s.</summary>
         private static GameObject[] Ghosts(Transform assets, string name)
         {
-            var ghost = new GameObject(name);
-            ghost.transform.SetParent(assets);
-            var mover = ghost.AddComponent<GhostMover>();
+            var mover = Child<GhostMover>(assets, name);
             mover.timeLife = 10f;
             mover.soundName = "ghost";
-            return new[] { ghost };
+            return new[] { mover.gameObject };
         }
 
         /// <summary>A button that opens a window.</summary>
@@ -211,10 +203,9 @@ namespace Player
         /// <summary>The creature prefabs, one per level, as assets kept out of the running scene.</summary>
         private static GameObject[] Creatures(Transform assets, int count, Collider2D field) => Enumerable.Range(0, count).Select(level =>
         {
-            var creature = new GameObject("Creature" + level);
-            creature.transform.SetParent(assets);
-            creature.AddComponent<CreatureMover>().worldBounds = field;
-            return creature;
+            var creature = Child<CreatureMover>(assets, "Creature" + level);
+            creature.worldBounds = field;
+            return creature.gameObject;
         }).ToArray();
     }
 }

@@ -76,12 +76,8 @@ namespace Evolution.Tests
         [Fact]
         public void TheOfferwallOpensThroughTheOfferwallStandIn()
         {
-            var output = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(output);
-            try { AdManager.instance.showOfferwall(OfferWallEnum.IRONSOURCE); }
-            finally { Console.SetOut(console); }
-            Assert.Contains("Offerwall: IRONSOURCE", output.ToString());
+            string log = Logged(() => AdManager.instance.showOfferwall(OfferWallEnum.IRONSOURCE));
+            Assert.Contains("Offerwall: IRONSOURCE", log);
         }
 
         [Fact]

@@ -82,21 +82,16 @@ namespace Evolution.Tests
         public void AnalyticsStartWithTheGameAndAFacebookLoginKeepsTheNameAndLogsBothSteps()
         {
             SignInSetting.SignedIn = true;
-            var output = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(output);
-            try
+            string log = Logged(() =>
             {
-                Run("GameLoader OnPlayPressed");
-                Run("wait 1");
+                EnterMainScene();
                 Run("SettingsButton OnPointerClick");
                 Run("Settings OnFbConnectPressed");
                 PersistentData.Instance.GemsSpend(0, "egg", null);
-            }
-            finally { Console.SetOut(console); }
-            Assert.Contains("AppsFlyer: started", output.ToString());
-            Assert.Contains("Analytics: fb_login_success", output.ToString());
-            Assert.Contains("Analytics: gems_spend category=EGG", output.ToString());
+            });
+            Assert.Contains("AppsFlyer: started", log);
+            Assert.Contains("Analytics: fb_login_success", log);
+            Assert.Contains("Analytics: gems_spend category=EGG", log);
             Assert.Equal("Local", PersistentData.Instance.FBInfo.firstName);
             Assert.True(PersistentData.Instance.FBInfo.isLoggedIn);
         }
@@ -104,17 +99,13 @@ namespace Evolution.Tests
         [Fact]
         public void ShareLogsTheLinkAndTheClipboardKeepsItsText()
         {
-            var output = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(output);
-            try
+            string log = Logged(() =>
             {
                 NativeShare.Share("https://link");
                 Controllers.HttpPostJSON.SendJson(Player.Program.BackendUrl + "/savedata/set", "{\"userId\": 5, \"data\": \"x\"}");
-            }
-            finally { Console.SetOut(console); }
-            Assert.Contains("Share: https://link", output.ToString());
-            Assert.Contains("HTTPPostJSON: True", output.ToString());
+            });
+            Assert.Contains("Share: https://link", log);
+            Assert.Contains("HTTPPostJSON: True", log);
 
             UniClipboard.SetText("copied");
             Assert.Equal("copied", UniClipboard.GetText());

@@ -55,6 +55,17 @@ namespace Evolution.Tests
             Run("wait 1");
         }
 
+        /// <summary>What the app logs while the action runs.</summary>
+        protected static string Logged(Action action)
+        {
+            var output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try { action(); }
+            finally { Console.SetOut(console); }
+            return output.ToString();
+        }
+
         protected static string Run(string line)
         {
             var output = new StringWriter();
