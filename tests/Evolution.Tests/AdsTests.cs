@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Evolution.Enums;
 using Evolution.Models;
 using GoogleMobileAds.Api;
