@@ -127,6 +127,30 @@ namespace Player
             var gemBoost = Inactive<GemBoost>("GemBoost");
             gemBoost.gameObject.AddComponent<Animator>();
             var evoBoost = Inactive<EvoBoost>("EvoBoost");
+            var upgrades = Inactive<UIUpgrade>("Upgrade");
+            upgrades.gameObject.AddComponent<UpgradesController>();
+            upgrades.upgradeContainerEpic.SetActive(false);
+            Upgrade<UpgradeTap>(upgrades.upgradeContainer, "tapPower", 5, 10, 20, 40);
+            Upgrade<UpgradeX10Tap>(upgrades.upgradeContainer, "upgradex10chance", 10, 20, 40);
+            Upgrade<UpgradeComboLine>(upgrades.upgradeContainer, "upgradeComboLine");
+            Upgrade<UpgradeComboMult>(upgrades.upgradeContainer, "upgradeComboMult");
+            var merger = Upgrade<UpgradeMerger>(upgrades.upgradeContainer, "merger", 1000000, 2000000, 3000000);
+            merger.costMultiplier = new[] { 5f, 5f, 5f };
+            Upgrade<UpgradeCost>(upgrades.upgradeContainer, "upgradeCost", 10, 20, 40);
+            Upgrade<UpgradePig>(upgrades.upgradeContainer, "piggyBank", 10, 20);
+            Upgrade<UpgradePigValue>(upgrades.upgradeContainer, "upgradePigValue", 10, 20);
+            Upgrade<UpgradeEggSpawn>(upgrades.upgradeContainer, "eggSpawn");
+            foreach (var world in new[] { typeof(UpgradeWorld1), typeof(UpgradeWorld2), typeof(UpgradeWorld3), typeof(UpgradeWorld4), typeof(UpgradeWorld5), typeof(UpgradeWorld6), typeof(UpgradeWorld7) })
+                Upgrade<UIBuyUpgradeWidget>(upgrades.upgradeContainer, "u" + world.Name.Substring(1), world, 5, 10);
+            Upgrade<UpgradeWorldCapacity>(upgrades.upgradeContainer, "upgradeWorldCapacity", 5, 10, 20);
+            Upgrade<UpgradeDNABonus>(upgrades.upgradeContainerEpic, "upgradeDNABonus", 1, 1, 1, 1, 1).costMultiplier = new[] { 1f, 2f, 3f, 4f, 5f };
+            Upgrade<UpgradeDNADrop>(upgrades.upgradeContainerEpic, "upgradeDNADrop", 1, 1, 1, 1, 1).costMultiplier = new[] { 1f, 2f, 3f, 4f, 5f };
+            var eggQuality = Upgrade<UpgradeEggQuality>(upgrades.upgradeContainerEpic, "eggQuality");
+            eggQuality._percentCost = new[] { 1, 2, 3 };
+            eggQuality._amountCost = new[] { 10, 20, 40 };
+            eggQuality.thisButton = new[] { ((UIBuyUpgradeWidget)eggQuality).thisButton };
+            Upgrade<UpgradeEggQualityEpic>(upgrades.upgradeContainerEpic, "eggQualityEpic");
+            OpenButton("UpgradeButton", upgrades.gameObject);
             foreach (BoostEntity boost in new BoostEntity[] { coinBoost, gemBoost, evoBoost })
             {
                 boost.worldBounds = game.spawnBounds;
@@ -198,6 +222,23 @@ namespace Player
             var window = new GameObject(name);
             window.SetActive(false);
             return window.AddComponent<T>();
+        }
+
+        /// <summary>
+        /// An upgrade widget in a panel's container: its UpgradesStruct slot, its price steps in
+        /// gems, and its button buying it.
+        /// </summary>
+        private static T Upgrade<T>(GameObject container, string slot, params int[] gemCost) where T : UIBuyUpgradeWidget =>
+            Upgrade<T>(container, slot, typeof(T), gemCost);
+
+        private static T Upgrade<T>(GameObject container, string slot, System.Type type, params int[] gemCost) where T : UIBuyUpgradeWidget
+        {
+            var widget = (T)new GameObject(type.Name).AddComponent(type);
+            widget.transform.SetParent(container.transform);
+            widget._upgradeType = slot;
+            widget.gemCost = gemCost;
+            widget.thisButton.onClick.AddListener(widget.ApplyUpgrade);
+            return widget;
         }
 
         /// <summary>The creature prefabs, one per level, as assets kept out of the running scene.</summary>

@@ -13,7 +13,7 @@ public class ComboLine : MonoBehaviour
 
 	/// <summary>
 	/// FixedUpdate runs on the physics timestep, so per-call work does not scale with frame rate.
-	/// A full line gives x2 while it drains, a tap a second; then taps count again.
+	/// A full line gives x2 (more with the combo upgrades) while it drains, a tap a second; then taps count again.
 	/// </summary>
 	private void FixedUpdate()
 	{
@@ -39,11 +39,11 @@ public class ComboLine : MonoBehaviour
 	private void LaunchX2Fx()
 	{
 		isOnCooldown = true;
-		_gameController.CPSBoost = 2f;
+		_gameController.CPSBoost = EvolutionController.instance.ComboLineController.comboBoost;
 		x2_position.transform.position = lastMover.transform.position;
 		comboComplete.SetActive(true);
 		comboValue.SetActive(true);
-		comboValueText.text = "x2";
+		comboValueText.text = "x" + _gameController.CPSBoost;
 		comboCompleteAnimator?.SetTrigger("Start");
 	}
 

@@ -124,14 +124,14 @@ public class CreatureMover : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A tap fills the combo line unless it is cooling down.
+	/// A tap fills the combo line, by one and the tap power upgrade, unless it is cooling down.
 	/// </summary>
 	private void onClick()
 	{
 		ComboLine comboLine = FindObjectOfType<ComboLine>();
 		if (comboLine && !comboLine.isOnCooldown)
 		{
-			comboLine.comboEvosTapped++;
+			comboLine.comboEvosTapped += 1 + EvolutionController.levels.tapPower;
 			comboLine.lastMover = this;
 		}
 	}

@@ -23,6 +23,7 @@ public partial class GameController : BeanMonoBehaviour
     public GameObject canvasCommon;
 
     public LabController _labController;
+    public MergerController mergerController;
     public Text debugText;
     public UIIngame _uiIngame;
     public Tutorial _tutorial;
@@ -556,14 +557,14 @@ public partial class GameController : BeanMonoBehaviour
     }
 
     /// <summary>
-    /// Spawns 15 default eggs, 0.1 s apart (about 1.5 s in all). The sound plays on i = 0, 3, 6, 9
-    /// and 12, which is five times.
+    /// Spawns 15 eggs of the default level raised by the merger level, 0.1 s apart (about 1.5 s in
+    /// all). The sound plays on i = 0, 3, 6, 9 and 12, which is five times.
     /// </summary>
     IEnumerator PopEggs()
     {
         for (int i = 0; i < 15; i++)
         {
-            SpawnCreatureAtRandomPos(defaultEvoLevel);
+            SpawnCreatureAtRandomPos(defaultEvoLevel + mergerController.mergerLevel);
 
             if (i % 3 == 0) // to not spam a sound every 0.1f
                 AudioController.PlaySfx(AudioController.SFX.melt.ToString());
@@ -617,7 +618,8 @@ public partial class GameController : BeanMonoBehaviour
             chance < _researchModel.eggLevel1.value + _researchModel.eggLevel2.value + _researchModel.eggLevel3.value ? 3 :
             chance < _researchModel.eggLevel1.value + _researchModel.eggLevel2.value + _researchModel.eggLevel3.value + _researchModel.goo.value ? 4 :
             _researchModel.epic.value;
-        return chanceLevel;
+        // The egg quality upgrade's chance of one level more.
+        return UnityEngine.Random.value < EvolutionController.instance.EvolutionPerkController.eggQualityPerk.rarityBoost ? chanceLevel + 1 : chanceLevel;
     }
 
     /// <summary>
@@ -1888,7 +1890,7 @@ public partial class GameController : BeanMonoBehaviour
     /// <summary>
     /// Alien DNA for a rewarded video: what a golden DNA is worth.
     /// </summary>
-    public float GetDNAReward() => GOLD_DNA_MULTIPLIER;
+    public float GetDNAReward() => GOLD_DNA_MULTIPLIER * (1f + AppController.instance.DnaRewardPerk.GetScoreAtLevel(EvolutionController.levels.upgradeDNABonus, 0));
 
     public void ShowRateUs()
     {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Evolution.Controllers.Subcontrollers.Calculator.Cost;
 
 /// <summary>
 /// Upgrade panel with two tabs, common and epic, each a container of UIBuyUpgradeWidget children.
@@ -106,7 +105,7 @@ public class UIUpgrade : UIBaseWindow
 	/// Button pressed. The window is closed
 	/// </summary>
 	public void OnHide(){
-
+		Hide();
 	}
 
 	/// <summary>

@@ -21,7 +21,7 @@ public class UpgradeComboLine : UIBuyUpgradeWidget{
         }
 
         // Strict greater-than, so coins exactly equal to the cost do not enable the button.
-        canpurchase = (decimal.Parse(vaultScript._instance.coins.current.ToString()) >
+        canpurchase = (decimal.Parse(vaultScript.coins.current.ToString()) >
 				       evolutionController.ComboLineController.comboCost[_comboLvl]);
 
         thisButton.interactable = canpurchase;
@@ -63,9 +63,8 @@ public class UpgradeComboLine : UIBuyUpgradeWidget{
             return;
         }
 
-        // The charge comes from _comboCost, while the guard and labels use comboCost; the level
-        // rises only in the callback.
-        decimal _cost = evolutionController.ComboLineController._comboCost[_comboLvl];
+        // The charge is the cost the guard and labels use; the level rises only in the callback.
+        decimal _cost = evolutionController.ComboLineController.comboCost[_comboLvl];
         Evolution.Managers.StatsManager.VaultScript.ApplyCoinsChange(
             delegate (decimal _coins) 
             {

@@ -20,7 +20,7 @@ public class UpgradeComboMult : UIBuyUpgradeWidget{
         }
 
         // Strict greater-than, so an exact balance does not enable the button.
-        canpurchase = (decimal.Parse(vaultScript._instance.coins.current.ToString()) >
+        canpurchase = (decimal.Parse(vaultScript.coins.current.ToString()) >
 				       evolutionController.ComboLineController._comboMultCost[_comboLvl]);
 
         thisButton.interactable = canpurchase;

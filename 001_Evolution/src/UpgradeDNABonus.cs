@@ -17,7 +17,7 @@ public class UpgradeDNABonus : UIBuyUpgradeWidget{
 		}
 
 
-        decimal _dnaAmt = decimal.Parse(vaultScript._instance.dna.current.ToString());
+        decimal _dnaAmt = decimal.Parse(vaultScript.dna.current.ToString());
         // Any positive DNA enables the button, but a perk locked by isLockedByUnknown overrides
         // this.
         canpurchase = (_dnaAmt > 0);
@@ -53,7 +53,7 @@ public class UpgradeDNABonus : UIBuyUpgradeWidget{
     public override void ApplyUpgrade()
     {
         // The whole balance is the charge, so each purchase empties the DNA vault.
-        decimal _dnaAmt = decimal.Parse(vaultScript._instance.dna.current.ToString());
+        decimal _dnaAmt = decimal.Parse(vaultScript.dna.current.ToString());
 
         //Changed this to Apply DNA Change. DNA is a rare currency, use the "function"s they have incase anything ever needs to check values.
         //Don't need a popup anymore, as we are not paying any gems. Just check to see there is something to grab

@@ -16,7 +16,7 @@ public class UpgradeDNADrop : UIBuyUpgradeWidget{
         }
 
         decimal _dnaAmt = appController.dnaDropBaseCost;
-        canpurchase = (decimal.Parse(MainController.self.vaultManager.dna.current.ToString()) >= _dnaAmt);
+        canpurchase = (decimal.Parse(vaultScript.dna.current.ToString()) >= _dnaAmt);
 
         PerkController.PerkVarData dnaDropData = appController.DnaDropPerk.GetDataFromIndex(gemIndex);
         if (dnaDropData.isLockedByUnknown)
@@ -55,14 +55,14 @@ public class UpgradeDNADrop : UIBuyUpgradeWidget{
         // There is no balance check here; the callback runs only when the vault applies the
         // change.
         decimal _dnaAmt = appController.dnaDropBaseCost;
-        Evolution.Managers.StatsManager.VaultScript._instance.ApplyDNAChange(
+        Evolution.Managers.StatsManager.VaultScript.ApplyDNAChange(
             delegate (decimal _dna)
             {
                 evolutionController.DnaDropController.dnaDropLevel++;
                 evolutionController.UpdateStats();
                 RefreshWidget();
                 // The item-received popup is destroyed after 3 seconds.
-                MonoBehaviour.Destroy(Instantiate(uiManager.uiStorage.itemReceivedWindow), 3);
+                MonoBehaviour.Destroy(Instantiate(itemReceivedWindow), 3);
             },
             _dnaAmt,
 			-1);

@@ -5,13 +5,14 @@ using UnityEngine;
 /// below that.
 /// </summary>
 public class UpgradeEggQuality : UIBuyUpgradeWidget{
+	public new UnityEngine.UI.Button[] thisButton;
 
 
 	/// <summary>
 	/// Refreshs the Widget
 	/// </summary>
 	public override void RefreshWidget(){
-        decimal _DNAinVault = decimal.Parse(vaultScript._instance.dna.current.ToString());
+        decimal _DNAinVault = decimal.Parse(vaultScript.dna.current.ToString());
         if (_DNAinVault >= 10)
         {
             // Every level past _percentCost hides the widget.
@@ -21,8 +22,6 @@ public class UpgradeEggQuality : UIBuyUpgradeWidget{
                 return;
             }
 
-            // Uses >= here, but ApplyUpgrade needs a strictly greater balance, so an exact balance
-            // enables the button yet the buy fails.
             canpurchase = (_DNAinVault >= _amountCost[gemIndex]);
             for (int i = 0; i < thisButton.Length; i++)
             {
@@ -57,12 +56,12 @@ public class UpgradeEggQuality : UIBuyUpgradeWidget{
     /// Applies the selected upgrade and refresh the widget
     /// </summary>
     public override void ApplyUpgrade(){
-        decimal _DNAinVault = decimal.Parse(vaultScript._instance.dna.current.ToString());
+        decimal _DNAinVault = decimal.Parse(vaultScript.dna.current.ToString());
         PerkController evolutionPerks = evolutionController.EvolutionPerkController;
 
-        // Strict greater-than; when it is not met, the else branch below locks the buttons and
-        // shows the not-enough-DNA text.
-        if (_DNAinVault > _amountCost[gemIndex])
+        // Enough DNA buys, as the refresh enables the button; otherwise the else branch below locks
+        // the buttons and shows the not-enough-DNA text.
+        if (_DNAinVault >= _amountCost[gemIndex])
         {
             dnaUpgradeLevel = evolutionPerks.dnaTierLevel;
             // Reads the next threshold only while one exists, to stay inside the array.
@@ -74,7 +73,7 @@ public class UpgradeEggQuality : UIBuyUpgradeWidget{
 
             ///Changed to Apply DNA Change. There is too many things going on to account for, and DNA is rare.
             ///Better to use their functions so we can see what is happening if we ever need to.
-            Evolution.Managers.StatsManager.VaultScript._instance.ApplyDNAChange(
+            Evolution.Managers.StatsManager.VaultScript.ApplyDNAChange(
                 delegate (decimal _dna)
                 {
                     // Only the quality level goes up; dnaUpgradeLevel and nextDNALevel are only
@@ -113,7 +112,7 @@ public class UpgradeEggQuality : UIBuyUpgradeWidget{
         int _eggSpawnLvl = eggChestController.egielQualityLevel;
 
         // Hidden once the quality level runs past the maxLvlForCost list.
-        if (MainController.self.appController.maxLvlForCost.Count <= _eggSpawnLvl)
+        if (appController.maxLvlForCost.Count <= _eggSpawnLvl)
         {
             this.gameObject.SetActive (false);
 			return;

@@ -11,7 +11,7 @@ public class UpgradeEggQualityEpic : UIBuyUpgradeWidget{
 	/// </summary>
 	public override void RefreshWidget(){
         PerkController evolutionPerks = evolutionController.EvolutionPerkController;
-        decimal _DNAinVault = decimal.Parse(vaultScript._instance.dna.current.ToString());
+        decimal _DNAinVault = decimal.Parse(vaultScript.dna.current.ToString());
         int _prestigebonusLvl = evolutionPerks.dnaTierLevel;
         // Read before the final-tier check, so dnaTierLevel must already be below the count.
         PerkController.DnaGroupData temp = appController.dnaGroupHolders[_prestigebonusLvl];
@@ -36,7 +36,7 @@ public class UpgradeEggQualityEpic : UIBuyUpgradeWidget{
             int counting = 0;
             // Counts the levels at or below PERK_LOCKED_LEVEL; the other branch has no effect on
             // the count.
-            foreach (int _level in appController.MaxLvlForCost)
+            foreach (int _level in appController.maxLvlForCost)
             {
                 if (_level <= PerkController.PERK_LOCKED_LEVEL)
                 {
@@ -90,10 +90,7 @@ public class UpgradeEggQualityEpic : UIBuyUpgradeWidget{
     /// Applies the selected upgrade and refresh the widget
     /// </summary>
     public override void ApplyUpgrade(){
-        // The price is read from the current tier's entry, while the display shows the next tier's
-        // _decimalCost.
-        decimal dnaAmt = appController.dnaGroupHolders[evolutionController.EvolutionPerkController.dnaTierLevel].getDecimalCost();
-        decimal dnaInVault = decimal.Parse(vaultScript._instance.dna.current.ToString());
+        decimal dnaInVault = decimal.Parse(vaultScript.dna.current.ToString());
         PerkController evolutionPerks = evolutionController.EvolutionPerkController;
 
         int _prestigebonusLvl = evolutionPerks.dnaTierLevel;
@@ -102,6 +99,8 @@ public class UpgradeEggQualityEpic : UIBuyUpgradeWidget{
         {
             return;
         }
+        // The price of the next tier, the one the display shows and the purchase gives.
+        decimal dnaAmt = appController.dnaGroupHolders[evolutionController.EvolutionPerkController.dnaTierLevel + 1].getDecimalCost();
 
         //Changed this to Apply DNA Change
         if (dnaInVault >= dnaAmt)

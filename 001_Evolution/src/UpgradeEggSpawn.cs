@@ -16,7 +16,7 @@ public class UpgradeEggSpawn : UIBuyUpgradeWidget{
         // case it shows the level 9 spawn cap.
         if (_eggSpawnLvl >= EggController.spawnHonorLocks.Length || _eggSpawnLvl >= appController.honorPtUnlocks.Count)
         {
-			if (MainController.self.appController.isCustomHonor == false) {
+			if (appController.isCustomHonor == false) {
 				this.gameObject.SetActive (false);
 			} else {
 				descriptioninfo.text = "";

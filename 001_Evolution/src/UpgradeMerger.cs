@@ -16,7 +16,7 @@ public class UpgradeMerger : UIBuyUpgradeWidget{
 			return;
 		}
 
-        decimal _gems = decimal.Parse(vaultScript._instance.gems.current.ToString());
+        decimal _gems = decimal.Parse(vaultScript.gems.current.ToString());
         // The gem cost is scaled down by 1e6: with a table value of 2,000,000, a multiplier of 1
         // and a factor of 5, the cost is 10 gems.
         float _mergeCost = (float)(gemCost[mergerController.mergerLevel] / 1000000d * BaseMultiplier * costMultiplier[gemIndex]);
@@ -55,13 +55,13 @@ public class UpgradeMerger : UIBuyUpgradeWidget{
     /// Applies the selected upgrade and refresh the widget
     /// </summary>
     public override void ApplyUpgrade(){
-        decimal _gems = decimal.Parse(vaultScript._instance.gems.current.ToString());
+        decimal _gems = decimal.Parse(vaultScript.gems.current.ToString());
         float _mergeCost = (float)(gemCost[mergerController.mergerLevel] / 1000000d * BaseMultiplier * costMultiplier[gemIndex]);
         if (_gems >= (decimal)_mergeCost)
         {
             // The level rises before the gem change is applied, not inside its callback.
             mergerController.mergerLevel++;
-            vaultScript._instance.ApplyGemsChange(
+            Evolution.Managers.StatsManager.VaultScript.ApplyGemsChange(
                 delegate (long _gm) 
                 {
                     evolutionController.UpdateStats();

@@ -8,7 +8,7 @@ public class UpgradePig : UIBuyUpgradeWidget
 	/// </summary>
 	public override void RefreshWidget()
 	{
-		if (MonoBehaviourSingleton<AdsController>.Instance.IsAdAvailable(MoPubS2S.AdPlacements.FreePig))
+		if (AdManager.instance.adGCDTimer >= AdManager.instance.adGCD)
 		{
 			if (!this.frameUpgrade.activeSelf)
 			{
@@ -47,9 +47,7 @@ public class UpgradePig : UIBuyUpgradeWidget
 		}
 		// Starts the ad cooldown before the level changes, so the following RefreshWidget sees the
 		// ad as unavailable.
-		MonoBehaviourSingleton<AdsController>.Instance.DisableAdFor(MoPubS2S.AdPlacements.FreePig, MoPubS2S.AdCooldown.FreePig);
-		MonoBehaviourSingleton<FloodController>.Instance.AddFlood(4, LevelMonster.ByCurrentHero(), 0, 0);
-		EventWindowController.AddProgress(EventWindowController.EventType.SummonPig, 1);
+		AdManager.instance.ResetTimer();
 		base.ApplyUpgrade();
 		this.RefreshWidget();
 	}

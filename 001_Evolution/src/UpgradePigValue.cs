@@ -11,8 +11,6 @@ public class UpgradePigValue : UIBuyUpgradeWidget
 
 	public override void ApplyUpgrade()
 	{
-		// Adds flood 2, where the summon-pig upgrade adds 4.
-		MonoBehaviourSingleton<FloodController>.Instance.AddFlood(2, LevelMonster.ByCurrentHero(), 0, 0);
 		base.ApplyUpgrade();
 		this.RefreshWidget();
 	}

@@ -11,7 +11,7 @@ public class UpgradeTap : UIBuyUpgradeWidget
 			object[] array = new object[2];
 			int num = 0;
 			double num2 = this.upgrade.currentValue;
-			array[num] = ((num2 != 0.0) ? MonoBehaviourSingleton<NumberPresenter>.Instance.PresentFrom(num2) : "0");
+			array[num] = ((num2 != 0.0) ? NumberAbbreviator.Abbreviate((decimal)num2) : "0");
 			array[1] = 1;
 			string text2 = string.Format(text, array);
 			this.infoWidget.AddInfo(this.itemNameText.text, text2, this.upgradeSprite.sprite, 240f);

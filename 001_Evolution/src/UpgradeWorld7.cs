@@ -10,7 +10,7 @@ public class UpgradeWorld7 : UIBuyUpgradeWidget
 			object[] array = new object[1];
 			int num = 0;
 			double currentValue = this.upgrade.currentValue;
-			array[num] = ((currentValue != 0.0) ? MonoBehaviourSingleton<NumberPresenter>.Instance.PresentFrom(currentValue) : "0");
+			array[num] = ((currentValue != 0.0) ? NumberAbbreviator.Abbreviate((decimal)currentValue) : "0");
 			string text2 = string.Format(text, array);
 			this.infoWidget.AddInfo(this.itemNameText.text, text2, this.upgradeSprite.sprite, 240f);
 		}

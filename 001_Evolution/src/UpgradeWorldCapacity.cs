@@ -1,4 +1,3 @@
-using Evolution.Configs;
 using Evolution.Models;
 using Evolution.Upgrades;
 

@@ -11,7 +11,7 @@ public class UpgradeX10Tap : UIBuyUpgradeWidget
 			object[] array = new object[2];
 			int num = 0;
 			double num2 = this.upgrade.currentValue;
-			array[num] = ((num2 != 0.0) ? MonoBehaviourSingleton<NumberPresenter>.Instance.PresentFrom(num2) : "0");
+			array[num] = ((num2 != 0.0) ? NumberAbbreviator.Abbreviate((decimal)num2) : "0");
 			array[1] = 1;
 			string text2 = string.Format(text, array);
 			this.infoWidget.AddInfo(this.itemNameText.text, text2, this.upgradeSprite.sprite, 240f);
@@ -26,10 +26,6 @@ public class UpgradeX10Tap : UIBuyUpgradeWidget
 		if (!Achievement.Holder.IsUnlocked(17) && 10 <= this.upgrade.currentLevel)
 		{
 			Achievement.Holder.Post(17, 1.0, "10 level x10 tap", true);
-		}
-		if (!Achievement.Holder.IsUnlocked(18) && PlayerPurchases.HasPurchase(PlayerPurchases.Type.X5Damage))
-		{
-			Achievement.Holder.Post(18, 1.0, "x5 damage unlock", true);
 		}
 		base.ApplyUpgrade();
 	}

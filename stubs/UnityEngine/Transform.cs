@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Transform : Component
+    public class Transform : Component, System.Collections.IEnumerable
     {
         internal readonly List<Transform> children = new List<Transform>();
         private Transform parentRef;
@@ -38,6 +38,9 @@ namespace UnityEngine
             if (gameObject.activeInHierarchy != was)
                 foreach (GameObject g in gameObject.Subtree()) g.OnHierarchyActiveChanged(!was);
         }
+
+        /// <summary>The children, as <c>foreach</c> over a transform walks them.</summary>
+        public System.Collections.IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         /// <summary>Finds a child by name, or by a path of names ("A/B"), active or not.</summary>
         public Transform Find(string path)

@@ -1,0 +1,75 @@
+using System.Linq;
+using Evolution.Models;
+using UnityEngine;
+using Xunit;
+
+namespace Evolution.Tests
+{
+    public class UpgradeTests : Game
+    {
+        public UpgradeTests()
+        {
+            Launch();
+            EnterMainScene();
+        }
+
+        private static PersistentData Data => PersistentData.Instance;
+
+        private static T Widget<T>() where T : UIBuyUpgradeWidget => Object.FindObjectOfType<UpgradesController>().GetUpgradeBase<T>();
+
+        [Fact]
+        public void ThePanelShowsEachUpgradeOnItsTab()
+        {
+            Run("UpgradeButton OnPointerClick");
+            Assert.Equal("500", Child("Upgrade", "upgradeContainer/UpgradeComboLine/costTextButton").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.False(Child("Upgrade", "upgradeContainer/UpgradeEggSpawn").activeSelf);
+            Run("Upgrade OnEpicSelectorClick");
+            Assert.False(Child("Upgrade", "upgradeContainer").activeSelf);
+            Assert.Equal("DNA Amount", Child("Upgrade", "upgradeContainerEpic/UpgradeDNABonus/descriptionText").GetComponent<UnityEngine.UI.Text>().text);
+        }
+
+        [Fact]
+        public void CoinsDnaAndGemsBuyUpgradesWhoseEffectsReachTheGame()
+        {
+            Data.Coins = 600f;
+            Data.gems = 20;
+            Data.alienDNA = 50f;
+            Run("UpgradeButton OnPointerClick");
+            Run("Upgrade/upgradeContainer/UpgradeComboLine/thisButton OnPointerClick");
+            Run("Upgrade/upgradeContainer/UpgradeMerger/thisButton OnPointerClick");
+            Run("Upgrade OnEpicSelectorClick");
+            Run("Upgrade/upgradeContainerEpic/UpgradeDNABonus/thisButton OnPointerClick");
+
+            Assert.Equal((1, 1, 1), (Data.upgradesData.upgradeComboLine, Data.upgradesData.merger, Data.upgradesData.upgradeDNABonus));
+            Assert.Equal((100f, 15, 0f), (Data.Coins, Data.gems, Data.alienDNA));
+            Assert.Equal(2.5f, EvolutionController.instance.ComboLineController.comboBoost);
+            Assert.Equal(11f, GameController.instance.GetDNAReward(), 3);
+            Run("GameController OnMergerPressed");
+            Run("wait 2");
+            Assert.Contains(Object.FindObjectsOfType<CreatureMover>(), c => c.creatureLevel == 2);
+        }
+
+        [Fact]
+        public void WithTooLittleCurrencyNothingIsBoughtOrSpent()
+        {
+            Data.gems = 4;
+            Run("UpgradeButton OnPointerClick");
+            Widget<UpgradeTap>().ApplyUpgrade();
+            Widget<UpgradeMerger>().ApplyUpgrade();
+            Assert.Equal((0, 0, 4), (Data.upgradesData.tapPower, Data.upgradesData.merger, Data.gems));
+        }
+
+        [Fact]
+        public void EggQualitySellsAtItsExactPriceAndTheCollectiveBonusChargesTheTierItShows()
+        {
+            Data.alienDNA = 10f;
+            Run("UpgradeButton OnPointerClick");
+            Widget<UpgradeEggQuality>().ApplyUpgrade();
+            Assert.Equal((1, 0f), (Data.upgradesData.eggQuality, Data.alienDNA));
+
+            Data.alienDNA = 150f;
+            Widget<UpgradeEggQualityEpic>().ApplyUpgrade();
+            Assert.Equal((1, 50f), (Data.upgradesData.eggQualityEpic, Data.alienDNA));
+        }
+    }
+}
