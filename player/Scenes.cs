@@ -87,6 +87,8 @@ namespace Player
             game.AUTOSAVE_COOLDOWN = 60f;
             game.GOLD_DNA_MULTIPLIER = 10;
             game._uiIngame.shopWindow.SetActive(false);
+            game.piggy.gameObject.SetActive(false);
+            game.piggy.gemPrice = 10;
             LabController lab = game._labController;
             lab.biomesPos = Children<Transform>(lab.transform, "biome", 3).Select(biome => biome.transform).ToArray();
             for (int i = 0; i < lab.biomesPos.Length; i++) lab.biomesPos[i].position = new Vector3(10f * (i + 1), 0f, -10f);

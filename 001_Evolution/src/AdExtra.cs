@@ -5,5 +5,7 @@ public enum AdExtra
 {
     NO_ADS_FREE_GEMS,
     SHARE_VIDEO,
-    NO_VIDEO
+    NO_VIDEO,
+    PIGGY_X2,
+    SKIP_MERGE
 }

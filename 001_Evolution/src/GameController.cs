@@ -24,6 +24,7 @@ public partial class GameController : BeanMonoBehaviour
 
     public LabController _labController;
     public MergerController mergerController;
+    public UIPig piggy;
     public Text debugText;
     public UIIngame _uiIngame;
     public Tutorial _tutorial;
@@ -238,8 +239,16 @@ public partial class GameController : BeanMonoBehaviour
         InhabitateWorld();
         if (offlineTimeInSeconds > 0)
         {
-            Timewarp(DateTimeOffset.UtcNow.ToUnixTimeSeconds() - offlineTimeInSeconds);
+            float coinsBefore = _dataManager.Coins;
+            long secondsAway = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - offlineTimeInSeconds;
+            Timewarp(secondsAway);
             RefreshAfterSleep();
+            // The piggy shows what the time away earned.
+            if (_dataManager.Coins > coinsBefore)
+            {
+                piggy.Init(_dataManager.Coins - coinsBefore, secondsAway);
+                piggy.Show();
+            }
         }
 
         if (G._appState.isActivateMainQuestLogic)

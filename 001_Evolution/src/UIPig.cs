@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Simple;
-using Evolution.Localization;
+using Evolution;
+using Evolution.Managers.StatsManager;
 
 /// <summary>
 /// Offline-earnings window: shows the coins collected while away and offers an ad-watched
@@ -28,38 +28,40 @@ public class UIPig : UIBaseWindow
     {
         coinsEarned = moneyEarned;
         gemPriceText.text = gemPrice.ToString();
-        coinsEarnedText.text = Loc.Get("CoinsCollected") + "\n" + Simple.Utils.FormatMoney(moneyEarned) + "\n" + Loc.Get("Coins");
-        x2Text.text = "2x " + Simple.Utils.FormatMoney(moneyEarned);
-        x3Text.text = "3x " + Simple.Utils.FormatMoney(moneyEarned);
+        coinsEarnedText.text = Localizator.GetLoc("CoinsCollected") + "\n" + NumberAbbreviator.Abbreviate(moneyEarned) + "\n" + Localizator.GetLoc("Coins");
+        x2Text.text = "2x " + NumberAbbreviator.Abbreviate(moneyEarned);
+        x3Text.text = "3x " + NumberAbbreviator.Abbreviate(moneyEarned);
     }
 
     public void OnX2Pressed()
     {
-        SoundsManager.instance.PlaySound(Enums.Sounds.ButtonPress);
+        AudioController.PlaySfx(AudioController.SFX.ButtonPress.ToString());
 
-        // The ad request only goes out while the ad manager's callback id is 5; any other id means
-        // another ad flow is in progress, so the player is told to wait.
-        if (MyAds.instance.calbackId == 5)
+        // The offline coins are already in the wallet: a watched video adds them once more (x2).
+        AdManager.instance.ShowRewardedVideo(AdExtra.PIGGY_X2, state =>
         {
-            if (MyAds.instance.hasADS)
+            if (state == AdState.Done)
             {
-                // The value queued before Show is read by the ad manager's reward callback.
-                MyAds.instance.callbackValue.Add(5.001f);
-                MyAds.instance.Show();
+                GameController.instance.AddCoinsNoMults(coinsEarned);
+                Hide();
             }
             else
             {
                 UIMessage.instance.Show("No ads available, try again in a few seconds.");
             }
-        }
-        else
-        {
-            UIMessage.instance.Show("Another task in a process, wait a moment and try again");
-        }
+        });
     }
 
+    /// <summary>
+    /// For gems the offline coins are added twice more (x3).
+    /// </summary>
     public void OnX2GemsPressed()
     {
+        VaultScript.ApplyGemsChange(delegate
+        {
+            GameController.instance.AddCoinsNoMults(2 * coinsEarned);
+            Hide();
+        }, gemPrice, 0);
     }
 
     public override void Hide()

@@ -1,4 +1,5 @@
-using System.Linq;
+using System;
+using Object = UnityEngine.Object;
 using Evolution.Models;
 using UnityEngine;
 using Xunit;
@@ -70,6 +71,29 @@ namespace Evolution.Tests
             Data.alienDNA = 150f;
             Widget<UpgradeEggQualityEpic>().ApplyUpgrade();
             Assert.Equal((1, 50f), (Data.upgradesData.eggQualityEpic, Data.alienDNA));
+        }
+
+        [Fact]
+        public void ThePiggyShowsTheCoinsOfTheTimeAwayAndDoublesThemForAVideoOrTriplesThemForGems()
+        {
+            Data.tutorialStep = TutorialStep.finish;
+            Host.Quit();
+            Data.playerModel.applicationLastTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 35;
+            Data.Save();
+            Launch();
+            EnterMainScene();
+
+            UIPig piggy = GameController.instance.piggy;
+            Assert.True(piggy.gameObject.activeSelf);
+            Assert.Equal("Coins collected\n3\nCoins", piggy.coinsEarnedText.text);
+            Run("GameController/piggy OnX2Pressed");
+            Assert.Equal(6f, Data.Coins);
+            Assert.False(piggy.gameObject.activeSelf);
+
+            Data.gems = 10;
+            piggy.Init(3f, 35f);
+            piggy.OnX2GemsPressed();
+            Assert.Equal((12f, 0), (Data.Coins, Data.gems));
         }
     }
 }
