@@ -89,6 +89,7 @@ namespace Player
             game._uiIngame.shopWindow.SetActive(false);
             game.piggy.gameObject.SetActive(false);
             game.piggy.gemPrice = 10;
+            game.X2_TIMER_BONUS = 30f;
             LabController lab = game._labController;
             lab.biomesPos = Children<Transform>(lab.transform, "biome", 3).Select(biome => biome.transform).ToArray();
             for (int i = 0; i < lab.biomesPos.Length; i++) lab.biomesPos[i].position = new Vector3(10f * (i + 1), 0f, -10f);
@@ -153,6 +154,9 @@ namespace Player
             eggQuality.thisButton = new[] { ((UIBuyUpgradeWidget)eggQuality).thisButton };
             Upgrade<UpgradeEggQualityEpic>(upgrades.upgradeContainerEpic, "eggQualityEpic");
             OpenButton("UpgradeButton", upgrades.gameObject);
+            var x2 = Inactive<UIX2Window>("X2");
+            x2.gemCost = 20;
+            OpenButton("X2Button", x2.gameObject);
             foreach (BoostEntity boost in new BoostEntity[] { coinBoost, gemBoost, evoBoost })
             {
                 boost.worldBounds = game.spawnBounds;

@@ -7,5 +7,6 @@ public enum AdExtra
     SHARE_VIDEO,
     NO_VIDEO,
     PIGGY_X2,
-    SKIP_MERGE
+    SKIP_MERGE,
+    X2_BOOST
 }

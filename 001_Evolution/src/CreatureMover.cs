@@ -43,12 +43,13 @@ public class CreatureMover : MonoBehaviour
 
 	/// <summary>
 	/// Unless dragged, the creature walks to its target and picks a new one when its time is up;
-	/// every coinSpawnCooldown seconds it earns its level's income for that time.
+	/// every coinSpawnCooldown seconds it earns its level's income for that time (double under its
+	/// world's X2).
 	/// </summary>
 	private void Update()
 	{
 		_transformCreatureMover.Update();
-		CPScurrent = _GC.evosIncome[Mathf.Clamp(creatureLevel, 0, _GC.evosIncome.Length - 1)];
+		CPScurrent = _GC.evosIncome[Mathf.Clamp(creatureLevel, 0, _GC.evosIncome.Length - 1)] * BoosterManager.IncomeMultiplier(creatureWorld);
 		coinSpawnTime += Time.deltaTime;
 		if (coinSpawnTime >= coinSpawnCooldown)
 		{

@@ -511,6 +511,7 @@ public partial class GameController : BeanMonoBehaviour
     {
         GrandManager.tick(Time.deltaTime);
         autosaveManager.tick(Time.deltaTime);
+        BoosterManager.Tick(Time.deltaTime);
         _dataManager.timePlayed += Time.deltaTime;
 
         if (_dataManager.playerModel.mCPS > 0 && getCountCreatures() < MAX_CREATURES && currentGameMode == GameMode.normal && UIEnvironment.instance.developerPanel.gameObject.activeSelf == false)

@@ -25,6 +25,12 @@ public class UIBaseWindow : BeanMonoBehaviour
 
     protected GameController _gameController => GameController.instance;
 
+    /// <summary>
+    /// Обратный отсчёт окна: сколько осталось и с какого начат.
+    /// </summary>
+    protected float secondsLeft;
+    protected float currentCounter;
+
     public Type WindowType
     {
         get { return GetType(); }
@@ -52,6 +58,11 @@ public class UIBaseWindow : BeanMonoBehaviour
     public virtual void Hide()
     {
         gameObject.SetActive(false);
+    }
+
+    public void CloseWindow()
+    {
+        Hide();
     }
 
     /// <summary>

@@ -1,13 +1,9 @@
 using System;
-using AdvertisingBank;
-using Evolution;
+using Dagon;
 using Evolution.Managers.Boosters;
+using Evolution.Managers.StatsManager;
 using UnityEngine;
 using UnityEngine.UI;
-using Evolution.Bean;
-using Evolution.Controllers;
-using Evolution.Controllers.Subcontrollers.Calculator.Cost;
-using Evolution.Controllers.WorldController;
 
 /// <summary>
 /// Double-income offer window with a countdown bar, an ad option and a gem purchase option.
@@ -27,22 +23,8 @@ public class UIX2Window : UIBaseWindow
     public Button gemsButton;					/// Image of the Button to purchase with GEMs
 	public int gemCost;							/// Cost to purchase With GEMS
 
-	private BoostController _boostController;	
-
-	/// <summary>
-	/// Init
-	/// </summary>
-	private void Start()
-	{
-		/// Get Boost Manager
-		MainController.InitController mainInit = delegate(MainController Controller)
-		{
-			// Runs through MainController.Init so the boost controller is taken once the main
-			// controller has it.
-			_boostController = Controller.boosterController;
-		};      
-		MainController.self.Init(mainInit);
-	}
+	[DagonInjection]
+	private BoosterManager _boostController;
 
 
 	/// <summary>
@@ -55,6 +37,8 @@ public class UIX2Window : UIBaseWindow
 		infoWatchText.text = "X2 FOR 5 MIN.";
 		infoGemsText.text = "X2 FOR 10 MIN.";
 		gemCostText.text = gemCost.ToString ();
+		// The countdown to the free X2 starts.
+		secondsLeft = currentCounter = _gameController.X2_TIMER_BONUS;
 	}
 
 	/// <summary>
@@ -72,18 +56,29 @@ public class UIX2Window : UIBaseWindow
 
     	/// Progress bar
         progressImage.rectTransform.localScale = new Vector3(1 - ((currentCounter - secondsLeft) / currentCounter), 1, 1);
+
+		// At the countdown's end the X2 is applied, as for the video.
+		if (secondsLeft <= 0) {
+			_boostController.ActivateX2(_gameController.currentWorld, 5 * 60);
+			CloseWindow();
+		}
 	}
 
 
 	/// <summary>
-	/// If the boost is already active the window is closed
+	/// If the boost is already active the window is closed; otherwise a video gives X2 for 5 min.
 	/// </summary>
 	public void OnAdButtonPressed(){
-		// Closes only when the X2 boost is already active; otherwise nothing happens here.
-		if (_boostController.GetBoostStatus ((int)BoostEnum.X2_Collector) != Status.ACTIVE) {
+		if (_boostController.GetBoostStatus (_gameController.currentWorld) != Status.ACTIVE) {
+			AdManager.instance.ShowRewardedVideo(AdExtra.X2_BOOST, state => {
+				if (state == AdState.Done) {
+					_boostController.ActivateX2(_gameController.currentWorld, 5 * 60);
+					CloseWindow();
+				}
+			});
 		} else {
 			CloseWindow();
-			MainController.self.audioArray [10].Play ();
+			AudioController.PlaySfx(AudioController.SFX.ButtonPress.ToString());
 		}
 	}
 
@@ -92,22 +87,20 @@ public class UIX2Window : UIBaseWindow
 	/// Boost X2 is purchased with GEMS
 	/// </summary>
 	public void OnGemsButtonPressed(){
-		// The gem total is read as text and then parsed, so the check needs that text to parse as
-		// a number.
-		if (decimal.Parse(GameController.instance.vaultScript.gemText.GetComponent<Evolution.Managers.StatsManager.VaultScript> ().gems.current.ToString ()) >= gemCost) {
+		if (VaultScript._instance.gems.current >= gemCost) {
 			// The boost, close, sound and thank-you popup all run inside the callback, after the
 			// gems change is applied.
 			Evolution.Managers.StatsManager.VaultScript.ApplyGemsChange (delegate (long _gems) {
-				_boostController.BuyUpgradeGems((int)BoostEnum.X2_Collector);
+				_boostController.ActivateX2(_gameController.currentWorld, 10 * 60);
 				CloseWindow ();
-				MainController.self.audioArray [10].Play ();
-				MainController.self.uiManager.uiPopUp.ShowPopUp ("BUY X2 BOOST","Thank you for this payment!",0);
-			},gemCost,(int)EarnType.X);
+				AudioController.PlaySfx("btn_pay");
+				UIMessage.instance.Show ("Thank you for this payment!");
+			},gemCost,0);
 		} else {
-			// Too few gems: the window closes and a popup points to other ways to get gems.
+			// Too few gems: the window closes and a message says so.
 			CloseWindow ();
-			MainController.self.audioArray [10].Play ();
-			MainController.self.uiManager.uiPopUp.ShowPopUp ("BUY X2 BOOST","Check the way to get GEMS playing on Championslegacy website.",0);
+			AudioController.PlaySfx(AudioController.SFX.ButtonPress.ToString());
+			UIMessage.instance.Show ("Not enough gems.");
 		}
 	}
 }

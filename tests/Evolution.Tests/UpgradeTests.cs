@@ -95,5 +95,22 @@ namespace Evolution.Tests
             piggy.OnX2GemsPressed();
             Assert.Equal((12f, 0), (Data.Coins, Data.gems));
         }
+
+        [Fact]
+        public void X2IsBoughtWithGemsOrComesFreeAtTheCountdownsEndAndDoublesTheWorldsIncome()
+        {
+            Data.gems = 30;
+            Run("X2Button OnPointerClick");
+            Run("X2 OnGemsButtonPressed");
+            Assert.Equal(10, Data.gems);
+            Assert.InRange(Data.x2Data.eraTimers[0], 599f, 600f);
+            Assert.Equal(2f, BoosterManager.IncomeMultiplier(0));
+
+            Data.x2Data.eraTimers[0] = 0f;
+            Run("X2Button OnPointerClick");
+            Run("wait 31");
+            Assert.False(GameObject.Find("X2"));
+            Assert.InRange(Data.x2Data.eraTimers[0], 298f, 300f);
+        }
     }
 }

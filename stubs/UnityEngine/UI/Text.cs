@@ -1,7 +1,11 @@
 // Stand-ins for the UnityEngine.UI components that the game sets: no rendering, only their values.
 namespace UnityEngine.UI
 {
-    public class Graphic : MonoBehaviour { }
+    public class Graphic : MonoBehaviour
+    {
+        /// <summary>The graphic's rect, added on first use (layout only, nothing is drawn).</summary>
+        public RectTransform rectTransform => GetComponent<RectTransform>() ?? gameObject.AddComponent<RectTransform>();
+    }
 
     public class Text : Graphic
     {
