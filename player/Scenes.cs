@@ -90,6 +90,8 @@ namespace Player
             game.piggy.gameObject.SetActive(false);
             game.piggy.gemPrice = 10;
             game.X2_TIMER_BONUS = 30f;
+            game.MERGER_COOLDOWN = 60f;
+            game.mergerController.gameObject.SetActive(false);
             LabController lab = game._labController;
             lab.biomesPos = Children<Transform>(lab.transform, "biome", 3).Select(biome => biome.transform).ToArray();
             for (int i = 0; i < lab.biomesPos.Length; i++) lab.biomesPos[i].position = new Vector3(10f * (i + 1), 0f, -10f);
@@ -157,6 +159,7 @@ namespace Player
             var x2 = Inactive<UIX2Window>("X2");
             x2.gemCost = 20;
             OpenButton("X2Button", x2.gameObject);
+            OpenButton("MergerSpeedupButton", Inactive<UIMergerSpeedup>("MergerSpeedup").gameObject);
             foreach (BoostEntity boost in new BoostEntity[] { coinBoost, gemBoost, evoBoost })
             {
                 boost.worldBounds = game.spawnBounds;

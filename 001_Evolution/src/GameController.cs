@@ -559,9 +559,11 @@ public partial class GameController : BeanMonoBehaviour
     {
         if (_dataManager != null && _dataManager.shuttle != null)
         {
-            if (_dataManager.shuttle.magnetBuildCounter <= 0)
+            // Once more only after the merger's run of MERGER_COOLDOWN seconds has ended.
+            if (_dataManager.shuttle.magnetBuildCounter <= 0 && !mergerController.gameObject.activeSelf)
             {
                 StartCoroutine(PopEggs());
+                mergerController.Run(MERGER_COOLDOWN);
             }
         }
     }
@@ -1484,6 +1486,17 @@ public partial class GameController : BeanMonoBehaviour
         G._dataManager.playerModel.AddGemsDataHistory("PURCHASE", gAdd, G._playerModel.serverTimestamp);
 
         G._purchasedGems.IsActive = productName == G._frtu.unlockPropositionProduct && G._playerModel.cheaterPetState == 0;
+    }
+
+    /// <summary>
+    /// The price is taken only when the gems are there.
+    /// </summary>
+    public bool SpendGems(int inPrice)
+    {
+        if (!_dataManager.canGemsSpend(inPrice))
+            return false;
+        _dataManager.GemsSpend(inPrice, null, null);
+        return true;
     }
 
     public void AddAlienDNA(float value)

@@ -27,13 +27,7 @@ public class UIMergerSpeedup : UIBaseWindow {
             if (float.IsNaN(tempTime) || tempTime < 0) {
                 tempTime = 0;
             }
-            var persistentDataManager = (PersistentDataManager)PersistentDataManager.instance;
-            if (persistentDataManager == null || persistentDataManager.data == null) {
-                Debug.LogWarning("PersistentDataManager or its data is null!");
-                return;
-            }
-
-            var mergerModel = persistentDataManager.data.mergerModel;
+            var mergerModel = mergerController.mergerModel;
             if (mergerModel == null) {
                 Debug.LogWarning("MergerModel is null!");
                 return;
@@ -66,7 +60,7 @@ public class UIMergerSpeedup : UIBaseWindow {
     }
 
     public void OnSpeedupAdPressed() {
-        AdsHelper.instance.ShowRewardedVideo(AdExtra.SKIP_MERGE, (state) => {
+        AdManager.instance.ShowRewardedVideo(AdExtra.SKIP_MERGE, (state) => {
             if (state == AdState.Done) {
                 // Same completion as the gem path, but without the null, NaN or negative checks.
                 float tempTime = GameController.instance.mergerController.mergerOn - GameController.instance.mergerController.mergerDone;

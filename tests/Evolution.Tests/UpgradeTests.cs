@@ -112,5 +112,30 @@ namespace Evolution.Tests
             Assert.False(GameObject.Find("X2"));
             Assert.InRange(Data.x2Data.eraTimers[0], 298f, 300f);
         }
+
+        [Fact]
+        public void TheMergerRunsItsCooldownUnlessGemsFinishItEarly()
+        {
+            MergerController merger = GameController.instance.mergerController;
+            Data.playerModel.mCPS = 0;
+            int before = Object.FindObjectsOfType<CreatureMover>().Length;
+            Run("GameController OnMergerPressed");
+            Run("wait 2");
+            Run("GameController OnMergerPressed");
+            Run("wait 2");
+            Assert.Equal(before + 15, Object.FindObjectsOfType<CreatureMover>().Length);
+
+            Data.gems = 98;
+            Run("MergerSpeedupButton OnPointerClick");
+            Run("MergerSpeedup OnSpeedupGemsPressed");
+            Assert.True(merger.gameObject.activeSelf);
+            Data.gems = 100;
+            Run("MergerSpeedup OnSpeedupGemsPressed");
+            Assert.Equal(1, Data.gems);
+            Assert.False(merger.gameObject.activeSelf);
+            Run("GameController OnMergerPressed");
+            Run("wait 2");
+            Assert.Equal(before + 30, Object.FindObjectsOfType<CreatureMover>().Length);
+        }
     }
 }
