@@ -86,7 +86,11 @@ namespace Player
             game.BUY_EVO_MULTIPLIER = new float[10];
             game.AUTOSAVE_COOLDOWN = 60f;
             game.GOLD_DNA_MULTIPLIER = 10;
-            game._uiIngame.shopWindow.SetActive(false);
+            var shop = Inactive<UIGemShop>("Shop");
+            shop.tabContainers = Children<Transform>(shop.transform, "tab", 3);
+            shop.tabButtonsIn = Children<Button>(shop.transform, "tabButton", 3);
+            shop.shopItems = Children<UIShopItem>(shop.transform, "item", 6).Select(item => item.GetComponent<UIShopItem>()).ToArray();
+            game._uiIngame.shopWindow = shop.gameObject;
             game.piggy.gameObject.SetActive(false);
             game.piggy.gemPrice = 10;
             game.X2_TIMER_BONUS = 30f;

@@ -1484,6 +1484,7 @@ public partial class GameController : BeanMonoBehaviour
             return;
 
         G._dataManager.playerModel.AddGemsDataHistory("PURCHASE", gAdd, G._playerModel.serverTimestamp);
+        G._dataManager.gems += gAdd;
 
         G._purchasedGems.IsActive = productName == G._frtu.unlockPropositionProduct && G._playerModel.cheaterPetState == 0;
     }

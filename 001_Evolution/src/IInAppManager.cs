@@ -15,4 +15,17 @@ public interface IInAppManager
 
 	// Token: 0x06000362 RID: 866
 	ProductStruct getProduct(string inName);
+
+	/// <summary>
+	/// True while the store is not set up: the shop has nothing to sell.
+	/// </summary>
+	bool IsStateless();
+
+	InAppProduct[] GetInAppProducts();
+
+	/// <summary>
+	/// Buys the catalogue's product by its number; the callback hears whether it was paid, the
+	/// product and a message.
+	/// </summary>
+	void BuyProduct(int inProductType, System.Action<bool, string, string> inOnDone);
 }

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using UnityEngine.Purchasing;
 using MRGS;
 using games.my.mrgs;
-using games.my.mrgs.purchases;
 using games.my.mrgs.gameplay;
 
 /// <summary>
@@ -22,7 +21,7 @@ public class InAppManager :  IStoreListener,IInAppManager{
     private static IStoreController m_StoreController;          // The Unity Purchasing system.
     private static IExtensionProvider m_StoreExtensionProvider; // The store-specific Purchasing subsystem.
 
-    public static int[] purchaseLevelMult;
+    public static int[] purchaseLevelMult = { 1 };
 
     /// <summary>
     /// Declared alongside the products table; none of these fields is assigned in the shown code.
@@ -287,9 +286,53 @@ break;
 
     public void BuyProductID(ProductStruct inProductStruct)
     {
+        // The grant waits in the queue until the store says the purchase is paid.
+        queueInAppPurchased.Add(new ActionProduct { product = inProductStruct });
         // Purchases go through the resolved store rather than m_StoreController, so they do not
         // depend on IsInitialized.
         StoreForSystemResolve.getStore().produceProduct(inProductStruct);
+    }
+
+    public bool IsStateless()
+    {
+        return !IsInitialized();
+    }
+
+    public InAppProduct[] GetInAppProducts()
+    {
+        InAppProduct[] inAppProducts = new InAppProduct[products.Length];
+        for (int i = 0; i < products.Length; i++)
+        {
+            Product storeProduct = m_StoreController.products.WithStoreSpecificID(products[i].StoreID);
+            inAppProducts[i] = new InAppProduct
+            {
+                productType = i,
+                quantity = ActionProduct.GemsOf(products[i]),
+                price = storeProduct == null ? 0m : storeProduct.metadata.localizedPrice,
+                priceCurrency = storeProduct == null ? "" : storeProduct.metadata.isoCurrencyCode
+            };
+        }
+        return inAppProducts;
+    }
+
+    private System.Action<bool, string, string> onPurchaseDone;
+
+    public void BuyProduct(int inProductType, System.Action<bool, string, string> inOnDone)
+    {
+        if (inProductType < 0 || inProductType >= products.Length)
+        {
+            inOnDone(false, inProductType.ToString(), "No such product");
+            return;
+        }
+        onPurchaseDone = inOnDone;
+        BuyProductID(products[inProductType]);
+    }
+
+    private void purchaseDone(bool inSucceeded, Product inProduct, string inMessage)
+    {
+        System.Action<bool, string, string> done = onPurchaseDone;
+        onPurchaseDone = null;
+        done?.Invoke(inSucceeded, inProduct == null ? "" : inProduct.definition.id, inMessage);
     }
 
     public void OnInitialized(IStoreController controller, IExtensionProvider extensions)
@@ -300,6 +343,7 @@ break;
         m_StoreController = controller;
         // Store specific subsystem, for accessing device-specific store features.
         m_StoreExtensionProvider = extensions;
+        StoreAppStore.controller = controller;
     }
 
     public void OnInitializeFailed(InitializationFailureReason error)
@@ -318,6 +362,7 @@ break;
 
 
         checkQueue();
+        purchaseDone(true, args.purchasedProduct, "");
 
         // Indicate we have handled this purchase, we will not be informed of it again.
         return PurchaseProcessingResult.Complete;
@@ -335,20 +380,38 @@ break;
         }
     }
 
+    /// <summary>
+    /// Nothing is granted: the queued grants are dropped.
+    /// </summary>
     public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason)
     {
-
+        queueInAppPurchased.Clear();
+        purchaseDone(false, product, failureReason.ToString());
     }
 
     /// <summary>
-    /// Queued purchase work; doIt and the multiplier flag are held with the product but run ignores
-    /// them.
+    /// Queued purchase work: its own action, or the product's gems, times the purchase level's
+    /// multiplier unless noMultiplier.
     /// </summary>
     private class ActionProduct
     {
         public void run()
         {
+            if (doIt != null)
+            {
+                doIt();
+                return;
+            }
+            int mult = noMultiplier ? 1 : purchaseLevelMult[Evolution.Models.PersistentData.Instance.purchaseLevel];
+            GameController.instance.AddGems(GemsOf(product) * mult, "PURCHASE", product.name);
+        }
 
+        /// <summary>
+        /// The gems of a product: the number its server id starts with ("500.platinum": 500).
+        /// </summary>
+        public static int GemsOf(ProductStruct inProduct)
+        {
+            return int.Parse(inProduct.ServerID.Split('.')[0]);
         }
 
         public ProductStruct product;

@@ -22,6 +22,15 @@ public struct ProductStruct
 {
     public string productName;
     public int gemValue;
+    public SKU2 StoreSKU;
+    public string ServerID;
+    public int[] NotAvailableMapIDs;
+    public string StoreID;
+
+    /// <summary>
+    /// The catalogue names a product by its server id ("100.platinum": 100 gems).
+    /// </summary>
+    public string name => ServerID;
 }
 
 [Serializable]

@@ -53,9 +53,11 @@ public class UIGemShop : UIBaseWindow
 
     protected override void OnEnable()
     {
-        levelCurrentText.text = GeneralController.Instance().getPlayerLevel().ToString();
-        int progress = GeneralController.Instance().pointsToThisLevel();
-        int max = GeneralController.Instance().pointsToNextLevel();
+        base.OnEnable();
+        // The purchase level and the way to the next one (each level a multiplier of purchased gems).
+        levelCurrentText.text = _gameController._dataManager.purchaseLevel.ToString();
+        int progress = _gameController._dataManager.purchaseLevel + 1;
+        int max = InAppManager.purchaseLevelMult.Length;
         // max must be non-zero; if it is 0, the division gives NaN or infinity.
         levelProgressImage.fillAmount = ((float)progress) / ((float)max);
 
@@ -100,13 +102,13 @@ public class UIGemShop : UIBaseWindow
                 {
                     if (products[i].bonusType == ShopBonusStruct.ShopBonusType.BONUS_PROMOTIONAL)
                     {
-                        shopItems[i].bonusImage.sprite = SpriteLoader.Instance().GetSprite("Decorations/better_shop_promo_flag");
+                        shopItems[i].bonusImage.sprite = Resources.Load<Sprite>("Decorations/better_shop_promo_flag");
                         shopItems[i].bonusGemsQuantity = products[i].bonusQuantity + "";
                         shopItems[i].bonusWidget.SetActive(true);
                     }
                     else if (products[i].bonusType == ShopBonusStruct.ShopBonusType.BONUS_VALUE)
                     {
-                        shopItems[i].bonusImage.sprite = SpriteLoader.Instance().GetSprite("Decorations/better_shop_plus");
+                        shopItems[i].bonusImage.sprite = Resources.Load<Sprite>("Decorations/better_shop_plus");
                         shopItems[i].bonusGemsQuantity = products[i].bonusQuantity + "";
                         shopItems[i].bonusWidget.SetActive(true);
                     }
@@ -115,13 +117,13 @@ public class UIGemShop : UIBaseWindow
                 {
                     if (products[i].discountType == ShopBonusStruct.ShopBonusType.DISCOUNT_PERCENTAGE)
                     {
-                        shopItems[i].bonusImage.sprite = SpriteLoader.Instance().GetSprite("Decorations/better_shop_percent");
+                        shopItems[i].bonusImage.sprite = Resources.Load<Sprite>("Decorations/better_shop_percent");
                         shopItems[i].bonusGemsQuantity = products[i].discountQuantity + "%";
                         shopItems[i].bonusWidget.SetActive(true);
                     }
                     else if (products[i].discountType == ShopBonusStruct.ShopBonusType.FREE)
                     {
-                        shopItems[i].bonusImage.sprite = SpriteLoader.Instance().GetSprite("Decorations/better_shop_free");
+                        shopItems[i].bonusImage.sprite = Resources.Load<Sprite>("Decorations/better_shop_free");
                         shopItems[i].bonusGemsQuantity = products[i].discountQuantity + " " + products[i].discountPriceCurrency;
                         shopItems[i].bonusWidget.SetActive(true);
                     }
@@ -143,50 +145,30 @@ public class UIGemShop : UIBaseWindow
     /// </summary>
     public void Buy_Bundle(int bundleId)
     {
-        MessageBox waitingForResponse = new MessageBox("Waiting", "Waiting for confirmation from Google Play Store." +
-                                                       " It could take 3-10 seconds depends on your network connection.");
-        GameManager.MessageBoxs.CreateMessageBox(waitingForResponse);
+        UIMessage.instance.Show("Waiting for confirmation from the store." +
+                                " It could take 3-10 seconds depends on your network connection.");
 
         inAppManager.BuyProduct(bundleId,
         (succeeded, id, message) =>
         {
-            // The store callback is marshalled through SyncCall so that the UI work runs on the
-            // main thread.
-            MessageBox.SyncCall(() =>
+            // The waiting box closes; the result takes its place.
+            UIMessage.instance.Hide();
+
+            if (succeeded)
             {
-                // The first EndWindow closes the waiting box; the one in each branch closes
-                // whatever window is on top after that.
-                MessageBox.EndWindow();
-
-                if (succeeded)
-                {
-                    GameObject healthMonitorWidget = UIController.Instance().healthMonitorWidget;
-                    healthMonitorWidget.GetComponent<UIHealthMonitor>().SendMessage("refreshHealthMonitor");
-
-                    MessageBox.EndWindow();
-                    MessageBox success = new MessageBox("Success", "You can now enjoy your purchase! Thank you for your support.");
-
-                    GameManager.MessageBoxs.CreateMessageBox(success);
-
-                    // Purchase analytics are recorded only after a success.
-                    AnalyticsEvent.UpdatePurchaseCount(id);
-                }
-                else
-                {
-                    MessageBox.EndWindow();
-                    MessageBox error = new MessageBox("Error", "An error has been occurred during the purchase. Please try again.");
-
-                    GameManager.MessageBoxs.CreateMessageBox(error);
-                }
-            });
+                UIMessage.instance.Show("You can now enjoy your purchase! Thank you for your support.");
+            }
+            else
+            {
+                UIMessage.instance.Show("An error has been occurred during the purchase. Please try again.");
+            }
         });
     }
 
     public void Buy_Bundle_LimitedOffer()
     {
-        MessageBox waitingForResponse = new MessageBox("Waiting", "Waiting for confirmation from Google Play Store." +
-                                                       " It could take 3-10 seconds depends on your network connection.");
-        GameManager.MessageBoxs.CreateMessageBox(waitingForResponse);
+        UIMessage.instance.Show("Waiting for confirmation from the store." +
+                                " It could take 3-10 seconds depends on your network connection.");
 
         // The limited offer is always bought as product type 7.
         int productType = 7;
@@ -194,76 +176,43 @@ public class UIGemShop : UIBaseWindow
         inAppManager.BuyProduct(productType,
                                 (succeeded, id, message) =>
         {
-            MessageBox.SyncCall(() =>
+            UIMessage.instance.Hide();
+
+            if (succeeded)
             {
-                MessageBox.EndWindow();
-
-                if (succeeded)
-                {
-                    GameObject healthMonitorWidget = UIController.Instance().healthMonitorWidget;
-                    healthMonitorWidget.GetComponent<UIHealthMonitor>().SendMessage("refreshHealthMonitor");
-
-                    UIIngameMenu.RefreshDataDisplay();
-
-                    MessageBox.EndWindow();
-                    MessageBox success = new MessageBox("Success", "You can now enjoy your purchase! Thank you for your support.");
-
-                    GameManager.MessageBoxs.CreateMessageBox(success);
-
-                    AnalyticsEvent.UpdatePurchaseCount(id);
-                }
-                else
-                {
-                    MessageBox.EndWindow();
-                    MessageBox error = new MessageBox("Error", "An error has been occurred during the purchase. Please try again.");
-
-                    GameManager.MessageBoxs.CreateMessageBox(error);
-                }
-            });
+                UIMessage.instance.Show("You can now enjoy your purchase! Thank you for your support.");
+            }
+            else
+            {
+                UIMessage.instance.Show("An error has been occurred during the purchase. Please try again.");
+            }
         });
     }
 
     public void Buy_Bundle_GemVault()
     {
-        MessageBox waitingForResponse = new MessageBox("Waiting", "Waiting for confirmation from Google Play Store." +
-                                                       " It could take 3-10 seconds depends on your network connection.");
-        GameManager.MessageBoxs.CreateMessageBox(waitingForResponse);
+        UIMessage.instance.Show("Waiting for confirmation from the store." +
+                                " It could take 3-10 seconds depends on your network connection.");
 
         // The gem vault is always bought as product type 12.
         inAppManager.BuyProduct(12,
         (succeeded, id, message) =>
         {
-            MessageBox.SyncCall(() =>
+            UIMessage.instance.Hide();
+
+            if (succeeded)
             {
-                MessageBox.EndWindow();
-
-                if (succeeded)
-                {
-                    GameObject healthMonitorWidget = UIController.Instance().healthMonitorWidget;
-                    healthMonitorWidget.GetComponent<UIHealthMonitor>().SendMessage("refreshHealthMonitor");
-
-                    UIIngameMenu.RefreshDataDisplay();
-
-                    MessageBox.EndWindow();
-                    MessageBox success = new MessageBox("Success", "You can now enjoy your purchase! Thank you for your support.");
-
-                    GameManager.MessageBoxs.CreateMessageBox(success);
-
-                    AnalyticsEvent.UpdatePurchaseCount(id);
-                }
-                else
-                {
-                    MessageBox.EndWindow();
-                    MessageBox error = new MessageBox("Error", "An error has been occurred during the purchase. Please try again.");
-
-                    GameManager.MessageBoxs.CreateMessageBox(error);
-                }
-            });
+                UIMessage.instance.Show("You can now enjoy your purchase! Thank you for your support.");
+            }
+            else
+            {
+                UIMessage.instance.Show("An error has been occurred during the purchase. Please try again.");
+            }
         });
     }
 
     public void ShowOfferWall()
     {
-        MRGSAdController.MrgsAdController().DispatchAd(Dagon.AdvertismentType.OFFERWALL);
+        _gameController.ShowOfferwall();
     }
 }

@@ -11,4 +11,21 @@ public class UIShopItem : MonoBehaviour
     public Text valueGem;
     public Text bonusGem;
     public GameObject noAdsLabel;
+
+    public Button buyButton;
+    public GameObject bonusWidget;
+    public Image bonusImage;
+    public GameObject specialWidget;
+
+    public Text priceText => priceGem;
+
+    public string gemsQuantity
+    {
+        set { valueGem.text = value; }
+    }
+
+    public string bonusGemsQuantity
+    {
+        set { bonusGem.text = value; }
+    }
 }

@@ -10,6 +10,7 @@ namespace UnityEngine
         WindowsPlayer = 2,
         LinuxPlayer = 13,
         Android = 11,
+        IPhonePlayer = 8,
     }
 
     public class AndroidJavaObject

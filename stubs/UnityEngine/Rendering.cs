@@ -5,6 +5,16 @@ namespace UnityEngine
 {
     public class Sprite : Object { }
 
+    public struct Color
+    {
+        public float r, g, b, a;
+
+        public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
+
+        public static Color white => new Color(1f, 1f, 1f);
+        public static Color red => new Color(1f, 0f, 0f);
+    }
+
     public class Font : Object { }
 
     public class Camera : Behaviour

@@ -46,6 +46,7 @@ namespace Evolution.Tests
             typeof(GrandManager).GetField("__inst", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             typeof(com.welrimex.backend.BackendController).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             typeof(com.welrimex.backend.BackendController).GetField("pathApp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(InAppManager).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         /// <summary>Play on the loading screen, then the main scene's first second.</summary>

@@ -9,6 +9,8 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) => listeners += () => call();
 
+        public void RemoveAllListeners() => listeners = () => { };
+
         public void Invoke() => listeners();
     }
 

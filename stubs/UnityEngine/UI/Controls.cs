@@ -7,6 +7,14 @@ namespace UnityEngine.UI
     public class Selectable : MonoBehaviour
     {
         public bool interactable { get; set; } = true;
+        public ColorBlock colors { get; set; } = new ColorBlock { normalColor = Color.white, colorMultiplier = 1f };
+    }
+
+    /// <summary>A control's tints (nothing is drawn).</summary>
+    public struct ColorBlock
+    {
+        public Color normalColor;
+        public float colorMultiplier;
     }
 
     public class Button : Selectable

@@ -75,7 +75,9 @@ namespace Evolution.Managers
             zoo = new ZooManager();
             music = new MusicManager();
             data = new DataService();
-            beans = new List<System.Object> { publisher, inventory, shuttle, eventManager, incubator, pause, zoo, music, data, data.persistentData, new SoundManager(), new BoosterManager() };
+            var inApp = new InAppManager();
+            inApp.InitializePurchasing();
+            beans = new List<System.Object> { publisher, inventory, shuttle, eventManager, incubator, pause, zoo, music, data, data.persistentData, new SoundManager(), new BoosterManager(), inApp };
             subs = new List<System.Object>();
             gettersInObject = new Dictionary<System.Object, List<GetterDelegate>>();
             methodInType = new CacheData<Type, MethodInfo[]>(type => type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));

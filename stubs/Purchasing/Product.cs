@@ -1,7 +1,0 @@
-// Stand-in for Unity IAP (UnityEngine.Purchasing): the product the store hands back.
-namespace UnityEngine.Purchasing
-{
-    public class Product
-    {
-    }
-}
