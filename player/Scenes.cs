@@ -78,7 +78,11 @@ namespace Player
             new GameObject("Main Camera").AddComponent<Camera>();
             var prefabs = new GameObject("Prefabs");
             prefabs.SetActive(false);
+            var dailyController = Inactive<DailyRewardController>("DailyRewardController");
+            Object.Destroy(dailyController._gameController.gameObject);
+            dailyController.gameObject.SetActive(true);
             var game = new GameObject("GameController").AddComponent<GameController>();
+            dailyController._gameController = game;
             game.creaturesPrefab = game.creaturesPrefabCulture = game.creaturesPrefabWar = Creatures(prefabs.transform, 30, game.spawnBounds);
             game.creaturesPrefab_Skin = game.creaturesPrefabCulture_Skin = game.creaturesPrefabWar_Skin = Creatures(prefabs.transform, 1, game.spawnBounds);
             game.evosIncome = Enumerable.Range(0, 30).Select(level => (float)level).ToArray();
@@ -91,6 +95,10 @@ namespace Player
             shop.tabButtonsIn = Children<Button>(shop.transform, "tabButton", 3);
             shop.shopItems = Children<UIShopItem>(shop.transform, "item", 6).Select(item => item.GetComponent<UIShopItem>()).ToArray();
             game._uiIngame.shopWindow = shop.gameObject;
+            var daily = Inactive<UIDailyReward>("DailyReward");
+            var days = Children<UIDailyRewardWidget>(daily.rewardsContainer.transform, "day", 7);
+            for (int i = 0; i < days.Length; i++) days[i].GetComponent<UIDailyRewardWidget>().day = i + 1;
+            game._uiIngame.dailyButton.AddComponent<Button>().onClick.AddListener(() => daily.gameObject.SetActive(true));
             game.piggy.gameObject.SetActive(false);
             game.piggy.gemPrice = 10;
             game.X2_TIMER_BONUS = 30f;

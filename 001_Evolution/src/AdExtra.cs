@@ -8,5 +8,6 @@ public enum AdExtra
     NO_VIDEO,
     PIGGY_X2,
     SKIP_MERGE,
-    X2_BOOST
+    X2_BOOST,
+    DAILY_REWARD_SKIP_COOLDOWN
 }

@@ -36,6 +36,7 @@ public class UIDailyReward : UIBaseWindow
 
     protected override void OnEnable()
     {
+        base.OnEnable();
         RefreshWidgets();
     }
 
@@ -49,8 +50,7 @@ public class UIDailyReward : UIBaseWindow
     {
         // Both values are re-read every frame, so the text follows the timer without any event
         // from the controller.
-        double timeToBonus = GeneralController.Instance().TimeUntilNextDailyRewardTimestamp();
-        DateTime bonusTimestampDelivery = GeneralController.Instance().GetNextDailyRewardTimestampDelivery();
+        double timeToBonus = DailyRewardController.instance.GetSecondsLeft();
 
         String messageText = "";
         String nextRewardMessage = "";
@@ -60,18 +60,11 @@ public class UIDailyReward : UIBaseWindow
         {
             breakText.SetActive(true);
 
-            messageText = "next reward in: " + GeneralController.TimerToString(timeToBonus);
+            TimeSpan left = TimeSpan.FromSeconds(Math.Floor(timeToBonus));
+            messageText = "next reward in: " + string.Format("{0:00}:{1:00}:{2:00}", (int)left.TotalHours, left.Minutes, left.Seconds);
 
-            // DateTime is a value type and never equals null, so only the gem price chooses
-            // between the two skip messages.
-            if ((ShopController.Instance().bonusDeliveryPriceGems > 0) && (bonusTimestampDelivery != null))
-            {
-                nextRewardMessage = "skip break now for " + ShopController.Instance().bonusDeliveryPriceGems + " gems.";
-            }
-            else
-            {
-                nextRewardMessage = "skip break now and earn reward.";
-            }
+            // The break is skipped for a video, not for gems.
+            nextRewardMessage = "skip break now and earn reward.";
         }
         else
         {
@@ -100,19 +93,19 @@ public class UIDailyReward : UIBaseWindow
     /// </summary>
     public void RefreshWidgets()
     {
-        dailyRewards = GeneralController.Instance().getDailyRewards();
+        dailyRewards = DailyRewardController.instance.rewards;
 
-        consoleLogger.Log(ConsoleLogger.Source.DailyReward, string.Format("RefreshWidgets dailyRewards: {0}", dailyRewards), "#C90000");
+        Debug.Log(string.Format("RefreshWidgets dailyRewards: {0}", dailyRewards));
 
         for (int i = 0; i < dailyRewards.Length; i++)
         {
-            consoleLogger.Log(ConsoleLogger.Source.DailyReward, string.Format("RefreshWidgets rewardType: {0} rewardValue: {1}", dailyRewards[i].rewardType, dailyRewards[i].rewardValue), "#C90000");
+            Debug.Log(string.Format("RefreshWidgets rewardType: {0} rewardValue: {1}", dailyRewards[i].rewardType, dailyRewards[i].rewardValue));
 
             // Get the widget to display the reward and show it.
             if (this.rewardsContainer.transform.childCount <= i) break;
             GameObject daily = this.rewardsContainer.transform.GetChild(i).gameObject;
 
-            consoleLogger.Log(ConsoleLogger.Source.DailyReward, string.Format("daily.name: {0}", daily.name), "#C90000");
+            Debug.Log(string.Format("daily.name: {0}", daily.name));
 
             // A widget that fails to take its reward is logged and skipped, so one broken entry
             // does not hide the rest of the calendar.
@@ -123,34 +116,34 @@ public class UIDailyReward : UIBaseWindow
             }
             catch (Exception e)
             {
-                consoleLogger.Log(ConsoleLogger.Source.Error, string.Format("RefreshWidgets exception {0}", e), "#C90000");
+                Debug.Log(string.Format("RefreshWidgets exception {0}", e));
                 continue;
             }
 
             // Slot 0 is today's reward and slot 1 the next one; when today's reward is not yet
             // claimed slot 0 shows as clicked, otherwise it goes neutral and slots 2 and later are
             // disabled.
-            if (GeneralController.Instance().checkDailyReward())
+            if (DailyRewardController.instance.GetSecondsLeft() <= 0f)
             {
-                consoleLogger.Log(ConsoleLogger.Source.DailyReward, string.Format("day0: {0}", i), "#C90000");
+                Debug.Log(string.Format("day0: {0}", i));
                 // The player still has to take the current daily bonus.
                 if (i == 0)
                 {
                     daily.GetComponent<UIDailyRewardWidget>().setClicked();
 
-                    consoleLogger.Log(ConsoleLogger.Source.DailyReward, "clicked", "#C90000");
+                    Debug.Log("clicked");
                 }
                 else if (i == 1)
                 {
                     daily.GetComponent<UIDailyRewardWidget>().setSelected();
 
-                    consoleLogger.Log(ConsoleLogger.Source.DailyReward, "selected", "#C90000");
+                    Debug.Log("selected");
                 }
                 else
                 {
                     daily.GetComponent<UIDailyRewardWidget>().setNeutral();
 
-                    consoleLogger.Log(ConsoleLogger.Source.DailyReward, "neutral", "#C90000");
+                    Debug.Log("neutral");
                 }
             }
             else
@@ -160,105 +153,47 @@ public class UIDailyReward : UIBaseWindow
                 {
                     daily.GetComponent<UIDailyRewardWidget>().setNeutral();
 
-                    consoleLogger.Log(ConsoleLogger.Source.DailyReward, "neutral", "#C90000");
+                    Debug.Log("neutral");
                 }
                 else if (i == 1)
                 {
                     daily.GetComponent<UIDailyRewardWidget>().setSelected();
 
-                    consoleLogger.Log(ConsoleLogger.Source.DailyReward, "selected", "#C90000");
+                    Debug.Log("selected");
                 }
                 else
                 {
                     daily.GetComponent<UIDailyRewardWidget>().setDisabled();
 
-                    consoleLogger.Log(ConsoleLogger.Source.DailyReward, "diabled", "#C90000");
+                    Debug.Log("diabled");
                 }
             }
         }
     }
 
     /// <summary>
-    /// The ad is dispatched only after the player confirms the skip in the message box.
+    /// A watched video ends the break: today's reward is due.
     /// </summary>
     public void onWatchAD()
     {
-        MessageBox confirmWatch = new MessageBox("Confirm Skip Now", "Do you want to skip break time now and collect reward?",
-        () =>
+        AdManager.instance.ShowRewardedVideo(AdExtra.DAILY_REWARD_SKIP_COOLDOWN, state =>
         {
-            MRGSAdController.MrgsAdController().DispatchAd(AdvertismentType.DAILY_REWARD_SKIP_COOLDOWN);
-
-            MessageBox.EndWindow();
-        }
-        );
-
-        GameManager.MessageBoxs.CreateMessageBox(confirmWatch);
+            if (state == AdState.Done)
+            {
+                DailyRewardController.instance.SkipBreak();
+                RefreshWidgets();
+            }
+        });
     }
 
     public void OnCollectPressed()
     {
-        if (GeneralController.Instance().checkDailyReward())
+        if (DailyRewardController.instance.GetSecondsLeft() <= 0f)
         {
-            // This will reset the bonus time counter until next bonus
-            GeneralController.Instance().claimDailyReward();
+            // This pays today's reward and resets the bonus time counter until next bonus.
+            DailyRewardController.instance.DailyRewardCollect();
 
-            AnalyticsEvent.UpdateDailyBonus();
-
-            // The reward type is read from slot 0, after the claim; a claim that makes
-            // RefreshWidgets shift the array would change what is read here.
-            switch (dailyRewards[0].rewardType)
-            {
-                case DailyRewardType.SOFT:
-                    // Get the properties from widget to show '+10 Coins' running up animation.
-                    fromObj = this.rewardsContainer.transform.GetChild(0).GetChild(0).GetChild(1).gameObject;
-                    fromPos = UIUtility.OverlayCanvasPosFromObject(fromObj);
-
-                    // A multiplier of 3 makes the coins fly toward the target widget faster.
-                    coinMult = 3f;
-
-                    // Get the properties from widget to show '+5 Gems' running up animation.
-                    GameObject gemTextObj = this.gemObject.transform.GetChild(0).GetChild(1).GetChild(0).gameObject;
-
-                    // The coins will run up towards the target consumable widget.
-                    if ((gemTextObj != null) && (gemTextObj.GetComponent<Text>() != null))
-                    {
-                        var gemUIText = gemTextObj.GetComponent<Text>();
-
-                        UIIngameMenu.Instance().AnimatePlusPoints(dailyRewards[0].rewardValue, fromPos, fromObj, gemUIText, 15, 0.8f, 2f, coinMult, ShopController.Instance().currency);
-
-                        // This only creates a WaitForSeconds object outside a coroutine and does
-                        // not wait.
-                        new WaitForSeconds(2f);
-
-                        // Restart to refresh the dave and gems after preview reward collected.
-                        GameObject healthMonitorWidget = UIController.Instance().healthMonitorWidget;
-                        healthMonitorWidget.GetComponent<UIHealthMonitor>().SendMessage("refreshSave");
-
-                        RefreshWidgets();
-                    }
-                    else
-                    {
-                        // Amount to increase points
-                        GeneralController.Instance().pointsTotal += dailyRewards[0].rewardValue;
-                        // Update player score on local SMS
-                        GameCenter.SetRemotePlayerScore((long)GeneralController.Instance().pointsTotal, GameCenter.eID.HIGHSCORES, GameCenter.eSORTORDER.DESC);
-                    }
-
-                    break;
-                // Gem rewards play no animation; the save display and the widgets are only
-                // refreshed.
-                case DailyRewardType.GEM:
-
-                    // Restart to refresh the dave and gems after preview reward collected.
-                    GameObject healthMonitorWidget1 = UIController.Instance().healthMonitorWidget;
-                    healthMonitorWidget1.GetComponent<UIHealthMonitor>().SendMessage("refreshSave");
-
-                    RefreshWidgets();
-
-                    break;
-                default:
-                    break;
-            }
+            RefreshWidgets();
         }
     }
 }

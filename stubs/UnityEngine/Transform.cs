@@ -39,6 +39,10 @@ namespace UnityEngine
                 foreach (GameObject g in gameObject.Subtree()) g.OnHierarchyActiveChanged(!was);
         }
 
+        public int childCount => children.Count;
+
+        public Transform GetChild(int index) => children[index];
+
         /// <summary>The children, as <c>foreach</c> over a transform walks them.</summary>
         public System.Collections.IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 

@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using Evolution.Models;
 using UnityEngine;
 using Xunit;
@@ -28,6 +30,32 @@ namespace Evolution.Tests
             Run("XMasGift OnCollectPressed");
             Run("wait 2.5");
             Assert.Equal(15, PersistentData.Instance.gems);
+        }
+
+        [Fact]
+        public void TheDailyRewardPaysTodaysRewardOnceADayAndAVideoEndsTheBreak()
+        {
+            Run("GameController/_uiIngame/dailyButton OnPointerClick");
+            Run("DailyReward OnCollectPressed");
+            Assert.Equal((100f, 1), (PersistentData.Instance.Coins, PersistentData.Instance.dailyReward.rewardsInRow));
+            Run("DailyReward OnCollectPressed");
+            Assert.Equal(100f, PersistentData.Instance.Coins);
+            Run("wait 0.1");
+            Assert.Matches("^next reward in: 2[34]:", Child("DailyReward", "infoText").GetComponent<UnityEngine.UI.Text>().text);
+
+            Run("DailyReward onWatchAD");
+            Run("DailyReward OnCollectPressed");
+            Assert.Equal((300f, 2), (PersistentData.Instance.Coins, PersistentData.Instance.dailyReward.rewardsInRow));
+        }
+
+        [Fact]
+        public void ADayMissedStartsTheDailyRowAgain()
+        {
+            PersistentData.Instance.dailyReward.rewardsInRow = 3;
+            PersistentData.Instance.dailyReward.lastRewardClaimedTime = DateTime.UtcNow.AddDays(-2).ToString("O", CultureInfo.InvariantCulture);
+            Run("GameController/_uiIngame/dailyButton OnPointerClick");
+            Run("DailyReward OnCollectPressed");
+            Assert.Equal((100f, 1, 3), (PersistentData.Instance.Coins, PersistentData.Instance.dailyReward.rewardsInRow, PersistentData.Instance.dailyReward.rewardsInRowSaved));
         }
     }
 }

@@ -30,6 +30,11 @@ namespace Evolution.DBs
             /// Монеты за досмотренную межстраничную рекламу.
             /// </summary>
             public double InterstitialCoinsReward;
+
+            /// <summary>
+            /// Календарь ежедневной награды: награда дня по порядку.
+            /// </summary>
+            public UIDailyReward.DailyRewardStruct[] dailyRewards;
         }
 
         public class OffersItem
