@@ -42,8 +42,7 @@ public class DailyRewardController : MonoBehaviour
 		: DateTime.ParseExact(_dataManager.dailyReward.lastRewardClaimedTime, FMT, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
 
 	/// <summary>
-	/// Two days or more since the last reward: the row starts again. The day of the calendar is
-	/// the player's daily day (the HUD's daily button).
+	/// Two days or more since the last reward: the row starts again.
 	/// </summary>
 	public void CheckRewards()
 	{
@@ -51,7 +50,6 @@ public class DailyRewardController : MonoBehaviour
 			DailyRewardReset();
 		int taken = GetSecondsLeft() > 0f ? 1 : 0;
 		nowDay = (_dataManager.dailyReward.rewardsInRow - taken + calendar.Length) % calendar.Length;
-		_dataManager.playerModel.dailyDay = nowDay + 1;
 	}
 
 	public float GetSecondsLeft()

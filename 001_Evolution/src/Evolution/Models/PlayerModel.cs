@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace Evolution.Models
 {
@@ -31,7 +32,15 @@ namespace Evolution.Models
         public long v_dayNumberTimestamp;
         public long v_timestampDaily;
         public int v_daysInMRGameStore;
-        public int dailyDay;
+        /// <summary>
+        /// День ежедневной награды: следующий в ряду (запись одна — dailyReward сохранения).
+        /// </summary>
+        [JsonIgnore]
+        public int dailyDay
+        {
+            get => PersistentData.Instance.dailyReward.rewardsInRow + 1;
+            set => PersistentData.Instance.dailyReward.rewardsInRow = value - 1;
+        }
 
         public int gemBonus;
         public int gemVaultStock;
