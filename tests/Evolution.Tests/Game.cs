@@ -49,6 +49,17 @@ namespace Evolution.Tests
             typeof(InAppManager).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
+        /// <summary>The tutorial done, the app quits and is started again that many seconds later.</summary>
+        protected void ComeBackAfter(int seconds)
+        {
+            PersistentData.Instance.tutorialStep = TutorialStep.finish;
+            Host.Quit();
+            PersistentData.Instance.playerModel.applicationLastTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - seconds;
+            PersistentData.Instance.Save();
+            Launch();
+            EnterMainScene();
+        }
+
         /// <summary>Play on the loading screen, then the main scene's first second.</summary>
         protected static void EnterMainScene()
         {

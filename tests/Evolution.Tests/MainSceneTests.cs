@@ -136,13 +136,7 @@ namespace Evolution.Tests
         [Fact]
         public void TimeAwayHatchesEggsAndPaysCoinsPerWholeIntervalAndKeepsTheRest()
         {
-            Data.tutorialStep = TutorialStep.finish;
-            Host.Quit();
-            Data.playerModel.applicationLastTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 35;
-            Data.Save();
-
-            Launch();
-            EnterMainScene();
+            ComeBackAfter(35);
             Assert.Equal(2, Field.Count);
             Assert.Equal(3f, Data.Coins);
             Assert.InRange(Data.playerModel.eggTimer, 5f, 7.5f);

@@ -1,4 +1,3 @@
-using System;
 using Object = UnityEngine.Object;
 using Evolution.Models;
 using UnityEngine;
@@ -76,12 +75,7 @@ namespace Evolution.Tests
         [Fact]
         public void ThePiggyShowsTheCoinsOfTheTimeAwayAndDoublesThemForAVideoOrTriplesThemForGems()
         {
-            Data.tutorialStep = TutorialStep.finish;
-            Host.Quit();
-            Data.playerModel.applicationLastTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 35;
-            Data.Save();
-            Launch();
-            EnterMainScene();
+            ComeBackAfter(35);
 
             UIPig piggy = GameController.instance.piggy;
             Assert.True(piggy.gameObject.activeSelf);
