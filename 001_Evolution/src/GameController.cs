@@ -1912,7 +1912,7 @@ public partial class GameController : BeanMonoBehaviour
     }
 
     /// <summary>
-    /// Alien DNA for a rewarded video: what a golden DNA is worth.
+    /// Alien DNA for a rewarded video: what a golden DNA is worth, raised by the DNA bonus upgrade.
     /// </summary>
     public float GetDNAReward() => GOLD_DNA_MULTIPLIER * (1f + AppController.instance.DnaRewardPerk.GetScoreAtLevel(EvolutionController.levels.upgradeDNABonus, 0));
 
