@@ -11,8 +11,8 @@ public class UpgradeCost : UIBuyUpgradeWidget{
 	public override void RefreshWidget(){ 
 
 		base.RefreshWidget ();
-        // Uses >=, so an exact gem balance is enough here.
-        canpurchase = (decimal.Parse(vaultScript.gems.current.ToString()) >= gemCost[gemIndex]);
+        // Uses >=, so an exact gem balance is enough here; past the last step nothing is for sale.
+        canpurchase = gemIndex < gemCost.Length && (decimal.Parse(vaultScript.gems.current.ToString()) >= gemCost[gemIndex]);
         thisButton.interactable = canpurchase;
         thisButton2.interactable = canpurchase;
     }
