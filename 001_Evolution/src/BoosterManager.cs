@@ -11,8 +11,7 @@ public class BoosterManager
     /// </summary>
     public Status GetBoostStatus(int inWorld)
     {
-        float[] timers = PersistentData.Instance.x2Data.eraTimers;
-        if (timers != null && inWorld < timers.Length && timers[inWorld] > 0f)
+        if (isX2Running(inWorld))
             return Status.ACTIVE;
         return inWorld < PersistentData.Instance.worldUnlocked ? Status.AVAILABLE : Status.LOCKED;
     }
@@ -33,8 +32,13 @@ public class BoosterManager
     /// </summary>
     public static float IncomeMultiplier(int inWorld)
     {
+        return isX2Running(inWorld) ? 2f : 1f;
+    }
+
+    private static bool isX2Running(int inWorld)
+    {
         float[] timers = PersistentData.Instance.x2Data.eraTimers;
-        return timers != null && inWorld < timers.Length && timers[inWorld] > 0f ? 2f : 1f;
+        return timers != null && inWorld < timers.Length && timers[inWorld] > 0f;
     }
 
     /// <summary>
