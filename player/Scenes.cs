@@ -172,6 +172,13 @@ namespace Player
             x2.gemCost = 20;
             OpenButton("X2Button", x2.gameObject);
             OpenButton("MergerSpeedupButton", Inactive<UIMergerSpeedup>("MergerSpeedup").gameObject);
+            game.GEM_VAULT_CAP_START = 100;
+            game.GEM_VAULT_CAP_ADD = 50;
+            game.GEM_VAULT_BONUS_START = 1;
+            game.GEM_VAULT_BONUS_ADD = 1;
+            var vault = Inactive<UIGemVault>("GemVault");
+            vault.buyButton.onClick.AddListener(vault.OnBuyButtonPressed);
+            OpenButton("GemVaultButton", vault.gameObject);
             foreach (BoostEntity boost in new BoostEntity[] { coinBoost, gemBoost, evoBoost })
             {
                 boost.worldBounds = game.spawnBounds;

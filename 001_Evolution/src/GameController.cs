@@ -849,6 +849,7 @@ public partial class GameController : BeanMonoBehaviour
 
             cMover.LevelUpgrade();
             upgradeCreatureFirstLevel(cMover);
+            AddToGemVault(creature.transform.position);
             if (_dataManager.tutorialStep == TutorialStep.mergeCreature) _dataManager.tutorialStep++;
         }
     }
@@ -872,9 +873,16 @@ public partial class GameController : BeanMonoBehaviour
     void removeCreature(GameObject inCreature)
         => removeCreature(inCreature.GetComponent<CreatureMover>());
     
+    /// <summary>
+    /// A merge puts the bonus of the vault's level (the purchase level) in the gem vault, up to
+    /// that level's capacity.
+    /// </summary>
     void AddToGemVault(Vector2 creaturePos)
     {
+        int level = _dataManager.purchaseLevel;
+        G._playerModel.gemVaultBonus = GEM_VAULT_BONUS_START + level * GEM_VAULT_BONUS_ADD;
         G._playerModel.gemVaultStock += G._playerModel.gemVaultBonus;
+        G._playerModel.gemVaultStock = Mathf.Min(G._playerModel.gemVaultStock, GEM_VAULT_CAP_START + level * GEM_VAULT_CAP_ADD);
         AddGemsVFX(0, 0, 1, creaturePos);
     }    
 

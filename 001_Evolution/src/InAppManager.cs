@@ -24,7 +24,8 @@ public class InAppManager :  IStoreListener,IInAppManager{
     public static int[] purchaseLevelMult = { 1 };
 
     /// <summary>
-    /// Declared alongside the products table; none of these fields is assigned in the shown code.
+    /// Declared alongside the products table: productDNABank is the gem vault, set when the store is
+    /// set up; the others are assigned nowhere.
     /// </summary>
     public static ProductStruct productDNABank, productLimitedOffer_1500, offerWeekly, productEraUnlocked, productStarterPack, productSmartBooster, productWeekendPack, productBoosterPack, productAscensionPack, productCoinsPack;
 
@@ -102,6 +103,15 @@ public class InAppManager :  IStoreListener,IInAppManager{
     WP8 = "com.MyGame.DNAMaker.DNA150000IAP",
     Facebook = "150000.coins",
     MyMailRu = "150000.coins" }, ServerID = "150000.coins", NotAvailableMapIDs = new int[2] { 11, 12 }
+}
+
+,new ProductStruct{ StoreSKU = new SKU2
+        { Android = StoreAppStore._MRGS,
+    Apple = "com.MyGame.DNAMaker.GemVaultIAP",
+    Web = "com.MyGame.DNAMaker.GemVaultIAP",
+    WP8 = "com.MyGame.DNAMaker.GemVaultIAP",
+    Facebook = "gemvault",
+    MyMailRu = "gemvault" }, ServerID = "gemvault", NotAvailableMapIDs = new int[2] { 11, 12 }
 } };
 
     /// <summary>
@@ -177,6 +187,9 @@ break;
 
         // Rebuilt on every call so it matches the current products. Add throws on a duplicate
         // name, so names must be unique.
+        // The last entry is the gem vault.
+        productDNABank = products[products.Length - 1];
+
         allProduct = new System.Collections.Generic.Dictionary<string, ProductStruct>();
 
         foreach (ProductStruct temp in products)
@@ -404,13 +417,18 @@ break;
             }
             int mult = noMultiplier ? 1 : purchaseLevelMult[Evolution.Models.PersistentData.Instance.purchaseLevel];
             GameController.instance.AddGems(GemsOf(product) * mult, "PURCHASE", product.name);
+            if (product.name == productDNABank.name)
+                Evolution.Models.PersistentData.Instance.playerModel.gemVaultStock = 0;
         }
 
         /// <summary>
-        /// The gems of a product: the number its server id starts with ("500.platinum": 500).
+        /// The gems of a product: the number its server id starts with ("500.platinum": 500); the
+        /// gem vault sells the gems it holds.
         /// </summary>
         public static int GemsOf(ProductStruct inProduct)
         {
+            if (inProduct.name == productDNABank.name)
+                return Evolution.Models.PersistentData.Instance.playerModel.gemVaultStock;
             return int.Parse(inProduct.ServerID.Split('.')[0]);
         }
 

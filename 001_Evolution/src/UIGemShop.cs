@@ -62,6 +62,8 @@ public class UIGemShop : UIBaseWindow
         levelProgressImage.fillAmount = ((float)progress) / ((float)max);
 
         UpdateInAppState();
+        valueGemVault.text = _gameController._dataManager.playerModel.gemVaultStock.ToString();
+        priceGemVault.text = inAppManager.GetProductLocalizedPriceString(InAppManager.productDNABank.name);
     }
 
     private void UpdateInAppState()
@@ -194,8 +196,8 @@ public class UIGemShop : UIBaseWindow
         UIMessage.instance.Show("Waiting for confirmation from the store." +
                                 " It could take 3-10 seconds depends on your network connection.");
 
-        // The gem vault is always bought as product type 12.
-        inAppManager.BuyProduct(12,
+        // The gem vault is the catalogue's product 8.
+        inAppManager.BuyProduct(8,
         (succeeded, id, message) =>
         {
             UIMessage.instance.Hide();

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Dagon;
 
 /// <summary>
-/// Premium currency vault window; the opening and buy handlers do nothing.
+/// Premium currency vault window: the gems merges have put in the vault, sold as one purchase.
 /// </summary>
 public class UIGemVault : UIBaseWindow
 {
@@ -11,9 +11,9 @@ public class UIGemVault : UIBaseWindow
     private IInAppManager inAppManager;
 
     /// <summary>
-    /// _product is readonly and never set, so it keeps the default value of its type.
+    /// The catalogue's gem vault.
     /// </summary>
-    private readonly ProductStruct _product;
+    private ProductStruct _product => InAppManager.productDNABank;
 
     public Text gemsValueText;
     public Text gemsBonusInfoText;
@@ -31,11 +31,31 @@ public class UIGemVault : UIBaseWindow
     public Text valueGemVaultOffer;
     public Text valueBonusGemVaultOffer;
 
+    /// <summary>
+    /// The gems the vault holds, and its bonus a merge and capacity at its level (the purchase
+    /// level) and the next.
+    /// </summary>
     protected override void OnEnable()
     {
+        base.OnEnable();
+        int level = _gameController._dataManager.purchaseLevel;
+        gemsValueText.text = _gameController._dataManager.playerModel.gemVaultStock.ToString();
+        gemsBonusValue.text = (_gameController.GEM_VAULT_BONUS_START + level * _gameController.GEM_VAULT_BONUS_ADD).ToString();
+        bonusLevelText.text = level.ToString();
+        bonusCapacityText.text = (_gameController.GEM_VAULT_CAP_START + level * _gameController.GEM_VAULT_CAP_ADD).ToString();
+        bonusAmountText.text = gemsBonusValue.text;
+        bonusLevelNextText.text = (level + 1).ToString();
+        bonusCapacityNextText.text = (_gameController.GEM_VAULT_CAP_START + (level + 1) * _gameController.GEM_VAULT_CAP_ADD).ToString();
+        bonusAmountNextText.text = (_gameController.GEM_VAULT_BONUS_START + (level + 1) * _gameController.GEM_VAULT_BONUS_ADD).ToString();
+        buyButtonText.text = inAppManager.GetProductLocalizedPriceString(_product.name);
     }
 
+    /// <summary>
+    /// Buys the vault's gems; the store grants them once the purchase is paid.
+    /// </summary>
     public void OnBuyButtonPressed()
     {
+        inAppManager.BuyProductID(_product);
+        Hide();
     }
 }

@@ -1,4 +1,5 @@
 using Object = UnityEngine.Object;
+using System.Linq;
 using Evolution.Models;
 using UnityEngine;
 using Xunit;
@@ -130,6 +131,27 @@ namespace Evolution.Tests
             Run("GameController OnMergerPressed");
             Run("wait 2");
             Assert.Equal(before + 30, Object.FindObjectsOfType<CreatureMover>().Length);
+        }
+
+        [Fact]
+        public void AMergeFillsTheGemVaultUpToItsCapacityAndItsGemsComeOnlyWithAPaidPurchase()
+        {
+            Data.playerModel.gemVaultStock = 98;
+            for (int merge = 0; merge < 3; merge++)
+            {
+                for (int i = 0; i < 3; i++) Run("GameController DebugSpawn 1");
+                GameController.instance.CheckFuse(GameController.instance.Creatures.Last());
+            }
+            Run("GemVaultButton OnPointerClick");
+            Assert.Equal(("100", "100", "$0.99"), (Child("GemVault", "gemsValueText").GetComponent<UnityEngine.UI.Text>().text,
+                Child("GemVault", "bonusCapacityText").GetComponent<UnityEngine.UI.Text>().text, Child("GemVault", "buyButtonText").GetComponent<UnityEngine.UI.Text>().text));
+
+            Run("GemVault/buyButton OnPointerClick");
+            Assert.Equal((0, 100), (Data.gems, Data.playerModel.gemVaultStock));
+            UnityEngine.Purchasing.UnityPurchasing.PayNextPurchase();
+            Run("GemVaultButton OnPointerClick");
+            Run("GemVault/buyButton OnPointerClick");
+            Assert.Equal((100, 0), (Data.gems, Data.playerModel.gemVaultStock));
         }
     }
 }
