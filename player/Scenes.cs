@@ -30,6 +30,9 @@ namespace Player
             ui.rateUs.gameObject.SetActive(false);
             ui.noVideo.gameObject.SetActive(false);
             ui.message.gameObject.SetActive(false);
+            ui.newEvo.gameObject.SetActive(false);
+            ui.newEra.gameObject.SetActive(false);
+            ui.newEra.eraImages = Children<Transform>(ui.newEra.transform, "era", CONST.WORLDS_NUMBER);
             var console = new GameObject("Console");
             console.transform.SetParent(ui.developerPanel.transform);
             console.AddComponent<InputField>();
@@ -179,6 +182,13 @@ namespace Player
             var vault = Inactive<UIGemVault>("GemVault");
             vault.buyButton.onClick.AddListener(vault.OnBuyButtonPressed);
             OpenButton("GemVaultButton", vault.gameObject);
+            var alien = Inactive<UINewAlien>("NewAlien");
+            alien.gemReward = 5;
+            alien.evoImages = new Sprite[System.Enum.GetValues(typeof(Evolution.Enums.ZooCreatureEnum)).Length];
+            alien.transform.SetParent(ui.transform);
+            Inactive<UIMessageAlienNoMerge>("AlienNoMerge").transform.SetParent(ui.transform);
+            OpenButton("OfferStarterButton", Inactive<UIOfferStarter>("OfferStarter").gameObject);
+            OpenButton("OfferWeeklyButton", Inactive<UIOfferWeekly>("OfferWeekly").gameObject);
             foreach (BoostEntity boost in new BoostEntity[] { coinBoost, gemBoost, evoBoost })
             {
                 boost.worldBounds = game.spawnBounds;

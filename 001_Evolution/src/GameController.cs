@@ -850,6 +850,7 @@ public partial class GameController : BeanMonoBehaviour
             cMover.LevelUpgrade();
             upgradeCreatureFirstLevel(cMover);
             AddToGemVault(creature.transform.position);
+            NewCreature(cMover.creatureLevel);
             if (_dataManager.tutorialStep == TutorialStep.mergeCreature) _dataManager.tutorialStep++;
         }
     }
@@ -886,6 +887,20 @@ public partial class GameController : BeanMonoBehaviour
         AddGemsVFX(0, 0, 1, creaturePos);
     }    
 
+    /// <summary>
+    /// A level merged for the first time is kept in the save's creaturesUnlocked and announced.
+    /// </summary>
+    void NewCreature(int creatureLevel)
+    {
+        if (_dataManager.creaturesUnlocked == null)
+            initNexSave();
+        if (_dataManager.creaturesUnlocked[creatureLevel])
+            return;
+        _dataManager.creaturesUnlocked[creatureLevel] = _dataManager.newCreatureUnlocked = true;
+        UIEnvironment.instance.newEvo.SetImage(creatureLevel);
+        UIEnvironment.instance.newEvo.Show();
+    }
+
     public void DebugSpawn(int creatureLevel)
     {
         SpawnCreature(creatureLevel, new Vector2(UnityEngine.Random.Range(spawnBounds.bounds.min.x, spawnBounds.bounds.max.x), spawnPosition.y));
@@ -917,6 +932,16 @@ public partial class GameController : BeanMonoBehaviour
     void unlockedWorld(int inWorldUnlocked)
     {
         _worldPollService.CheckFirstUnlockedLevelCondition(inWorldUnlocked); 
+    }
+
+    /// <summary>
+    /// A world opened for the first time is announced.
+    /// </summary>
+    [Mail(MailEnum.WORLD_UNLOCKED)]
+    void NewEra(int inWorldUnlocked)
+    {
+        UIEnvironment.instance.newEra.ShowEraImage(inWorldUnlocked - 1);
+        UIEnvironment.instance.newEra.Show();
     }
 
     public void refreshMobSkin(int inEvoLevel, BranchType inBranchType = BranchType.science)
@@ -1537,6 +1562,7 @@ public partial class GameController : BeanMonoBehaviour
     {
         _dataManager.playerModel.evoWorld = worldID;
         currentWorld = worldID;
+        unlockedWorld(worldID + 1);
         GlobalMsg.Instance.SendMessage("RefreshElements");
         this.trigger(MailEnum.SWITCH_LOCATION, worldID);
 

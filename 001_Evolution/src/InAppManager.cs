@@ -24,8 +24,8 @@ public class InAppManager :  IStoreListener,IInAppManager{
     public static int[] purchaseLevelMult = { 1 };
 
     /// <summary>
-    /// Declared alongside the products table: productDNABank is the gem vault, set when the store is
-    /// set up; the others are assigned nowhere.
+    /// Declared alongside the products table: the gem vault, the starter pack and the weekly offer
+    /// are set when the store is set up; the others are assigned nowhere.
     /// </summary>
     public static ProductStruct productDNABank, productLimitedOffer_1500, offerWeekly, productEraUnlocked, productStarterPack, productSmartBooster, productWeekendPack, productBoosterPack, productAscensionPack, productCoinsPack;
 
@@ -112,6 +112,24 @@ public class InAppManager :  IStoreListener,IInAppManager{
     WP8 = "com.MyGame.DNAMaker.GemVaultIAP",
     Facebook = "gemvault",
     MyMailRu = "gemvault" }, ServerID = "gemvault", NotAvailableMapIDs = new int[2] { 11, 12 }
+}
+
+,new ProductStruct{ StoreSKU = new SKU2
+        { Android = StoreAppStore._MRGS,
+    Apple = "com.MyGame.DNAMaker.StarterPackIAP",
+    Web = "com.MyGame.DNAMaker.StarterPackIAP",
+    WP8 = "com.MyGame.DNAMaker.StarterPackIAP",
+    Facebook = "250.starterpack",
+    MyMailRu = "250.starterpack" }, ServerID = "250.starterpack", NotAvailableMapIDs = new int[2] { 11, 12 }
+}
+
+,new ProductStruct{ StoreSKU = new SKU2
+        { Android = StoreAppStore._MRGS,
+    Apple = "com.MyGame.DNAMaker.WeeklyOfferIAP",
+    Web = "com.MyGame.DNAMaker.WeeklyOfferIAP",
+    WP8 = "com.MyGame.DNAMaker.WeeklyOfferIAP",
+    Facebook = "1000.weeklyoffer",
+    MyMailRu = "1000.weeklyoffer" }, ServerID = "1000.weeklyoffer", NotAvailableMapIDs = new int[2] { 11, 12 }
 } };
 
     /// <summary>
@@ -187,8 +205,10 @@ break;
 
         // Rebuilt on every call so it matches the current products. Add throws on a duplicate
         // name, so names must be unique.
-        // The last entry is the gem vault.
-        productDNABank = products[products.Length - 1];
+        // After the gem packs: the gem vault, the starter pack and the weekly offer.
+        productDNABank = products[8];
+        productStarterPack = products[9];
+        offerWeekly = products[10];
 
         allProduct = new System.Collections.Generic.Dictionary<string, ProductStruct>();
 

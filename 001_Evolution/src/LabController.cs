@@ -84,6 +84,14 @@ public class LabController : BeanMonoBehaviour
 		RefreshAlienDNAPS();
 	}
 
+	/// <summary>
+	/// The lab button: the camera goes to the lab's incubators.
+	/// </summary>
+	public void OnLabPressed()
+	{
+		MoveCameraToIncubator();
+	}
+
 	public void MoveCameraToSpawn()
 	{
 		MoveCameraToPos(spawnPoint.position);

@@ -31,6 +31,8 @@ public class UIEnvironment : MonoBehaviour
     public UIMessageRateUs rateUs;
     public UIMessageNoVideo noVideo;
     public UIMessage message;
+    public UINewEvo newEvo;
+    public UINewEra newEra;
 
     private void Awake()
     {

@@ -172,16 +172,30 @@ public class UINewAlien : UIBaseWindow
 	/// </summary>
 	private Evolution.Enums.ZooCreatureEnum alien;
 
+	/// <summary>
+	/// The alien's image and name, and the gems its discovery gives.
+	/// </summary>
 	public void SetImage(Evolution.Enums.ZooCreatureEnum alienType)
 	{
+		alien = alienType;
+		evoImage.sprite = evoImages[(int)alienType];
+		evoNameText.text = Localizator.GetLoc(alienType.ToString());
+		gemRewardText.text = gemReward.ToString();
+		gemObject.SetActive(gemReward > 0);
 	}
 
+	/// <summary>
+	/// Closing takes the gem reward.
+	/// </summary>
 	public void CloseWindow()
 	{
+		_gameController.AddGems(gemReward, "NEW_ALIEN", alien.ToString());
+		Hide();
 	}
 
 	public void OnShareButtonPressed()
 	{
+		NativeShare.Share();
 	}
 }
 
@@ -207,12 +221,20 @@ public class UINewEra : UIBaseWindow
 	/// </summary>
 	private int _worldNum;
 
+	/// <summary>
+	/// Only the era's image shows, with its name.
+	/// </summary>
 	public void ShowEraImage(int worldNum)
 	{
+		_worldNum = worldNum;
+		for (int i = 0; i < eraImages.Length; i++)
+			eraImages[i].SetActive(i == worldNum);
+		eraNameText.text = Localizator.GetLoc("Era " + (worldNum + 1));
 	}
 
 	public void CloseWindow()
 	{
+		Hide();
 	}
 }
 
@@ -266,16 +288,32 @@ public class UINewEvo : UIBaseWindow
 
 	private int gemReward;
 
+	/// <summary>
+	/// The creature of that level in the current branch, its name, and its reward: a gem a level.
+	/// </summary>
 	public void SetImage(int level)
 	{
+		whatLevel = level;
+		BranchType branch = _gameController._dataManager.currentBranch;
+		evoImage.sprite = Utils.GetCreatureImage(level, false, branch);
+		evoNameText.text = Utils.GetCreatureName(level, false, branch);
+		gemReward = level;
+		gemRewardText.text = gemReward.ToString();
+		gemFrame.SetActive(gemReward > 0);
 	}
 
+	/// <summary>
+	/// Closing takes the gem reward.
+	/// </summary>
 	public void CloseWindow()
 	{
+		_gameController.AddGems(gemReward, "NEW_CREATURE", whatLevel.ToString());
+		Hide();
 	}
 
 	public void OnShareButtonPressed()
 	{
+		NativeShare.Share();
 	}
 }
 
@@ -302,12 +340,23 @@ public class UIOfferStarter : UIBaseWindow
 
 	public Image[] evoImages;
 
+	/// <summary>
+	/// The pack's gems and price, from the catalogue's starter pack.
+	/// </summary>
 	protected override void OnEnable()
 	{
+		base.OnEnable();
+		offerValueText.text = InAppManager.productStarterPack.ServerID.Split('.')[0];
+		buyButtonText.text = inAppManager.GetProductLocalizedPriceString(InAppManager.productStarterPack.name);
 	}
 
+	/// <summary>
+	/// Bought through the store; its gems come once the purchase is paid.
+	/// </summary>
 	public void OnBuyButtonPressed()
 	{
+		inAppManager.BuyProductID(InAppManager.productStarterPack);
+		Hide();
 	}
 }
 
@@ -325,15 +374,26 @@ public class UIOfferWeekly : UIBaseWindow
 	public Image[] evoImages;
 
 	/// <summary>
-	/// Readonly and never assigned here, so it keeps its default value for the life of the window.
+	/// The catalogue's weekly offer.
 	/// </summary>
-	private readonly ProductStruct _product;
+	private ProductStruct _product => InAppManager.offerWeekly;
 
+	/// <summary>
+	/// The offer's gems and price.
+	/// </summary>
 	protected override void OnEnable()
 	{
+		base.OnEnable();
+		offerValueText.text = _product.ServerID.Split('.')[0];
+		buyButtonText.text = inAppManager.GetProductLocalizedPriceString(_product.name);
 	}
 
+	/// <summary>
+	/// Bought through the store; its gems come once the purchase is paid.
+	/// </summary>
 	public void OnBuyButtonPressed()
 	{
+		inAppManager.BuyProductID(_product);
+		Hide();
 	}
 }

@@ -135,5 +135,45 @@ namespace Evolution.Tests
             Assert.Equal(1f - 96f / Screen.height, rect.anchorMax.y, 4);
             Assert.Equal(1f, rect.anchorMax.x);
         }
+
+        [Fact]
+        public void FirstCreaturesErasAndAliensAreAnnouncedWithTheirGemsAndTheOffersSellOnlyPaid()
+        {
+            for (int merge = 0; merge < 2; merge++)
+            {
+                for (int i = 0; i < 3; i++) Run("GameController DebugSpawn 1");
+                GameController.instance.CheckFuse(GameController.instance.Creatures[GameController.instance.Creatures.Count - 1]);
+                if (merge == 0) Assert.Contains("newEvo/evoNameText: Creature 2", Run("look UIEnvironment/newEvo"));
+                else Assert.Null(GameObject.Find("UIEnvironment/newEvo"));
+                Run("UIEnvironment/newEvo CloseWindow");
+            }
+            Assert.Equal(2, Data.gems);
+            Assert.True(Data.creaturesUnlocked[2]);
+
+            Run("WorldSelector SetCurrentWorld 3");
+            Assert.Contains("newEra/eraNameText: Era 3", Run("look UIEnvironment/newEra"));
+            Run("UIEnvironment/newEra CloseWindow");
+            Run("WorldSelector SetCurrentWorld 2");
+            Assert.Null(GameObject.Find("UIEnvironment/newEra"));
+
+            var alien = Child("UIEnvironment", "NewAlien").GetComponent<UINewAlien>();
+            alien.SetImage(Evolution.Enums.ZooCreatureEnum.unicorn);
+            alien.CloseWindow();
+            Assert.Equal(("unicorn", 7), (alien.evoNameText.text, Data.gems));
+
+            var noMerge = Child("UIEnvironment", "AlienNoMerge").GetComponent<UIMessageAlienNoMerge>();
+            noMerge.Show();
+            noMerge.OnGotoPressed();
+            Run("wait 1");
+            Assert.Equal((LabController.instance.incubatorPos.position, false), (Camera.main.transform.position, noMerge.gameObject.activeSelf));
+
+            Run("OfferStarterButton OnPointerClick");
+            Assert.Contains("OfferStarter/buyButtonText: $4.99", Run("look OfferStarter"));
+            Run("OfferStarter OnBuyButtonPressed");
+            UnityEngine.Purchasing.UnityPurchasing.PayNextPurchase();
+            Run("OfferWeeklyButton OnPointerClick");
+            Run("OfferWeekly OnBuyButtonPressed");
+            Assert.Equal(1007, Data.gems);
+        }
     }
 }
