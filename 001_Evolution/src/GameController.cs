@@ -888,10 +888,17 @@ public partial class GameController : BeanMonoBehaviour
     }    
 
     /// <summary>
-    /// A level merged for the first time is kept in the save's creaturesUnlocked and announced.
+    /// A merged level above the highest is the new highest (the level icons follow); a level merged
+    /// for the first time is kept in the save's creaturesUnlocked and announced.
     /// </summary>
     void NewCreature(int creatureLevel)
     {
+        if (creatureLevel > _dataManager.evoMaxLevel)
+        {
+            _dataManager.evoMaxLevel = creatureLevel;
+            _dataManager.evoMaxLevelAllTime = Mathf.Max(_dataManager.evoMaxLevelAllTime, creatureLevel);
+            _uiIngame.UpdateLvlIcons();
+        }
         if (_dataManager.creaturesUnlocked == null)
             initNexSave();
         if (_dataManager.creaturesUnlocked[creatureLevel])

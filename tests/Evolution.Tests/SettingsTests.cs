@@ -148,7 +148,7 @@ namespace Evolution.Tests
                 Run("UIEnvironment/newEvo CloseWindow");
             }
             Assert.Equal(2, Data.gems);
-            Assert.True(Data.creaturesUnlocked[2]);
+            Assert.Equal((true, 2), (Data.creaturesUnlocked[2], Data.evoMaxLevel));
 
             Run("WorldSelector SetCurrentWorld 3");
             Assert.Contains("newEra/eraNameText: Era 3", Run("look UIEnvironment/newEra"));
