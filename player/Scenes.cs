@@ -187,6 +187,18 @@ namespace Player
             alien.evoImages = new Sprite[System.Enum.GetValues(typeof(Evolution.Enums.ZooCreatureEnum)).Length];
             alien.transform.SetParent(ui.transform);
             Inactive<UIMessageAlienNoMerge>("AlienNoMerge").transform.SetParent(ui.transform);
+            game.questManager.questData = new System.Collections.Generic.List<QuestStruct>
+            {
+                new QuestStruct { name = "Hatcher", description = "Tap the egg 5 times", taskType = TaskType.eggs, taskValue = 5, rewardType = RewardType.coins, reward = 100 },
+                new QuestStruct { name = "Merger", description = "Merge 3 times", taskType = TaskType.merge, taskValue = 3, rewardType = RewardType.gems, reward = 5 },
+            };
+            game.questManager.questDataEndless = new System.Collections.Generic.List<QuestStruct>
+            {
+                new QuestStruct { name = "Collector", description = "Earn 1000 coins", taskType = TaskType.coins, taskValue = 1000, rewardType = RewardType.gems, reward = 10 },
+            };
+            var quest = Inactive<UIMessageQuest>("Quest");
+            quest.rewardButton.AddComponent<Button>().onClick.AddListener(quest.OnGetRewardPressed);
+            game.questManager.transform.Find("questButton").gameObject.AddComponent<Button>().onClick.AddListener(() => quest.gameObject.SetActive(true));
             OpenButton("OfferStarterButton", Inactive<UIOfferStarter>("OfferStarter").gameObject);
             OpenButton("OfferWeeklyButton", Inactive<UIOfferWeekly>("OfferWeekly").gameObject);
             foreach (BoostEntity boost in new BoostEntity[] { coinBoost, gemBoost, evoBoost })

@@ -9,5 +9,6 @@ public enum AdExtra
     PIGGY_X2,
     SKIP_MERGE,
     X2_BOOST,
-    DAILY_REWARD_SKIP_COOLDOWN
+    DAILY_REWARD_SKIP_COOLDOWN,
+    QUESTS
 }

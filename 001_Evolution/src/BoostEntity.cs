@@ -25,6 +25,7 @@ public class BoostEntity : MonoBehaviour
 
     public void OnUseBonus()
     {   
+        Evolution.Models.PersistentData.Instance.questData.boostsUsed++;
         uiBonusController.OnBonusTaken();
         gameObject.SetActive(false);
     }

@@ -39,6 +39,7 @@ public class ComboLine : MonoBehaviour
 	private void LaunchX2Fx()
 	{
 		isOnCooldown = true;
+		Evolution.Models.PersistentData.Instance.questData.combosMade++;
 		_gameController.CPSBoost = EvolutionController.instance.ComboLineController.comboBoost;
 		x2_position.transform.position = lastMover.transform.position;
 		comboComplete.SetActive(true);

@@ -129,6 +129,7 @@ public class CreatureMover : MonoBehaviour
 	/// </summary>
 	private void onClick()
 	{
+		Evolution.Models.PersistentData.Instance.questData.evosClicked++;
 		ComboLine comboLine = FindObjectOfType<ComboLine>();
 		if (comboLine && !comboLine.isOnCooldown)
 		{

@@ -537,6 +537,7 @@ public partial class GameController : BeanMonoBehaviour
 
     public void SpawnEgg()
     {
+        _dataManager.questData.eggsClicked++;
         SpawnCreatureAtRandomPos(defaultEvoLevel);
         _dataManager.playerModel.teachedLevel = defaultEvoLevel;
         if (_dataManager.tutorialStep == TutorialStep.clickEgg || _dataManager.tutorialStep == TutorialStep.clickSecondEgg) _dataManager.tutorialStep++;
@@ -850,6 +851,7 @@ public partial class GameController : BeanMonoBehaviour
             cMover.LevelUpgrade();
             upgradeCreatureFirstLevel(cMover);
             AddToGemVault(creature.transform.position);
+            _dataManager.questData.evosMerged++;
             NewCreature(cMover.creatureLevel);
             if (_dataManager.tutorialStep == TutorialStep.mergeCreature) _dataManager.tutorialStep++;
         }
@@ -1381,6 +1383,7 @@ public partial class GameController : BeanMonoBehaviour
         // Resource reserves
         double coinsMul = 1 + _dataManager.playerModel.gemBonus * 0.02d;
         _dataManager.Coins += (float)System.Math.Round(cAdd * _dataManager.researchModel.multpurposeTransmutation.value * coinsMul, 2);
+        _dataManager.questData.coinsEarned += cAdd;
 
         if (G._playerModel.resourcesConclusion.Contains("EGGS_EPIC_NEW"))
         {

@@ -57,5 +57,33 @@ namespace Evolution.Tests
             Run("DailyReward OnCollectPressed");
             Assert.Equal((100f, 1, 3), (PersistentData.Instance.Coins, PersistentData.Instance.dailyReward.rewardsInRow, PersistentData.Instance.dailyReward.rewardsInRowSaved));
         }
+
+        [Fact]
+        public void AQuestIsClaimedOnlyOnceDoneThenTheNextStartsFromZeroAndTheEndlessOnesFollowTheList()
+        {
+            QuestManager quests = GameController.instance.questManager;
+            for (int i = 0; i < 4; i++) Run("GameController SpawnEgg");
+            Run("GameController/questManager/questButton OnPointerClick");
+            Assert.False(Child("Quest", "rewardButton").activeSelf);
+            Run("Quest OnGotoPressed");
+            quests.GetReward(new RewardModel { type = RewardType.coins, value = 100 });
+            Assert.Equal(0f, PersistentData.Instance.Coins);
+
+            Run("GameController SpawnEgg");
+            Run("wait 0.1");
+            Run("GameController/questManager/questButton OnPointerClick");
+            Run("Quest/rewardButton OnPointerClick");
+            Assert.Equal((100f, 1, 0), (PersistentData.Instance.Coins, PersistentData.Instance.questData.currentQuest, PersistentData.Instance.questData.eggsClicked));
+            Assert.Equal("Merger", quests.currentQuest.name);
+
+            for (int merge = 0; merge < 3; merge++)
+            {
+                for (int i = 0; i < 3; i++) Run("GameController DebugSpawn 1");
+                GameController.instance.CheckFuse(GameController.instance.Creatures[GameController.instance.Creatures.Count - 1]);
+            }
+            Run("wait 0.1");
+            quests.GetReward(new RewardModel { type = RewardType.gems, value = 5 });
+            Assert.Equal(("Collector", 5), (quests.currentQuest.name, PersistentData.Instance.gems));
+        }
     }
 }
