@@ -196,6 +196,10 @@ namespace Player
             {
                 new QuestStruct { name = "Collector", description = "Earn 1000 coins", taskType = TaskType.coins, taskValue = 1000, rewardType = RewardType.gems, reward = 10 },
             };
+            var trophies = Inactive<UIMessageTrophy>("Trophies");
+            trophies.trophyWidget.gameObject.SetActive(false);
+            Object.Destroy(trophies.trophyWidget._uiTrophy.gameObject);
+            game.questManager.transform.Find("trophyButton").gameObject.AddComponent<Button>().onClick.AddListener(() => trophies.gameObject.SetActive(true));
             var quest = Inactive<UIMessageQuest>("Quest");
             quest.rewardButton.AddComponent<Button>().onClick.AddListener(quest.OnGetRewardPressed);
             game.questManager.transform.Find("questButton").gameObject.AddComponent<Button>().onClick.AddListener(() => quest.gameObject.SetActive(true));

@@ -852,6 +852,7 @@ public partial class GameController : BeanMonoBehaviour
             upgradeCreatureFirstLevel(cMover);
             AddToGemVault(creature.transform.position);
             _dataManager.questData.evosMerged++;
+            (_dataManager.trophyData.evosMerged ??= new float[CONST.WORLDS_NUMBER])[currentWorld]++;
             NewCreature(cMover.creatureLevel);
             if (_dataManager.tutorialStep == TutorialStep.mergeCreature) _dataManager.tutorialStep++;
         }

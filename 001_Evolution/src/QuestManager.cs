@@ -19,6 +19,7 @@ public class QuestManager : MonoBehaviour
   [SerializeField]
   private GameObject icoNewQuest;
   private int[] endlessRewardsIndexes;
+  [SerializeField]
   private GameObject trophyButton;
   private PersistentData _dataManager;
   /// <summary>

@@ -96,6 +96,9 @@ public class UIMessageTrophy : UIBaseWindow
 
 	public Sprite[] trophyIcons;
 
+	[DagonInjection]
+	private Evolution.Managers.Trophy.TrophyRepositories _rep;
+
 	/// <summary>
 	/// Holds the time of the last widget refresh.
 	/// </summary>
@@ -103,14 +106,33 @@ public class UIMessageTrophy : UIBaseWindow
 
 	private void Start()
 	{
+		AddWidgets();
+		RefreshWidgets();
 	}
 
+	/// <summary>
+	/// One row a trophy that has tasks, made from the row template.
+	/// </summary>
 	public void AddWidgets()
 	{
+		foreach (Evolution.Managers.Trophy.TrophyEnum trophy in System.Enum.GetValues(typeof(Evolution.Managers.Trophy.TrophyEnum)))
+		{
+			if (_rep.getTrophy(trophy).taskType.Length == 0)
+				continue;
+			UITrophyWidget widget = Instantiate(trophyWidget);
+			widget.transform.SetParent(shopContainer.transform);
+			widget.name = trophy.ToString();
+			widget.trophyType = trophy;
+			widget._uiTrophy = this;
+			widget.gameObject.SetActive(true);
+		}
 	}
 
 	public void RefreshWidgets()
 	{
+		lastRefreshTime = Time.time;
+		foreach (UITrophyWidgetBase widget in shopContainer.GetComponentsInChildren<UITrophyWidgetBase>())
+			widget.Refresh(_rep);
 	}
 
 	/// <summary>
@@ -121,12 +143,18 @@ public class UIMessageTrophy : UIBaseWindow
 		return default(float);
 	}
 
+	/// <summary>
+	/// The era's trophy row claims its reward.
+	/// </summary>
 	public void OnGetRewardClick(int era)
 	{
+		shopContainer.transform.Find((Evolution.Managers.Trophy.TrophyEnum.ERA1 + era).ToString()).GetComponent<UITrophyWidgetBase>().OnGetClick();
 	}
 
 	protected override void OnEnable()
 	{
+		base.OnEnable();
+		RefreshWidgets();
 	}
 }
 

@@ -2,10 +2,12 @@ using UnityEngine;
 using UnityEngine.UI;
 using Evolution.Managers.Trophy;
 using Evolution.Managers;
+using Evolution.Observer;
+using Evolution;
 
 /// <summary>
 /// Base for one trophy task row: era title, task text, progress bar, the reward icon that applies
-/// and a completed mark. Only the click hook is defined here, as an empty virtual.
+/// and a completed mark; the click claims the reward of the level reached.
 /// </summary>
 public class UITrophyWidgetBase : MonoBehaviour
 {
@@ -31,11 +33,10 @@ public class UITrophyWidgetBase : MonoBehaviour
 	/// </summary>
 	[HideInInspector] public int eraLevel;						/// Not set in this use. 
 	public TrophyEnum trophyType;								/// Checker with the type of the trophy
-	public UIPanelTrophy _uiTrophy;								/// The class that shows the Trophy Panel
+	public UIMessageTrophy _uiTrophy;								/// The class that shows the Trophy Panel
 
     /// <summary>
-    /// Both structs are private and never assigned in this class, so they stay at their default
-    /// values here.
+    /// The trophy's saved level and its levels' tasks, as Refresh last read them.
     /// </summary>
     private TrophyStruct _trophyStruct;							/// The trophy cast from the system. This can be also directly use from the Manager.
     private TrophyLogicStruct _trophyLogicStruct;				/// The trophy from the logic 
@@ -44,6 +45,29 @@ public class UITrophyWidgetBase : MonoBehaviour
 	/// Claim Button. Press it and claim your reward. The task should be completed in order to get reward.
 	/// </summary>
 	public virtual void OnGetClick(){
+		GM.sendMail(MailEnum.TAKE_REWARD, new object[] { trophyType, gameObject });
+		_uiTrophy.RefreshWidgets();
+	}
 
+	/// <summary>
+	/// The trophy's current level: its task and progress, its reward, GET once reached; the last
+	/// level stays shown once all are done.
+	/// </summary>
+	public void Refresh(TrophyRepositories inRep)
+	{
+		_trophyStruct = inRep.getTrophyData(trophyType);
+		_trophyLogicStruct = inRep.getTrophy(trophyType);
+		int level = Mathf.Min(_trophyStruct.level, _trophyLogicStruct.taskValue.Length - 1);
+		float target = _trophyLogicStruct.taskValue[level];
+		eraNameText.text = Localizator.GetLoc(trophyType.ToString());
+		taskText.text = _trophyLogicStruct.taskType[level] + " " + target;
+		progressImage.fillAmount = Mathf.Min(_trophyStruct.value / target, 1f);
+		progressText.text = _trophyStruct.value + "/" + target;
+		rewardValueText.text = _trophyLogicStruct.reward[level].ToString();
+		coinsImage.SetActive(_trophyLogicStruct.rewardType[level] == RewardType.coins);
+		gemsImage.SetActive(_trophyLogicStruct.rewardType[level] == RewardType.gems);
+		goldDNAImage.SetActive(_trophyLogicStruct.rewardType[level] == RewardType.goldDna);
+		getButton.SetActive(inRep.isReady(trophyType));
+		completeImage.SetActive(inRep.isCompletedEra(trophyType));
 	}
 }

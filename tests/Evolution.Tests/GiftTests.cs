@@ -85,5 +85,23 @@ namespace Evolution.Tests
             quests.GetReward(new RewardModel { type = RewardType.gems, value = 5 });
             Assert.Equal(("Collector", 5), (quests.currentQuest.name, PersistentData.Instance.gems));
         }
+
+        [Fact]
+        public void AnEraTrophyCountsItsMergesAndPaysEachLevelOnceReached()
+        {
+            PersistentData.Instance.trophyData.evosMerged = new float[CONST.WORLDS_NUMBER];
+            PersistentData.Instance.trophyData.evosMerged[0] = 9;
+            Run("GameController/questManager/trophyButton OnPointerClick");
+            Run("Trophies OnGetRewardClick 0");
+            Assert.False(Child("Trophies", "shopContainer/ERA1/getButton").activeSelf);
+            Assert.Equal(0, PersistentData.Instance.gems);
+
+            for (int i = 0; i < 3; i++) Run("GameController DebugSpawn 1");
+            GameController.instance.CheckFuse(GameController.instance.Creatures[GameController.instance.Creatures.Count - 1]);
+            Run("Trophies RefreshWidgets");
+            Run("Trophies/shopContainer/ERA1 OnGetClick");
+            Assert.Equal((5, 1), (PersistentData.Instance.gems, PersistentData.Instance.trophyCustomData[0].level));
+            Assert.Contains("ERA1/progressText: 10/50", Run("look Trophies/shopContainer/ERA1"));
+        }
     }
 }

@@ -77,7 +77,7 @@ namespace Evolution.Managers
             data = new DataService();
             var inApp = new InAppManager();
             inApp.InitializePurchasing();
-            beans = new List<System.Object> { publisher, inventory, shuttle, eventManager, incubator, pause, zoo, music, data, data.persistentData, new SoundManager(), new BoosterManager(), inApp };
+            beans = new List<System.Object> { publisher, inventory, shuttle, eventManager, incubator, pause, zoo, music, data, data.persistentData, new SoundManager(), new BoosterManager(), inApp, new Trophy.TrophyManager(), new Trophy.TrophyRepositories() };
             subs = new List<System.Object>();
             gettersInObject = new Dictionary<System.Object, List<GetterDelegate>>();
             methodInType = new CacheData<Type, MethodInfo[]>(type => type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));

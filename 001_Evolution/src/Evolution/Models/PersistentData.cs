@@ -40,6 +40,7 @@ namespace Evolution.Models
 		public PersistentData()
 		{
 			worldUnlocked = 1;
+			trophyCustomData = TrophyManager.Instance.GenerateTrophyStructForResetSavedData();
 			worldData = new WorldStruct[CONST.WORLDS_NUMBER];
 			worldDataCulture = new WorldStruct[CONST.WORLDS_NUMBER];
 			worldDataWar = new WorldStruct[CONST.WORLDS_NUMBER];

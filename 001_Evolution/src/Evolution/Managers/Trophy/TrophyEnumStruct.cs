@@ -10,11 +10,25 @@ namespace Evolution.Managers.Trophy
     public static class TrophyEnumStruct
     {
         /// <summary>
-        /// Заданий у трофеев пока нет: каждый сразу выполнен.
+        /// Трофей эры — слияния в этой эре, трофей сброса — сбросы мира, по три уровня за кристаллы;
+        /// у остальных заданий нет: каждый сразу выполнен.
         /// </summary>
         public static readonly TrophyLogicStruct[] TROPHY_LOGIC_CUSTOM_STRUCT = Enum.GetValues(typeof(TrophyEnum)).Cast<TrophyEnum>()
-            .Select(trophy => new TrophyLogicStruct { taskType = new TrophyTaskEnum[0], taskValue = new float[0], rewardType = new RewardType[0], reward = new float[0] })
+            .Select(trophy => trophy <= TrophyEnum.ERA7 ? Levels(TrophyTaskEnum.merge, 10, 50, 250)
+                : trophy == TrophyEnum.RESET ? Levels(TrophyTaskEnum.reset, 1, 3, 10)
+                : Levels(TrophyTaskEnum.none))
             .ToArray();
+
+        /// <summary>
+        /// Уровни трофея: задание и его цели, награда уровня — кристаллы, половина цели, не меньше 5.
+        /// </summary>
+        private static TrophyLogicStruct Levels(TrophyTaskEnum inTask, params float[] inTargets) => new TrophyLogicStruct
+        {
+            taskType = inTargets.Select(target => inTask).ToArray(),
+            taskValue = inTargets,
+            rewardType = inTargets.Select(target => RewardType.gems).ToArray(),
+            reward = inTargets.Select(target => Math.Max(5f, target / 2f)).ToArray()
+        };
 
         public static class TrophyMovers
         {

@@ -39,11 +39,16 @@ namespace Evolution.Managers.Trophy {
         [Mail]
         void takeReward(TrophyEnum inTrophyEnum, object inTarget)
         {
+            // Only a reached level is paid; the trophy then goes on to its next level.
+            if (!_rep.isReady(inTrophyEnum))
+                return;
             var tmp = _rep.getTrophyData(inTrophyEnum);
             var trophy = _rep.getTrophy(inTrophyEnum);
             // The level indexes both taskType and reward, so the two arrays must be the same
-            // length. A completed trophy's level equals taskType.Length and is out of range here.
+            // length.
             _reward.showReward(trophy.taskType[tmp.level], trophy.reward[tmp.level], inTarget,false);
+            _reward.GetReward(new RewardModel { type = trophy.rewardType[tmp.level], value = trophy.reward[tmp.level], fromObj = inTarget as GameObject }, "TROPHY");
+            _data.trophyCustomData[(int)inTrophyEnum].level++;
         }
 
         [Mail]

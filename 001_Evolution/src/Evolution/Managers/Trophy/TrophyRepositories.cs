@@ -45,8 +45,23 @@ namespace Evolution.Managers.Trophy {
             return !isCompletedEra(inTrophyCustomEnum);
         }
 
+        /// <summary>
+        /// The trophy's level, and its value: the merges in its era, or the world resets.
+        /// </summary>
         public TrophyStruct getTrophyData(TrophyEnum inTrophyCustomEnum) {
-            return _data.trophyCustomData[(int)inTrophyCustomEnum];
+            TrophyStruct data = _data.trophyCustomData[(int)inTrophyCustomEnum];
+            data.getValue = () => inTrophyCustomEnum <= TrophyEnum.ERA7
+                ? (int)(_data.trophyData.evosMerged ?? new float[CONST.WORLDS_NUMBER])[inTrophyCustomEnum - TrophyEnum.ERA1]
+                : inTrophyCustomEnum == TrophyEnum.RESET ? _data.worldResets : 0;
+            return data;
+        }
+
+        /// <summary>
+        /// The trophy's current level is reached: its reward may be taken.
+        /// </summary>
+        public bool isReady(TrophyEnum inTrophyCustomEnum) {
+            return isActiveEra(inTrophyCustomEnum)
+                && getTrophyData(inTrophyCustomEnum).value >= getTrophy(inTrophyCustomEnum).taskValue[getTrophyData(inTrophyCustomEnum).level];
         }
         #endregion
     }

@@ -9,7 +9,9 @@ namespace Evolution.Managers.Trophy {
         /// <summary>
         /// Computed on every read through getValue. Reading it while the delegate is null throws.
         /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
         public int value => getValue();
+        [Newtonsoft.Json.JsonIgnore]
         public Func<int> getValue;
     }
 }
