@@ -31,6 +31,8 @@ namespace Player
             ui.noVideo.gameObject.SetActive(false);
             ui.message.gameObject.SetActive(false);
             ui.newEvo.gameObject.SetActive(false);
+            foreach (UIWorldIconWidget icon in new[] { ui.newEvo.iconWorldCurrent, ui.newEvo.iconWorldNext })
+                icon.worldIcons = Children<Transform>(icon.transform, "world", CONST.WORLDS_NUMBER);
             ui.newEra.gameObject.SetActive(false);
             ui.newEra.eraImages = Children<Transform>(ui.newEra.transform, "era", CONST.WORLDS_NUMBER);
             var console = new GameObject("Console");

@@ -317,7 +317,8 @@ public class UINewEvo : UIBaseWindow
 	private int gemReward;
 
 	/// <summary>
-	/// The creature of that level in the current branch, its name, and its reward: a gem a level.
+	/// The creature of that level in the current branch, its name, its reward (a gem a level), and
+	/// the icons of its world and the next.
 	/// </summary>
 	public void SetImage(int level)
 	{
@@ -328,6 +329,9 @@ public class UINewEvo : UIBaseWindow
 		gemReward = level;
 		gemRewardText.text = gemReward.ToString();
 		gemFrame.SetActive(gemReward > 0);
+		evoWorld = _gameController.CurrentWorld();
+		iconWorldCurrent.SetWorldImage(evoWorld);
+		iconWorldNext.SetWorldImage(Mathf.Min(evoWorld + 1, CONST.WORLDS_NUMBER));
 	}
 
 	/// <summary>

@@ -143,7 +143,7 @@ namespace Evolution.Tests
             {
                 for (int i = 0; i < 3; i++) Run("GameController DebugSpawn 1");
                 GameController.instance.CheckFuse(GameController.instance.Creatures[GameController.instance.Creatures.Count - 1]);
-                if (merge == 0) Assert.Contains("newEvo/evoNameText: Creature 2", Run("look UIEnvironment/newEvo"));
+                if (merge == 0) Assert.Equal(("Creature 2", true), (Child("UIEnvironment", "newEvo/evoNameText").GetComponent<Text>().text, Child("UIEnvironment", "newEvo/iconWorldNext/world1").activeSelf));
                 else Assert.Null(GameObject.Find("UIEnvironment/newEvo"));
                 Run("UIEnvironment/newEvo CloseWindow");
             }
