@@ -259,6 +259,7 @@ public class GameLoader : MonoBehaviour {
         {
             case UserCredentialState.Authorized:
                 var id = PlayerPrefs.GetString("SignInWithAppleId");
+                Evolution.Models.PersistentData.Instance.AppleId = id;
                 MRGSServices.instance.getProfile(MRGSSocialNetwork.apple).login(() => {LogManager.test("*** login Apple "); dataLoaded(); }, error => { LogManager.test("*** login Error id Apple " + error); }, true, "", "", id);
                 break;
             case UserCredentialState.Revoked:
@@ -275,6 +276,7 @@ public class GameLoader : MonoBehaviour {
     {
         PlayerPrefs.SetString("SignInWithAppleId", args.userInfo.userId);
         var id = PlayerPrefs.GetString("SignInWithAppleId");
+        Evolution.Models.PersistentData.Instance.AppleId = id;
         MRGSServices.instance.getProfile(MRGSSocialNetwork.apple).login(() => { LogManager.test("*** login Apple "); dataLoaded(); }, error => { LogManager.test("*** login Error id Apple " + error); }, true, "", "", id);
     }
 
@@ -283,6 +285,7 @@ public class GameLoader : MonoBehaviour {
         //if got credentials, then overwrite the stored user
         PlayerPrefs.SetString("SignInWithAppleId", args.credential.user);
         var id = PlayerPrefs.GetString("SignInWithAppleId");
+        Evolution.Models.PersistentData.Instance.AppleId = id;
         MRGSServices.instance.getProfile(MRGSSocialNetwork.apple).login(() => { LogManager.test("*** login Apple "); dataLoaded(); }, error => { LogManager.test("*** login Error id Apple " + error); }, true, "", "", id);
     }
 

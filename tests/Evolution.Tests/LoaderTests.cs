@@ -74,7 +74,7 @@ namespace Evolution.Tests
         {
             SignInSetting.SignedIn = true;
             Run("GameLoader OnAppleConnectPressed");
-            Assert.Equal("local-player", PlayerPrefs.GetString("SignInWithAppleId"));
+            Assert.Equal(("local-player", "local-player"), (PlayerPrefs.GetString("SignInWithAppleId"), Evolution.Models.PersistentData.Instance.AppleId));
 
             Launch();
             Run("wait 1");
