@@ -884,9 +884,9 @@ public partial class GameController : BeanMonoBehaviour
     void AddToGemVault(Vector2 creaturePos)
     {
         int level = _dataManager.purchaseLevel;
-        G._playerModel.gemVaultBonus = GEM_VAULT_BONUS_START + level * GEM_VAULT_BONUS_ADD;
+        G._playerModel.gemVaultBonus = GemVaultBonus(level);
         G._playerModel.gemVaultStock += G._playerModel.gemVaultBonus;
-        G._playerModel.gemVaultStock = Mathf.Min(G._playerModel.gemVaultStock, GEM_VAULT_CAP_START + level * GEM_VAULT_CAP_ADD);
+        G._playerModel.gemVaultStock = Mathf.Min(G._playerModel.gemVaultStock, GemVaultCapacity(level));
         AddGemsVFX(0, 0, 1, creaturePos);
     }    
 
@@ -910,6 +910,13 @@ public partial class GameController : BeanMonoBehaviour
         UIEnvironment.instance.newEvo.SetImage(creatureLevel);
         UIEnvironment.instance.newEvo.Show();
     }
+
+    /// <summary>
+    /// The gems a merge puts in the vault, and the most it holds, at a vault level.
+    /// </summary>
+    public int GemVaultBonus(int inLevel) => GEM_VAULT_BONUS_START + inLevel * GEM_VAULT_BONUS_ADD;
+
+    public int GemVaultCapacity(int inLevel) => GEM_VAULT_CAP_START + inLevel * GEM_VAULT_CAP_ADD;
 
     public void DebugSpawn(int creatureLevel)
     {

@@ -340,7 +340,7 @@ break;
             inAppProducts[i] = new InAppProduct
             {
                 productType = i,
-                quantity = ActionProduct.GemsOf(products[i]),
+                quantity = GemsOf(products[i]),
                 price = storeProduct == null ? 0m : storeProduct.metadata.localizedPrice,
                 priceCurrency = storeProduct == null ? "" : storeProduct.metadata.isoCurrencyCode
             };
@@ -423,6 +423,17 @@ break;
     }
 
     /// <summary>
+    /// The gems of a product: the number its server id starts with ("500.platinum": 500); the gem
+    /// vault sells the gems it holds.
+    /// </summary>
+    public static int GemsOf(ProductStruct inProduct)
+    {
+        if (inProduct.name == productDNABank.name)
+            return Evolution.Models.PersistentData.Instance.playerModel.gemVaultStock;
+        return int.Parse(inProduct.ServerID.Split('.')[0]);
+    }
+
+    /// <summary>
     /// Queued purchase work: its own action, or the product's gems, times the purchase level's
     /// multiplier unless noMultiplier.
     /// </summary>
@@ -439,17 +450,6 @@ break;
             GameController.instance.AddGems(GemsOf(product) * mult, "PURCHASE", product.name);
             if (product.name == productDNABank.name)
                 Evolution.Models.PersistentData.Instance.playerModel.gemVaultStock = 0;
-        }
-
-        /// <summary>
-        /// The gems of a product: the number its server id starts with ("500.platinum": 500); the
-        /// gem vault sells the gems it holds.
-        /// </summary>
-        public static int GemsOf(ProductStruct inProduct)
-        {
-            if (inProduct.name == productDNABank.name)
-                return Evolution.Models.PersistentData.Instance.playerModel.gemVaultStock;
-            return int.Parse(inProduct.ServerID.Split('.')[0]);
         }
 
         public ProductStruct product;

@@ -40,13 +40,13 @@ public class UIGemVault : UIBaseWindow
         base.OnEnable();
         int level = _gameController._dataManager.purchaseLevel;
         gemsValueText.text = _gameController._dataManager.playerModel.gemVaultStock.ToString();
-        gemsBonusValue.text = (_gameController.GEM_VAULT_BONUS_START + level * _gameController.GEM_VAULT_BONUS_ADD).ToString();
+        gemsBonusValue.text = _gameController.GemVaultBonus(level).ToString();
         bonusLevelText.text = level.ToString();
-        bonusCapacityText.text = (_gameController.GEM_VAULT_CAP_START + level * _gameController.GEM_VAULT_CAP_ADD).ToString();
+        bonusCapacityText.text = _gameController.GemVaultCapacity(level).ToString();
         bonusAmountText.text = gemsBonusValue.text;
         bonusLevelNextText.text = (level + 1).ToString();
-        bonusCapacityNextText.text = (_gameController.GEM_VAULT_CAP_START + (level + 1) * _gameController.GEM_VAULT_CAP_ADD).ToString();
-        bonusAmountNextText.text = (_gameController.GEM_VAULT_BONUS_START + (level + 1) * _gameController.GEM_VAULT_BONUS_ADD).ToString();
+        bonusCapacityNextText.text = _gameController.GemVaultCapacity(level + 1).ToString();
+        bonusAmountNextText.text = _gameController.GemVaultBonus(level + 1).ToString();
         buyButtonText.text = inAppManager.GetProductLocalizedPriceString(_product.name);
     }
 

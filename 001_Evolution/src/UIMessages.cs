@@ -378,7 +378,7 @@ public class UIOfferStarter : UIBaseWindow
 	protected override void OnEnable()
 	{
 		base.OnEnable();
-		offerValueText.text = InAppManager.productStarterPack.ServerID.Split('.')[0];
+		offerValueText.text = InAppManager.GemsOf(InAppManager.productStarterPack).ToString();
 		buyButtonText.text = inAppManager.GetProductLocalizedPriceString(InAppManager.productStarterPack.name);
 	}
 
@@ -416,7 +416,7 @@ public class UIOfferWeekly : UIBaseWindow
 	protected override void OnEnable()
 	{
 		base.OnEnable();
-		offerValueText.text = _product.ServerID.Split('.')[0];
+		offerValueText.text = InAppManager.GemsOf(_product).ToString();
 		buyButtonText.text = inAppManager.GetProductLocalizedPriceString(_product.name);
 	}
 

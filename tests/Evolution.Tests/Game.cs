@@ -85,6 +85,13 @@ namespace Evolution.Tests
             return output.ToString();
         }
 
+        /// <summary>Three level-1 creatures hatch and the last one is dropped on the others: one merge.</summary>
+        protected static void MergeThreeOfLevelOne()
+        {
+            for (int i = 0; i < 3; i++) Run("GameController DebugSpawn 1");
+            GameController.instance.CheckFuse(GameController.instance.Creatures[GameController.instance.Creatures.Count - 1]);
+        }
+
         protected static GameObject Child(string root, string path) => GameObject.Find(root).transform.Find(path).gameObject;
 
         public virtual void Dispose()

@@ -76,11 +76,7 @@ namespace Evolution.Tests
             Assert.Equal((100f, 1, 0), (PersistentData.Instance.Coins, PersistentData.Instance.questData.currentQuest, PersistentData.Instance.questData.eggsClicked));
             Assert.Equal("Merger", quests.currentQuest.name);
 
-            for (int merge = 0; merge < 3; merge++)
-            {
-                for (int i = 0; i < 3; i++) Run("GameController DebugSpawn 1");
-                GameController.instance.CheckFuse(GameController.instance.Creatures[GameController.instance.Creatures.Count - 1]);
-            }
+            for (int merge = 0; merge < 3; merge++) MergeThreeOfLevelOne();
             Run("wait 0.1");
             quests.GetReward(new RewardModel { type = RewardType.gems, value = 5 });
             Assert.Equal(("Collector", 5), (quests.currentQuest.name, PersistentData.Instance.gems));
@@ -96,8 +92,7 @@ namespace Evolution.Tests
             Assert.False(Child("Trophies", "shopContainer/ERA1/getButton").activeSelf);
             Assert.Equal(0, PersistentData.Instance.gems);
 
-            for (int i = 0; i < 3; i++) Run("GameController DebugSpawn 1");
-            GameController.instance.CheckFuse(GameController.instance.Creatures[GameController.instance.Creatures.Count - 1]);
+            MergeThreeOfLevelOne();
             Run("Trophies RefreshWidgets");
             Run("Trophies/shopContainer/ERA1 OnGetClick");
             Assert.Equal((5, 1), (PersistentData.Instance.gems, PersistentData.Instance.trophyCustomData[0].level));

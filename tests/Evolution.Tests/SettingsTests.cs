@@ -141,8 +141,7 @@ namespace Evolution.Tests
         {
             for (int merge = 0; merge < 2; merge++)
             {
-                for (int i = 0; i < 3; i++) Run("GameController DebugSpawn 1");
-                GameController.instance.CheckFuse(GameController.instance.Creatures[GameController.instance.Creatures.Count - 1]);
+                MergeThreeOfLevelOne();
                 if (merge == 0) Assert.Equal(("Creature 2", true), (Child("UIEnvironment", "newEvo/evoNameText").GetComponent<Text>().text, Child("UIEnvironment", "newEvo/iconWorldNext/world1").activeSelf));
                 else Assert.Null(GameObject.Find("UIEnvironment/newEvo"));
                 Run("UIEnvironment/newEvo CloseWindow");

@@ -1,5 +1,4 @@
 using Object = UnityEngine.Object;
-using System.Linq;
 using Evolution.Models;
 using UnityEngine;
 using Xunit;
@@ -137,11 +136,7 @@ namespace Evolution.Tests
         public void AMergeFillsTheGemVaultUpToItsCapacityAndItsGemsComeOnlyWithAPaidPurchase()
         {
             Data.playerModel.gemVaultStock = 98;
-            for (int merge = 0; merge < 3; merge++)
-            {
-                for (int i = 0; i < 3; i++) Run("GameController DebugSpawn 1");
-                GameController.instance.CheckFuse(GameController.instance.Creatures.Last());
-            }
+            for (int merge = 0; merge < 3; merge++) MergeThreeOfLevelOne();
             Run("GemVaultButton OnPointerClick");
             Assert.Equal(("100", "100", "$0.99"), (Child("GemVault", "gemsValueText").GetComponent<UnityEngine.UI.Text>().text,
                 Child("GemVault", "bonusCapacityText").GetComponent<UnityEngine.UI.Text>().text, Child("GemVault", "buyButtonText").GetComponent<UnityEngine.UI.Text>().text));
