@@ -35,6 +35,7 @@ namespace Player
                 icon.worldIcons = Children<Transform>(icon.transform, "world", CONST.WORLDS_NUMBER);
             ui.newEra.gameObject.SetActive(false);
             ui.newEra.eraImages = Children<Transform>(ui.newEra.transform, "era", CONST.WORLDS_NUMBER);
+            ui.remoteSaveFound.gameObject.SetActive(false);
             var console = new GameObject("Console");
             console.transform.SetParent(ui.developerPanel.transform);
             console.AddComponent<InputField>();

@@ -11,6 +11,7 @@ using System.Linq;
 using Firebase.Analytics;
 using UnityEngine.UI;
 using Evolution.Observer;
+using Newtonsoft.Json;
 
 public partial class GameController : BeanMonoBehaviour
 {
@@ -168,6 +169,34 @@ public partial class GameController : BeanMonoBehaviour
         AppStorage.PushNotificationsDeadline = todayMidnight;
 
         UIEnvironment.instance.AssignSoundButtons();
+        com.welrimex.backend.BackendController.Instance.startLoader(() => com.welrimex.backend.BackendController.Instance.loadData(OfferRemoteSave));
+    }
+
+    /// <summary>
+    /// A save of this player on the server that has more time played than this one is offered
+    /// (unless the player killed the remote save in the settings).
+    /// </summary>
+    private void OfferRemoteSave(string inJson)
+    {
+        if (inJson == null || _dataManager.skipRemoteSave)
+            return;
+        PersistentData remote = JsonConvert.DeserializeObject<PersistentData>(SaveCrypto.Decrypt(inJson));
+        if (remote.timePlayed <= _dataManager.timePlayed)
+            return;
+        UIMessageRemoteSaveFound window = UIEnvironment.instance.remoteSaveFound;
+        window.data = remote;
+        window.controller = new GameData.Controllers.LocalController();
+        window.Init(remote.timePlayed, remote.Coins, remote.gems);
+        window.gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Time played as hours, days and years.
+    /// </summary>
+    public static string PresentTime(float inSeconds)
+    {
+        TimeSpan t = TimeSpan.FromSeconds(inSeconds);
+        return t.Hours + "h, " + t.Days % 365 + "d, " + t.Days / 365 + "y";
     }
 
     void FillInitialData()

@@ -33,6 +33,7 @@ public class UIEnvironment : MonoBehaviour
     public UIMessage message;
     public UINewEvo newEvo;
     public UINewEra newEra;
+    public UIMessageRemoteSaveFound remoteSaveFound;
 
     private void Awake()
     {

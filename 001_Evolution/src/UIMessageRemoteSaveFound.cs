@@ -22,7 +22,7 @@ public class UIMessageRemoteSaveFound : UIBaseWindow
 	{
 		this.timePlayedText.text = GameController.PresentTime(timePlayed);
 		Text text = this.coinsValueText;
-		text.text = ((coins != 0f) ? MonoBehaviourSingleton<NumberPresenter>.Instance.PresentFrom((double)coins) : "0");
+		text.text = ((coins != 0f) ? NumberAbbreviator.Abbreviate(coins) : "0");
 		this.gemsValueText.text = gems.ToString();
 	}
 
@@ -30,17 +30,17 @@ public class UIMessageRemoteSaveFound : UIBaseWindow
 	{
 		// Int32.Parse throws on fractional or oversized text, and gems.ToString can produce either
 		// for a float.
-		this.data.currency.Gems = (double)Int32.Parse(this.gemsValueText.text);
-		// Restores the save with the gem count parsed from the label; Close runs only after the
-		// restore.
+		this.data.gems = Int32.Parse(this.gemsValueText.text);
+		// Restores the save with the gem count parsed from the label; the window hides only after
+		// the restore.
 		this.controller.RestoreBackup(this.data);
-		this.Close();
+		this.Hide();
 	}
 
 	public void OnNoPressed()
 	{
 		// Declining deletes the remote backup, so the prompt cannot restore it later.
 		this.controller.DeleteBackup();
-		this.Close();
+		this.Hide();
 	}
 }

@@ -54,8 +54,7 @@ public class UISettings : UIBaseWindow {
         base.OnEnable();
         if (PlayerPrefs.HasKey("fortune")) { } else { PlayerPrefs.SetInt("fortune", 0); };
 
-        System.TimeSpan t = System.TimeSpan.FromSeconds(PersistentData.Instance.timePlayed);
-        timePlayedText.text = "(" + t.Hours + "h, " + t.Days % 365 + "d, " + t.Days / 365 + "y)";
+        timePlayedText.text = "(" + GameController.PresentTime(PersistentData.Instance.timePlayed) + ")";
         versionText.text = Application.version;
 
         soundToggle.isOn = !PersistentData.Instance.soundMuted;

@@ -68,6 +68,32 @@ namespace Evolution.Tests
         }
 
         [Fact]
+        public void ACloudSaveWithMoreTimePlayedIsOfferedOnANewInstallAndRestoredOnYes()
+        {
+            EnterMainScene();
+            PersistentData data = PersistentData.Instance;
+            data.tutorialStep = TutorialStep.finish;
+            data.gems = 12;
+            data.timePlayed = 500;
+            data.Save();
+            foreach (string file in Directory.GetFiles(dataFolder))
+                if (Path.GetFileName(file) != "device-id") File.Delete(file);
+
+            Launch();
+            EnterMainScene();
+            GameObject window = Child("UIEnvironment", "remoteSaveFound");
+            Assert.True(window.activeSelf);
+            Assert.Equal("12", window.transform.Find("gemsValueText").GetComponent<UnityEngine.UI.Text>().text);
+            Run("UIEnvironment/remoteSaveFound OnYesPressed");
+            Run("wait 1");
+            Assert.Equal(12, PersistentData.Instance.gems);
+
+            Launch();
+            EnterMainScene();
+            Assert.False(Child("UIEnvironment", "remoteSaveFound").activeSelf);
+        }
+
+        [Fact]
         public void WithNoServerTheBackendIsMarkedBehindAndNothingLoads()
         {
             server.Stop();
