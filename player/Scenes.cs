@@ -60,6 +60,9 @@ namespace Player
             settings.soundSlider.onValueChanged.AddListener(value => settings.OnSoundSliderChanged());
             settings.musicSlider.onValueChanged.AddListener(value => settings.OnMusicSliderChanged());
             OpenButton("SettingsButton", settings.gameObject);
+            var modals = new GameObject("ModalWindowManager").AddComponent<Evolution.GameMenus.ModalWindowManager>();
+            Inactive<UICCPAWidget>("CCPA_Widget").transform.SetParent(modals.transform);
+            OpenButton("PrivacyButton", Inactive<UIPrivacyCCPA>("Privacy").gameObject);
             var ads = new GameObject("AdManager").AddComponent<AdManager>();
             ads.adGCDTimer = ads.adGCD;
             new GameObject("RewardsManager").AddComponent<RewardsManager>();

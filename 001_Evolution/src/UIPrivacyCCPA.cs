@@ -18,11 +18,6 @@ public class UIPrivacyCCPA : UIBaseWindow
 		if (MonoBehaviourSingleton<ModalWindowManager>.Instance != null)
 		{
 			MonoBehaviourSingleton<ModalWindowManager>.Instance.ShowModalWindow("CCPA_Widget", true);
-			// The tutorial step advances only if this window is active and a tutorial room exists.
-			if (base.gameObject.activeInHierarchy && TutorialDungeonRoom.Instance != null)
-			{
-				TutorialDungeonRoom.Instance.tutorialController.StepCompleted(TutorialController.TutorialSteps.OpenCCPAMenu);
-			}
 		}
 	}
 

@@ -32,13 +32,13 @@ namespace Evolution.Tests
         [Fact]
         public void AcceptedPrivacyIsKeptOnTheServerInThePrefsAndInThePolicyFile()
         {
-            bool answered = false;
-            Backend.startLoader(() => answered = true);
-            Assert.True(answered);
+            EnterMainScene();
             Assert.True(Backend.UserId > 0);
             Assert.Equal((int)PolicyStateType.None, PlayerPrefs.GetInt(BackendConfig.PRIVACY_STATE_PREFS_KEY));
 
-            Backend.acceptPrivacy(null);
+            Run("PrivacyButton OnPointerClick");
+            Run("Privacy OnCCPAButtonClick");
+            Run("ModalWindowManager/CCPA_Widget OnAcceptPressed");
             Assert.Equal((int)PolicyStateType.Accepted, PlayerPrefs.GetInt(BackendConfig.PRIVACY_STATE_PREFS_KEY));
             Assert.Contains("\"accept\":true", File.ReadAllText(Path.Combine(dataFolder, "policy.json")));
 
