@@ -169,16 +169,17 @@ public partial class GameController : BeanMonoBehaviour
         AppStorage.PushNotificationsDeadline = todayMidnight;
 
         UIEnvironment.instance.AssignSoundButtons();
-        com.welrimex.backend.BackendController.Instance.startLoader(() => com.welrimex.backend.BackendController.Instance.loadData(OfferRemoteSave));
+        com.welrimex.backend.BackendController backend = com.welrimex.backend.BackendController.Instance;
+        backend.startLoader(() => { if (!_dataManager.skipRemoteSave) backend.loadData(OfferRemoteSave); });
     }
 
     /// <summary>
     /// A save of this player on the server that has more time played than this one is offered
-    /// (unless the player killed the remote save in the settings).
+    /// (Start asks for it only while the player has not killed the remote save in the settings).
     /// </summary>
     private void OfferRemoteSave(string inJson)
     {
-        if (inJson == null || _dataManager.skipRemoteSave)
+        if (inJson == null)
             return;
         PersistentData remote = JsonConvert.DeserializeObject<PersistentData>(SaveCrypto.Decrypt(inJson));
         if (remote.timePlayed <= _dataManager.timePlayed)
