@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// Настройки ивента.
 /// </summary>
@@ -5,11 +7,35 @@ public class EventSettings
 {
     public class PerWorld
     {
-        public int[] Get = MemoryPool.Init(CONST.WORLDS_NUMBER, 1);
+        public int[] Get;
     }
+
+    public string EventName;
+
+    public bool isEnabled;
+
+    /// <summary>
+    /// Начало и конец ивента: секунды Unix-времени (UTC).
+    /// </summary>
+    public int startDate;
+
+    public int endDate;
+
+    /// <summary>
+    /// Дни недели ивента (0 - воскресенье ... 6 - суббота).
+    /// </summary>
+    public List<int> dayly;
+
+    public float cooldownGhost;
+
+    public float cooldownGhostAfterClick;
+
+    public float cooldownTime;
+
+    public float maximumGemsOfDay;
 
     /// <summary>
     /// Кристаллы за клик по призраку в каждом мире.
     /// </summary>
-    public PerWorld GemsPerClick = new PerWorld();
+    public PerWorld GemsPerClick;
 }

@@ -1913,7 +1913,10 @@ public partial class GameController : BeanMonoBehaviour
     /// </summary>
     public List<GameObject> Creatures = new List<GameObject>();
     public int defaultEvoLevel = 1;
-    public EventSettings Event = new EventSettings();
+    /// <summary>
+    /// The settings of the event that shows now.
+    /// </summary>
+    public EventSettings Event => Evolution.DBs.DBGameConfig.Instance.gameConfigItem.settings.events.Find(e => GrandManager.EventManager.showingEvent(e.EventName));
 
     /// <summary>
     /// Offset of the event's time zone from UTC, in seconds.

@@ -47,6 +47,7 @@ namespace Evolution.Tests
             typeof(com.welrimex.backend.BackendController).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             typeof(com.welrimex.backend.BackendController).GetField("pathApp", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             typeof(InAppManager).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(Evolution.DBs.DBGameConfig).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         /// <summary>The tutorial done, the app quits and is started again that many seconds later.</summary>

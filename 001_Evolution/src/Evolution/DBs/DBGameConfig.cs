@@ -35,6 +35,11 @@ namespace Evolution.DBs
             /// Календарь ежедневной награды: награда дня по порядку.
             /// </summary>
             public UIDailyReward.DailyRewardStruct[] dailyRewards;
+
+            /// <summary>
+            /// Сезонные ивенты с призраками.
+            /// </summary>
+            public System.Collections.Generic.List<EventSettings> events;
         }
 
         public class OffersItem

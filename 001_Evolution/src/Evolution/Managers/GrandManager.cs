@@ -145,12 +145,13 @@ namespace Evolution.Managers
         }
 
         /// <summary>
-        /// Once a frame: the calls queued for the main thread run, then the publisher forgets this
-        /// tick's mail.
+        /// Once a frame: the calls queued for the main thread run, the events count the time, then the
+        /// publisher forgets this tick's mail.
         /// </summary>
         public static void tick(float inDeltaTime)
         {
             ThreadManager.executeQueue();
+            getInst().eventManager.tick(inDeltaTime);
             getInst().publisher.tick();
         }
 

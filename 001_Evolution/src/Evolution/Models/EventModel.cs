@@ -85,6 +85,12 @@ namespace Evolution.Models
 			isEnabled = inMergeModel.isEnabled;
 			startDate = inMergeModel.startDate;
 			endDate = inMergeModel.endDate;
+			// настройки ивента приходят из конфига
+			dayly = inMergeModel.dayly;
+			cooldownGhost = inMergeModel.cooldownGhost;
+			cooldownGhostAfterClick = inMergeModel.cooldownGhostAfterClick;
+			cooldownTime = inMergeModel.cooldownTime;
+			maximumGemsOfDay = inMergeModel.maximumGemsOfDay;
 		}
 
 		private int currentDays()
@@ -177,6 +183,7 @@ namespace Evolution.Models
 			return this.cooldownGhostAfterClick;
 		}
 
+		[Newtonsoft.Json.JsonIgnore]
 		public int daylic
 		{
 			get { return PlayerPrefs.GetInt("DayEvent"); }
@@ -191,6 +198,7 @@ namespace Evolution.Models
 			}
 		}
 
+		[Newtonsoft.Json.JsonIgnore]
 		public bool endDay
 		{
 			get
