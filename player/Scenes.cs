@@ -36,6 +36,8 @@ namespace Player
             ui.newEra.gameObject.SetActive(false);
             ui.newEra.eraImages = Children<Transform>(ui.newEra.transform, "era", CONST.WORLDS_NUMBER);
             ui.remoteSaveFound.gameObject.SetActive(false);
+            ui.noGems.gameObject.SetActive(false);
+            ui.noGems.boostDNAButton.onClick.AddListener(ui.noGems.OnDNABankPressed);
             var console = new GameObject("Console");
             console.transform.SetParent(ui.developerPanel.transform);
             console.AddComponent<InputField>();
@@ -111,6 +113,7 @@ namespace Player
             game.piggy.gameObject.SetActive(false);
             game.piggy.gemPrice = 10;
             game.X2_TIMER_BONUS = 30f;
+            game.delayTimeClicker = 0.3f;
             game.MERGER_COOLDOWN = 60f;
             game.mergerController.gameObject.SetActive(false);
             LabController lab = game._labController;
@@ -209,8 +212,8 @@ namespace Player
             var quest = Inactive<UIMessageQuest>("Quest");
             quest.rewardButton.AddComponent<Button>().onClick.AddListener(quest.OnGetRewardPressed);
             game.questManager.transform.Find("questButton").gameObject.AddComponent<Button>().onClick.AddListener(() => quest.gameObject.SetActive(true));
-            OpenButton("OfferStarterButton", Inactive<UIOfferStarter>("OfferStarter").gameObject);
-            OpenButton("OfferWeeklyButton", Inactive<UIOfferWeekly>("OfferWeekly").gameObject);
+            OfferBanner("OfferStarterButton", Inactive<UIOfferStarter>("OfferStarter").gameObject);
+            OfferBanner("OfferWeeklyButton", Inactive<UIOfferWeekly>("OfferWeekly").gameObject).isWeekly = true;
             foreach (BoostEntity boost in new BoostEntity[] { coinBoost, gemBoost, evoBoost })
             {
                 boost.worldBounds = game.spawnBounds;
@@ -272,6 +275,15 @@ namespace Player
         /// <summary>A button that opens a window.</summary>
         private static void OpenButton(string name, GameObject window) =>
             new GameObject(name).AddComponent<Button>().onClick.AddListener(() => window.SetActive(true));
+
+        /// <summary>A limited-offer banner whose tap opens its offer's window.</summary>
+        private static UILimitedOffer OfferBanner(string name, GameObject window)
+        {
+            var banner = new GameObject(name).AddComponent<UILimitedOffer>();
+            banner.offerWindow = window;
+            banner.gameObject.AddComponent<Button>().onClick.AddListener(banner.OnPressed);
+            return banner;
+        }
 
         /// <summary>
         /// An object the scene holds inactive: a window until the game or its button opens it, or an

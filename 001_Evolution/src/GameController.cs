@@ -87,6 +87,11 @@ public partial class GameController : BeanMonoBehaviour
 
     [Header("X2 Timer Bonus")]
     public float X2_TIMER_BONUS;
+
+    /// <summary>
+    /// Задержка перед окном, открытым кнопкой другого окна.
+    /// </summary>
+    public float delayTimeClicker;
     
     [Header("Gem Vault")]
     public int GEM_VAULT_CAP_START;
@@ -1983,6 +1988,14 @@ public partial class GameController : BeanMonoBehaviour
     {
         questManager.isQuestSet = true;
         questManager.Init();
+    }
+
+    /// <summary>
+    /// The special packs are sold in the gem shop.
+    /// </summary>
+    public void InAppsSpecialPacks()
+    {
+        _uiIngame.OnShopPressed();
     }
 
     /// <summary>

@@ -24,6 +24,11 @@ public interface IInAppManager
 	InAppProduct[] GetInAppProducts();
 
 	/// <summary>
+	/// The catalogue's product by its name, with the store's price; null when there is none.
+	/// </summary>
+	InAppProduct GetItemById(string inName);
+
+	/// <summary>
 	/// Buys the catalogue's product by its number; the callback hears whether it was paid, the
 	/// product and a message.
 	/// </summary>

@@ -348,6 +348,13 @@ break;
         return inAppProducts;
     }
 
+    public InAppProduct GetItemById(string inName)
+    {
+        if (allProduct == null || !allProduct.TryGetValue(inName, out ProductStruct product))
+            return null;
+        return new InAppProduct { isConsumed = GemsOf(product) == 0, priceLocaleString = GetProductLocalizedPriceString(inName) };
+    }
+
     private System.Action<bool, string, string> onPurchaseDone;
 
     public void BuyProduct(int inProductType, System.Action<bool, string, string> inOnDone)
@@ -450,6 +457,11 @@ break;
             GameController.instance.AddGems(GemsOf(product) * mult, "PURCHASE", product.name);
             if (product.name == productDNABank.name)
                 Evolution.Models.PersistentData.Instance.playerModel.gemVaultStock = 0;
+            // A paid offer pack closes its offer for good.
+            if (product.name == productStarterPack.name)
+                Evolution.Models.PersistentData.Instance.offerData.starterOfferClaimed = true;
+            if (product.name == offerWeekly.name)
+                Evolution.Models.PersistentData.Instance.offerData.weeklyOfferClaimed = true;
         }
 
         public ProductStruct product;

@@ -16,4 +16,10 @@ public class InAppProduct
     public int discountQuantity;
     public string discountPriceCurrency;
     public bool hasSpecial;
+
+    /// <summary>
+    /// Нечего больше продать (выкупленная копилка кристаллов пуста); цена магазина строкой.
+    /// </summary>
+    public bool isConsumed;
+    public string priceLocaleString;
 }

@@ -34,6 +34,7 @@ public class UIEnvironment : MonoBehaviour
     public UINewEvo newEvo;
     public UINewEra newEra;
     public UIMessageRemoteSaveFound remoteSaveFound;
+    public UIMessageNoGems noGems;
 
     private void Awake()
     {

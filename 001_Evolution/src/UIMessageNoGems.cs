@@ -1,8 +1,6 @@
 using Evolution.DBs;
 using UnityEngine;
-using Game.InAppPurchases;
 using Evolution.Managers;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 
 /// <summary>

@@ -97,10 +97,10 @@ public class UIX2Window : UIBaseWindow
 				UIMessage.instance.Show ("Thank you for this payment!");
 			},gemCost,0);
 		} else {
-			// Too few gems: the window closes and a message says so.
+			// Too few gems: the window closes and the no-gems window points to other ways to get gems.
 			CloseWindow ();
 			AudioController.PlaySfx(AudioController.SFX.ButtonPress.ToString());
-			UIMessage.instance.Show ("Not enough gems.");
+			UIEnvironment.instance.noGems.Show ();
 		}
 	}
 }

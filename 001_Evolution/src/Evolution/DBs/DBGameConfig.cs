@@ -27,6 +27,11 @@ namespace Evolution.DBs
             public OffersItem offers;
 
             /// <summary>
+            /// Особый пакет окна нехватки кристаллов.
+            /// </summary>
+            public NoSaleOffersItem noSaleOffers;
+
+            /// <summary>
             /// Монеты за досмотренную межстраничную рекламу.
             /// </summary>
             public double InterstitialCoinsReward;
@@ -43,6 +48,22 @@ namespace Evolution.DBs
             /// Кристаллы за ролик на единицу множителя окна.
             /// </summary>
             public float REWARD_OFFERS_NOADS_GEMS_VALUE;
+
+            /// <summary>
+            /// Время стартового и недельного предложений, в секундах.
+            /// </summary>
+            public float STARTER_OFFER_DURATION;
+            public float WEEKLY_OFFER_DURATION;
+        }
+
+        public class NoSaleOffersItem
+        {
+            /// <summary>
+            /// Товар каталога (его имя) и его бонус без скидки и в предложении.
+            /// </summary>
+            public string INAPP_KEY_NO_SALE;
+            public int NO_SALE_EGG_PACK_BOOST_VALUE;
+            public int OFFERS_EGG_PACK_BOOST_VALUE;
         }
     }
 }
