@@ -28,7 +28,7 @@ public static class OfferWindow
     }
 
     /// <summary>
-    /// Окна предложений открывает менеджер предложений по почте OFFERS_REFRESH.
+    /// Окна предложений открывают баннеры предложений (UILimitedOffer) по почте OFFERS_REFRESH.
     /// </summary>
     private static void show(string inOffer)
     {

@@ -55,9 +55,20 @@ public class UILimitedOffer : BeanMonoBehaviour
         gameObject.SetActive(timeLeft > 0f && !(isWeekly ? offers.weeklyOfferClaimed : offers.starterOfferClaimed));
     }
 
+    /// <summary>
+    /// Frame times not yet taken off: against a week's seconds the save's float drops a single
+    /// frame's time, so the time left goes down a second at a time.
+    /// </summary>
+    private float elapsed;
+
     void Update()
     {
-        timeLeft = Mathf.Max(0f, timeLeft - Time.deltaTime);
+        elapsed += Time.deltaTime;
+        if (elapsed >= 1f)
+        {
+            timeLeft = Mathf.Max(0f, timeLeft - elapsed);
+            elapsed = 0f;
+        }
         timerText.text = TimeSpan.FromSeconds(Math.Ceiling(timeLeft)).ToString(@"d\d\ hh\:mm\:ss");
         CheckOffer();
     }
