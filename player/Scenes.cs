@@ -211,6 +211,32 @@ namespace Player
             game.questManager.transform.Find("questButton").gameObject.AddComponent<Button>().onClick.AddListener(() => quest.gameObject.SetActive(true));
             OpenButton("OfferStarterButton", Inactive<UIOfferStarter>("OfferStarter").gameObject);
             OpenButton("OfferWeeklyButton", Inactive<UIOfferWeekly>("OfferWeekly").gameObject);
+            // The alien biomes' research window and the lab upgrades (rows: save slot, step a level, prices in alien DNA and gems).
+            var research = Inactive<UIResearchAlien>("ResearchAlien");
+            research.biomeButtons = Children<Button>(research.transform, "biomeButton", 3).Select(button => button.GetComponent<Button>()).ToArray();
+            research.biomeContainers = Children<Transform>(research.transform, "biomeContainer", 3);
+            research.biomeUpgradeButton.gameObject.AddComponent<RectTransform>();
+            research.biomeUpgradeButton.onClick.AddListener(research.OnLevelUpPressed);
+            OpenButton("BiomesButton", research.gameObject);
+            var labUpgrades = Inactive<UIBaseWindow>("LabUpgrades");
+            T LabUpgrade<T>(string slot, float step, int[] cost, int[] gemCost, string name = null) where T : LabUpgradeBase
+            {
+                var row = Child<T>(labUpgrades.transform, name ?? typeof(T).Name);
+                (row.upgradeName, row.upgradeValue, row.cost, row.gemCost, row.maxLevel) = (slot, step, cost, gemCost, cost.Length);
+                row.buyButton.onClick.AddListener(row.OnUpgradePressed);
+                row.buyGemsButton.onClick.AddListener(row.OnUpgradeGemsPressed);
+                return row;
+            }
+            foreach (Evolution.Enums.BiomeEnum biome in new[] { Evolution.Enums.BiomeEnum.SWAMP, Evolution.Enums.BiomeEnum.DESERT, Evolution.Enums.BiomeEnum.GRASS })
+                LabUpgrade<LabUpgradeBoostIncubationSpeed>("labUpgradeIncubationTime", 0.1f, new[] { 50, 200, 1000 }, new[] { 20, 50, 100 }, "LabUpgradeBoostIncubationSpeed" + biome).biomeType = biome;
+            LabUpgrade<LabUpgradeShuttleFuel>("labUpgradeShuttleFuel", 0.1f, new[] { 100, 500, 2500 }, new[] { 20, 50, 100 });
+            LabUpgrade<LabUpgradeShuttleSpeed>("labUpgradeShuttleSpeed", 0.25f, new[] { 100, 500, 2500 }, new[] { 20, 50, 100 });
+            LabUpgrade<LabUpgradeADNKIncome>("labUpgradeADNKIncome", 1f, new[] { 100, 500, 2500 }, new[] { 20, 50, 100 });
+            LabUpgrade<LabUpgradeGoldIncome>("labUpgradeGoldIncome", 1f, new[] { 100, 500, 2500 }, new[] { 20, 50, 100 });
+            LabUpgrade<LabUpgradeLowerPrice>("labUpgradeLowerPrice", 1f, new[] { 100, 500, 2500 }, new[] { 20, 50, 100 });
+            LabUpgrade<LabUpgradeCheaperResearch>("labUpgradeCheaperResearch", 0.1f, new[] { 100, 500, 2500 }, new[] { 20, 50, 100 });
+            lab.labUpgrades = labUpgrades.GetComponentsInChildren<LabUpgradeBase>(true);
+            OpenButton("LabUpgradesButton", labUpgrades.gameObject);
             foreach (BoostEntity boost in new BoostEntity[] { coinBoost, gemBoost, evoBoost })
             {
                 boost.worldBounds = game.spawnBounds;

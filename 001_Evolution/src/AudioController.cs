@@ -15,7 +15,8 @@ public static class AudioController
         weld,
         melt,
         ButtonPress,
-        eggEvoPop
+        eggEvoPop,
+        BuyItem
     }
 
     public static void PlaySfx(string inName)

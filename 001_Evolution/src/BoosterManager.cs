@@ -28,11 +28,11 @@ public class BoosterManager
     }
 
     /// <summary>
-    /// Доход мира: вдвое, пока идёт его X2.
+    /// Доход мира: вдвое, пока идёт его X2, и во столько раз, сколько даёт улучшение лаборатории.
     /// </summary>
     public static float IncomeMultiplier(int inWorld)
     {
-        return isX2Running(inWorld) ? 2f : 1f;
+        return (isX2Running(inWorld) ? 2f : 1f) * PersistentData.Instance.labUpgradeGoldIncomeValue;
     }
 
     private static bool isX2Running(int inWorld)

@@ -48,6 +48,11 @@ public class LabController : BeanMonoBehaviour
 
 	public LabStage stage;
 
+	/// <summary>
+	/// The lab's upgrades (the LabUpgrades rows): their saved levels take effect at the lab's start.
+	/// </summary>
+	public LabUpgradeBase[] labUpgrades;
+
 	private GameController _gameController;
 
 	public static LabController instance;
@@ -65,6 +70,8 @@ public class LabController : BeanMonoBehaviour
 		RefreshIncubators();
 		RefreshBiomesLevelState();
 		RefreshAlienDNAPS();
+		foreach (LabUpgradeBase labUpgrade in labUpgrades)
+			labUpgrade.ApplyUpgrade();
 	}
 
 	private void RefreshIncubators()

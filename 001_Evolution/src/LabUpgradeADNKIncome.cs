@@ -1,3 +1,4 @@
+using Evolution;
 using Evolution.Enums;
 using Evolution.Managers;
 using UnityEngine;
@@ -10,6 +11,12 @@ public class LabUpgradeADNKIncome : LabUpgradeBase
 {
 	public override void RefreshWidget()
 	{
+		base.RefreshWidget();
+
+		// As the gold income: a multiplier of 2 shows as "x 2".
+		upgradeGrade.text = Localizator.GetLoc(upgradeName).Replace("{0}", "x " + LabUpgradeMultiplier());
+
+		upgradeDescr.text = Localizator.GetLoc(upgradeName + "_D");
 	}
 
 	public override void ApplyUpgrade()

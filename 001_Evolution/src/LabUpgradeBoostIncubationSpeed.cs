@@ -1,3 +1,4 @@
+using Evolution;
 using Evolution.Enums;
 using Evolution.Managers;
 using UnityEngine;
@@ -9,6 +10,12 @@ public class LabUpgradeBoostIncubationSpeed : LabUpgradeBase
 {
 	public override void RefreshWidget()
 	{
+		base.RefreshWidget();
+
+		// The incubation time is shorter by upgradeValue a level: 0.1 at level 2 shows "-20%".
+		upgradeGrade.text = Localizator.GetLoc(upgradeName).Replace("{0}", "-" + Mathf.RoundToInt(currentLevel * upgradeValue * 100f) + "%");
+
+		upgradeDescr.text = Localizator.GetLoc(upgradeName + "_D");
 	}
 
 	public override void ApplyUpgrade()

@@ -1,5 +1,7 @@
 using System;
 using UnityEngine;
+using Evolution;
+using Evolution.Models;
 
 public class LabUpgradeGoldIncome : LabUpgradeBase
 {
@@ -10,22 +12,17 @@ public class LabUpgradeGoldIncome : LabUpgradeBase
         int multiplier = base.LabUpgradeMultiplier();
         // The localized grade string carries a "{0}" placeholder; a multiplier of 3 renders as "x
         // 3".
-        upgradeGrade.text = GetLocalizedString(upgradeID.ToString()).Replace("{0}", "x " + multiplier);
+        upgradeGrade.text = Localizator.GetLoc(upgradeName).Replace("{0}", "x " + multiplier);
 
-        upgradeDescr.text = GetLocalizedString(upgradeID + "_D");
+        upgradeDescr.text = Localizator.GetLoc(upgradeName + "_D");
     }
 
+    /// <summary>
+    /// The creatures' coin income (BoosterManager.IncomeMultiplier, which each creature's income is
+    /// recalculated with) is multiplied by the upgrade's multiplier.
+    /// </summary>
     public override void ApplyUpgrade()
     {
-        // The base income is recalculated before the planets so that each planet's Recalc can draw
-        // on the new value.
-        Game.instance.progressController.CalcBaseIncome();
-
-        // There may be no world loaded yet, so the planet pass is skipped and only the base income
-        // changes.
-        if(Game.instance.worldController.GetWorld() != null)
-        {
-            Game.instance.worldController.GetWorld().planets.ForEach(p => p.income.Recalc());
-        }
+        PersistentData.Instance.labUpgradeGoldIncomeValue = LabUpgradeMultiplier();
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Evolution;
 using UnityEngine.UI;
 
 public class LabUpgradeLowerPrice : LabUpgradeBase
@@ -10,9 +11,9 @@ public class LabUpgradeLowerPrice : LabUpgradeBase
 
         int multiplier = base.LabUpgradeMultiplier();
         // The "{0}" placeholder becomes "x " plus the multiplier, so 2 shows as "x 2".
-        upgradeGrade.text = GetLocalizedString(upgradeID.ToString()).Replace("{0}", "x " + multiplier);
+        upgradeGrade.text = Localizator.GetLoc(upgradeName).Replace("{0}", "x " + multiplier);
 
-        upgradeDescr.text = GetLocalizedString(upgradeID + "_D"); 
+        upgradeDescr.text = Localizator.GetLoc(upgradeName + "_D"); 
     }
 
     /// <summary>

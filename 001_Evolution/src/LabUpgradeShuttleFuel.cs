@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Evolution;
 
 public class LabUpgradeShuttleFuel : LabUpgradeBase
 {
@@ -9,9 +10,9 @@ public class LabUpgradeShuttleFuel : LabUpgradeBase
 
         // Shows grade as one plus the current level divided by ten with integer division, so
         // levels 0 to 9 read as 1 and 10 to 19 as 2.
-        upgradeGrade.text = GetLocalizedString(upgradeID.ToString()).Replace("{0}", ((upgrade.GetCurrentLevel() / 10) + 1) + "/" + level.maxUpgrade);
+        upgradeGrade.text = Localizator.GetLoc(upgradeName).Replace("{0}", ((currentLevel / 10) + 1) + "/" + maxLevel);
 
-        upgradeDescr.text = GetLocalizedString(upgradeID + "_D");        
+        upgradeDescr.text = Localizator.GetLoc(upgradeName + "_D");        
     }
 
     /// <summary>

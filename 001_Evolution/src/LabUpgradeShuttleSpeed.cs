@@ -1,5 +1,7 @@
 using System;
 using UnityEngine;
+using Evolution;
+using Evolution.Models;
 
 public class LabUpgradeShuttleSpeed : LabUpgradeBase
 {
@@ -8,14 +10,17 @@ public class LabUpgradeShuttleSpeed : LabUpgradeBase
         base.RefreshWidget();
 
         // Same grade maths as the fuel upgrade: level 25 gives 25 / 10 + 1 = 3, over
-        // level.maxUpgrade.
-        upgradeGrade.text = GetLocalizedString(upgradeID.ToString()).Replace("{0}", ((upgrade.GetCurrentLevel() /10) + 1) + "/" + level.maxUpgrade);
+        // maxLevel.
+        upgradeGrade.text = Localizator.GetLoc(upgradeName).Replace("{0}", ((currentLevel /10) + 1) + "/" + maxLevel);
 
-        upgradeDescr.text = GetLocalizedString(upgradeID + "_D");
+        upgradeDescr.text = Localizator.GetLoc(upgradeName + "_D");
     }
 
     /// <summary>
-    /// Empty: applying this upgrade changes no state here.
+    /// The shuttle's speed bonus: upgradeValue a level, 0 at level 0.
     /// </summary>
-    public override void ApplyUpgrade() { }
+    public override void ApplyUpgrade()
+    {
+        PersistentData.Instance.labUpgradeShuttleSpeedValue = currentLevel * upgradeValue;
+    }
 }

@@ -1,16 +1,18 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using Evolution.Data;
-using Evolution.Libraries;
+using Evolution;
+using Evolution.Enums;
 using Evolution.Managers;
+using Evolution.Models;
 using DG.Tweening;
-using Evolution.Localization;
 
 public class UIResearchAlien : UIBaseWindow
 {
     [DagonInjection]
     ZooManager _zooManager;
+
+    [DagonInjection]
+    PersistentData _data;
 
     public Button[] biomeButtons;
     public Text biomeNameText;
@@ -34,35 +36,32 @@ public class UIResearchAlien : UIBaseWindow
 
     public void RefreshWidgets()
     {
-        var pBiome = SM.instance.player.biomes[currentBiome];
-        var bBiome = SM.instance.baseGameData.biomes[currentBiome];
+        int level = _gameController.currentbiomeLevel[currentBiome];
+        // The aliens hatched in this biome: its zoo creatures.
+        int hatched = _zooManager.getZooCountByBiomeEnum((BiomeEnum)currentBiome);
 
+        biomeLevelText.text = "LEVEL " + level + "/" + _gameController.CURRENT_BIOME_LEVEL;
 
-        biomeLevelText.text = "LEVEL " + pBiome.level + "/" + bBiome.PlantInfo.Count;
-
-        // Upgrade UI shows only with at least 10 DNA, the level below the plant count, and the
-        // habitat for this biome (Id = index + 1) having at least as many slots as the workshop.
-        // FirstOrDefault returns null for a missing habitat, so .ItemSlots then throws.
-        if (pBiome.DNACount >= 10 && pBiome.level < bBiome.PlantInfo.Count &&
-            _zooManager.Zoo.Habitats.FirstOrDefault((h) => h.Id == currentBiome+1).ItemSlots.Length >= DFB.PlayerActor._instance.workshopLocation.slotsNumber)
+        // Upgrade UI shows only with the level below the biome's last.
+        if (level < _gameController.CURRENT_BIOME_LEVEL)
         {
             biomeUpgradeButton.gameObject.SetActive(true);
             frameUpgrade.SetActive(true);
             frameComplete.SetActive(false);
 
-            hatchedText.text = $"{bBiome.PigsHatched}/{bBiome.CalculateTotalReserchCost()}";
+            hatchedText.text = $"{hatched}/{_zooManager.creatureHatchesForBiomeUpgrade[level]}";
             // Scales the bar to hatched / total research cost, e.g. 30 of 120 gives 0.25, tweened
             // over 0.3 s.
-            hatchedProgressBar.transform.DOScaleX(((float)bBiome.PigsHatched / (float)bBiome.CalculateTotalReserchCost()), 0.3f);
+            hatchedProgressBar.transform.DOScaleX(((float)hatched / (float)_zooManager.creatureHatchesForBiomeUpgrade[level]), 0.3f);
 
             biomeUpgradeLocker.SetActive(false);
 
             // Research complete: the gene-priced button is enabled at width 200. Otherwise only
             // the gem price shows and the wider 300 button is disabled, though
             // OnLevelUpGemsPressed charges gems regardless.
-            if (bBiome.PigsHatched >= bBiome.CalculateTotalReserchCost())
+            if (hatched >= _zooManager.creatureHatchesForBiomeUpgrade[level])
             {
-                upgradeCostText.text = $"{Simple.Utils.FormatMoney(GetADNACost())}";
+                upgradeCostText.text = $"{NumberAbbreviator.Abbreviate(GetADNACost())}";
                 upgradeCostText.gameObject.SetActive(true);
 
                 upgradeCostGemsText.text = $"{GetGemCost()}";
@@ -94,7 +93,7 @@ public class UIResearchAlien : UIBaseWindow
 
     protected override void OnEnable()
     {
-        SM.instance.refreshResearchAlienWindow = true;
+        base.OnEnable();
 
         RefreshWidgets();
     }
@@ -125,17 +124,14 @@ public class UIResearchAlien : UIBaseWindow
         if (UIMessage.instance.waitingReward)
             return;
 
-        if (SM.instance.player.ADNA >= GetADNACost())
+        if (_data.alienDNA >= GetADNACost())
         {
-            // Cost is read three times; all reads use currentBiome, so they match within one
-            // press.
-            SM.instance.player.ADNA -= GetADNACost();
-            SM.instance.player.ADNAUsed += GetADNACost();
+            _data.alienDNA -= GetADNACost();
             LevelUpBiome();
         }
         else
         {
-            UIMessage.instance.Show($"<align=\"center\">{Loc.Get("NotEnoughGenes")}</align>");
+            UIMessage.instance.Show($"<align=\"center\">{Localizator.GetLoc("NotEnoughGenes")}</align>");
         }
     }
 
@@ -144,60 +140,35 @@ public class UIResearchAlien : UIBaseWindow
         if (UIMessage.instance.waitingReward)
             return;
 
-        if (SM.instance.player.gems < GetGemCost())
+        if (!_gameController.SpendGems(GetGemCost()))
         {
-            UIMessage.instance.Show(Loc.Get("NotEnoughGems"));
+            UIMessage.instance.Show(Localizator.GetLoc("NotEnoughGems"));
         }
         else
         {
-            // The gem charge is also added to GemsUsed, kept alongside the balance.
-            SM.instance.player.gems -= GetGemCost();
-            SM.instance.player.GemsUsed += GetGemCost();
             LevelUpBiome();
         }
     }
 
     private float GetADNACost()
     {
-        return SM.instance.baseGameData.biomes[currentBiome].UpgradeCost;
+        // Cheaper with the lab's cheaper research upgrade.
+        return _zooManager.biomeUpgradeCost[_gameController.currentbiomeLevel[currentBiome]] * _data.labUpgradeCheaperResearchValue;
     }
 
     private int GetGemCost()
     {
-        return SM.instance.baseGameData.biomes[currentBiome].UpgradeCostGems;
+        return _zooManager.biomeUpgradeCostGems[_gameController.currentbiomeLevel[currentBiome]];
     }
 
     /// <summary>
-    /// Raising the level resizes the workshop to the habitat's slot count and refills its free
-    /// cells with indices 0..n-1, e.g. 6 slots gives 0,1,2,3,4,5.
+    /// The lab raises the biome's level and the window shows the next.
     /// </summary>
     private void LevelUpBiome()
     {
-        SoundsManager.instance.PlaySound(Enums.Sounds.BuyItem);
-        SM.instance.player.biomes[currentBiome].level++;
-
-        var config = _zooManager.Zoo.Habitats.FirstOrDefault((h) => h.Id == currentBiome + 1);
-        if (config != null)
-        {
-            int pos = config.ItemSlots.Length;
-
-            DFB.PlayerActor._instance.workshopLocation.slotsNumber = pos;
-
-            DFB.PlayerActor._instance.workshopLocation.availableCellsPos.Clear();
-
-            for (int i = 0; i < pos; i++)
-            {
-                DFB.PlayerActor._instance.workshopLocation.availableCellsPos.Add(i);
-            }
-        }
-        // The hatch view is told of the change before the widgets and multipliers are recomputed
-        // from the new level.
-        SM.instance.researchAlienHatch.OnCurrentBiomeSwitched();
+        AudioController.PlaySfx(AudioController.SFX.BuyItem.ToString());
+        _gameController._labController.LevelUpBiome(currentBiome);
+        _data.Save();
         RefreshWidgets();
-
-        SM.instance.CalcMultipliers();
-        SM.instance.RefreshUI();
-
-        SM.instance.refreshResearchAlienWindow = false;
     }
 }

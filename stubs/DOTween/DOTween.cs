@@ -1,4 +1,4 @@
-// Stand-in for DOTween (DG.Tweening): a tween moves its target a little each frame, over its duration in
+// Stand-in for DOTween (DG.Tweening): a tween moves (or scales) its target a little each frame, over its duration in
 // game time, then calls its OnComplete. The tweens run on a hidden object that outlives scene loads.
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,6 +13,7 @@ namespace DG.Tweening
         internal Vector3 from, to;
         internal float duration, elapsed;
         internal TweenCallback onComplete;
+        internal bool scale;
     }
 
     public static class TweenSettingsExtensions
@@ -28,6 +29,9 @@ namespace DG.Tweening
     {
         public static Tweener DOMove(this Transform target, Vector3 endValue, float duration) =>
             TweenRunner.Add(new Tweener { target = target, from = target.position, to = endValue, duration = duration });
+
+        public static Tweener DOScaleX(this Transform target, float endValue, float duration) =>
+            TweenRunner.Add(new Tweener { target = target, from = target.localScale, to = new Vector3(endValue, target.localScale.y, target.localScale.z), duration = duration, scale = true });
     }
 
     internal class TweenRunner : MonoBehaviour
@@ -51,7 +55,9 @@ namespace DG.Tweening
             foreach (Tweener t in tweens.ToArray())
             {
                 t.elapsed = Mathf.Min(t.elapsed + Time.deltaTime, t.duration);
-                if (t.target) t.target.position = t.from + (t.to - t.from) * (t.duration > 0f ? t.elapsed / t.duration : 1f);
+                Vector3 value = t.from + (t.to - t.from) * (t.duration > 0f ? t.elapsed / t.duration : 1f);
+                if (t.target && t.scale) t.target.localScale = value;
+                else if (t.target) t.target.position = value;
                 if (t.elapsed < t.duration) continue;
                 tweens.Remove(t);
                 t.onComplete?.Invoke();

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Screen, Rect and RectTransform: a phone screen of fixed size whose safe area
-// a test may set (a notch), and a UI rect that keeps its anchors. Nothing is laid out.
+// a test may set (a notch), and a UI rect that keeps its anchors and size. Nothing is laid out.
 namespace UnityEngine
 {
     public struct Rect
@@ -20,5 +20,6 @@ namespace UnityEngine
     {
         public Vector2 anchorMin;
         public Vector2 anchorMax = new Vector2(1f, 1f);
+        public Vector2 sizeDelta;
     }
 }

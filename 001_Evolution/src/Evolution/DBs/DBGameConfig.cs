@@ -32,6 +32,11 @@ namespace Evolution.DBs
             public double InterstitialCoinsReward;
 
             /// <summary>
+            /// Уровень биома по ступеням: сколько пришельцев вылупить в биоме, цена в ДНК пришельцев и в кристаллах.
+            /// </summary>
+            public int[] creatureHatchesForBiomeUpgrade, biomeUpgradeCost, biomeUpgradeCostGems;
+
+            /// <summary>
             /// Календарь ежедневной награды: награда дня по порядку.
             /// </summary>
             public UIDailyReward.DailyRewardStruct[] dailyRewards;

@@ -21,6 +21,17 @@ namespace Evolution.Managers
         public int[] biomeUpgradeCost;
         public int[] biomeUpgradeCostGems;
 
+        /// <summary>
+        /// Цены уровней биомов — из GameConfig.
+        /// </summary>
+        public ZooManager()
+        {
+            var settings = DBs.DBGameConfig.Instance.gameConfigItem.settings;
+            creatureHatchesForBiomeUpgrade = settings.creatureHatchesForBiomeUpgrade;
+            biomeUpgradeCost = settings.biomeUpgradeCost;
+            biomeUpgradeCostGems = settings.biomeUpgradeCostGems;
+        }
+
         public int lastInubatorsUnlockingLevel = 0;
 
         private int[] valuesArray;

@@ -193,6 +193,7 @@ namespace Evolution.Models
 		{
 			coinsPS = 0f;
 			alienDNAPS = 0f;
+			labUpgradeIncubationTime = labUpgradeIncubationTime ?? new int[3];
 			purchaseLevel = 0;
 			boostX2Cooldown = 0f;
 			mergerCooldown = 0f;
@@ -834,11 +835,23 @@ namespace Evolution.Models
 		[SerializeField]
 		public int labUpgradeGoldIncome;
 
+		/// <summary>
+		/// The creatures' income multiplier from the lab's gold income upgrade (LabUpgradeGoldIncome).
+		/// </summary>
+		[NonSerialized]
+		public float labUpgradeGoldIncomeValue = 1f;
+
 		[SerializeField]
 		public int labUpgradeLowerPrice;
 
 		[SerializeField]
 		public int labUpgradeCheaperResearch;
+
+		/// <summary>
+		/// The share of the alien DNA prices of research (lab upgrades, biome levels) left by LabUpgradeCheaperResearch.
+		/// </summary>
+		[NonSerialized]
+		public float labUpgradeCheaperResearchValue = 1f;
 
 		[NonSerialized]
 		public bool isTimeGetted;
