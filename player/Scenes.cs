@@ -211,6 +211,31 @@ namespace Player
             game.questManager.transform.Find("questButton").gameObject.AddComponent<Button>().onClick.AddListener(() => quest.gameObject.SetActive(true));
             OpenButton("OfferStarterButton", Inactive<UIOfferStarter>("OfferStarter").gameObject);
             OpenButton("OfferWeeklyButton", Inactive<UIOfferWeekly>("OfferWeekly").gameObject);
+            var shuttle = Inactive<UIShuttle>("Shuttle");
+            shuttle.shuttleStagesAnimator.transform.SetParent(Child<Transform>(shuttle.transform, "stages"));
+            shuttle.flightProgressBar.transform.SetParent(shuttle.flightProgressPanel.transform);
+            shuttle.stageWidgets = Children<ShuttleStageWidget>(shuttle.shuttleStagesAnimator.transform.parent, "stageWidget", 9).Select((widget, i) => { widget.GetComponent<ShuttleStageWidget>().stageId = i / 3 + 1; return widget.GetComponent<ShuttleStageWidget>(); }).ToArray();
+            shuttle.stageButtons = Children<Button>(shuttle.transform, "stageButton", 9);
+            for (int i = 0; i < 9; i++) { int stage = i / 3 + 1; shuttle.stageButtons[i].GetComponent<Button>().onClick.AddListener(() => shuttle.OnConstructionClick(stage)); }
+            shuttle.crewWidgets = Children<UICrewWidget>(shuttle.transform, "crew", 3).Select(crew => crew.GetComponent<UICrewWidget>()).ToArray();
+            shuttle.branchProgressCurrent = Children<Text>(shuttle.transform, "branchProgressCurrent", 3).Select(text => text.GetComponent<Text>()).ToArray();
+            shuttle.branchProgressTarget = Children<Text>(shuttle.transform, "branchProgressTarget", 3).Select(text => text.GetComponent<Text>()).ToArray();
+            foreach (GameObject panel in new[] { shuttle.constructionPanel, shuttle.prepairingPanel, shuttle.spacePanel, shuttle.shuttleParent.gameObject, shuttle.flightCompletePanel, shuttle.takeCargoPanel })
+                panel.SetActive(false);
+            shuttle.buttonFinishInstant.AddComponent<Button>().onClick.AddListener(shuttle.OnFinishInstantPressed);
+            Child<Button>(shuttle.constructionPanel.transform, "finishStageButton").onClick.AddListener(shuttle.OnFinishStageClick);
+            shuttle.launchButton.onClick.AddListener(shuttle.OnLaunchPressed);
+            Child<Button>(shuttle.transform, "completeExpeditionButton").onClick.AddListener(shuttle.OnCompleteExpeditionPressed);
+            Child<Button>(shuttle.takeCargoPanel.transform, "takeCargoButton").onClick.AddListener(shuttle.OnTakeCargoPressed);
+            shuttle.closeButton.AddComponent<Button>().onClick.AddListener(shuttle.CloseWindow);
+            var warp = Child<Transform>(modals.transform, "ShuttleWarp").gameObject;
+            warp.SetActive(false);
+            foreach (Component part in new Component[] { shuttle.WarpADButton, shuttle.WarpGemsButton, shuttle.warpFreeButton.transform, shuttle.flightADBoostInfo, shuttle.WarpGemsButtonText })
+                part.transform.SetParent(warp.transform);
+            shuttle.WarpADButton.onClick.AddListener(shuttle.OnWarpAdPressed);
+            shuttle.WarpGemsButton.onClick.AddListener(shuttle.OnWarpGemsPressed);
+            shuttle.warpFreeButton.AddComponent<Button>().onClick.AddListener(shuttle.OnWarpFreePressed);
+            OpenButton("ShuttleButton", shuttle.gameObject);
             foreach (BoostEntity boost in new BoostEntity[] { coinBoost, gemBoost, evoBoost })
             {
                 boost.worldBounds = game.spawnBounds;

@@ -10,5 +10,6 @@ public enum AdExtra
     SKIP_MERGE,
     X2_BOOST,
     DAILY_REWARD_SKIP_COOLDOWN,
-    QUESTS
+    QUESTS,
+    SHUTTLE_WARP
 }

@@ -195,6 +195,7 @@ public class AdManager : BeanMonoBehaviour
         RewardsManager.instance.GetReward(this.rewardModel);
 
         this.trigger(MailEnum.AD_REWARDED);
+        this.trigger(MailEnum.REWARDED);
     }
 
     public void showOfferwall(Evolution.Enums.OfferWallEnum inOfferWallEnum)

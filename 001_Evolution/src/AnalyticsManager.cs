@@ -148,6 +148,14 @@ public class AnalyticsManager : MonoBehaviour
     }    
 
     /// <summary>
+    /// A part of the star flight: a stage built (done) or the launch with its fuel.
+    /// </summary>
+    public void Analytics_StarFlightPart(int part, bool done, bool launch, int fuel)
+    {
+        Firebase.Analytics.FirebaseAnalytics.LogEvent("star_flight_part", new Parameter("part", part), new Parameter("done", done.ToString()), new Parameter("launch", launch.ToString()), new Parameter("fuel", fuel));
+    }
+
+    /// <summary>
     /// Подготовка данных об игроке (вызывать один раз на сессию - После старта игры))
     /// </summary>
     private void PreparePlayerProperties()

@@ -553,6 +553,7 @@ public partial class GameController : BeanMonoBehaviour
             if (timeToSpawn <= 0)
             {
                 SpawnCreatureAtRandomPos(CalcSpawnLevel());
+                this.trigger(MailEnum.HATCH_CREATURES);
                 eggTime = -timeToSpawn;
             }
 
@@ -569,6 +570,7 @@ public partial class GameController : BeanMonoBehaviour
     {
         _dataManager.questData.eggsClicked++;
         SpawnCreatureAtRandomPos(defaultEvoLevel);
+        this.trigger(MailEnum.HATCH_CREATURES);
         _dataManager.playerModel.teachedLevel = defaultEvoLevel;
         if (_dataManager.tutorialStep == TutorialStep.clickEgg || _dataManager.tutorialStep == TutorialStep.clickSecondEgg) _dataManager.tutorialStep++;
     }
@@ -608,6 +610,7 @@ public partial class GameController : BeanMonoBehaviour
         for (int i = 0; i < 15; i++)
         {
             SpawnCreatureAtRandomPos(defaultEvoLevel + mergerController.mergerLevel);
+            this.trigger(MailEnum.HATCH_CREATURES);
 
             if (i % 3 == 0) // to not spam a sound every 0.1f
                 AudioController.PlaySfx(AudioController.SFX.melt.ToString());
@@ -900,6 +903,35 @@ public partial class GameController : BeanMonoBehaviour
         AnalyticsHelper.ShuttleStarted(model.isShuttleDestroyed == false, model.destroyedShuttleNumber);
     }
 
+    public ShuttlesController shuttleController;
+
+    /// <summary>
+    /// The save, as the shuttle window reads it.
+    /// </summary>
+    public PersistentData model => _dataManager;
+
+    private bool warpAdWatched;
+
+    /// <summary>
+    /// The shuttle's warp for a video: the video is asked for, and once it has played to its end
+    /// the window's ad warp is pressed again and finds it watched.
+    /// </summary>
+    public bool UseAdForWarp()
+    {
+        if (warpAdWatched)
+        {
+            warpAdWatched = false;
+            return true;
+        }
+        AdManager.instance.ShowRewardedVideo(AdExtra.SHUTTLE_WARP, state =>
+        {
+            warpAdWatched = state == AdState.Done;
+            if (warpAdWatched)
+                FindObjectOfType<UIShuttle>().OnWarpAdPressed();
+        });
+        return false;
+    }
+
     #endregion
 
     #region Creatures
@@ -931,6 +963,7 @@ public partial class GameController : BeanMonoBehaviour
             _dataManager.evoMaxLevel = creatureLevel;
             _dataManager.evoMaxLevelAllTime = Mathf.Max(_dataManager.evoMaxLevelAllTime, creatureLevel);
             _uiIngame.UpdateLvlIcons();
+            this.trigger(MailEnum.RANK_UP, false);
         }
         if (_dataManager.creaturesUnlocked == null)
             initNexSave();
@@ -1459,6 +1492,7 @@ public partial class GameController : BeanMonoBehaviour
     /// </summary>
     public void AddGems(int gAdd, string type = "ADS", string type2 = null)
     {
+        this.trigger(MailEnum.COLLECT_GEM, gAdd);
         if (type == "PURCHASE" || type == "SHARE_BONUS")
         {
             AddGemsPurchased(gAdd, type2);
@@ -1589,6 +1623,7 @@ public partial class GameController : BeanMonoBehaviour
             _dataManager.playerModel.AddGoldenDNAHistory("ADS", value, _dataManager.playerModel.serverTimestamp);
 
             _dataManager.alienDNA += value;
+            this.trigger(MailEnum.COLLECT_ALIEN_RESOURCE, value);
 
             if (questManager.isQuestSet)
                 questManager.questContainer.currentQuestUIController.ShowPanelUI(() => 

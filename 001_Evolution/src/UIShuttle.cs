@@ -1,16 +1,11 @@
 using DG.Tweening;
-using Telrania.Gothic;
 using UnityEngine;
 using Evolution;
-using System.Collections.Generic;
-using SimpleJSON;
-using JalnolixGames;
 using System.Collections;
-using System;
 using Evolution.Models;
-using Evolution.Formulas;
 using UnityEngine.UI;
-using Evolution.UI;
+using Evolution.GameMenus;
+using Evolution.Managers;
 
 /// <summary>
 /// Shuttle window: stage construction, launch, warp, the flight in progress and the cargo claim.
@@ -111,7 +106,6 @@ public class UIShuttle : UIBaseWindow
 		{
 			return;
 		}
-		this.controller.model.windowController.SetActiveDialogWindow(0);
 		base.StartCoroutine(this.AnimDelay());
 	}
 
@@ -123,17 +117,12 @@ public class UIShuttle : UIBaseWindow
 		this.prepairingPanel.SetActive(true);
 		// Pausing here is what lets Update hide the stages view when the animation ends.
 		this._gameController.shuttleController.paused = true;
-		// Any pending notification is cancelled first, so only one launch notification is ever
-		// scheduled, one hour out.
-		this._gameController.NotificationCancelEvent("EVENT_ROCKET_START");
-		this._gameController.NotificationEvent("EVENT_ROCKET_START", 3600f, false);
-		AnalyticsManager.Instance.Analytics_StarFlightPart(6, false, true, (int)this._gameController.shuttleController.fuelCost);
+		AnalyticsManager.instance.Analytics_StarFlightPart(6, false, true, (int)this._gameController.shuttleController.fuelCost);
 		this.warpGemsCost = this._gameController.shuttleController.warpGemsCost;
-		if (this._gameController.model.windowController.IsCanAdvertisingOffer())
+		if (AdManager.instance.adGCDTimer >= AdManager.instance.adGCD)
 		{
-			this.warpAdHours = this._gameController.model.adverts.rocketHours;
-			UIController.get.ShowWindow(22);
-			this.controller.model.windowController.SetActiveDialogWindow(1);
+			this.warpAdHours = this._gameController.shuttleController.rocketHours;
+			FindObjectOfType<ModalWindowManager>().ShowModalWindow("ShuttleWarp", true);
 			// The full gem price is kept in _warpGemsCost. The displayed price is halved and
 			// floored, for example 25 becomes 12.
 			this._warpGemsCost = this.warpGemsCost;
@@ -141,7 +130,7 @@ public class UIShuttle : UIBaseWindow
 		}
 		else
 		{
-			this._gameController.AddDialog("UIShuttle", 0, null);
+			FindObjectOfType<ModalWindowManager>().ShowModalWindow("ShuttleWarp", true);
 		}
 	}
 
@@ -206,9 +195,9 @@ public class UIShuttle : UIBaseWindow
 		this.flightProgressBar.fillAmount = 0f;
 		// The ETA must be computed before it is formatted into the text below.
 		this._gameController.shuttleController.CalculateWarpTime(warpSeconds);
-		this.flightProgressEtaText.text = TimeConverter.SingleTimeText(this._gameController.shuttleController.eta, false);
-		this.flightADBoostInfo.text = "ADVERTISEMENT_BOOST".TextByKey().Replace("{0}", this.warpAdHours.ToString());
-		this.WarpGemsButtonText.text = UIResourcesWidget.abreviateCount(this.warpGemsCost);
+		this.flightProgressEtaText.text = Utils.SecondsToTimeFormat(this._gameController.shuttleController.eta);
+		this.flightADBoostInfo.text = Localizator.GetLoc("ADVERTISEMENT_BOOST").Replace("{0}", this.warpAdHours.ToString());
+		this.WarpGemsButtonText.text = NumberAbbreviator.Abbreviate((float)this.warpGemsCost);
 		this.fx_StarRain.SetActive(true);
 		this.spacePanel.SetActive(true);
 		if (this._gameController.shuttleController.prototypeLaunched)
@@ -221,7 +210,6 @@ public class UIShuttle : UIBaseWindow
 			this.flightProgressShuttle.SetActive(false);
 			this.flightProgressBar.transform.parent.gameObject.SetActive(true);
 		}
-		AnalyticsManager.Instance.Analytics_fly(this._gameController.model.missions.Adventure.f_stage, TimeConverter.SingleTimeText(this._gameController.shuttleController.eta, false), (int)warpSeconds, false);
 	}
 
 	public void OnCompleteExpeditionPressed()
@@ -231,8 +219,8 @@ public class UIShuttle : UIBaseWindow
 		{
 			return;
 		}
-		AppEventsSender.Instance.SendEvent("Complete_expedition", 1.0, "Stuff");
 		this.flightCompletePanel.SetActive(true);
+		this.takeCargoPanel.SetActive(true);
 		this.shuttleFade.SetActive(true);
 		// The shuttle moves in after 1 second and the bar fills over 2 seconds after a 2 second
 		// delay. The space panel hides only when the bar tween finishes.
@@ -246,10 +234,7 @@ public class UIShuttle : UIBaseWindow
 		});
 		this.prepairingPanel.SetActive(true);
 		this.fx_ShuttleEngines.SetActive(false);
-		this._gameController.Analytics_Send("Expedition_Complete", new JSONClass
-		{
-
-		}, false);
+		AnalyticsManager.instance.LogEvent("Expedition_Complete");
 		this.fx_StarRain.SetActive(false);
 	}
 
@@ -261,11 +246,11 @@ public class UIShuttle : UIBaseWindow
 		string resourceKey = "item_scientific_eggs_" + UnityEngine.Random.Range(1, 5).ToString();
 		if (UnityEngine.Random.value > 0.5f)
 		{
-			this._gameController.ActionResource("add", resourceKey, count, "Expedition");
+			RewardsManager.instance.GetReward(new RewardModel { type = RewardType.goldDna, value = count * int.Parse(resourceKey.Substring(resourceKey.Length - 1)) }, "Expedition");
 		}
 		else
 		{
-			this._gameController.ActionItem("add", "item_scientific_eggs", count, "Expedition", false);
+			GrandManager.ShuttleTaskManager.finishFly(new Item { id = Evolution.Enums.ItemEnum.EGG, value = count });
 		}
 		this.takeCargoPanel.SetActive(false);
 		// The flight is reset before RefreshWidgets so the widgets show the post-flight state.
@@ -276,10 +261,7 @@ public class UIShuttle : UIBaseWindow
 		this.progressFrame.SetActive(true);
 		this.shuttleParent.gameObject.SetActive(false);
 		this.shuttleStagesAnimator.transform.parent.gameObject.SetActive(true);
-		this._gameController.Analytics_Send("Claim_Drone_Flight", new JSONClass
-		{
-
-		}, false);
+		AnalyticsManager.instance.LogEvent("Claim_Drone_Flight");
 	}
 
 	public void OnConstructionClick(int id)
@@ -288,19 +270,19 @@ public class UIShuttle : UIBaseWindow
 		this.blueprintFrame.SetActive(false);
 		this.completedFrame.SetActive(false);
 		this.shuttleTweening = true;
-		this.stageLabelText.text = "SPACESHIP_LVL".TextByKey() + " " + id.ToString();
-		this.stageStatusText.text = "STATUS_INCOMPLETE".TextByKey();
+		this.stageLabelText.text = Localizator.GetLoc("SPACESHIP_LVL") + " " + id.ToString();
+		this.stageStatusText.text = Localizator.GetLoc("STATUS_INCOMPLETE");
 		// Stages at or below the current level show as completed. Stages more than one above show
 		// as locked. Only the next stage becomes the active one.
 		if (id <= this._gameController.model.shuttle.level)
 		{
 			this.completedFrame.SetActive(true);
-			this.stageStatusText.text = "STATUS_COMPLETED".TextByKey();
+			this.stageStatusText.text = Localizator.GetLoc("STATUS_COMPLETED");
 		}
 		else if (id > this._gameController.model.shuttle.level + 1)
 		{
 			this.blueprintFrame.SetActive(true);
-			this.stageStatusText.text = "STATUS_LOCKED".TextByKey();
+			this.stageStatusText.text = Localizator.GetLoc("STATUS_LOCKED");
 		}
 		else
 		{
@@ -328,15 +310,15 @@ public class UIShuttle : UIBaseWindow
 		// 45% gives (int)(55/10) + 1 = 6 steps, which is 30 crystals. A fully complete stage still
 		// costs 5.
 		this._instantBuildCost = Mathf.CeilToInt((float)(((int)((100f - num / 3f) / 10f) + 1) * 5));
-		this.buttonFinishInstantText.text = UIResourcesWidget.abreviateCount(this._instantBuildCost);
+		this.buttonFinishInstantText.text = NumberAbbreviator.Abbreviate((float)this._instantBuildCost);
 	}
 
 	public void OnFinishInstantPressed()
 	{
 		// Nothing is granted unless the crystals were actually spent.
-		if (!this._gameController.ActionSpend("spend", "crystal", (long)this._instantBuildCost, "UI_Shuttle"))
+		if (!this._gameController.SpendGems(this._instantBuildCost))
 		{
-			UIController.get.ShowNotEnought(0, "CRYSTALS");
+			UIMessage.instance.Show("Not enough gems.");
 			return;
 		}
 		for (int i = 0; i < 3; i++)
@@ -368,10 +350,7 @@ public class UIShuttle : UIBaseWindow
 
 	public void ResetProgress()
 	{
-		this._gameController.Analytics_Send("Rocket_Build_Complete", new JSONClass
-		{
-
-		}, false);
+		AnalyticsManager.instance.LogEvent("Rocket_Build_Complete");
 		// There are nine stage buttons, three per level (i / 3). Only the buttons of the current
 		// level stay visible. Progress for levels 0 to 2 is zeroed.
 		for (int i = 0; i < 9; i++)
@@ -396,6 +375,7 @@ public class UIShuttle : UIBaseWindow
 
 	public void FinishStage()
 	{
+		this._gameController.model.shuttle.level = Mathf.Max(this._gameController.model.shuttle.level, this._gameController.shuttleController.activeStage);
 		this.constructionPanel.SetActive(false);
 		// activeStage is 1-based and indexes both stageButtons and stageWidgets.
 		this.stageButtons[this._gameController.shuttleController.activeStage - 1].SetActive(false);
@@ -423,12 +403,9 @@ public class UIShuttle : UIBaseWindow
 		// set to 1 and all build progress is reset.
 		if (this.stageWidgets[2].isCompleted && this._gameController.shuttleController.activeStage == 3)
 		{
-			AnalyticsManager.Instance.Analytics_StarFlightPart(this._gameController.shuttleController.activeStage, true, false, 0);
+			AnalyticsManager.instance.Analytics_StarFlightPart(this._gameController.shuttleController.activeStage, true, false, 0);
 			PlayerPrefs.SetInt("HasShuttle", 1);
-			this._gameController.Analytics_Send("Get_Star_Ship", new JSONClass
-			{
-
-			}, false);
+			AnalyticsManager.instance.LogEvent("Get_Star_Ship");
 			this._gameController.shuttleController.UnlockButton();
 			this.ResetProgress();
 		}
@@ -436,23 +413,13 @@ public class UIShuttle : UIBaseWindow
 		{
 			if (this.stageWidgets[5].isCompleted && this._gameController.shuttleController.activeStage == 2)
 			{
-				AnalyticsManager.Instance.Analytics_StarFlightPart(this._gameController.shuttleController.activeStage, true, false, 0);
-				this._gameController.Analytics_Send("Update_Star_Ship_ III", new JSONClass
-				{
-
-				}, false);
-				// Finishing level 2 opens the science lab and finishing level 1 opens the clones
-				// building.
-				this._gameController.model.OpenBuilding(BIDs.SCIENCE_LAB);
+				AnalyticsManager.instance.Analytics_StarFlightPart(this._gameController.shuttleController.activeStage, true, false, 0);
+				AnalyticsManager.instance.LogEvent("Update_Star_Ship_ III");
 			}
 			if (this.stageWidgets[2].isCompleted && this._gameController.shuttleController.activeStage == 1)
 			{
-				AnalyticsManager.Instance.Analytics_StarFlightPart(this._gameController.shuttleController.activeStage, true, false, 0);
-				this._gameController.Analytics_Send("Update_Star_Ship_ II", new JSONClass
-				{
-
-				}, false);
-				this._gameController.model.OpenBuilding(BIDs.CLONES);
+				AnalyticsManager.instance.Analytics_StarFlightPart(this._gameController.shuttleController.activeStage, true, false, 0);
+				AnalyticsManager.instance.LogEvent("Update_Star_Ship_ II");
 			}
 			// Any finish other than the final one sets HasShuttle back to 0.
 			PlayerPrefs.SetInt("HasShuttle", 0);
@@ -574,4 +541,19 @@ public class UIShuttle : UIBaseWindow
 	private bool shuttleTweening;
 
 	private Item eggInShuttle;
+
+	private GameController controller => GameController.instance;
+
+	/// <summary>
+	/// While the shuttle flies (also after a restart), its bar and ETA follow the flight.
+	/// </summary>
+	private void LateUpdate()
+	{
+		if (!this._gameController.model.shuttle.flying.isStarted())
+		{
+			return;
+		}
+		this.flightProgressBar.fillAmount = this._gameController.model.shuttle.flying.normalizedProgress();
+		this.flightProgressEtaText.text = Utils.SecondsToTimeFormat(this._gameController.shuttleController.eta);
+	}
 }

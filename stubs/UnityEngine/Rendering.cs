@@ -39,5 +39,15 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public void SetTrigger(string name) { }
+
+        /// <summary>No clip plays here: every state stands at its end.</summary>
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { normalizedTime = 1f };
+
+        public void StopPlayback() { }
+    }
+
+    public struct AnimatorStateInfo
+    {
+        public float normalizedTime;
     }
 }

@@ -35,6 +35,21 @@ namespace Evolution.DBs
             /// Календарь ежедневной награды: награда дня по порядку.
             /// </summary>
             public UIDailyReward.DailyRewardStruct[] dailyRewards;
+
+            public ShuttleItem shuttle;
+        }
+
+        /// <summary>
+        /// Шаттл: цели ступеней [ступень][ветка], топливо для запуска, длина полёта в секундах,
+        /// цена ускорения в кристаллах, часы ускорения за рекламу.
+        /// </summary>
+        public class ShuttleItem
+        {
+            public int[][] stageTargets;
+            public int fuelTarget;
+            public int flightSeconds;
+            public int warpGemsCost;
+            public int rocketHours;
         }
 
         public class OffersItem

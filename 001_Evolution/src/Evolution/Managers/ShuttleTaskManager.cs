@@ -155,6 +155,7 @@ namespace Evolution.Managers
         private void sendEvent(TaskType inTaskType, float inValue = 1)
         {
             ShuttleTaskModel shuttleTaskModel;
+            queueDefaults();
 
             // With no queued tasks, progress is dropped and nothing is saved.
             if (dataService.shuttle.shuttleTaskModelsQueue.Count == 0)
@@ -228,6 +229,7 @@ namespace Evolution.Managers
             var persistentData = dataService.persistentData;
 
             Msg.log("click - " + inIndexStage);
+            queueDefaults();
 
             var shuttle = dataService.shuttle;
             // Peek throws when the queue is empty.
@@ -356,9 +358,10 @@ namespace Evolution.Managers
 
                         var shuttleTaskModel = shuttle.shuttleTaskModelsQueue.First(model => model.Id == taskModel.Id);
                         shuttle.shuttleTaskModelsQueue.Remove(shuttleTaskModel);
-                        // After "_TaskTimeS" is removed, a three-character id picks its BASIC
-                        // follow-up from its last character; any other id queues nothing.
-                        var id = taskModel.Id.Replace("_TaskTimeS", "").ToCharArray();
+                        // "BASIC_n_TaskTime" is read as "B_n": a three-character id picks its BASIC
+                        // follow-up from its last character (the task goes to the queue's end); any
+                        // other id queues nothing.
+                        var id = taskModel.Id.Replace("BASIC", "B").Replace("_TaskTime", "").ToCharArray();
 
                         Msg.log("length - " + id.Length);
                         Msg.log(string.Join("", id));
@@ -433,6 +436,8 @@ namespace Evolution.Managers
             float newValue = currentValue + inValue;
 
             shuttle.saveBranchValue(inBranchType, newValue);
+            // the fuel goes on to the stage being built and to the launch's tank
+            shuttle.pour(inBranchType, inValue);
 
             // Each branch reports its own amount, so fuelAddAll(3000) adds 12000 fuel-collection
             // progress.
@@ -498,6 +503,27 @@ namespace Evolution.Managers
                     sendEvent(TaskType.COLLECT_FUEL_SHUTTLE, (int) inMail.data);
                     break;
             }
+
+            // a task's event also moves the front task one step on, as its flight
+            if (TASK_MAILS.Contains(command))
+                clickCurrentTask(-1);
+        }
+
+        private static readonly MailEnum[] TASK_MAILS =
+        {
+            MailEnum.HATCH_CREATURES, MailEnum.COLLECT_NEW_ZOO_CREATURE, MailEnum.RANK_UP, MailEnum.COLLECT_TICKETS,
+            MailEnum.OPEN_BOX, MailEnum.REWARDED, MailEnum.COLLECT_PLANET_RESOURCE, MailEnum.COLLECT_ALIEN_RESOURCE,
+            MailEnum.UPGRADE_ADULT_CREATURE, MailEnum.COLLECT_GEM, MailEnum.COLLECT_FUEL_SHUTTLE
+        };
+
+        /// <summary>
+        /// An empty queue gets the default tasks, in their order.
+        /// </summary>
+        private void queueDefaults()
+        {
+            if (dataService.shuttle.shuttleTaskModelsQueue.Count == 0)
+                foreach (string id in ShuttleTaskModelProvider.DefaultModels.Keys)
+                    dataService.shuttle.shuttleTaskModelsQueue.Enqueue(new ShuttleTaskModel(id, ShuttleTaskModelProvider.DefaultModels));
         }
 
         public object getOwner()

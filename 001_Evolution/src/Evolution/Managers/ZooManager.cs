@@ -3,6 +3,7 @@ using System.Linq;
 using Evolution.Enums;
 using Evolution.Managers.Zoo;
 using Evolution.Models;
+using Evolution.Observer;
 using UnityEngine;
 
 namespace Evolution.Managers
@@ -98,6 +99,7 @@ namespace Evolution.Managers
                   {
                       item.unlockSpawning = true;
                   });
+            this.trigger(MailEnum.COLLECT_NEW_ZOO_CREATURE, inZooCreatureEnum);
         }
 
         public void unclockFirstZooFromIncubator(ZooCreatureEnum inZooCreatureEnum)

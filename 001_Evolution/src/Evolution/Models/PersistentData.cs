@@ -85,7 +85,7 @@ namespace Evolution.Models
 		/// Ids of the default shuttle tasks still to run once.
 		/// </summary>
 		[SerializeField]
-		public string[] shuttleDefault = { "BASIC_1_TaskTimeS1" };
+		public string[] shuttleDefault = { "BASIC_1_TaskTime" };
 
 		public void removeAlienResource(string inAlien)
 		{

@@ -97,13 +97,42 @@ namespace Evolution.Models
         public List<ShuttleStageModel> stagesConfig;
         public List<ShuttleStageData> stages;
 
-        public int CurrentStage { get; } // 0x37C130
+        /// <summary>
+        /// Построенные ступени (0..3).
+        /// </summary>
+        public int level;
+
+        /// <summary>
+        /// Прогресс ступеней по веткам: [ступень, ветка].
+        /// </summary>
+        public int[,] current = new int[3, 3];
+
+        public int getCurrent(int inStage, int inBranch) { return current[inStage, inBranch]; }
+
+        public void addCurrent(int inStage, int inBranch, int inValue) { current[inStage, inBranch] += inValue; }
+
+        /// <summary>
+        /// Топливо, залитое в ветку места inBranchType, идёт дальше: места 0..2 — в ветки строящейся
+        /// ступени (пока корабль не построен), место 3 — в бак запуска.
+        /// </summary>
+        public void pour(BranchType inBranchType, float inValue)
+        {
+            int index = seat(inBranchType);
+            if (index == 3)
+                prepareToLaunch.fuel += inValue;
+            else if (level < current.GetLength(0))
+                addCurrent(CurrentStage, index, (int)inValue);
+        }
+
+        public int CurrentStage => Math.Min(level, current.GetLength(0) - 1); // 0x37C130
         public float getAllFuel(float inMaxTarget) { return 0f; }
         public bool IsActive { get { return false; } set { } }
 
         public ShuttleModel()
         {
             fuel = new float[4];
+            prepareToLaunch = new ShuttlePrepareToLaunch();
+            flying = new ShuttleFlyToMars();
         }
         public void clickStage(int inIndexStage) { }
         public void merge() { }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 namespace Evolution.Models
 {
     /// <summary>
@@ -13,14 +14,21 @@ namespace Evolution.Models
         /// point.
         /// </summary>
         private float maxFuel;
-        public bool[] passenger;
+        /// <summary>
+        /// Места экипажа: по одному за каждую построенную ступень.
+        /// </summary>
+        public bool[] passenger = new bool[3];
 
-        public float MaxFuel { get { return 0f; } set { } } // 0x3709F4
+        public float MaxFuel { get { return maxFuel; } set { maxFuel = value; } } // 0x3709F4
 
-        public bool isMaxFuel() { return false; }
-        public bool isCompleted() { return false; }
-        public float normalizedProgress() { return 0f; }
-        public void reset() { }
+        public bool isMaxFuel() { return fuel >= maxFuel; }
+        public bool isCompleted() { return isMaxFuel() && passenger.All(seat => seat); }
+        public float normalizedProgress() { return maxFuel > 0f ? Math.Min(fuel / maxFuel, 1f) : 1f; }
+
+        /// <summary>
+        /// После полёта бак пуст; экипаж остаётся.
+        /// </summary>
+        public void reset() { fuel = 0f; }
         public void cheatCompleted() { }
     }
 }

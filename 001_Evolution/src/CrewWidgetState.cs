@@ -1,0 +1,8 @@
+/// <summary>
+/// A crew seat: locked until its stage is built, then unlocked.
+/// </summary>
+public enum CrewWidgetState
+{
+    Locked,
+    Unlocked
+}
