@@ -50,6 +50,21 @@ namespace Evolution.DBs
             /// Сезонные ивенты с призраками.
             /// </summary>
             public System.Collections.Generic.List<EventSettings> events;
+
+            public ShuttleItem shuttle;
+        }
+
+        /// <summary>
+        /// Шаттл: цели ступеней [ступень][ветка], топливо для запуска, длина полёта в секундах,
+        /// цена ускорения в кристаллах, часы ускорения за рекламу.
+        /// </summary>
+        public class ShuttleItem
+        {
+            public int[][] stageTargets;
+            public int fuelTarget;
+            public int flightSeconds;
+            public int warpGemsCost;
+            public int rocketHours;
         }
 
         public class OffersItem
