@@ -16,7 +16,10 @@ public class LabUpgradeShuttleFuel : LabUpgradeBase
     }
 
     /// <summary>
-    /// Empty: applying this upgrade changes no state here.
+    /// The launch needs upgradeValue less of its fuel a level.
     /// </summary>
-    public override void ApplyUpgrade() { }
+    public override void ApplyUpgrade()
+    {
+        Evolution.Models.PersistentData.Instance.labUpgradeShuttleFuelValue = currentLevel * upgradeValue;
+    }
 }

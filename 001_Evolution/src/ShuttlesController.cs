@@ -67,7 +67,12 @@ public class ShuttlesController : MonoBehaviour
     /// </summary>
     public int Current => (int)Mathf.Min(model.prepareToLaunch.fuel, Target);
 
-    public int Target => config.fuelTarget;
+    public int Target => (int)(config.fuelTarget * (1f - PersistentData.Instance.labUpgradeShuttleFuelValue));
+
+    /// <summary>
+    /// Длина полёта, короче с улучшением скорости из лаборатории.
+    /// </summary>
+    private int flightSeconds => (int)(config.flightSeconds / (1f + PersistentData.Instance.labUpgradeShuttleSpeedValue));
 
     public float fuelCost => Target;
 
@@ -81,7 +86,7 @@ public class ShuttlesController : MonoBehaviour
     public void RefreshLaunch()
     {
         model.prepareToLaunch.MaxFuel = Target;
-        model.flying.HowMuchSecondsToFly = config.flightSeconds;
+        model.flying.HowMuchSecondsToFly = flightSeconds;
         canLaunch = model.prepareToLaunch.isCompleted();
     }
 
@@ -92,7 +97,7 @@ public class ShuttlesController : MonoBehaviour
     {
         if (!model.flying.isStarted())
         {
-            model.flying.HowMuchSecondsToFly = config.flightSeconds;
+            model.flying.HowMuchSecondsToFly = flightSeconds;
             model.flying.start();
         }
         model.flying.boostFly((int)inWarpSeconds);

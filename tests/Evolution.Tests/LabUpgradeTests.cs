@@ -106,5 +106,18 @@ namespace Evolution.Tests
             Run("BiomesButton OnPointerClick");
             Assert.Equal("90", Text("ResearchAlien", "upgradeCostText"));
         }
+
+        [Fact]
+        public void ShuttleUpgradesLowerTheLaunchFuelAndShortenTheFlight()
+        {
+            Data.gems = 40;
+            Run("LabUpgradesButton OnPointerClick");
+            Run("LabUpgrades/LabUpgradeShuttleFuel/buyGemsButton OnPointerClick");
+            Run("LabUpgrades/LabUpgradeShuttleSpeed/buyGemsButton OnPointerClick");
+            Run("LabUpgrades OnWindowHideTop");
+            Run("ShuttleButton OnPointerClick");
+            Assert.Contains("progressFuelValueText: 0/9000", Run("look Shuttle"));
+            Assert.Equal(2880, Data.shuttle.flying.HowMuchSecondsToFly);
+        }
     }
 }

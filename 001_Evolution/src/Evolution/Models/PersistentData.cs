@@ -823,6 +823,12 @@ namespace Evolution.Models
 		[SerializeField]
 		public int labUpgradeShuttleFuel;
 
+		/// <summary>
+		/// The share of the launch's fuel that the lab's shuttle fuel upgrade saves (LabUpgradeShuttleFuel).
+		/// </summary>
+		[NonSerialized]
+		public float labUpgradeShuttleFuelValue;
+
 		[SerializeField]
 		public int labUpgradeShuttleSpeed;
 
