@@ -1,5 +1,6 @@
 // The scenes of the build, as the scene files would hold them: one line per object or setting, no art.
 using System.Linq;
+using Evolution.Enums;
 using Evolution.Managers;
 using UnityEngine;
 using UnityEngine.UI;
@@ -36,6 +37,9 @@ namespace Player
             ui.newEra.gameObject.SetActive(false);
             ui.newEra.eraImages = Children<Transform>(ui.newEra.transform, "era", CONST.WORLDS_NUMBER);
             ui.remoteSaveFound.gameObject.SetActive(false);
+            ui.newAlien.gameObject.SetActive(false);
+            ui.laboratory.gameObject.SetActive(false);
+            ui.laboratory.gameObject.name = "Laboratory";
             var console = new GameObject("Console");
             console.transform.SetParent(ui.developerPanel.transform);
             console.AddComponent<InputField>();
@@ -125,6 +129,33 @@ namespace Player
             particles.cubePS = Children<Transform>(prefabs.transform, "dnaCube", 1);
             particles.moneyPS = Children<Transform>(prefabs.transform, "coin", 1);
             OpenButton("StorageDNAButton", Inactive<UIStorageDNA>("StorageDNA").gameObject);
+            var laboratory = ui.laboratory;
+            OpenButton("LabButton", laboratory.gameObject);
+            laboratory.buttons = Children<Button>(laboratory.transform, "tabButton", 2).Select(tab => tab.GetComponent<Button>()).ToArray();
+            for (int i = 0; i < 2; i++) { int tab = i; laboratory.buttons[i].onClick.AddListener(() => laboratory.OnSwitchButton(tab)); }
+            laboratory.incubators = Children<UIIncubatorWidget>(laboratory.panelIncubator.transform, "incubator", 6).Select(widget => widget.GetComponent<UIIncubatorWidget>()).ToArray();
+            for (int i = 0; i < 6; i++) { int index = i; laboratory.incubators[i].gameObject.AddComponent<Button>().onClick.AddListener(() => laboratory.OnIncubatorPressed(index)); }
+            laboratory.storages = Children<LabStorageEggWidget>(laboratory.panelStorage.transform, "storage", 12).Select(widget => widget.GetComponent<LabStorageEggWidget>()).ToArray();
+            foreach (LabStorageEggWidget storage in laboratory.storages)
+            {
+                storage.biomeIcons = new Sprite[3];
+                storage.putEggButton.onClick.AddListener(storage.OnPutPressed);
+                Under(Child<Transform>(storage.transform, "eggCountFrame").gameObject, storage.eggCountText);
+            }
+            laboratory.panelIncubatorManage.SetActive(false);
+            Under(laboratory.panelIncubatorManage, laboratory.panelIncubatorManageUnlock.transform, laboratory.panelIncubatorManageHatch.transform, laboratory.panelIncubatorManageIdle.transform);
+            Under(laboratory.panelIncubatorManageUnlock, laboratory.unlockBiomeInfoText, laboratory.unlockProgressImage, laboratory.unlockProgressText, laboratory.unlockButton, laboratory.unlockGemsFrame.transform);
+            Under(laboratory.unlockGemsFrame, laboratory.unlockIncubatorPriceText, Child<Button>(laboratory.transform, "unlockGemsButton"));
+            Under(laboratory.panelIncubatorManageHatch, laboratory.hatchButton);
+            Under(laboratory.panelIncubatorManageIdle, laboratory.incubatorTimerText, laboratory.eggImage, laboratory.boostButton, laboratory.boostButtonFree, laboratory.putEggButton);
+            Under(laboratory.boostButton.gameObject, laboratory.boostPriceText);
+            laboratory.unlockButton.onClick.AddListener(laboratory.OnIncubatorUnlockPressed);
+            laboratory.unlockGemsFrame.transform.Find("unlockGemsButton").GetComponent<Button>().onClick.AddListener(laboratory.OnIncubatorUnlockGemsPressed);
+            laboratory.boostButton.onClick.AddListener(laboratory.OnBoostPressed);
+            laboratory.boostButtonFree.onClick.AddListener(laboratory.OnBoostFreePressed);
+            laboratory.hatchButton.onClick.AddListener(laboratory.OnHatchPressed);
+            laboratory.putEggButton.onClick.AddListener(laboratory.OnPutPressed);
+            foreach (Evolution.Enums.BiomeEnum biome in System.Enum.GetValues(typeof(Evolution.Enums.BiomeEnum))) game.sprites["egg" + biome] = new Sprite();
             var worlds = new GameObject("WorldSelector").AddComponent<UIWorldSelector>();
             worlds.worldButtons = Children<Button>(worlds.transform, "worldButton", CONST.WORLDS_NUMBER);
             worlds.worldSelectors = Children<Transform>(worlds.transform, "worldSelector", CONST.WORLDS_NUMBER);
@@ -138,10 +169,12 @@ namespace Player
             yes.transform.SetParent(reset.confirmPanel.transform);
             yes.onClick.AddListener(game.SoftReset);
             OpenButton("ResetWorldButton", reset.gameObject);
-            game.zooPrefabs.prefabs = Enumerable.Range(1, ZooCreatureSize.XXXL).Select(size => new Evolution.Models.ZooPrefabs
+            game.zooPrefabs.prefabs = Enumerable.Range(0, System.Enum.GetValues(typeof(ZooCreatureEnum)).Length).Select(kind => new Evolution.Models.ZooPrefabs
             {
-                prefab = Child<ZooMover>(prefabs.transform, "ZooMob" + size).gameObject,
+                world = (ZooCreatureEnum)kind,
+                prefab = ZooMob(prefabs.transform, kind),
             }).ToArray();
+            game.zooPrefabs.biomes = game.zooPrefabs.prefabs.Select(prefab => (Evolution.Enums.BiomeEnum)((int)prefab.world % 3)).ToArray();
             GrandManager.ZooManager.ClickerButton = Child<Button>(ui.transform, "ZooClickerButton").gameObject;
             GrandManager.ZooManager.ClickerButton.SetActive(false);
             game.ghostPrefab = Ghosts(prefabs.transform, "Ghost");
@@ -188,10 +221,8 @@ namespace Player
             var vault = Inactive<UIGemVault>("GemVault");
             vault.buyButton.onClick.AddListener(vault.OnBuyButtonPressed);
             OpenButton("GemVaultButton", vault.gameObject);
-            var alien = Inactive<UINewAlien>("NewAlien");
-            alien.gemReward = 5;
-            alien.evoImages = new Sprite[System.Enum.GetValues(typeof(Evolution.Enums.ZooCreatureEnum)).Length];
-            alien.transform.SetParent(ui.transform);
+            ui.newAlien.gemReward = 5;
+            ui.newAlien.evoImages = new Sprite[System.Enum.GetValues(typeof(ZooCreatureEnum)).Length];
             Inactive<UIMessageAlienNoMerge>("AlienNoMerge").transform.SetParent(ui.transform);
             game.questManager.questData = new System.Collections.Generic.List<QuestStruct>
             {
@@ -267,6 +298,27 @@ namespace Player
             mover.timeLife = 10f;
             mover.soundName = "ghost";
             return new[] { mover.gameObject };
+        }
+
+        /// <summary>
+        /// A zoo creature's prefab, one per kind (ZooMob1, ZooMob2, ...): a mob of that size on the zoo
+        /// map, an alien of that kind in the lab, earning 5 DNA a second.
+        /// </summary>
+        private static GameObject ZooMob(Transform assets, int kind)
+        {
+            var mob = Child<ZooMover>(assets, "ZooMob" + (kind + 1));
+            mob.gameObject.AddComponent<Evolution.Managers.Zoo.ZooController>().zooCreatureModel = new Evolution.Models.ZooCreatureModel
+            {
+                type = (ZooCreatureEnum)kind,
+                CreatureTypedModel = new Evolution.Models.CreatureTypedModel { zooCreatureEnum = (ZooCreatureEnum)kind, DNAClickValue = 5f },
+            };
+            return mob.gameObject;
+        }
+
+        /// <summary>The children moved under a parent, as the scene nests them.</summary>
+        private static void Under(GameObject parent, params Component[] children)
+        {
+            foreach (Component child in children) child.transform.SetParent(parent.transform);
         }
 
         /// <summary>A button that opens a window.</summary>

@@ -257,6 +257,9 @@ public partial class GameController : BeanMonoBehaviour
         else
             _labController.SetStage(LabStage.stage6, isFirstStart: true);
 
+        InitIncubators();
+        foreach (ZooCreatureModel alien in _dataManager.zooCreatures.Where(model => model.unlockSpawning))
+            zooManager.spawning(alien);
         SwitchGameMode(_dataManager.playerModel.currentGameMode);
         _uiIngame.EvoLabInitialize(_labController.GetOreTypeByStage(), _dataManager.playerModel.eggCounter);
         _uiIngame._hyperspaceColony.UIColonyInitialize();
@@ -2073,6 +2076,49 @@ public partial class GameController : BeanMonoBehaviour
     public void attempUnlockIncubator(List<ZooCreatureModel> models)
     {
         _labController.incubatorsUnlocked = models.Count(model => model.unlockSpawning);
+    }
+
+    /// <summary>
+    /// The lab's incubators are built from the save (IncubatorManager's init) and shown anew.
+    /// </summary>
+    public void InitIncubators()
+    {
+        this.trigger(MailEnum.INIT);
+        _labController.LaboratoryIncubatorCheck();
+    }
+
+    /// <summary>
+    /// The finished egg of incubator inIndex hatches: an alien of the egg's biome settles in the zoo
+    /// and the new-alien window shows it with its gems.
+    /// </summary>
+    public void EggHatchFly(int inIndex)
+    {
+        var incubator = GrandManager.Incubator.Incubators[inIndex];
+        var biome = incubator.typeEgg;
+        if (!GrandManager.Incubator.open(incubator))
+            return;
+        var kind = (Evolution.Enums.ZooCreatureEnum)Array.IndexOf(zooPrefabs.biomes, biome);
+        var parameters = zooPrefabs.getZooPrefab(new ZooCreatureModel { type = kind }).prefab.GetComponent<Evolution.Managers.Zoo.ZooController>().zooCreatureModel;
+        var alien = new ZooCreatureModel(parameters, kind, true) { biomeEnum = biome };
+        _dataManager.zooCreatures.Add(alien);
+        zooManager.spawning(alien);
+        UIEnvironment.instance.newAlien.SetImage(kind);
+        UIEnvironment.instance.newAlien.Show();
+    }
+
+    /// <summary>
+    /// Pictures by name (the incubator's eggs: "egg" and the biome).
+    /// </summary>
+    public Dictionary<string, Sprite> sprites = new Dictionary<string, Sprite>();
+
+    /// <summary>
+    /// The "no way" message shows at most once in 5 s.
+    /// </summary>
+    public bool _noWayMessageFlag = true;
+
+    private void _noWayMessageFlagEnable()
+    {
+        _noWayMessageFlag = true;
     }
 
     /// <summary>

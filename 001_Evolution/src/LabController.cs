@@ -4,6 +4,7 @@ using System.Linq;
 using Evolution.Bean;
 using Evolution.Enums;
 using Evolution.Managers;
+using Evolution.Models;
 using UnityEngine;
 
 /// <summary>
@@ -52,6 +53,16 @@ public class LabController : BeanMonoBehaviour
 
 	public static LabController instance;
 
+	/// <summary>
+	/// The incubator the storage is opened for (the window's put button).
+	/// </summary>
+	public int currentSelectedIncubator;
+
+	/// <summary>
+	/// Each second the zoo's aliens earn their DNA into the stored DNA (StorageDNA).
+	/// </summary>
+	private TimeManager zooDNATimer;
+
 	private void Awake()
 	{
 		instance = this;
@@ -65,6 +76,41 @@ public class LabController : BeanMonoBehaviour
 		RefreshIncubators();
 		RefreshBiomesLevelState();
 		RefreshAlienDNAPS();
+		zooDNATimer = new TimeManager(1f, EarnZooDNA);
+	}
+
+	private void EarnZooDNA()
+	{
+		PersistentData data = PersistentData.Instance;
+		data.alienDNAPS = _zooManager.sumDNAps();
+		data.alienDNAStored += data.alienDNAPS;
+	}
+
+	/// <summary>
+	/// The lab's window opens on its egg storage, or closes.
+	/// </summary>
+	public void OnStoragePressed(bool inShow)
+	{
+		UIEnvironment.instance.laboratory.gameObject.SetActive(inShow);
+		if (inShow)
+			UIEnvironment.instance.laboratory.OnSwitchButton(1);
+	}
+
+	/// <summary>
+	/// The lab's window, while open, shows the incubators and the storage anew.
+	/// </summary>
+	public void LaboratoryIncubatorCheck()
+	{
+		if (UIEnvironment.instance.laboratory.gameObject.activeSelf)
+			UIEnvironment.instance.laboratory.RefreshLaboratory();
+	}
+
+	/// <summary>
+	/// The incubation time of incubator inIndex, in seconds.
+	/// </summary>
+	public float UpdateDestroyTimerSpan(float inBase, int inIndex)
+	{
+		return inBase;
 	}
 
 	private void RefreshIncubators()
@@ -121,6 +167,7 @@ public class LabController : BeanMonoBehaviour
 
 	private void Update()
 	{
+		zooDNATimer?.tick(Time.deltaTime);
 	}
 
 	public void RefreshAlienDNAPS()

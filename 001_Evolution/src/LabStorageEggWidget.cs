@@ -3,12 +3,13 @@ using System.Linq;
 using Evolution.Bean;
 using Evolution.Enums;
 using Evolution.Managers;
+using Evolution.Models;
 using UnityEngine;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;
 
 /// <summary>
-/// Shows the stored creature for one biome.
+/// Shows one place of the lab's egg storage: its egg's biome, or empty.
 /// </summary>
 public class LabStorageEggWidget : BeanMonoBehaviour {
 
@@ -27,35 +28,50 @@ public class LabStorageEggWidget : BeanMonoBehaviour {
 
 	public Sprite[] biomeIcons;
 
+	/// <summary>
+	/// The stored egg shown here, or null.
+	/// </summary>
+	private EggStorageItem egg;
+
 	protected override void OnEnable() {
+		base.OnEnable();
+		RefreshWidget();
+	}
+
+	public void SetEgg(EggStorageItem inEgg) {
+		egg = inEgg;
+		biomeType = inEgg.model.typeEgg;
+		RefreshWidget();
+	}
+
+	public void SetEmpty() {
+		egg = null;
 		RefreshWidget();
 	}
 
     public void RefreshWidget()
     {
-        // Built fresh at level 1, so putEggButton, shown only at level 0, stays hidden.
-        Item biomeItem = new Item { level = 1, customInfo = (CustomType)(int)biomeType }; int size = 2;
-        biomeType = biomeItem.biome;
-        putEggButton.gameObject.SetActive(biomeItem.level == 0);
-        infoText.text = Skeleton.Scripts.Globals.GetCreatureNameMen(EvolutionGame.staticData.itemsInStorage[(int)biomeType]);
-         eggImage.sprite = Skeleton.Scripts.Globals.GetCreatureImageMen(EvolutionGame.staticData.itemsInStorage[(int)biomeType]);
-         // Relies on this exact child hierarchy; if the hierarchy changes, GetChild throws.
-         var mat = transform.parent.parent.GetChild(2).GetChild(1).GetChild(0).GetChild(0).GetComponent<SpriteRenderer>().material;
-         eggImage.material = mat;
-         eggImage.SetNativeSize();
-        // Native size scaled by 2 × 1.3 = 2.6.
-        eggImage.transform.localScale = Vector3.one * size * 1.3f;
+        putEggButton.gameObject.SetActive(egg != null);
+        eggImage.gameObject.SetActive(egg != null);
+        infoText.text = egg != null ? biomeType.ToString() : "";
+        if (egg == null)
+            return;
+        eggImage.sprite = GameController.instance.sprites[egg.model.SpriteName];
         eggCountText.transform.parent.gameObject.SetActive(false);
-        eggCountText.text = string.Format("{0}/{1}", getCountEggsByBiome(biomeType), _incubatorManager.all_biome2item[biomeItem.level][biomeItem.biome].Count);
+        eggCountText.text = string.Format("{0}/{1}", getCountEggsByBiome(biomeType), 12);
         biomeIcon.sprite = biomeIcons[(int)biomeType];
     }
 
 	private int getCountEggsByBiome(BiomeEnum inBiomeEnum) {
 		int count = 0;
+		foreach (var stored in PersistentData.Instance.eggStorageModel.EggStorageList)
+			if (stored.model.typeEgg == inBiomeEnum)
+				count++;
 		return count;
 	}
 
 	public void OnPutPressed() { 
-		_incubatorManager.TryPutEgg(biomeType);
+		_incubatorManager.putToFree(biomeType);
+		LabController.instance.LaboratoryIncubatorCheck();
 	}
 }

@@ -33,6 +33,8 @@ public class UIEnvironment : MonoBehaviour
     public UIMessage message;
     public UINewEvo newEvo;
     public UINewEra newEra;
+    public UINewAlien newAlien;
+    public UILaboratory laboratory;
     public UIMessageRemoteSaveFound remoteSaveFound;
 
     private void Awake()

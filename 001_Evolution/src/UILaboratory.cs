@@ -76,6 +76,7 @@ public class UILaboratory : UIBaseWindow {
         base.OnEnable();
         // Every time the window opens, it starts on the incubator tab.
         OnSwitchButton(0);
+        RefreshLaboratory();
     }
 
     public void RefreshLaboratory() {
@@ -167,14 +168,14 @@ public class UILaboratory : UIBaseWindow {
                         panelIncubatorManageIdle.SetActive(true);
 
                         incubatorTimerText.text =
-                            TimeConstants.TimeSpanToLocaleString(_data.incubatorModel.Incubators[currentOpenedIncubator]
+                            Evolution.Utils.SecondsToTimeFormatHMS(_data.incubatorModel.Incubators[currentOpenedIncubator]
                                 .DestroyTimerSpanFixed);
                         eggImage.sprite =
                             _GC.sprites[_data.incubatorModel.Incubators[currentOpenedIncubator].SpawningEgg.SpriteName];
                         boostPriceText.text = GetBoostCost().ToString();
                         // The paid boost is shown only while the remaining time exceeds the stored
                         // boost span. Otherwise the free button takes its place.
-                        boostButton.interactable = _GC.mainCharacter.gems >= GetBoostCost();
+                        boostButton.interactable = _GC._dataManager.gems >= GetBoostCost();
                         boostButton.gameObject.SetActive(
                             _data.incubatorModel.Incubators[currentOpenedIncubator].DestroyTimerSpan >
                             _data.boostModel.dnaBoostTimerSpan);
@@ -196,8 +197,8 @@ public class UILaboratory : UIBaseWindow {
 
                 unlockBiomeInfoText.text = _data.incubatorModel.Incubators[currentOpenedIncubator].Biome.ToString() +
                                            "<size=25>\nBIOME</size>";
-                int biomeAliensCount = CreatureHelper.GetTotalCountByBiome(
-                    _data.incubatorModel.Incubators[currentOpenedIncubator].Biome, _data
+                int biomeAliensCount = _zooManager.getZooCountByBiomeEnum(
+                    _data.incubatorModel.Incubators[currentOpenedIncubator].Biome
                 );
 
                 // The progress bar counts creatures of the biome against a fixed target of 30. For
@@ -235,12 +236,6 @@ public class UILaboratory : UIBaseWindow {
             // Story biomes are counted in this order, and counting stops at the first one still
             // locked. So openBiomeId is the length of the unlocked prefix, from 0 to 5.
             List<int> biomesOpen = new List<int>() {
-                _data.storyModel.unlockBiomes["biomesAquatic"],
-                _data.storyModel.unlockBiomes["biomesMushroom"],
-                _data.storyModel.unlockBiomes["biomesRock"],
-                _data.storyModel.unlockBiomes["biomesEnergy"],
-                _data.storyModel.unlockBiomes["biomesSpikes"]
-
             };
             int openBiomeId = 0;
             bool allUnlocked = false;
@@ -337,7 +332,6 @@ public class UILaboratory : UIBaseWindow {
 
         _data.SaveIncubatorModel();
         _GC.InitIncubators();
-        CheckMessages();
     }
 
     public void OnGoToStoragePressed() {
@@ -369,32 +363,26 @@ public class UILaboratory : UIBaseWindow {
 
     /// <summary>
     /// Both branches shorten the egg timer. Only the branch where the stored boost span is below
-    /// the remaining time spends gems, saves and clears the alien notification.
+    /// the remaining time spends gems and saves.
     /// </summary>
     public void OnBoostPressed() {
-        var gems = GameController.instance.mainCharacter.gems;
+        var gems = GameController.instance._dataManager.gems;
         if (gems >= GetBoostCost()) {
             if (_data.boostModel.dnaBoostTimerSpan < _data.incubatorModel.Incubators[currentOpenedIncubator].DestroyTimerSpan) {
                 BoostEggTime();
-                _data.SpendGems(GetBoostCost(), null);
+                _GC.SpendGems(GetBoostCost());
 
                 _data.SaveIncubatorModel();
-                _GC.EggSpawnSliderParallax.SetActive(true);
-                _GC.Invoke("ShiftIncubatorParallax", 1);
-                _GC.RenderNotificationOff(NotificationModelType.Alien);
             }
             else {
                 BoostEggTime();
-                _GC.EggSpawnSliderParallax.SetActive(true);
-                _GC.Invoke("ShiftIncubatorParallax", 1);
             }
         }
     }
 
     public void OnBoostFreePressed() {
         if (_GC._noWayMessageFlag) {
-            var no_way_window_regular = ObjectPooler.instance.GetPooledItem("NO_WAY_NO_WAY_REGULAR");
-            _GC.Instantiate_Window(no_way_window_regular, _GC.canvasLazy.transform);
+            UIMessage.instance.Show(Evolution.Localizator.GetLoc("NO_WAY_NO_WAY_REGULAR"));
             _GC._noWayMessageFlag = false;
             _GC.Invoke("_noWayMessageFlagEnable", 5);
         }
@@ -406,6 +394,7 @@ public class UILaboratory : UIBaseWindow {
     /// </summary>
     public void BoostEggTime() {
         _data.boostModel.dnaBoostTimerSpan = _data.incubatorModel.Incubators[currentOpenedIncubator].DestroyTimerSpan / 2;
+        _data.incubatorModel.Incubators[currentOpenedIncubator].boostFly((int)_data.boostModel.dnaBoostTimerSpan);
         if (_labController == null) {
             _labController = _GC.GetComponent<LabController>();
         }
@@ -434,8 +423,6 @@ public class UILaboratory : UIBaseWindow {
                 eggsList[eggsList.Count - 1].model;
             _data.eggStorageModel.EggStorageList.RemoveAt(eggsList.Count - 1);
             _data.SaveEggStorageModel();
-            Debug.Log("DO YOU KNOW DE WEY, SPAWN EGG ID =====" +
-                      _data.incubatorModel.Incubators[currentOpenedIncubator].SpawningEgg.IncubatorId);
         }
         else {
             _data.incubatorModel.Incubators[currentOpenedIncubator].SpawningEgg = null;

@@ -155,7 +155,7 @@ namespace Evolution.Tests
             Run("WorldSelector SetCurrentWorld 2");
             Assert.Null(GameObject.Find("UIEnvironment/newEra"));
 
-            var alien = Child("UIEnvironment", "NewAlien").GetComponent<UINewAlien>();
+            var alien = Child("UIEnvironment", "newAlien").GetComponent<UINewAlien>();
             alien.SetImage(Evolution.Enums.ZooCreatureEnum.unicorn);
             alien.CloseWindow();
             Assert.Equal(("unicorn", 7), (alien.evoNameText.text, Data.gems));

@@ -13,7 +13,7 @@ namespace UnityEngine.UI
     /// <summary>A control's tints (nothing is drawn).</summary>
     public struct ColorBlock
     {
-        public Color normalColor;
+        public Color normalColor, highlightedColor, pressedColor;
         public float colorMultiplier;
     }
 

@@ -35,6 +35,14 @@ namespace Evolution.DBs
             /// Календарь ежедневной награды: награда дня по порядку.
             /// </summary>
             public UIDailyReward.DailyRewardStruct[] dailyRewards;
+
+            /// <summary>
+            /// Инкубатор лаборатории: секунды до вылупления яйца, цена открытия в кристаллах (на число
+            /// открытых) и сколько инкубаторов открыто в новой игре.
+            /// </summary>
+            public int incubationTime;
+            public int costIncubator;
+            public int incubatorsUnlocked;
         }
 
         public class OffersItem

@@ -13,6 +13,19 @@ namespace Evolution.Enums
 		GRASS,
 		CURRENT,
 		MEADOW,
-		tundra
+		tundra,
+		None,
+		Mortal,
+		Dangerous,
+		Volcanic,
+		Winter,
+		Swamp,
+		Underwater,
+		Thunderstorm,
+		Desert,
+		Metropolis,
+		Cave,
+		Cosmos,
+		Toxic
 	}
 }

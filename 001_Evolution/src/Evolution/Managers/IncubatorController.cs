@@ -6,8 +6,7 @@ using Evolution.Models;
 
 namespace Evolution.Managers {
     /// <summary>
-    /// Holds one incubator's state; every query here answers with a fixed default, independent of
-    /// model.
+    /// Holds one incubator's state: its model in the save (incubatorEggs).
     /// </summary>
     public class IncubatorController {
       [DagonInjection(Dagon.Injection.SELF)] private BiomeManager  _biome;
@@ -16,82 +15,118 @@ namespace Evolution.Managers {
 
       public int howMuchIncubator;
 
-      /// <summary>
-      /// Always 0 here, so any time math built on it starts from zero.
-      /// </summary>
-      public int           targetTime{ get{ return 0;}}
-      /// <summary>
-      /// Always false, so isHasEgg-style filters never see an egg through this property.
-      /// </summary>
-      public bool          hasEgg{     get{ return false;} }
-      public int           countOpened { get{ return 0;}}
-      public bool          unlocked{   get{ return false;} }
-      public BiomeEnum     typeEgg{    get{ return default(BiomeEnum);} }
+      public IncubatorController(IncubatorModel inModel) {
+          model = inModel;
+      }
 
       /// <summary>
-      /// Always false; the static isFinished overload is separate and also returns false.
+      /// targetTime is the time (IncubatorManager.now) the egg hatches at.
+      /// </summary>
+      public int           targetTime{ get{ return model.targetTime;}}
+      public bool          hasEgg{     get{ return model.hasEgg;} }
+      public int           countOpened { get{ return model.countOpened;}}
+      public bool          unlocked{   get{ return model.unlocked;} }
+      public BiomeEnum     typeEgg{    get{ return model.typeEgg;} }
+
+      /// <summary>
+      /// The egg is ready to hatch.
       /// </summary>
       public bool isFinished(){
-          return default(bool);
+          return hasEgg && getSecondsToEnd() <= 0;
       }
 
       private int getTargetTime() {
-          return new int();
+          return (int)IncubatorManager.now + (int)IncubatorManager.DestroyTimerSpanBase_GLOBAL;
       }
       public float getSecondsToEnd () {
-          return 0;
+          return targetTime - IncubatorManager.now;
       }
       /// <summary>
-      /// Returns 0 here; callers reading it as a 0 to 1 fraction get an empty bar.
+      /// The share of the incubation done, 0 to 1.
       /// </summary>
       public float normalizedProgress () {
-       return 0;
+       return Mathf.Clamp01(1f - getSecondsToEnd() / IncubatorManager.DestroyTimerSpanBase_GLOBAL);
       }
 
       public bool isStarted() { 
-          return  default(bool);
+          return  hasEgg;
       }
 
       public void open() {
+          model.hasEgg = false;
+          model.targetTime = 0;
+          model.countOpened++;
     }
 
       public void start (BiomeEnum inBiomeEnum) {
-   
+          model.hasEgg = true;
+          model.typeEgg = inBiomeEnum;
+          model.targetTime = getTargetTime();
     }
 
       /// <summary>
-      /// inAddSeconds has no effect on any value shown here.
+      /// The egg hatches inAddSeconds sooner.
       /// </summary>
       public void boostFly(int inAddSeconds) {
-
+          model.targetTime -= inAddSeconds;
     }
 
+      #region UILaboratory
+      public bool Locked { get { return !unlocked; } set { model.unlocked = !value; } }
 
       /// <summary>
-      /// These static predicates take one incubator so they can be passed as filters; each returns
-      /// false.
+      /// The egg inside while there is one (its biome is typeEgg); setting one puts it in.
+      /// </summary>
+      public IncubatorModel SpawningEgg {
+          get { return hasEgg ? model : null; }
+          set { model.hasEgg = value != null; if (value != null) model.typeEgg = value.typeEgg; }
+      }
+
+      /// <summary>
+      /// Started and not finished; stopping it leaves the egg ready to hatch.
+      /// </summary>
+      public bool IsWorking {
+          get { return isStarted() && !isFinished(); }
+          set { if (!value) model.targetTime = 0; }
+      }
+
+      /// <summary>
+      /// Seconds to targetTime (below 0 once finished); setting it sets targetTime.
+      /// </summary>
+      public float DestroyTimerSpan {
+          get { return getSecondsToEnd(); }
+          set { model.targetTime = (int)(IncubatorManager.now + value); }
+      }
+
+      public float DestroyTimerSpanFixed => Mathf.Max(0f, DestroyTimerSpan);
+
+      public BiomeEnum Biome { get { return typeEgg; } set { model.typeEgg = value; } }
+      #endregion
+
+      /// <summary>
+      /// These static predicates take one incubator so they can be passed as filters.
       /// </summary>
       static public bool isHasEgg( IncubatorController inItem ){
-         return default(bool);
+         return inItem.hasEgg;
       }
       static public bool isNotHasEgg( IncubatorController inItem ){
-          return default(bool);
+          return !inItem.hasEgg;
       }
       static public bool isUnlocked( IncubatorController inItem ){
-         return default(bool);
+         return inItem.unlocked;
       }
       static public bool isNotUnlocked( IncubatorController inItem ){
-         return default(bool);
+         return !inItem.unlocked;
       }
       static public bool isFinished( IncubatorController inItem ){
-         return default(bool);
+         return inItem.isFinished();
       }
 
       static public void unlock( IncubatorController inItem ){
-
+          inItem.model.unlocked = true;
       }
       static public void open( IncubatorController inItem ){
-
+          inItem.open();
       }
     }
 }

@@ -1,4 +1,7 @@
+using System;
+using System.Linq;
 using UnityEngine;
+using Evolution.DBs;
 using Evolution.Models;
 using UnityEngine.Events;
 using Evolution.Enums;
@@ -15,34 +18,64 @@ namespace Evolution.Managers {
      public int[]              incubatorGemsUnlockPrice;
 
      private IncubatorController[] incubators;
+
+     /// <summary>
+     /// Seconds an egg incubates (GameConfig.json: incubationTime).
+     /// </summary>
+     public static float DestroyTimerSpanBase_GLOBAL => DBGameConfig.Instance.gameConfigItem.settings.incubationTime;
+
+     /// <summary>
+     /// The incubators' clock (Unix seconds): the time at the start plus the game time since.
+     /// </summary>
+     public static long now => startTime + (long)Time.time;
+     private static readonly long startTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - (long)Time.time;
+
+     public IncubatorController[] Incubators => incubators;
+
+     /// <summary>
+     /// The save's six incubators (a new game opens the first incubatorsUnlocked of them).
+     /// </summary>
      [Mail] private void init() {
+         if (_data.incubatorEggs == null || _data.incubatorEggs.Count == 0)
+             _data.incubatorEggs = Enumerable.Range(0, 6).Select(i => new IncubatorModel {
+                 unlocked = i < DBGameConfig.Instance.gameConfigItem.settings.incubatorsUnlocked, typeEgg = BiomeEnum.None
+             }).ToList();
+         incubators = _data.incubatorEggs.Select(model => new IncubatorController(model)).ToArray();
      }
       [Mail] private void before_init() 
       {
         
       }
 
-     /// <summary>
-     /// Returns 0 whatever the incubators hold.
-     /// </summary>
      public int getSumCountOpened(){
-            return default(int);
+            return incubators.Sum(incubator => incubator.countOpened);
      }
 
-     /// <summary>
-     /// Always false, so callers branching on success take the failure path.
-     /// </summary>
      public bool unlock(IncubatorController inIncubatorController) {
-            return default(bool);
+            if (inIncubatorController.unlocked)
+                return false;
+            IncubatorController.unlock(inIncubatorController);
+            return true;
      }
       /// <summary>
-      /// Always false, meaning no free incubator is ever reported as filled.
+      /// A stored egg of that biome goes into the first unlocked incubator without an egg.
       /// </summary>
       public bool putToFree(BiomeEnum inBiomeEnum) {
-            return default(bool);
+            IncubatorController free = getUnlockedAndNotHasEgg();
+            return free != null && put(free, inBiomeEnum);
      }
+        /// <summary>
+        /// The stored egg of that biome leaves the storage and starts incubating.
+        /// </summary>
         public bool put( IncubatorController inIncubatorController, BiomeEnum inBiomeEnum ) {
-            return default(bool);
+            var storage = _data.eggStorageModel.EggStorageList;
+            int index = storage.FindIndex(egg => egg.model.typeEgg == inBiomeEnum);
+            if (!inIncubatorController.unlocked || inIncubatorController.hasEgg || index < 0)
+                return false;
+            storage.RemoveAt(index);
+            inIncubatorController.start(inBiomeEnum);
+            _data.SaveIncubatorModel();
+            return true;
      }
        /// <summary>
        /// Private overload on SimpleDoObject; it returns default, so chained calls receive null.
@@ -51,33 +84,56 @@ namespace Evolution.Managers {
             return default;
        }
 
-     /// <summary>
-     /// Returns null rather than an empty array; iterate only after a null check.
-     /// </summary>
      public IncubatorController[] getAll(){
-            return default;
+            return incubators;
      }
      public IncubatorController getUnlocked() {
-            return default;
+            return incubators.FirstOrDefault(IncubatorController.isUnlocked);
      }
 
      public IncubatorController getUnlockedAndNotHasEgg() {
-          return default;
-     }
-
-     public bool open( IncubatorController inIncubatorController ) {
-        return default(bool);
+          return incubators.FirstOrDefault(incubator => incubator.unlocked && !incubator.hasEgg);
      }
 
      /// <summary>
-     /// Returns null, including when incubators exist.
+     /// A finished egg hatches: the incubator is empty again.
+     /// </summary>
+     public bool open( IncubatorController inIncubatorController ) {
+        if (!inIncubatorController.isFinished())
+            return false;
+        respawnFromEgg(inIncubatorController);
+        _data.SaveIncubatorModel();
+        return true;
+     }
+
+     /// <summary>
+     /// The incubator whose egg hatches first, or null when none has an egg.
      /// </summary>
      public IncubatorController getNearestFinish() {
-         return default;
+         return incubators.Where(IncubatorController.isHasEgg).OrderBy(incubator => incubator.targetTime).FirstOrDefault();
      }
 
      private IncubatorController respawnFromEgg( IncubatorController inIncubatorController ) {
-                return default;
+                IncubatorController.open(inIncubatorController);
+                return inIncubatorController;
+     }
+
+     /// <summary>
+     /// The biome of an egg by its IncubatorInfoId.
+     /// </summary>
+     public IncubatorInfo GetInfo(int inId) {
+         return new IncubatorInfo { Biome = (BiomeEnum)inId };
+     }
+
+     public int GetUnlockedIncubatorsCount() {
+         return incubators.Count(IncubatorController.isUnlocked);
+     }
+
+     /// <summary>
+     /// The incubator's egg is taken out.
+     /// </summary>
+     public void DeleteEggsByincubator(int inIndex) {
+         incubators[inIndex].SpawningEgg = null;
      }
 
      public void openCheat() {

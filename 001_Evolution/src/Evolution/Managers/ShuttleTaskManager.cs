@@ -50,6 +50,14 @@ namespace Evolution.Managers
                 sendEvent(TaskType.COLLECT_TICKETS);
             }
 
+            // The egg waits in the lab's egg storage (12 places) for an incubator of its biome.
+            var storage = dataService.persistentData.eggStorageModel.EggStorageList;
+            if (storage.Count < 12)
+            {
+                storage.Add(new EggStorageItem { model = new IncubatorModel { hasEgg = true, typeEgg = GameController.instance.zooPrefabs.getBiomeByZooCreatureEnum(inEgg.getCreatureEnum()) } });
+                dataService.saveProfile();
+            }
+
             addEggToZoo(dataService.persistentData, inEgg);
 
             dataService.gameProfile.droppedEggsCount += (int) inEgg.hatchCount;

@@ -149,13 +149,12 @@ namespace Evolution.Managers
         /// </summary>
         public ZooController spawning(ZooCreatureModel inZooCreatureModel)
         {
-            // The prefab is chosen by comparing its creature kind's name with the model's biome
-            // name; First throws if none match.
-            var alien = _GC.zooPrefabs.prefabs.First(zooPrefab => 
-                string.Equals(zooPrefab.prefab.GetComponent<ZooController>().zooCreatureModel.ZooCreatureEnum.ToString(), 
-                    inZooCreatureModel.biomeEnum.ToString()));
+            // The creature is an instance of its kind's prefab, in the lab's creature container.
+            var alien = _GC.zooPrefabs.getZooPrefab(inZooCreatureModel);
 
-            var result = alien.prefab.GetComponent<ZooController>();
+            var result = UnityEngine.Object.Instantiate(alien.prefab).GetComponent<ZooController>();
+            result.transform.SetParent(_GC._labController.creatureContainer);
+            inZooCreatureModel.gameObject = result.gameObject;
             result.biome = _GC.actualBiome.GetBiome(inZooCreatureModel.biomeEnum.ToString());
 
             // Ranks up only while the biome is within its limit and below the current biome level;

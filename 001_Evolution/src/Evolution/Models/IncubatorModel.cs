@@ -18,5 +18,14 @@ namespace Evolution.Models
 		public int countOpened;
 		public bool unlocked;
 		public Evolution.Enums.BiomeEnum typeEgg;
+
+		/// <summary>
+		/// Яйцо (в хранилище или в инкубаторе): справка о нём по номеру его биома и его картинка.
+		/// </summary>
+		[Newtonsoft.Json.JsonIgnore]
+		public int IncubatorInfoId => (int)typeEgg;
+
+		[Newtonsoft.Json.JsonIgnore]
+		public string SpriteName => "egg" + typeEgg;
 	}
 }

@@ -886,5 +886,30 @@ namespace Evolution.Models
 		{
 			Save();
 		}
+
+		/// <summary>
+		/// The lab's incubators over incubatorEggs, as the incubator manager holds them.
+		/// </summary>
+		[JsonIgnore]
+		public IncubatorManager incubatorModel => GrandManager.Incubator;
+
+		[SerializeField]
+		public EggStorageModel eggStorageModel = new EggStorageModel();
+
+		[SerializeField]
+		public BoostModel boostModel = new BoostModel();
+
+		[SerializeField]
+		public MultiplierDataModel multiplierDataModel = new MultiplierDataModel();
+
+		public void SaveIncubatorModel()
+		{
+			Save();
+		}
+
+		public void SaveEggStorageModel()
+		{
+			Save();
+		}
 	}
 }

@@ -1,0 +1,85 @@
+using Evolution.Managers;
+using Evolution.Models;
+using UnityEngine;
+using Xunit;
+
+namespace Evolution.Tests
+{
+    public class LaboratoryTests : Game
+    {
+        private const string Manage = "Laboratory/panelIncubatorManage/";
+
+        public LaboratoryTests()
+        {
+            Launch();
+            EnterMainScene();
+            // An egg (a cat's: the swamp) from the shuttle's cargo, as the shuttle hands it over.
+            GrandManager.ShuttleTaskManager.finishFly(new Item { evoLevel = 0 });
+            Run("LabButton OnPointerClick");
+        }
+
+        private static PersistentData Data => PersistentData.Instance;
+
+        /// <summary>The stored egg goes into incubator 0 (open in a new game) from the storage tab.</summary>
+        private static void PutTheEgg()
+        {
+            Run("Laboratory/panelIncubator/incubator0 OnPointerClick");
+            Run(Manage + "panelIncubatorManageIdle/putEggButton OnPointerClick");
+            Run("Laboratory/panelStorage/storage0/putEggButton OnPointerClick");
+            Run("Laboratory/tabButton0 OnPointerClick");
+        }
+
+        [Fact]
+        public void AnEggFromTheShuttleWaitsInTheStorage()
+        {
+            Assert.Contains("Laboratory/eggCountText: 1/12", Run("look Laboratory"));
+            Run("Laboratory/tabButton1 OnPointerClick");
+            Assert.Contains("storage0/infoText: SWAMP", Run("look Laboratory/panelStorage"));
+        }
+
+        [Fact]
+        public void ALockedIncubatorOpensForGemsOnlyWhenThereAreEnough()
+        {
+            Run("Laboratory/panelIncubator/incubator1 OnPointerClick");
+            Assert.Contains("unlockIncubatorPriceText: 100", Run("look " + Manage));
+            string unlock = Manage + "panelIncubatorManageUnlock/unlockGemsFrame/unlockGemsButton OnPointerClick";
+            Data.gems = 99;
+            Run(unlock);
+            Assert.True(GrandManager.Incubator.Incubators[1].Locked);
+            Data.gems = 100;
+            Run(unlock);
+            Assert.Equal((false, 0), (GrandManager.Incubator.Incubators[1].Locked, Data.gems));
+        }
+
+        [Fact]
+        public void ThePutEggIncubatesAndABoostForGemsHalvesTheTimeLeft()
+        {
+            PutTheEgg();
+            Assert.Contains("incubatorTimerText: 1:00", Run("look " + Manage));
+            Run("wait 10");
+            Assert.Contains("incubatorTimerText: 0:50", Run("look " + Manage));
+            Data.gems = 150;
+            Run("wait 0.1");
+            Run(Manage + "panelIncubatorManageIdle/boostButton OnPointerClick");
+            Assert.Contains("incubatorTimerText: 0:25", Run("look " + Manage));
+            Assert.Equal((0, 0), (Data.gems, Data.eggStorageModel.EggStorageList.Count));
+        }
+
+        [Fact]
+        public void TheHatchedAlienLivesInTheZooPaysItsGemsAndEarnsDnaForTheStorage()
+        {
+            PutTheEgg();
+            Run("wait 60");
+            Run(Manage + "panelIncubatorManageHatch/hatchButton OnPointerClick");
+            Assert.Contains("newAlien/evoNameText: cat", Run("look UIEnvironment/newAlien"));
+            Run("UIEnvironment/newAlien CloseWindow");
+            Assert.Equal((5, 1), (Data.gems, GrandManager.ZooManager.getZooCountByBiomeEnum(Evolution.Enums.BiomeEnum.SWAMP)));
+            Assert.False(GrandManager.Incubator.Incubators[0].hasEgg);
+
+            float stored = Data.alienDNAStored;
+            Run("wait 2");
+            Assert.Equal(5f, Data.alienDNAPS);
+            Assert.True(Data.alienDNAStored >= stored + 5f);
+        }
+    }
+}
