@@ -69,17 +69,30 @@ namespace Evolution.Tests
         public void TheHatchedAlienLivesInTheZooPaysItsGemsAndEarnsDnaForTheStorage()
         {
             PutTheEgg();
+            GrandManager.ShuttleTaskManager.finishFly(new Item { evoLevel = 1 });
             Run("wait 60");
             Run(Manage + "panelIncubatorManageHatch/hatchButton OnPointerClick");
             Assert.Contains("newAlien/evoNameText: cat", Run("look UIEnvironment/newAlien"));
+            // The next stored egg goes in at once.
+            Assert.Contains("incubator0/timerText: 1:00", Run("look Laboratory/panelIncubator"));
             Run("UIEnvironment/newAlien CloseWindow");
             Assert.Equal((5, 1), (Data.gems, GrandManager.ZooManager.getZooCountByBiomeEnum(Evolution.Enums.BiomeEnum.SWAMP)));
-            Assert.False(GrandManager.Incubator.Incubators[0].hasEgg);
 
             float stored = Data.alienDNAStored;
             Run("wait 2");
             Assert.Equal(5f, Data.alienDNAPS);
             Assert.True(Data.alienDNAStored >= stored + 5f);
+        }
+
+        [Fact]
+        public void TheZoosAliensEarnAgainAfterARestart()
+        {
+            PutTheEgg();
+            Run("wait 60");
+            Run(Manage + "panelIncubatorManageHatch/hatchButton OnPointerClick");
+            ComeBackAfter(0);
+            Run("wait 2");
+            Assert.Equal((1, 5f), (Data.zooCreatures.Count, Data.alienDNAPS));
         }
     }
 }

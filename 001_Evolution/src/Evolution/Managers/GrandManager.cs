@@ -190,6 +190,9 @@ namespace Evolution.Managers
             removeClassInstance(inMonoBehaviour, beans);
             beans.Remove(inMonoBehaviour);
             gettersInObject.Remove(inMonoBehaviour);
+            // the fields it filled get another bean of its type, where there is one
+            foreach (System.Object bean in beans.ToArray())
+                setClassInstance(bean, beans);
         }
 
         /// <summary>

@@ -95,7 +95,7 @@ namespace Evolution.Managers {
       /// </summary>
       public float DestroyTimerSpan {
           get { return getSecondsToEnd(); }
-          set { model.targetTime = (int)(IncubatorManager.now + value); }
+          set { model.targetTime = (int)(IncubatorManager.now + (long)value); }
       }
 
       public float DestroyTimerSpanFixed => Mathf.Max(0f, DestroyTimerSpan);
