@@ -47,6 +47,14 @@ namespace Evolution.DBs
             public UIDailyReward.DailyRewardStruct[] dailyRewards;
 
             /// <summary>
+            /// Инкубатор лаборатории: секунды до вылупления яйца, цена открытия в кристаллах (на число
+            /// открытых) и сколько инкубаторов открыто в новой игре.
+            /// </summary>
+            public int incubationTime;
+            public int costIncubator;
+            public int incubatorsUnlocked;
+
+            /// <summary>
             /// Сезонные ивенты с призраками.
             /// </summary>
             public System.Collections.Generic.List<EventSettings> events;
