@@ -89,7 +89,7 @@ public class LabController : BeanMonoBehaviour
 	private void EarnZooDNA()
 	{
 		PersistentData data = PersistentData.Instance;
-		data.alienDNAPS = _zooManager.sumDNAps();
+		data.alienDNAPS = _zooManager.sumDNAps() * data.labUpgradeADNKIncomeValue;
 		data.alienDNAStored += data.alienDNAPS;
 	}
 
@@ -113,11 +113,13 @@ public class LabController : BeanMonoBehaviour
 	}
 
 	/// <summary>
-	/// The incubation time of incubator inIndex, in seconds.
+	/// The incubation time of incubator inIndex, in seconds: shorter with the lab's incubation upgrade of its egg's biome.
 	/// </summary>
 	public float UpdateDestroyTimerSpan(float inBase, int inIndex)
 	{
-		return inBase;
+		int biome = (int)PersistentData.Instance.incubatorEggs[inIndex].typeEgg;
+		float[] saved = PersistentData.Instance.labUpgradeIncubationTimeValue;
+		return biome < saved.Length ? inBase * (1f - saved[biome]) : inBase;
 	}
 
 	private void RefreshIncubators()

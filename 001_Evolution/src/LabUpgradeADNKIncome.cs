@@ -19,7 +19,11 @@ public class LabUpgradeADNKIncome : LabUpgradeBase
 		upgradeDescr.text = Localizator.GetLoc(upgradeName + "_D");
 	}
 
+	/// <summary>
+	/// The zoo's alien DNA income (LabController's alienDNAPS) is multiplied by the upgrade's multiplier.
+	/// </summary>
 	public override void ApplyUpgrade()
 	{
+		Evolution.Models.PersistentData.Instance.labUpgradeADNKIncomeValue = LabUpgradeMultiplier();
 	}
 }

@@ -18,7 +18,11 @@ public class LabUpgradeBoostIncubationSpeed : LabUpgradeBase
 		upgradeDescr.text = Localizator.GetLoc(upgradeName + "_D");
 	}
 
+	/// <summary>
+	/// The incubation time of the biome's eggs (LabController.UpdateDestroyTimerSpan) is upgradeValue shorter a level.
+	/// </summary>
 	public override void ApplyUpgrade()
 	{
+		Evolution.Models.PersistentData.Instance.labUpgradeIncubationTimeValue[(int)biomeType] = currentLevel * upgradeValue;
 	}
 }

@@ -94,5 +94,21 @@ namespace Evolution.Tests
             Run("wait 2");
             Assert.Equal((1, 5f), (Data.zooCreatures.Count, Data.alienDNAPS));
         }
+
+        [Fact]
+        public void LabUpgradesShortenTheIncubationAndRaiseTheZoosDna()
+        {
+            Data.gems = 40;
+            Run("LabUpgradesButton OnPointerClick");
+            Run("LabUpgrades/LabUpgradeBoostIncubationSpeedSWAMP/buyGemsButton OnPointerClick");
+            Run("LabUpgrades/LabUpgradeADNKIncome/buyGemsButton OnPointerClick");
+            Run("LabUpgrades OnWindowHideTop");
+            PutTheEgg();
+            Assert.Contains("incubatorTimerText: 0:54", Run("look " + Manage));
+            Run("wait 54");
+            Run(Manage + "panelIncubatorManageHatch/hatchButton OnPointerClick");
+            Run("wait 1");
+            Assert.Equal(10f, Data.alienDNAPS);
+        }
     }
 }

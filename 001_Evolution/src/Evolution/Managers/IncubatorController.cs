@@ -36,7 +36,7 @@ namespace Evolution.Managers {
       }
 
       private int getTargetTime() {
-          return (int)IncubatorManager.now + (int)IncubatorManager.DestroyTimerSpanBase_GLOBAL;
+          return (int)IncubatorManager.now + (int)LabController.instance.UpdateDestroyTimerSpan(IncubatorManager.DestroyTimerSpanBase_GLOBAL, PersistentData.Instance.incubatorEggs.IndexOf(model));
       }
       public float getSecondsToEnd () {
           return targetTime - IncubatorManager.now;

@@ -820,6 +820,12 @@ namespace Evolution.Models
 		[SerializeField]
 		public int[] labUpgradeIncubationTime;
 
+		/// <summary>
+		/// The share of the incubation time that the lab's incubation upgrade saves, per biome (LabUpgradeBoostIncubationSpeed).
+		/// </summary>
+		[NonSerialized]
+		public float[] labUpgradeIncubationTimeValue = new float[3];
+
 		[SerializeField]
 		public int labUpgradeShuttleFuel;
 
@@ -837,6 +843,12 @@ namespace Evolution.Models
 
 		[SerializeField]
 		public int labUpgradeADNKIncome;
+
+		/// <summary>
+		/// The zoo's alien DNA income multiplier from the lab's alien DNA income upgrade (LabUpgradeADNKIncome).
+		/// </summary>
+		[NonSerialized]
+		public float labUpgradeADNKIncomeValue = 1f;
 
 		[SerializeField]
 		public int labUpgradeGoldIncome;
