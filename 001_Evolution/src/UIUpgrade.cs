@@ -47,6 +47,7 @@ public class UIUpgrade : UIBaseWindow
     protected override void OnEnable()
     {
         base.OnEnable();
+        Start();
     }
 
 	/// <summary>

@@ -60,6 +60,19 @@ namespace Evolution.Tests
         }
 
         [Fact]
+        public void ThePanelOpenedAgainSellsWhatGemsEarnedSinceAllow()
+        {
+            Run("UpgradeButton OnPointerClick");
+            Run("wait 0.1");
+            Run("Upgrade OnHide");
+            Run("FreeGemsButton OnPointerClick");
+            Run("FreeGems OnGetRewardClick");
+            Run("UpgradeButton OnPointerClick");
+            Run("Upgrade/upgradeContainer/UpgradeMerger/thisButton OnPointerClick");
+            Assert.Equal((1, 5), (Data.upgradesData.merger, Data.gems));
+        }
+
+        [Fact]
         public void EggQualitySellsAtItsExactPriceAndTheCollectiveBonusChargesTheTierItShows()
         {
             Data.alienDNA = 10f;
