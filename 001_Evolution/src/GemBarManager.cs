@@ -16,4 +16,12 @@ public class GemBarManager : MonoBehaviour
     {
         gemsText.text = G._dataManager.gems.ToString();
     }
+
+    /// <summary>
+    /// Число следует за балансом.
+    /// </summary>
+    void Update()
+    {
+        Setup();
+    }
 }

@@ -37,6 +37,8 @@ namespace Evolution.Tests
             Run("wait 30");
             Run("ShareLink OnGetRewardClick");
             Assert.Equal(20, Data.gems);
+            Run("wait 0.1");
+            Assert.Contains("gemBarManager/gemsText: 20", Run("look UIEnvironment/gemBarManager"));
         }
 
         [Fact]
