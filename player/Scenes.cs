@@ -88,7 +88,7 @@ namespace Player
             var prefabs = new GameObject("Prefabs");
             prefabs.SetActive(false);
             var dailyController = Inactive<DailyRewardController>("DailyRewardController");
-            Object.Destroy(dailyController._gameController.gameObject);
+            Object.DestroyImmediate(dailyController._gameController.gameObject);
             dailyController.gameObject.SetActive(true);
             var game = new GameObject("GameController").AddComponent<GameController>();
             dailyController._gameController = game;

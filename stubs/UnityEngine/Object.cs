@@ -36,6 +36,9 @@ namespace UnityEngine
             if (obj) Host.ScheduleDestroy(obj, t);
         }
 
+        /// <summary>As in Unity: the object goes at once.</summary>
+        public static void DestroyImmediate(Object obj) => Host.DestroyNow(obj);
+
         /// <summary>
         /// As in Unity: a copy of the object's GameObject with its components and children, named
         /// "(Clone)"; references inside the copied tree point at the copies.

@@ -42,6 +42,12 @@ namespace Evolution.Tests
         }
 
         [Fact]
+        public void TheMainSceneOpenedAgainStartsAsCleanlyAsTheFirstTime()
+        {
+            Assert.DoesNotContain("Exception", Logged(() => { Run("load 1"); Run("wait 1"); }));
+        }
+
+        [Fact]
         public void EggsHatchOnTheTimerAndByHand()
         {
             Run("wait 10");
