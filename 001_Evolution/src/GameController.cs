@@ -546,7 +546,7 @@ public partial class GameController : BeanMonoBehaviour
 
         if (_dataManager.playerModel.mCPS > 0 && getCountCreatures() < MAX_CREATURES && currentGameMode == GameMode.normal && UIEnvironment.instance.developerPanel.gameObject.activeSelf == false)
         {
-            eggTime += Time.deltaTime * CPSBoost;
+            eggTime += Time.deltaTime;
 
             float timeToSpawn = SPAWN_TIME_BASE / (_dataManager.playerModel.mCPS * CPSBoost) - eggTime;
 

@@ -92,6 +92,7 @@ namespace Evolution.Tests
             Tap(creature);
             Run("wait 10");
             Assert.Equal(1f, Controller.CPSBoost);
+            Assert.Equal(3, Controller.Creatures.Count);
             Assert.Contains("ComboLine/comboProgressText: 0/10", Run("look ComboLine"));
         }
 
