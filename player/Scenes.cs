@@ -127,6 +127,7 @@ namespace Player
             OpenButton("StorageDNAButton", Inactive<UIStorageDNA>("StorageDNA").gameObject);
             var worlds = new GameObject("WorldSelector").AddComponent<UIWorldSelector>();
             worlds.worldButtons = Children<Button>(worlds.transform, "worldButton", CONST.WORLDS_NUMBER);
+            for (int i = 0; i < worlds.worldButtons.Length; i++) { int world = i + 1; worlds.worldButtons[i].GetComponent<Button>().onClick.AddListener(() => worlds.SetCurrentWorld(world)); }
             worlds.worldSelectors = Children<Transform>(worlds.transform, "worldSelector", CONST.WORLDS_NUMBER);
             worlds.icoBoostX2 = Children<Transform>(worlds.transform, "icoBoostX2", CONST.WORLDS_NUMBER);
             worlds.icoBoostX2progress = Children<Transform>(worlds.transform, "icoBoostX2progress", CONST.WORLDS_NUMBER);

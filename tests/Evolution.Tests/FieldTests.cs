@@ -31,7 +31,7 @@ namespace Evolution.Tests
         public void TheWorldSelectorMovesToAnotherWorldWithItsCreaturesSceneryAndMusic()
         {
             Run("GameController SpawnEgg");
-            Run("WorldSelector SetCurrentWorld 3");
+            Run("WorldSelector/worldButton2 OnPointerClick");
             Assert.Equal(2, Controller.currentWorld);
             Assert.Equal(2, Data.playerModel.evoWorld);
             Assert.NotEmpty(Controller.Creatures);
