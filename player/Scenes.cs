@@ -145,6 +145,8 @@ namespace Player
             }).ToArray();
             GrandManager.ZooManager.ClickerButton = Child<Button>(ui.transform, "ZooClickerButton").gameObject;
             GrandManager.ZooManager.ClickerButton.SetActive(false);
+            ui.ZooButton.AddComponent<Button>().onClick.AddListener(() => game.SwitchGameMode(GameMode.zoo));
+            ui.ZooCurrent.AddComponent<Button>().onClick.AddListener(() => game.SwitchGameMode(GameMode.normal));
             game.ghostPrefab = Ghosts(prefabs.transform, "Ghost");
             game.happyNYPrefab = Ghosts(prefabs.transform, "HappyNY");
             new GameObject("ComboLine").AddComponent<ComboLine>().comboMaxTaps = 10;

@@ -19,13 +19,13 @@ namespace Evolution.Tests
         [Fact]
         public void TheZooMapOpensAndClosesWithItsCameraAndButtonsButNotInNewYearMode()
         {
-            Controller.SwitchGameMode(GameMode.zoo);
+            Run("UIEnvironment/ZooButton OnPointerClick");
             Assert.Equal(3.2f, Camera.main.orthographicSize);
             Assert.Equal(GameMode.zoo, Data.playerModel.currentGameMode);
             Assert.NotNull(GameObject.Find("UIEnvironment/ZooClickerButton"));
             Assert.Null(GameObject.Find("UIEnvironment/ZooButton"));
 
-            Controller.SwitchGameMode(GameMode.normal);
+            Run("UIEnvironment/ZooCurrent OnPointerClick");
             Assert.Equal(5.8f, Camera.main.orthographicSize);
             Assert.NotNull(GameObject.Find("UIEnvironment/ZooButton"));
 
@@ -38,7 +38,7 @@ namespace Evolution.Tests
         public void AGameSavedOnTheZooMapOpensThereWithItsMobs()
         {
             Data.tutorialStep = TutorialStep.finish;
-            Controller.SwitchGameMode(GameMode.zoo);
+            Run("UIEnvironment/ZooButton OnPointerClick");
             Run("GameController zooPutEgg");
             Run("GameController zooPutEgg");
             Assert.Equal(2, Controller.zooCreatures.Count);
