@@ -43,7 +43,8 @@ namespace Evolution.Tests
             Assert.Contains("\"accept\":true", File.ReadAllText(Path.Combine(dataFolder, "policy.json")));
 
             Launch();
-            Backend.historyPrivacy(null);
+            EnterMainScene();
+            Assert.True(Backend.UserId > 0);
             Assert.Equal((int)PolicyStateType.Accepted, PlayerPrefs.GetInt(BackendConfig.PRIVACY_STATE_PREFS_KEY));
             Backend.rejectPrivacy(null);
             Assert.Equal((int)PolicyStateType.Rejected, PlayerPrefs.GetInt(BackendConfig.PRIVACY_STATE_PREFS_KEY));

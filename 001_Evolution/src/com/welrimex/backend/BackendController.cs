@@ -40,15 +40,12 @@ namespace com.welrimex.backend {
         }
 
         /// <summary>
-        /// With a privacy answer still to tell the server, the server is asked for the user;
-        /// otherwise the callback runs at once.
+        /// Each start asks the server for the user (and the privacy state it keeps), so the
+        /// session's saves and loads go under its id.
         /// </summary>
         public void startLoader(Action onUserIdReceived)
         {
-            if (policyRepositories.needRequest())
-                historyPrivacy(onUserIdReceived);
-            else
-                onUserIdReceived?.Invoke();
+            historyPrivacy(onUserIdReceived);
         }
 
         public long UserId { get; private set; }
