@@ -94,7 +94,7 @@ namespace Player
             var prefabs = new GameObject("Prefabs");
             prefabs.SetActive(false);
             var dailyController = Inactive<DailyRewardController>("DailyRewardController");
-            Object.Destroy(dailyController._gameController.gameObject);
+            Object.DestroyImmediate(dailyController._gameController.gameObject);
             dailyController.gameObject.SetActive(true);
             var game = new GameObject("GameController").AddComponent<GameController>();
             dailyController._gameController = game;
@@ -161,6 +161,7 @@ namespace Player
             foreach (Evolution.Enums.BiomeEnum biome in System.Enum.GetValues(typeof(Evolution.Enums.BiomeEnum))) game.sprites["egg" + biome] = new Sprite();
             var worlds = new GameObject("WorldSelector").AddComponent<UIWorldSelector>();
             worlds.worldButtons = Children<Button>(worlds.transform, "worldButton", CONST.WORLDS_NUMBER);
+            for (int i = 0; i < worlds.worldButtons.Length; i++) { int world = i + 1; worlds.worldButtons[i].GetComponent<Button>().onClick.AddListener(() => worlds.SetCurrentWorld(world)); }
             worlds.worldSelectors = Children<Transform>(worlds.transform, "worldSelector", CONST.WORLDS_NUMBER);
             worlds.icoBoostX2 = Children<Transform>(worlds.transform, "icoBoostX2", CONST.WORLDS_NUMBER);
             worlds.icoBoostX2progress = Children<Transform>(worlds.transform, "icoBoostX2progress", CONST.WORLDS_NUMBER);
@@ -180,6 +181,8 @@ namespace Player
             game.zooPrefabs.biomes = game.zooPrefabs.prefabs.Select(prefab => (Evolution.Enums.BiomeEnum)((int)prefab.world % 3)).ToArray();
             GrandManager.ZooManager.ClickerButton = Child<Button>(ui.transform, "ZooClickerButton").gameObject;
             GrandManager.ZooManager.ClickerButton.SetActive(false);
+            ui.ZooButton.AddComponent<Button>().onClick.AddListener(() => game.SwitchGameMode(GameMode.zoo));
+            ui.ZooCurrent.AddComponent<Button>().onClick.AddListener(() => game.SwitchGameMode(GameMode.normal));
             game.ghostPrefab = Ghosts(prefabs.transform, "Ghost");
             game.happyNYPrefab = Ghosts(prefabs.transform, "HappyNY");
             new GameObject("ComboLine").AddComponent<ComboLine>().comboMaxTaps = 10;

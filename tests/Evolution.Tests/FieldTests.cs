@@ -31,7 +31,7 @@ namespace Evolution.Tests
         public void TheWorldSelectorMovesToAnotherWorldWithItsCreaturesSceneryAndMusic()
         {
             Run("GameController SpawnEgg");
-            Run("WorldSelector SetCurrentWorld 3");
+            Run("WorldSelector/worldButton2 OnPointerClick");
             Assert.Equal(2, Controller.currentWorld);
             Assert.Equal(2, Data.playerModel.evoWorld);
             Assert.NotEmpty(Controller.Creatures);
@@ -92,6 +92,7 @@ namespace Evolution.Tests
             Tap(creature);
             Run("wait 10");
             Assert.Equal(1f, Controller.CPSBoost);
+            Assert.Equal(3, Controller.Creatures.Count);
             Assert.Contains("ComboLine/comboProgressText: 0/10", Run("look ComboLine"));
         }
 
