@@ -185,7 +185,9 @@ namespace Player
             ui.ZooCurrent.AddComponent<Button>().onClick.AddListener(() => game.SwitchGameMode(GameMode.normal));
             game.ghostPrefab = Ghosts(prefabs.transform, "Ghost");
             game.happyNYPrefab = Ghosts(prefabs.transform, "HappyNY");
-            new GameObject("ComboLine").AddComponent<ComboLine>().comboMaxTaps = 10;
+            var comboLine = new GameObject("ComboLine").AddComponent<ComboLine>();
+            comboLine.comboMaxTaps = 10;
+            comboLine.comboValueText.transform.SetParent(comboLine.comboValue.transform);
             var coinBoost = Inactive<CoinBoost>("CoinBoost");
             coinBoost.uiBonusController = new GameObject("CoinBonus").AddComponent<BonusCoinBoost>();
             coinBoost.uiBonusController.bonusValue = 100f;

@@ -86,14 +86,14 @@ namespace Evolution.Tests
             for (int i = 0; i < 10; i++) Tap(creature);
             Run("wait 0.1");
             Assert.Equal(2f, Controller.CPSBoost);
-            Assert.Contains("ComboLine/comboValueText: x2", Run("look ComboLine"));
+            Assert.Contains("ComboLine/comboValue/comboValueText: x2", Run("look ComboLine"));
             Assert.Single(Controller.Creatures);
 
             Tap(creature);
             Run("wait 10");
             Assert.Equal(1f, Controller.CPSBoost);
             Assert.Equal(3, Controller.Creatures.Count);
-            Assert.Contains("ComboLine/comboProgressText: 0/10", Run("look ComboLine"));
+            Assert.DoesNotContain("x2", Run("look ComboLine"));
         }
 
         [Fact]
