@@ -87,7 +87,7 @@ public class ShuttlesController : MonoBehaviour
     {
         model.prepareToLaunch.MaxFuel = Target;
         model.flying.HowMuchSecondsToFly = flightSeconds;
-        canLaunch = model.prepareToLaunch.isCompleted();
+        canLaunch = model.prepareToLaunch.isCompleted() && !model.flying.isStarted();
     }
 
     /// <summary>

@@ -17,6 +17,9 @@ public class UIShuttle : UIBaseWindow
 	{
 		base.OnEnable();
 		this.RefreshWidgets();
+		// A flight under way (one started before a restart) shows as the flight.
+		if (this._gameController.model.shuttle.flying.isStarted() && !this.shuttleParent.gameObject.activeSelf)
+			this.WarpJump(0f);
 	}
 
 	public void LevelUp(int id)
@@ -250,7 +253,7 @@ public class UIShuttle : UIBaseWindow
 		}
 		else
 		{
-			GrandManager.ShuttleTaskManager.finishFly(new Item { id = Evolution.Enums.ItemEnum.EGG, value = count });
+			GrandManager.ShuttleTaskManager.finishFly(Item.getRandomEgg(count));
 		}
 		this.takeCargoPanel.SetActive(false);
 		// The flight is reset before RefreshWidgets so the widgets show the post-flight state.

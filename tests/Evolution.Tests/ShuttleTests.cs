@@ -45,9 +45,9 @@ namespace Evolution.Tests
         [Fact]
         public void AStageIsBuiltByTheTasksFuelAndTheNextInstantlyForGemsNotWhenShort()
         {
-            HatchEggs(6);
-            Assert.Equal("BASIC_2_TaskTime", Shuttle.shuttleTaskModelsQueue.Peek().Id);
-            Assert.Equal("BASIC_1_TaskTime", Shuttle.shuttleTaskModelsQueue[3].Id);
+            HatchEggs(12);
+            Assert.Equal("BASIC_3_TaskTime", Shuttle.shuttleTaskModelsQueue.Peek().Id);
+            Assert.Equal("BASIC_2_TaskTime", Shuttle.shuttleTaskModelsQueue[3].Id);
             Run("Shuttle/stageButton0 OnPointerClick");
             Assert.Contains("Shuttle/branchProgressCurrent2: 3000", Look("Shuttle"));
             Run("Shuttle/constructionPanel/finishStageButton OnPointerClick");
@@ -98,6 +98,7 @@ namespace Evolution.Tests
             Run("wait 0.1");
             Assert.InRange(Eta(), 3590, 3610);
             Assert.True(Shuttle.flying.isStarted());
+            Assert.DoesNotContain("star_flight_part", Logged(() => { Run("Shuttle/launchButton OnPointerClick"); Run("wait 4"); }));
         }
     }
 }

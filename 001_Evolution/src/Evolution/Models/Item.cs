@@ -75,9 +75,12 @@ namespace Evolution.Models
 		}
 
 		
+		/// <summary>
+		/// Яйцо случайного вида существа.
+		/// </summary>
 		public static Item getRandomEgg(int inValue = 1)
 		{
-			return null;
+			return new Item { id = ItemEnum.EGG, value = inValue, evoLevel = UnityEngine.Random.Range(0, Enum.GetValues(typeof(ZooCreatureEnum)).Length) };
 		}
 
 		

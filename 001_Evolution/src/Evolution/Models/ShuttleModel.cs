@@ -113,7 +113,7 @@ namespace Evolution.Models
 
         /// <summary>
         /// Топливо, залитое в ветку места inBranchType, идёт дальше: места 0..2 — в ветки строящейся
-        /// ступени (пока корабль не построен), место 3 — в бак запуска.
+        /// ступени (пока корабль не построен, до цели ветки), место 3 — в бак запуска.
         /// </summary>
         public void pour(BranchType inBranchType, float inValue)
         {
@@ -121,7 +121,7 @@ namespace Evolution.Models
             if (index == 3)
                 prepareToLaunch.fuel += inValue;
             else if (level < current.GetLength(0))
-                addCurrent(CurrentStage, index, (int)inValue);
+                addCurrent(CurrentStage, index, Math.Min((int)inValue, Evolution.DBs.DBGameConfig.Instance.gameConfigItem.settings.shuttle.stageTargets[CurrentStage][index] - getCurrent(CurrentStage, index)));
         }
 
         public int CurrentStage => Math.Min(level, current.GetLength(0) - 1); // 0x37C130
