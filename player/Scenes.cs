@@ -283,8 +283,8 @@ namespace Player
             shuttle.stageButtons = Children<Button>(shuttle.transform, "stageButton", 9);
             for (int i = 0; i < 9; i++) { int stage = i / 3 + 1; shuttle.stageButtons[i].GetComponent<Button>().onClick.AddListener(() => shuttle.OnConstructionClick(stage)); }
             shuttle.crewWidgets = Children<UICrewWidget>(shuttle.transform, "crew", 3).Select(crew => crew.GetComponent<UICrewWidget>()).ToArray();
-            shuttle.branchProgressCurrent = Children<Text>(shuttle.transform, "branchProgressCurrent", 3).Select(text => text.GetComponent<Text>()).ToArray();
-            shuttle.branchProgressTarget = Children<Text>(shuttle.transform, "branchProgressTarget", 3).Select(text => text.GetComponent<Text>()).ToArray();
+            shuttle.branchProgressCurrent = Children<Text>(shuttle.constructionPanel.transform, "branchProgressCurrent", 3).Select(text => text.GetComponent<Text>()).ToArray();
+            shuttle.branchProgressTarget = Children<Text>(shuttle.constructionPanel.transform, "branchProgressTarget", 3).Select(text => text.GetComponent<Text>()).ToArray();
             foreach (GameObject panel in new[] { shuttle.constructionPanel, shuttle.prepairingPanel, shuttle.spacePanel, shuttle.shuttleParent.gameObject, shuttle.flightCompletePanel, shuttle.takeCargoPanel })
                 panel.SetActive(false);
             shuttle.buttonFinishInstant.AddComponent<Button>().onClick.AddListener(shuttle.OnFinishInstantPressed);

@@ -49,7 +49,7 @@ namespace Evolution.Tests
             Assert.Equal("BASIC_3_TaskTime", Shuttle.shuttleTaskModelsQueue.Peek().Id);
             Assert.Equal("BASIC_2_TaskTime", Shuttle.shuttleTaskModelsQueue[3].Id);
             Run("Shuttle/stageButton0 OnPointerClick");
-            Assert.Contains("Shuttle/branchProgressCurrent2: 3000", Look("Shuttle"));
+            Assert.Contains("Shuttle/constructionPanel/branchProgressCurrent2: 3000", Look("Shuttle"));
             Run("Shuttle/constructionPanel/finishStageButton OnPointerClick");
             Assert.Equal(1, Shuttle.level);
 
