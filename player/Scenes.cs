@@ -131,7 +131,9 @@ namespace Player
             var particles = Child<LabPSController>(lab.transform, "particles");
             particles.cubePS = Children<Transform>(prefabs.transform, "dnaCube", 1);
             particles.moneyPS = Children<Transform>(prefabs.transform, "coin", 1);
-            OpenButton("StorageDNAButton", Inactive<UIStorageDNA>("StorageDNA").gameObject);
+            var storageDNA = Inactive<UIStorageDNA>("StorageDNA");
+            Child<Button>(storageDNA.dnaObject.transform, "getButton").onClick.AddListener(storageDNA.OnGetPressed);
+            OpenButton("StorageDNAButton", storageDNA.gameObject);
             var laboratory = ui.laboratory;
             OpenButton("LabButton", laboratory.gameObject);
             laboratory.buttons = Children<Button>(laboratory.transform, "tabButton", 2).Select(tab => tab.GetComponent<Button>()).ToArray();

@@ -45,9 +45,11 @@ namespace Evolution.Tests
             Data.alienDNAStored = 300f;
             Run("StorageDNAButton OnPointerClick");
             Assert.NotNull(GameObject.Find("StorageDNA/dnaObject"));
-            Run("StorageDNA OnGetPressed");
+            Run("StorageDNA/dnaObject/getButton OnPointerClick");
             Assert.Equal(250f, Data.alienDNA);
             Assert.Null(GameObject.Find("StorageDNA/dnaObject"));
+            Run("StorageDNA/dnaObject/getButton OnPointerClick");
+            Assert.Equal(250f, Data.alienDNA);
         }
     }
 }
