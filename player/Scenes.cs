@@ -258,6 +258,9 @@ namespace Player
             research.biomeContainers = Children<Transform>(research.transform, "biomeContainer", 3);
             research.biomeUpgradeButton.gameObject.AddComponent<RectTransform>();
             research.biomeUpgradeButton.onClick.AddListener(research.OnLevelUpPressed);
+            for (int i = 0; i < 3; i++) { int biome = i; research.biomeButtons[i].onClick.AddListener(() => research.OnSwitchButton(biome)); }
+            research.upgradeCostGemsText.transform.SetParent(research.biomeUpgradeButton.transform);
+            research.upgradeCostGemsText.gameObject.AddComponent<Button>().onClick.AddListener(research.OnLevelUpGemsPressed);
             OpenButton("BiomesButton", research.gameObject);
             var labUpgrades = Inactive<UIBaseWindow>("LabUpgrades");
             T LabUpgrade<T>(string slot, float step, int[] cost, int[] gemCost, string name = null) where T : LabUpgradeBase

@@ -30,13 +30,14 @@ namespace Evolution.Tests
             Hatch(4, BiomeEnum.DESERT);
             Data.alienDNA = 150f;
             Run("BiomesButton OnPointerClick");
-            Run("ResearchAlien OnSwitchButton 1");
+            Run("ResearchAlien/biomeButton1 OnPointerClick");
             Assert.Equal("4/5", Text("ResearchAlien", "hatchedText"));
             Run("ResearchAlien/biomeUpgradeButton OnPointerClick");
             Assert.Equal(0, Data.biomeLevel[1]);
 
             Hatch(1, BiomeEnum.DESERT);
-            Run("ResearchAlien OnSwitchButton 1");
+            Run("ResearchAlien OnWindowHideTop");
+            Run("BiomesButton OnPointerClick");
             Run("ResearchAlien/biomeUpgradeButton OnPointerClick");
             Assert.Equal((1, 50f), (Data.biomeLevel[1], Data.alienDNA));
             Assert.Equal("LEVEL 1/5", Text("ResearchAlien", "biomeLevelText"));
@@ -51,10 +52,10 @@ namespace Evolution.Tests
         {
             Data.gems = 49;
             Run("BiomesButton OnPointerClick");
-            Run("ResearchAlien OnLevelUpGemsPressed");
+            Run("ResearchAlien/biomeUpgradeButton/upgradeCostGemsText OnPointerClick");
             Assert.Equal("Not enough gems.", Text("UIEnvironment", "message/messageText"));
             Data.gems = 50;
-            Run("ResearchAlien OnLevelUpGemsPressed");
+            Run("ResearchAlien/biomeUpgradeButton/upgradeCostGemsText OnPointerClick");
             Assert.Equal((1, 0), (Data.biomeLevel[0], Data.gems));
         }
 
