@@ -281,6 +281,9 @@ namespace Player
             LabUpgrade<LabUpgradeCheaperResearch>("labUpgradeCheaperResearch", 0.1f, new[] { 100, 500, 2500 }, new[] { 20, 50, 100 });
             lab.labUpgrades = labUpgrades.GetComponentsInChildren<LabUpgradeBase>(true);
             OpenButton("LabUpgradesButton", labUpgrades.gameObject);
+            // The lab upgrades are the laboratory's: their window and its button stand in it.
+            labUpgrades.transform.SetParent(ui.laboratory.transform);
+            GameObject.Find("LabUpgradesButton").transform.SetParent(ui.laboratory.transform);
             var shuttle = Inactive<UIShuttle>("Shuttle");
             shuttle.shuttleStagesAnimator.transform.SetParent(Child<Transform>(shuttle.transform, "stages"));
             shuttle.flightProgressBar.transform.SetParent(shuttle.flightProgressPanel.transform);

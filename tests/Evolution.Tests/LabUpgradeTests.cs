@@ -12,6 +12,7 @@ namespace Evolution.Tests
         {
             Launch();
             EnterMainScene();
+            Run("LabButton OnPointerClick");
         }
 
         private static PersistentData Data => PersistentData.Instance;
