@@ -25,10 +25,9 @@ namespace Evolution.Managers {
      public static float DestroyTimerSpanBase_GLOBAL => DBGameConfig.Instance.gameConfigItem.settings.incubationTime;
 
      /// <summary>
-     /// The incubators' clock (Unix seconds): the time at the start plus the game time since.
+     /// The incubators' clock (Unix seconds): the game's, as the shuttle's flight goes by it.
      /// </summary>
-     public static long now => startTime + (long)Time.time;
-     private static readonly long startTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds() - (long)Time.time;
+     public static long now => (long)ShuttleFlyToMars.now;
 
      public IncubatorController[] Incubators => incubators;
 

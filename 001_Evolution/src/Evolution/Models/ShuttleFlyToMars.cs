@@ -18,12 +18,12 @@ namespace Evolution.Models
         private int howMuchSecondsToFly;
 
         /// <summary>
-        /// Часы полёта: Unix-время запуска приложения (его ставит ShuttlesController) плюс игровое
-        /// время с тех пор.
+        /// Часы полёта (по ним же идут инкубаторы): Unix-время запуска приложения (его ставит
+        /// ShuttlesController) плюс игровое время с тех пор.
         /// </summary>
         public static double clockStart;
 
-        private static double now => clockStart + UnityEngine.Time.time;
+        public static double now => clockStart + UnityEngine.Time.time;
 
         public int HowMuchSecondsToFly { get { return howMuchSecondsToFly; } set { howMuchSecondsToFly = value; } } // 0x37BD94
         public bool isStarted() { return targetTime > 0; }
