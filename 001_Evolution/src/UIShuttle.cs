@@ -321,7 +321,7 @@ public class UIShuttle : UIBaseWindow
 		// Nothing is granted unless the crystals were actually spent.
 		if (!this._gameController.SpendGems(this._instantBuildCost))
 		{
-			UIMessage.instance.Show("Not enough gems.");
+			UIMessage.instance.Show(Localizator.GetLoc("NotEnoughGems"));
 			return;
 		}
 		for (int i = 0; i < 3; i++)

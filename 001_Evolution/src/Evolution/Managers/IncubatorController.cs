@@ -75,11 +75,12 @@ namespace Evolution.Managers {
       public bool Locked { get { return !unlocked; } set { model.unlocked = !value; } }
 
       /// <summary>
-      /// The egg inside while there is one (its biome is typeEgg); setting one puts it in.
+      /// The egg inside while there is one (its biome is typeEgg); setting one puts it in and
+      /// starts its time.
       /// </summary>
       public IncubatorModel SpawningEgg {
           get { return hasEgg ? model : null; }
-          set { model.hasEgg = value != null; if (value != null) model.typeEgg = value.typeEgg; }
+          set { if (value != null) start(value.typeEgg); else model.hasEgg = false; }
       }
 
       /// <summary>
