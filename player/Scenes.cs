@@ -260,6 +260,7 @@ namespace Player
             research.biomeUpgradeButton.onClick.AddListener(research.OnLevelUpPressed);
             for (int i = 0; i < 3; i++) { int biome = i; research.biomeButtons[i].onClick.AddListener(() => research.OnSwitchButton(biome)); }
             research.upgradeCostGemsText.transform.SetParent(research.biomeUpgradeButton.transform);
+            research.hatchedText.transform.SetParent(research.frameUpgrade.transform);
             research.upgradeCostGemsText.gameObject.AddComponent<Button>().onClick.AddListener(research.OnLevelUpGemsPressed);
             OpenButton("BiomesButton", research.gameObject);
             var labUpgrades = Inactive<UIBaseWindow>("LabUpgrades");

@@ -935,7 +935,7 @@ public partial class GameController : BeanMonoBehaviour
         {
             warpAdWatched = state == AdState.Done;
             if (warpAdWatched)
-                FindObjectOfType<UIShuttle>().OnWarpAdPressed();
+                FindObjectOfType<UIShuttle>(true).OnWarpAdPressed();
         });
         return false;
     }

@@ -72,12 +72,14 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
-        public static T[] FindObjectsOfType<T>() where T : Object
+        public static T FindObjectOfType<T>(bool includeInactive) where T : Object => FindObjectsOfType<T>(includeInactive).FirstOrDefault();
+
+        public static T[] FindObjectsOfType<T>(bool includeInactive = false) where T : Object
         {
             var found = new List<T>();
             foreach (GameObject go in GameObject.all.ToArray())
             {
-                if (!go || !go.activeInHierarchy) continue;
+                if (!go || !includeInactive && !go.activeInHierarchy) continue;
                 if (go is T g) found.Add(g);
                 found.AddRange(go.components.OfType<T>().Where(c => c));
             }

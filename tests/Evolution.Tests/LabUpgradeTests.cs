@@ -32,7 +32,7 @@ namespace Evolution.Tests
             Data.alienDNA = 150f;
             Run("BiomesButton OnPointerClick");
             Run("ResearchAlien/biomeButton1 OnPointerClick");
-            Assert.Equal("4/5", Text("ResearchAlien", "hatchedText"));
+            Assert.Equal("4/5", Text("ResearchAlien", "frameUpgrade/hatchedText"));
             Run("ResearchAlien/biomeUpgradeButton OnPointerClick");
             Assert.Equal(0, Data.biomeLevel[1]);
 

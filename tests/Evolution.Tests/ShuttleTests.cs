@@ -100,5 +100,16 @@ namespace Evolution.Tests
             Assert.True(Shuttle.flying.isStarted());
             Assert.DoesNotContain("star_flight_part", Logged(() => { Run("Shuttle/launchButton OnPointerClick"); Run("wait 4"); }));
         }
+
+        [Fact]
+        public void AVideoWarpsTheFlightAlsoWithTheShuttleWindowClosed()
+        {
+            Launch("warpFreeButton");
+            Run("Shuttle CloseWindow");
+            Run("ModalWindowManager/ShuttleWarp/WarpADButton OnPointerClick");
+            Run("wait 1");
+            Run("ShuttleButton OnPointerClick");
+            Assert.Equal(0, Eta());
+        }
     }
 }
