@@ -260,6 +260,7 @@ namespace Player
             research.biomeUpgradeButton.onClick.AddListener(research.OnLevelUpPressed);
             for (int i = 0; i < 3; i++) { int biome = i; research.biomeButtons[i].onClick.AddListener(() => research.OnSwitchButton(biome)); }
             research.upgradeCostGemsText.transform.SetParent(research.biomeUpgradeButton.transform);
+            research.upgradeCostText.transform.SetParent(research.biomeUpgradeButton.transform);
             research.hatchedText.transform.SetParent(research.frameUpgrade.transform);
             research.upgradeCostGemsText.gameObject.AddComponent<Button>().onClick.AddListener(research.OnLevelUpGemsPressed);
             OpenButton("BiomesButton", research.gameObject);
@@ -297,6 +298,8 @@ namespace Player
             foreach (GameObject panel in new[] { shuttle.constructionPanel, shuttle.prepairingPanel, shuttle.spacePanel, shuttle.shuttleParent.gameObject, shuttle.flightCompletePanel, shuttle.takeCargoPanel })
                 panel.SetActive(false);
             shuttle.buttonFinishInstant.AddComponent<Button>().onClick.AddListener(shuttle.OnFinishInstantPressed);
+            shuttle.buttonFinishInstant.transform.SetParent(shuttle.constructionPanel.transform);
+            shuttle.buttonFinishInstantText.transform.SetParent(shuttle.buttonFinishInstant.transform);
             Child<Button>(shuttle.constructionPanel.transform, "finishStageButton").onClick.AddListener(shuttle.OnFinishStageClick);
             shuttle.launchButton.onClick.AddListener(shuttle.OnLaunchPressed);
             Child<Button>(shuttle.transform, "completeExpeditionButton").onClick.AddListener(shuttle.OnCompleteExpeditionPressed);
@@ -304,8 +307,9 @@ namespace Player
             shuttle.closeButton.AddComponent<Button>().onClick.AddListener(shuttle.CloseWindow);
             var warp = Child<Transform>(modals.transform, "ShuttleWarp").gameObject;
             warp.SetActive(false);
-            foreach (Component part in new Component[] { shuttle.WarpADButton, shuttle.WarpGemsButton, shuttle.warpFreeButton.transform, shuttle.flightADBoostInfo, shuttle.WarpGemsButtonText })
+            foreach (Component part in new Component[] { shuttle.WarpADButton, shuttle.WarpGemsButton, shuttle.warpFreeButton.transform, shuttle.WarpGemsButtonText })
                 part.transform.SetParent(warp.transform);
+            shuttle.flightADBoostInfo.transform.SetParent(shuttle.WarpADButton.transform);
             shuttle.WarpADButton.onClick.AddListener(shuttle.OnWarpAdPressed);
             shuttle.WarpGemsButton.onClick.AddListener(shuttle.OnWarpGemsPressed);
             shuttle.warpFreeButton.AddComponent<Button>().onClick.AddListener(shuttle.OnWarpFreePressed);

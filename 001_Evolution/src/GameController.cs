@@ -2153,6 +2153,7 @@ public partial class GameController : BeanMonoBehaviour
         var alien = new ZooCreatureModel(parameters, kind, true) { biomeEnum = biome };
         _dataManager.zooCreatures.Add(alien);
         zooManager.spawning(alien);
+        zooManager.unlockZooByZooCreatureEnum(kind);
         UIEnvironment.instance.newAlien.SetImage(kind);
         UIEnvironment.instance.newAlien.Show();
     }

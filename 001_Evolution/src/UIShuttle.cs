@@ -122,6 +122,8 @@ public class UIShuttle : UIBaseWindow
 		this._gameController.shuttleController.paused = true;
 		AnalyticsManager.instance.Analytics_StarFlightPart(6, false, true, (int)this._gameController.shuttleController.fuelCost);
 		this.warpGemsCost = this._gameController.shuttleController.warpGemsCost;
+		// Inside the video cooldown the dialog offers no video warp.
+		this.WarpADButton.gameObject.SetActive(AdManager.instance.adGCDTimer >= AdManager.instance.adGCD);
 		if (AdManager.instance.adGCDTimer >= AdManager.instance.adGCD)
 		{
 			this.warpAdHours = this._gameController.shuttleController.rocketHours;
@@ -184,6 +186,7 @@ public class UIShuttle : UIBaseWindow
 		this._gameController.shuttleController.paused = false;
 		this._gameController.shuttleController.prototypeEngineProgress = 1f;
 		this._gameController.shuttleController.tutorialPanel.SetActive(false);
+		FindObjectOfType<ModalWindowManager>().ShowModalWindow("ShuttleWarp", false);
 		this.shuttleParent.gameObject.SetActive(true);
 		// The shuttle starts far off to the right at a random height. OnCompleteExpeditionPressed
 		// later tweens it in.

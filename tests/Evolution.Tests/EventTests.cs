@@ -52,6 +52,22 @@ namespace Evolution.Tests
         }
 
         [Fact]
+        public void AnEventEndedAfterARestoredCloudSaveIsEndedInTheSaveInUse()
+        {
+            StartWithHalloween(true);
+            Halloween.cooldownTime = Halloween.cooldownGhostAfterClick;
+            PersistentData remote = Newtonsoft.Json.JsonConvert.DeserializeObject<PersistentData>(PersistentData.Instance.toJson());
+            (remote.timePlayed, remote.tutorialStep) = (PersistentData.Instance.timePlayed + 100, TutorialStep.finish);
+            typeof(GameController).GetMethod("OfferRemoteSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(GameController.instance, new object[] { SaveCrypto.Encrypt(Newtonsoft.Json.JsonConvert.SerializeObject(remote)) });
+            Run("UIEnvironment/remoteSaveFound OnYesPressed");
+            Run("wait 1");
+            Run("GameController spawnGhost HALLOWEEN2020");
+            TapTheGhost();
+            Assert.Equal(EventStatus.completed, PersistentData.Instance.events[0].status);
+        }
+
+        [Fact]
         public void PastItsDatesNoGhostComesAndATapPaysNothing()
         {
             StartWithHalloween(false);

@@ -106,7 +106,7 @@ namespace Evolution.Tests
 
             Hatch(5, BiomeEnum.SWAMP);
             Run("BiomesButton OnPointerClick");
-            Assert.Equal("90", Text("ResearchAlien", "upgradeCostText"));
+            Assert.Equal("90", Text("ResearchAlien", "biomeUpgradeButton/upgradeCostText"));
         }
 
         [Fact]

@@ -85,7 +85,7 @@ namespace Evolution.Tests
         }
 
         [Fact]
-        public void TheZoosAliensEarnAgainAfterARestart()
+        public void TheZoosAliensEarnOnceEachAfterARestartOrANewSceneAndNothingAfterAReset()
         {
             PutTheEgg();
             Run("wait 60");
@@ -93,6 +93,25 @@ namespace Evolution.Tests
             ComeBackAfter(0);
             Run("wait 2");
             Assert.Equal((1, 5f), (Data.zooCreatures.Count, Data.alienDNAPS));
+            Run("load 1");
+            Run("wait 2");
+            Assert.Equal(5f, Data.alienDNAPS);
+            Run("SettingsButton OnPointerClick");
+            Run("Settings OnResetSaveButtonPressed");
+            Run("wait 2");
+            Assert.Equal(0f, Data.alienDNAPS);
+        }
+
+        [Fact]
+        public void AHatchedAlienMovesTheFrontShuttleTaskAStep()
+        {
+            PutTheEgg();
+            Run("wait 60");
+            ShuttleTaskModel task = Data.shuttle.shuttleTaskModelsQueue.Peek();
+            float steps = task.currentCount;
+            Run(Manage + "panelIncubatorManageHatch/hatchButton OnPointerClick");
+            Run("wait 0.05");
+            Assert.Equal(steps + 1, task.currentCount);
         }
 
         [Fact]

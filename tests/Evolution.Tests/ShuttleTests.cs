@@ -30,14 +30,19 @@ namespace Evolution.Tests
             }
         }
 
-        /// <summary>The ship is built and crewed; the tasks fill its tank.</summary>
-        private static void Launch(string warp)
+        /// <summary>The ship is built and crewed; the tasks fill its tank; the launch opens the warp dialog.</summary>
+        private static void OpenWarp()
         {
             Shuttle.level = 3;
             Shuttle.prepareToLaunch.passenger = new[] { true, true, true };
             HatchEggs(18);
             Run("Shuttle/launchButton OnPointerClick");
             Run("wait 4");
+        }
+
+        private static void Launch(string warp)
+        {
+            OpenWarp();
             Run("ModalWindowManager/ShuttleWarp/" + warp + " OnPointerClick");
             Run("ShuttleButton OnPointerClick");
         }
@@ -45,6 +50,7 @@ namespace Evolution.Tests
         [Fact]
         public void AStageIsBuiltByTheTasksFuelAndTheNextInstantlyForGemsNotWhenShort()
         {
+            Assert.Contains("no active object", Run("Shuttle/constructionPanel/buttonFinishInstant OnPointerClick"));
             HatchEggs(12);
             Assert.Equal("BASIC_3_TaskTime", Shuttle.shuttleTaskModelsQueue.Peek().Id);
             Assert.Equal("BASIC_2_TaskTime", Shuttle.shuttleTaskModelsQueue[3].Id);
@@ -54,13 +60,13 @@ namespace Evolution.Tests
             Assert.Equal(1, Shuttle.level);
 
             Run("Shuttle/stageButton3 OnPointerClick");
-            Assert.Contains("Shuttle/buttonFinishInstantText: 55", Look("Shuttle"));
+            Assert.Contains("Shuttle/constructionPanel/buttonFinishInstant/buttonFinishInstantText: 55", Look("Shuttle"));
             Run("Shuttle/constructionPanel/finishStageButton OnPointerClick");
-            Run("Shuttle/buttonFinishInstant OnPointerClick");
+            Run("Shuttle/constructionPanel/buttonFinishInstant OnPointerClick");
             Assert.Contains("Not enough gems.", Look("UIEnvironment/message"));
             Assert.Equal(1, Shuttle.level);
             PersistentData.Instance.gems = 60;
-            Run("Shuttle/buttonFinishInstant OnPointerClick");
+            Run("Shuttle/constructionPanel/buttonFinishInstant OnPointerClick");
             Assert.Equal((2, 5), (Shuttle.level, PersistentData.Instance.gems));
             Assert.Equal(new[] { true, true, false }, Shuttle.prepareToLaunch.passenger);
         }
@@ -68,17 +74,15 @@ namespace Evolution.Tests
         [Fact]
         public void AFlightLaunchedOnTheTasksFuelWarpsForGemsAndBringsItsCargo()
         {
-            Launch("warpFreeButton");
-            double eta = Eta();
-            Assert.InRange(eta, 3590, 3600);
-            Run("wait 3");
-            Assert.Equal(eta - 3, Eta());
-            Run("Shuttle/completeExpeditionButton OnPointerClick");
-            Assert.Null(UnityEngine.GameObject.Find("Shuttle/takeCargoPanel"));
-
+            // A video (its reward) starts the video cooldown.
+            Run("FreeGemsButton OnPointerClick");
+            Run("FreeGems OnGetRewardClick");
             PersistentData.Instance.gems = 25;
+            OpenWarp();
+            Assert.Null(UnityEngine.GameObject.Find("ModalWindowManager/ShuttleWarp/WarpADButton"));
             Run("ModalWindowManager/ShuttleWarp/WarpGemsButton OnPointerClick");
             Assert.Equal(0, PersistentData.Instance.gems);
+            Assert.Null(UnityEngine.GameObject.Find("ModalWindowManager/ShuttleWarp"));
             Run("ShuttleButton OnPointerClick");
             Run("Shuttle/completeExpeditionButton OnPointerClick");
             Run("wait 5");
@@ -90,9 +94,16 @@ namespace Evolution.Tests
         }
 
         [Fact]
-        public void AFlightGoesOnAfterARestart()
+        public void AFlightCountsDownAndGoesOnAfterARestart()
         {
             Launch("warpFreeButton");
+            double eta = Eta();
+            Assert.InRange(eta, 3590, 3600);
+            Run("wait 3");
+            Assert.Equal(eta - 3, Eta());
+            Run("Shuttle/completeExpeditionButton OnPointerClick");
+            Assert.Null(UnityEngine.GameObject.Find("Shuttle/takeCargoPanel"));
+
             ComeBackAfter(0);
             Run("ShuttleButton OnPointerClick");
             Run("wait 0.1");
@@ -104,7 +115,7 @@ namespace Evolution.Tests
         [Fact]
         public void AVideoWarpsTheFlightAlsoWithTheShuttleWindowClosed()
         {
-            Launch("warpFreeButton");
+            OpenWarp();
             Run("Shuttle CloseWindow");
             Run("ModalWindowManager/ShuttleWarp/WarpADButton OnPointerClick");
             Run("wait 1");

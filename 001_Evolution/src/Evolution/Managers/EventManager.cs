@@ -30,6 +30,11 @@ namespace Evolution.Managers
         private int day;
 
         /// <summary>
+        /// The save's list of events that modelsConfig holds (a restored save brings another).
+        /// </summary>
+        private List<EventModel> events;
+
+        /// <summary>
         /// The config's events, each merged by name into the save's event of that name (a new one
         /// joins the save), so that modelsConfig holds the save's events with the config's settings.
         /// </summary>
@@ -55,6 +60,7 @@ namespace Evolution.Managers
                     saved.merge(config);
                 modelsConfig.Add(saved);
             }
+            events = data.events;
             isMerged = true;
         }
 
@@ -80,7 +86,7 @@ namespace Evolution.Managers
         /// </summary>
         public void tick(float inDeltaTime)
         {
-            if (!isMerged)
+            if (!isMerged || events != PersistentData.Instance.events)
                 merge();
             currentTime = (int)Utils.convertDateTimeToSeconds1970(Utils.getCurrentDateTime());
             int today = Utils.convertDateTimeToDay1970(Utils.getCurrentDateTime(), GameController.instance.getSecondsToUTCEvent());

@@ -53,6 +53,14 @@ namespace Evolution.Managers.Zoo
             this.trigger(MailEnum.ZOO_RECALC);
         }
         
+        /// <summary>
+        /// An alien that goes away (a new scene, a reset save) leaves the zoo's DNA sum.
+        /// </summary>
+        void OnDestroy()
+        {
+            GrandManager.ZooManager.destroy(this);
+        }
+
         public void destroy()
         {
             if(_GC != null)
