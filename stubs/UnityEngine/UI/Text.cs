@@ -5,6 +5,8 @@ namespace UnityEngine.UI
     {
         /// <summary>The graphic's rect, added on first use (layout only, nothing is drawn).</summary>
         public RectTransform rectTransform => GetComponent<RectTransform>() ?? gameObject.AddComponent<RectTransform>();
+
+        public Color color { get; set; } = Color.white;
     }
 
     public class Text : Graphic
