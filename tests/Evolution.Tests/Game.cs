@@ -66,6 +66,8 @@ namespace Evolution.Tests
         {
             Run("GameLoader OnPlayPressed");
             Run("wait 1");
+            // The game clock on a whole second: a timer's text then does not hang on where the wall clock's second fell.
+            ShuttleFlyToMars.clockStart = Math.Ceiling(ShuttleFlyToMars.clockStart);
         }
 
         /// <summary>What the app logs while the action runs.</summary>
