@@ -3,9 +3,9 @@ using UnityEngine;
 internal class AndroidBoard : IBoard
 {
 	/// <summary>
-	/// cb is never assigned in this class, so these calls rely on it being set elsewhere.
+	/// The clipboard plugin's Java class.
 	/// </summary>
-	private AndroidJavaClass cb;
+	private AndroidJavaClass cb = new AndroidJavaClass("jp.ne.donuts.uniclipboard.Clipboard");
 
 	public void SetText(string str)
 	{

@@ -856,9 +856,9 @@ public partial class GameController : BeanMonoBehaviour
                 if (creature2.MobType != MobType.BaseEvo || creaturex[j] == creature)
                     continue;
                 
-                // The value 23 turns this filter off. With any other threshold, creatures below it
-                // are skipped, so only those at or above it are counted.
-                if (ascendThresholdModel.value != 23 && creature2.creatureLevel < ascendThresholdModel.value)
+                // The value 23 turns this filter off. With any other threshold, creatures at or above
+                // it are skipped, as the dropped creature is below it (CheckFuseNoDistance).
+                if (ascendThresholdModel.value != 23 && creature2.creatureLevel >= ascendThresholdModel.value)
                 {
                     continue;
                 }
@@ -1786,7 +1786,9 @@ public partial class GameController : BeanMonoBehaviour
         for (int evoLevelBase = inEvoLevel; evoLevelBase < 24; evoLevelBase += 6)
         {
             CreatureMover templateCreature = getCreaturesArrayOfWorld(currentWorld, inBranchType)[0, evoLevelBase % 6].GetComponent<CreatureMover>();
-            CreatureMover trueCreatureMover = getCreatureMover(inBranchType, evoLevelBase % 6, currentWorld).GetComponent<CreatureMover>();
+            CreatureMover trueCreatureMover = getCreatureMover(inBranchType, evoLevelBase % 6, currentWorld);
+            // No creature of that level on the field: nothing to reskin.
+            if (trueCreatureMover == null) continue;
             trueCreatureMover.gameObject.GetComponent<SpriteRenderer>().sprite = templateCreature.mobSkinWorld.GetComponent<SpriteRenderer>().sprite;
         }
     }

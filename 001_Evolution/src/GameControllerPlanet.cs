@@ -71,8 +71,8 @@ public class GameControllerPlanet : MonoBehaviour {
         unlockCost[5] = 4000;
         unlockCost[6] = 10000;
         unlockCost[7] = 30000;
-        unlockCost[8] = 300000;
-        unlockCost[9] = 100000;
+        unlockCost[8] = 100000;
+        unlockCost[9] = 300000;
 
         priceCost[0] = 1;
         priceCost[1] = 5;

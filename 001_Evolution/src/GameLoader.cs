@@ -48,6 +48,7 @@ public class GameLoader : MonoBehaviour {
         {
             inDelegate(1);
         }
+        www.Dispose();
     }
 
     // Use this for initialization
@@ -168,7 +169,7 @@ public class GameLoader : MonoBehaviour {
         uiProgress.SetActive(true);
 
         bool isFbAvailable = Social.localUser.authenticated;
-        if(!isFbAvailable)
+        // Authenticate answers at once when the user is already signed in.
         {
             Social.localUser.Authenticate(success =>
             {
@@ -179,6 +180,11 @@ public class GameLoader : MonoBehaviour {
                     {
                         FB.Mobile.RefreshCurrentAccessToken(result =>
                         {
+                            if (Facebook.Unity.AccessToken.CurrentAccessToken == null)
+                            {
+                                ShowButtonPlay();
+                                return;
+                            }
                             Action loadMRGS = () =>
                             {
                                 MRGSServices.instance.getProfile(MRGSSocialNetwork.facebook).login(dataLoaded, error =>
@@ -244,12 +250,12 @@ public class GameLoader : MonoBehaviour {
 
         if(!doItOnceGPGInit)
         {
-            BravarelGPGAuth.instance.Login(b => MRGSServices.instance.getProfile(MRGSSocialNetwork.google).login(() => { LogManager.test("*** login GPG "); dataLoaded(); }, error => { LogManager.test("*** login Error GPG id " + error); }, true, BravarelGPGAuth.auth_id_token, BravarelGPGAuth.auth_player_id, BravarelGPGAuth.auth_access_token), Error => ShowButtonPlay());
+            BravarelGPGAuth.instance.Login(b => MRGSServices.instance.getProfile(MRGSSocialNetwork.google).login(() => { LogManager.test("*** login GPG "); dataLoaded(); }, error => { LogManager.test("*** login Error GPG id " + error); ShowButtonPlay(); }, true, BravarelGPGAuth.auth_id_token, BravarelGPGAuth.auth_player_id, BravarelGPGAuth.auth_access_token), Error => ShowButtonPlay());
             doItOnceGPGInit = true;
         }
         else
         {
-            MRGSServices.instance.getProfile(MRGSSocialNetwork.google).login(() => { LogManager.test("*** login GPG "); dataLoaded(); }, error => { LogManager.test("*** login Error GPG id " + error); }, true, BravarelGPGAuth.auth_id_token, BravarelGPGAuth.auth_player_id, BravarelGPGAuth.auth_access_token);
+            MRGSServices.instance.getProfile(MRGSSocialNetwork.google).login(() => { LogManager.test("*** login GPG "); dataLoaded(); }, error => { LogManager.test("*** login Error GPG id " + error); ShowButtonPlay(); }, true, BravarelGPGAuth.auth_id_token, BravarelGPGAuth.auth_player_id, BravarelGPGAuth.auth_access_token);
         }
     }    
 
@@ -260,7 +266,7 @@ public class GameLoader : MonoBehaviour {
             case UserCredentialState.Authorized:
                 var id = PlayerPrefs.GetString("SignInWithAppleId");
                 Evolution.Models.PersistentData.Instance.AppleId = id;
-                MRGSServices.instance.getProfile(MRGSSocialNetwork.apple).login(() => {LogManager.test("*** login Apple "); dataLoaded(); }, error => { LogManager.test("*** login Error id Apple " + error); }, true, "", "", id);
+                MRGSServices.instance.getProfile(MRGSSocialNetwork.apple).login(() => {LogManager.test("*** login Apple "); dataLoaded(); }, error => { LogManager.test("*** login Error id Apple " + error); ShowButtonPlay(); }, true, "", "", id);
                 break;
             case UserCredentialState.Revoked:
             case UserCredentialState.NotFound:
@@ -277,7 +283,7 @@ public class GameLoader : MonoBehaviour {
         PlayerPrefs.SetString("SignInWithAppleId", args.userInfo.userId);
         var id = PlayerPrefs.GetString("SignInWithAppleId");
         Evolution.Models.PersistentData.Instance.AppleId = id;
-        MRGSServices.instance.getProfile(MRGSSocialNetwork.apple).login(() => { LogManager.test("*** login Apple "); dataLoaded(); }, error => { LogManager.test("*** login Error id Apple " + error); }, true, "", "", id);
+        MRGSServices.instance.getProfile(MRGSSocialNetwork.apple).login(() => { LogManager.test("*** login Apple "); dataLoaded(); }, error => { LogManager.test("*** login Error id Apple " + error); ShowButtonPlay(); }, true, "", "", id);
     }
 
     public void OnCreditals(SignInWithApple.CallbackArgs args)
@@ -286,7 +292,7 @@ public class GameLoader : MonoBehaviour {
         PlayerPrefs.SetString("SignInWithAppleId", args.credential.user);
         var id = PlayerPrefs.GetString("SignInWithAppleId");
         Evolution.Models.PersistentData.Instance.AppleId = id;
-        MRGSServices.instance.getProfile(MRGSSocialNetwork.apple).login(() => { LogManager.test("*** login Apple "); dataLoaded(); }, error => { LogManager.test("*** login Error id Apple " + error); }, true, "", "", id);
+        MRGSServices.instance.getProfile(MRGSSocialNetwork.apple).login(() => { LogManager.test("*** login Apple "); dataLoaded(); }, error => { LogManager.test("*** login Error id Apple " + error); ShowButtonPlay(); }, true, "", "", id);
     }
 
     public void OnError(SignInWithApple.CallbackArgs args)

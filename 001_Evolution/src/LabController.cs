@@ -208,9 +208,9 @@ public class LabController : BeanMonoBehaviour
 			grown[grown.Length - 1] = gameObject;
 			labPS.ps = grown;
 		}
-		// Coins count alienDNA - i + 10. With 25 DNA that is 25 - 30 + 10 = 5. With 0 DNA, i stays
-		// 0, so 10 coins spawn.
-		for (int j = 0; j < Mathf.Max(0, EvolutionGame.staticData.alienDNA - i + 10); j++)
+		// Coins count the capped DNA less the last cube's start. With 25 DNA that is 25 - 20 = 5. With
+		// 0 DNA, i stays 0, so no coin spawns.
+		for (int j = 0; j < Mathf.Min(EvolutionGame.staticData.alienDNA, labPS.MAX_PS) - Mathf.Max(0, i - 10); j++)
 		{
 			GameObject[] coins = labPS.moneyPS;
 			GameObject coinObject = UnityEngine.Object.Instantiate((coins.Length <= UnityEngine.Random.Range(0, coins.Length)) ? null : coins[UnityEngine.Random.Range(0, coins.Length)]);

@@ -114,10 +114,12 @@ public class UIEvoPedia : UIBaseWindow {
                 }
             }
 
-            // These two slots end up hidden for every row, whatever the branch checks above
-            // decided.
-            wrapper.GetChild(0).GetChild(0).gameObject.SetActive(false);
-            wrapper.GetChild(2).GetChild(1).gameObject.SetActive(false);
+            // The branch refresh above may show these two slots again; the checks above hide them
+            // once more where they hold no entry.
+            if (leftEra.Key > 1)
+                wrapper.GetChild(0).GetChild(0).gameObject.SetActive(false);
+            if (leftEra.Key + 2 > leftEra.Value)
+                wrapper.GetChild(2).GetChild(1).gameObject.SetActive(false);
         }
     }
 

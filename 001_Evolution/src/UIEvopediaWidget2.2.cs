@@ -10,8 +10,8 @@ using Evolution.Bean;
 using TapticPlugin;
 
 /// <summary>
-/// Declares no members, so attaching it adds no behaviour of its own.
+/// This part declares no members; the widget's are in UIEvopediaWidget2.cs.
 /// </summary>
-public class UIEvopediaWidget2 : MonoBehaviour
+public partial class UIEvopediaWidget2 : MonoBehaviour
 {
 }

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Encyclopedia cell with a witness counter that turns epic once an evo has been seen twice.
 /// </summary>
-public class UIEvopediaWidget2 : MonoBehaviour
+public partial class UIEvopediaWidget2 : MonoBehaviour
 {
     // Data
     public int evoLevel; // 0 for empty widget

@@ -80,9 +80,9 @@ public class UILaboratory : UIBaseWindow {
     }
 
     public void RefreshLaboratory() {
-        // The counter counts only eggs of the selected biome, but the list below shows every
-        // stored egg. The capacity of 12 is hardcoded here and in the loop below.
-        eggCountText.text = getCountEggsByBiome(selectEggsByBiome) + "/" + 12;
+        // The counter counts every stored egg, as the list below shows them. The capacity of 12
+        // is hardcoded here and in the loop below.
+        eggCountText.text = _data.eggStorageModel.EggStorageList.Count + "/" + 12;
         List<EggStorageItem> eggsList = _data.eggStorageModel.EggStorageList;
         if (eggsList.Count == 0) {
             foreach (var storageEgg in storages) {

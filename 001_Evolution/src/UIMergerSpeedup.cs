@@ -62,8 +62,11 @@ public class UIMergerSpeedup : UIBaseWindow {
     public void OnSpeedupAdPressed() {
         AdManager.instance.ShowRewardedVideo(AdExtra.SKIP_MERGE, (state) => {
             if (state == AdState.Done) {
-                // Same completion as the gem path, but without the null, NaN or negative checks.
+                // Same completion as the gem path, the time left clamped to 0 as there.
                 float tempTime = GameController.instance.mergerController.mergerOn - GameController.instance.mergerController.mergerDone;
+                if (float.IsNaN(tempTime) || tempTime < 0) {
+                    tempTime = 0;
+                }
                 GameController.instance.mergerController.mergerOn = 0;
                 GameController.instance.mergerController.StopGlow();
                 GameController.instance.mergerController.mergerModel.mergerOnTime -= tempTime;

@@ -28,9 +28,8 @@ public class UIMessageRemoteSaveFound : UIBaseWindow
 
 	public void OnYesPressed()
 	{
-		// Int32.Parse throws on fractional or oversized text, and gems.ToString can produce either
-		// for a float.
-		this.data.gems = Int32.Parse(this.gemsValueText.text);
+		// The label holds a float's text (a decimal point or an exponent), so it is read back as one.
+		this.data.gems = (int)float.Parse(this.gemsValueText.text);
 		// Restores the save with the gem count parsed from the label; the window hides only after
 		// the restore.
 		this.controller.RestoreBackup(this.data);

@@ -70,6 +70,8 @@ public class UITask : MonoBehaviour
 		{
 			this.rewardGemsImage.SetActive(true);
 		}
+		// RefreshValues runs first, so the progress text set below replaces its "n/10" form.
+		this.RefreshValues();
 		if (this._gameController.model.task.isComplete)
 		{
 			// The notification fires once per completion. isCompleteNotShowed latches it.
@@ -91,9 +93,6 @@ public class UITask : MonoBehaviour
 			this.closeImage.SetActive(true);
 			this.progressText.text = counterText;
 		}
-		// RefreshValues runs last, so the progress text set above is overwritten with the "n/10"
-		// form.
-		this.RefreshValues();
 	}
 
 	public void RefreshValues()

@@ -48,7 +48,7 @@ public class UpgradeEggQualityEpic : UIBuyUpgradeWidget{
                     continue;
                 }
             }
-            baseNumbers.text = "(" + temp.bonus.ToString("F0") + "% Rarity) (" + temp._incrDecimal + "% DNA Chance) (" + temp.egg + " Egg in "+ counting + ") (" + temp.slate + " Slate) (" + temp._gem + " Gem)";
+            baseNumbers.text = "(" + temp.bonus.ToString("F0") + "% Rarity) (" + (temp._incrDecimal * 100).ToString("F0") + "% DNA Chance) (" + temp.egg + " Egg in "+ counting + ") (" + temp.slate + " Slate) (" + temp._gem + " Gem)";
         }
 		else
         {
@@ -76,7 +76,7 @@ public class UpgradeEggQualityEpic : UIBuyUpgradeWidget{
             descriptioninfo.text = "Incorporating DNA into Golden Eggs";
 
             /// This is LEFT Number, it describes The value, of the decimal percent
-            basetext.text = "+" + ((appController.dnaGroupHolders[index]._incrDecimal)).ToString("N2") + "%";
+            basetext.text = "+" + ((appController.dnaGroupHolders[index]._incrDecimal) * 100).ToString("N2") + "%";
 
             /// This is the 40K DNA display text
             textDNA.text = baseString;

@@ -39,16 +39,16 @@ public class UpgradePig : UIBuyUpgradeWidget
 
 	public override void ApplyUpgrade()
 	{
-		// Reads the level before base.ApplyUpgrade runs, so the achievement posts when the
-		// pre-purchase level is already 30 or more.
-		if (30 <= this.upgrade.currentLevel && !Achievement.Holder.IsUnlocked(28))
-		{
-			Achievement.Holder.Post(28, 1.0, "Level 30 summoned pig", true);
-		}
 		// Starts the ad cooldown before the level changes, so the following RefreshWidget sees the
 		// ad as unavailable.
 		AdManager.instance.ResetTimer();
 		base.ApplyUpgrade();
+		// Reads the level after base.ApplyUpgrade runs, so the achievement posts with the purchase
+		// that reaches 30.
+		if (30 <= this.upgrade.currentLevel && !Achievement.Holder.IsUnlocked(28))
+		{
+			Achievement.Holder.Post(28, 1.0, "Level 30 summoned pig", true);
+		}
 		this.RefreshWidget();
 	}
 

@@ -14,13 +14,13 @@ public class UpgradeWorldCapacity : UIBuyUpgradeWidget
 
 	public override void ApplyUpgrade()
 	{
+		base.ApplyUpgrade();
 		// Looks up the registered capacity widget rather than using this instance, and checks its
-		// level before the purchase is applied.
+		// level after the purchase is applied.
 		if (20 <= MonoBehaviourSingleton<UpgradesController>.Instance.GetUpgradeBase<UpgradeWorldCapacity>().upgrade.currentLevel && !Achievement.Holder.IsUnlocked(32))
 		{
 			Achievement.Holder.Post(32, 1.0, "Level 20 wake world capacity", true);
 		}
-		base.ApplyUpgrade();
 		this.RefreshWidget();
 	}
 }

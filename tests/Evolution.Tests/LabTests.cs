@@ -33,10 +33,15 @@ namespace Evolution.Tests
             Assert.False(Child("GameController", "_labController/desertLevel0").activeSelf);
             Assert.True(Child("GameController", "_labController/desertLevel1").activeSelf);
 
+            Assert.Empty(Object.FindObjectOfType<LabPSController>().ps);
             Data.alienDNA = 25f;
             GameController.instance.gameObject.SendMessage("OnApplicationPause", false);
             Run("wait 0.1");
             Assert.Equal(3 + 5, Object.FindObjectOfType<LabPSController>().ps.Length);
+            Data.alienDNA = 1000f;
+            GameController.instance.gameObject.SendMessage("OnApplicationPause", false);
+            Run("wait 0.1");
+            Assert.Equal(10 + 10, Object.FindObjectOfType<LabPSController>().ps.Length);
         }
 
         [Fact]

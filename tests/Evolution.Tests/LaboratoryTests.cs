@@ -1,3 +1,4 @@
+using Evolution.Enums;
 using Evolution.Managers;
 using Evolution.Models;
 using UnityEngine;
@@ -35,6 +36,10 @@ namespace Evolution.Tests
             Assert.Contains("Laboratory/eggCountText: 1/12", Run("look Laboratory"));
             Run("Laboratory/tabButton1 OnPointerClick");
             Assert.Contains("storage0/infoText: SWAMP", Run("look Laboratory/panelStorage"));
+            GrandManager.ShuttleTaskManager.finishFly(new Item { evoLevel = 5 });
+            Run("Laboratory OnWindowHideTop");
+            Run("LabButton OnPointerClick");
+            Assert.Contains("Laboratory/eggCountText: 2/12", Run("look Laboratory"));
         }
 
         [Fact]
@@ -103,15 +108,16 @@ namespace Evolution.Tests
         }
 
         [Fact]
-        public void AHatchedAlienMovesTheFrontShuttleTaskAStep()
+        public void AHatchedAlienMovesTheFrontShuttleTaskAStepButCountsNoFuel()
         {
             PutTheEgg();
             Run("wait 60");
             ShuttleTaskModel task = Data.shuttle.shuttleTaskModelsQueue.Peek();
-            float steps = task.currentCount;
+            var before = (task.TaskState, task.currentCount);
             Run(Manage + "panelIncubatorManageHatch/hatchButton OnPointerClick");
             Run("wait 0.05");
-            Assert.Equal(steps + 1, task.currentCount);
+            Assert.NotEqual(before.TaskState, task.TaskState);
+            Assert.Equal((TaskType.FOR_FUEL, before.currentCount), (task.type, task.currentCount));
         }
 
         [Fact]

@@ -66,7 +66,29 @@ namespace Evolution.Tests
             Run("GameLoader OnFbConnectPressed");
             Assert.True(Child("GameLoader", "uiPlayButtons").activeSelf);
             Assert.False(Child("GameLoader", "uiProgress").activeSelf);
+            // Google Play Games a second time: no token from the first try, the MRGS login fails.
+            BravarelGPGAuth.auth_player_id = null;
+            Run("GameLoader OnGPGConnectPressed");
+            Run("GameLoader OnGPGConnectPressed");
+            Assert.True(Child("GameLoader", "uiPlayButtons").activeSelf);
             Assert.Equal(0, mainSceneLoads);
+        }
+
+        [Fact]
+        public void APlatformUserEntersThroughFacebookAndWithoutItsTokenGetsThePlayButtonsBack()
+        {
+            Run("wait 1");
+            SignInSetting.SignedIn = true;
+            Social.localUser.Authenticate(signedIn => { });
+            SignInSetting.SignedIn = false;
+            Run("GameLoader OnFbConnectPressed");
+            Assert.True(Child("GameLoader", "uiPlayButtons").activeSelf);
+
+            SignInSetting.SignedIn = true;
+            Social.localUser.Authenticate(signedIn => { });
+            Run("GameLoader OnFbConnectPressed");
+            Run("wait 1");
+            Assert.Equal(1, mainSceneLoads);
         }
 
         [Fact]

@@ -81,6 +81,7 @@ namespace Evolution.Tests
             Assert.Equal((1, 0f), (Data.upgradesData.eggQuality, Data.alienDNA));
 
             Data.alienDNA = 150f;
+            Assert.Equal("+5.00%", Widget<UpgradeEggQualityEpic>().basetext.text);
             Widget<UpgradeEggQualityEpic>().ApplyUpgrade();
             Assert.Equal((1, 50f), (Data.upgradesData.eggQualityEpic, Data.alienDNA));
         }

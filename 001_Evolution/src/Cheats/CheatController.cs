@@ -113,7 +113,7 @@ namespace Cheats
             }
             command = this.arrToStr(this.getStringCompare<MethodInfo>((from s in this.cheats
                 where s.Key.Contains(text)
-                select s.Value as MethodInfo).ToArray<MethodInfo>(), (MethodInfo info) => !info.Name.Equals(command), (MethodInfo info) =>
+                select s.Value as MethodInfo).ToArray<MethodInfo>(), (MethodInfo info) => !info.Name.Equals(cheat), (MethodInfo info) =>
                 {
                     ParameterInfo[] parameters = info.GetParameters();
                     // Lists the type names of required parameters other than string and int;

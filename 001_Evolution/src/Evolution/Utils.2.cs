@@ -41,7 +41,7 @@ namespace Evolution {
 			var bytes = ue.GetBytes(strToEncrypt);
 
 			// hash bytes
-			MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
+			using MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
 			byte[] hashBytes = md5.ComputeHash(bytes);
 
 			// Convert the hash bytes to a string (base 16)
@@ -353,9 +353,9 @@ namespace Evolution {
 		{
 			Type type = typeof(T);
 
-			// The instance is built with the parameterless constructor first, then a constructor
-			// whose parameter count matches is invoked on that same instance.
-			var instance = Activator.CreateInstance(type);
+			// The instance is built with the parameterless constructor (public or not) first, then a
+			// constructor whose parameter count matches is invoked on that same instance.
+			var instance = Activator.CreateInstance(type, true);
 
 			var constructorInfos = type.GetConstructors(BindingFlags.Instance |
 														BindingFlags.Public | BindingFlags.NonPublic);

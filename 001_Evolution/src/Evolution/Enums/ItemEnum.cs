@@ -3,11 +3,11 @@
 namespace Evolution.Enums
 {
 	/// <summary>
-	/// Numbering starts at 1, so a default of 0 matches no named member.
+	/// none is the default 0; the items' numbering starts at 1.
 	/// </summary>
 	public enum ItemEnum
 	{
-		none=1,
+		none=0,
 		BOOSTER_1=1,
 		BOOSTER_PACK_COMMON,
 		BOOSTER_PACK_EPIC,

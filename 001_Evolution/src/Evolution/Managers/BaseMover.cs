@@ -86,11 +86,11 @@ namespace Evolution.Managers {
     }
 
     public void Update() {
-      // While the pause UI is up, any held drag is released and DNA may still drop, and movement
-      // stops.
+      // While the pause UI is up, any held drag is released and DNA may still drop once its
+      // cooldown is over, and movement stops.
       if (IsUiActive) {
         OnMouseUp();
-        SpawnDNA();
+        if (coinSpawnTime >= coinSpawnCooldown) SpawnDNA();
         return;
       }
       moveDuration -= Time.deltaTime;
@@ -126,7 +126,7 @@ namespace Evolution.Managers {
       else if (!IsDragging) {
         pauseMovement -= Time.deltaTime;
       }
-      else if (IsDragging) {
+      else if (IsDragging && coinSpawnTime >= coinSpawnCooldown) {
         SpawnDNA();
       }
     }
@@ -218,13 +218,14 @@ namespace Evolution.Managers {
         return;
       }
 
-      // Leaving the hover area cancels the drag and snaps back to the pickup point, nudged 0.1
-      // deeper in z.
+      // Leaving the hover area cancels the drag and snaps back to the pickup point once, nudged
+      // 0.1 deeper in z.
       if (!MousePointer._getInstance.IsHoverOn) {
+        if (isDragging)
+          transform.position =
+            new Vector3(pickupPoint.x, pickupPoint.y, transform.position.z + 0.1f);
         isDragging = false;
         MousePointer._getInstance.Drag = false;
-        transform.position =
-          new Vector3(pickupPoint.x, pickupPoint.y, transform.position.z + 0.1f);
          this.moveFX.transform.localScale = new Vector2(10, 10);
         return;
       }

@@ -173,13 +173,13 @@ namespace Evolution.Managers
 
             shuttleTaskModel = dataService.shuttle.shuttleTaskModelsQueue.Peek();
 
-            // FOR_LEVEL tasks do not collect progress; every other type adds the value to the
-            // front task.
+            // FOR_LEVEL tasks do not collect progress; every other type adds the value of its own
+            // events to the front task.
             switch (shuttleTaskModel.type)
             {
                 case TaskType.FOR_LEVEL:
                     break;
-                default:
+                case var type when type == inTaskType:
                     shuttleTaskModel.currentCount = inValue + shuttleTaskModel.currentCount;
                     break;
             }

@@ -75,9 +75,8 @@ namespace Evolution.Models
 		/// <returns>True, если хватает. False, если нет</returns>
 		public bool Spent(Item inItem)
 		{
-			// Matches on type only, ignoring evolevel, so the first entry of that type in the list
-			// is charged.
-			var item = items.Find((i) => { return i.type == inItem.type; });
+			// Matches on type and evolevel, as Add stores them.
+			var item = items.Find((i) => { return i.type == inItem.type && i.evoLevel == inItem.evoLevel; });
 			if (item != null)
 			{
 				if (item.value >= inItem.value)

@@ -42,7 +42,7 @@ namespace Evolution.Models
 			}
 			Item[] items = MapUtils.getCurrentMap().rewards.items;
 			int i = 0;
-			while (i < items.Length - 1)
+			while (i < items.Length)
 			{
 				Item item = items[i];
 				if (item.id != inItem.id)

@@ -106,12 +106,12 @@ namespace Evolution.Models {
         newPrefabs[i] = prefabs[i];
       }
 
-      // The template prefab is drawn from types in [type, min(type+10, 20)); Random.Range excludes
-      // max, and First throws if the drawn type has no entry.
+      // The template prefab's type is drawn once from [type, min(type+10, 20)); Random.Range
+      // excludes max, and First throws if the drawn type has no entry.
       int max = (int) inZooCreatureEnum + 10;
       if (max > 20) max = 20;
-      
-      newPrefabs[prefabs.Length] = new ZooPrefabs {level = index, prefab = prefabs.First(item => item.world == (ZooCreatureEnum)(UnityEngine.Random.Range((int) inZooCreatureEnum,max))).prefab, world = inZooCreatureEnum};
+      var templateType = (ZooCreatureEnum)(UnityEngine.Random.Range((int) inZooCreatureEnum,max));
+      newPrefabs[prefabs.Length] = new ZooPrefabs {level = index, prefab = prefabs.First(item => item.world == templateType).prefab, world = inZooCreatureEnum};
       prefabs = newPrefabs;
       Debug.LogError($"{names.Length} {biomes.Length}");
       Resort();
