@@ -82,8 +82,8 @@ public class UILaboratory : UIBaseWindow {
     public void RefreshLaboratory() {
         // The counter counts every stored egg, as the list below shows them. The capacity of 12
         // is hardcoded here and in the loop below.
-        eggCountText.text = _data.eggStorageModel.EggStorageList.Count + "/" + 12;
         List<EggStorageItem> eggsList = _data.eggStorageModel.EggStorageList;
+        eggCountText.text = eggsList.Count + "/" + 12;
         if (eggsList.Count == 0) {
             foreach (var storageEgg in storages) {
                 storageEgg.SetEmpty();
