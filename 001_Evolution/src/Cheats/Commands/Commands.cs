@@ -80,19 +80,16 @@ namespace Cheats.Commands
             GameController.instance.SwitchWorld(inWorld);
         }
 
-        /// <summary>
-        /// Identifier contains a non-Latin character; keep it as written when referring to it.
-        /// </summary>
         [CheatCommand("fill ^", new string[]
         {
             "fill",
             "countSkin?"
         })]
         [Il2CppDummyDll.AttributeAttribute(Name = "CheatCommand", RVA = "0x235F04", Offset = "0x235F04")]
-        private void fill(int inСountSkin = 0)
+        private void fill(int inCountSkin = 0)
         {
             GameController game = GameController.instance;
-            game.removeAllCreaturesAndSpawnAllOnce(inСountSkin);
+            game.removeAllCreaturesAndSpawnAllOnce(inCountSkin);
             game.SpawnWorldWithCreatures(game.currentWorld);
         }
     }

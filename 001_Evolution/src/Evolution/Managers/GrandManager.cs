@@ -54,15 +54,11 @@ namespace Evolution.Managers
         /// detach calls reuse them.
         /// </summary>
         private CacheData<Type, MethodInfo[]> methodInType;
-        /// <summary>
-        /// The leading "с" in this name and the one below is not the Latin letter c, so searches
-        /// typed with a Latin c will not find them.
-        /// </summary>
-        private CacheData<MethodInfo, IEnumerable<Attribute>> сustomAttributesMailOfMethodInfo;
+        private CacheData<MethodInfo, IEnumerable<Attribute>> customAttributesMailOfMethodInfo;
         private CacheData<MethodInfo, ParameterInfo[]> parametersOfMethodInfo;
 
         private CacheData<Type, FieldInfo[] > fieldInfoOfType;
-        private CacheData<FieldInfo, IEnumerable<Attribute>> сustomAttributesDagonInjectionOfMethodInfo;
+        private CacheData<FieldInfo, IEnumerable<Attribute>> customAttributesDagonInjectionOfFieldInfo;
         
         private GrandManager()
         {
@@ -81,10 +77,10 @@ namespace Evolution.Managers
             subs = new List<System.Object>();
             gettersInObject = new Dictionary<System.Object, List<GetterDelegate>>();
             methodInType = new CacheData<Type, MethodInfo[]>(type => type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
-            сustomAttributesMailOfMethodInfo = new CacheData<MethodInfo, IEnumerable<Attribute>>(method => method.GetCustomAttributes<MailAttribute>(true));
+            customAttributesMailOfMethodInfo = new CacheData<MethodInfo, IEnumerable<Attribute>>(method => method.GetCustomAttributes<MailAttribute>(true));
             parametersOfMethodInfo = new CacheData<MethodInfo, ParameterInfo[]>(method => method.GetParameters());
             fieldInfoOfType = new CacheData<Type, FieldInfo[]>(getFields);
-            сustomAttributesDagonInjectionOfMethodInfo = new CacheData<FieldInfo, IEnumerable<Attribute>>(field => field.GetCustomAttributes<DagonInjectionAttribute>(true));
+            customAttributesDagonInjectionOfFieldInfo = new CacheData<FieldInfo, IEnumerable<Attribute>>(field => field.GetCustomAttributes<DagonInjectionAttribute>(true));
         }
 
         public static GrandManager getInst()
@@ -203,7 +199,7 @@ namespace Evolution.Managers
         {
             foreach (FieldInfo field in fieldInfoOfType.get(inMonoBehaviour.GetType()))
             {
-                if (!сustomAttributesDagonInjectionOfMethodInfo.get(field).Any() || field.GetValue(inMonoBehaviour) != null)
+                if (!customAttributesDagonInjectionOfFieldInfo.get(field).Any() || field.GetValue(inMonoBehaviour) != null)
                     continue;
                 System.Object value = inBeans.FirstOrDefault(bean => bean != inMonoBehaviour && field.FieldType.IsInstanceOfType(bean));
                 if (value != null)
@@ -217,11 +213,11 @@ namespace Evolution.Managers
         private void removeClassInstance(System.Object inMonoBehaviour, List<System.Object> inBeans)
         {
             foreach (FieldInfo field in fieldInfoOfType.get(inMonoBehaviour.GetType()))
-                if (сustomAttributesDagonInjectionOfMethodInfo.get(field).Any() && !field.FieldType.IsValueType)
+                if (customAttributesDagonInjectionOfFieldInfo.get(field).Any() && !field.FieldType.IsValueType)
                     field.SetValue(inMonoBehaviour, null);
             foreach (System.Object bean in inBeans)
                 foreach (FieldInfo field in fieldInfoOfType.get(bean.GetType()))
-                    if (сustomAttributesDagonInjectionOfMethodInfo.get(field).Any() && field.GetValue(bean) == inMonoBehaviour)
+                    if (customAttributesDagonInjectionOfFieldInfo.get(field).Any() && field.GetValue(bean) == inMonoBehaviour)
                         field.SetValue(bean, null);
         }
 
@@ -232,7 +228,7 @@ namespace Evolution.Managers
                 foreach (MailEnum mailName in Enum.GetValues(typeof(MailEnum)))
                     publisher.addSub(mailName, subcriber);
             foreach (MethodInfo method in methodInType.get(inObject.GetType()))
-                foreach (MailAttribute mail in сustomAttributesMailOfMethodInfo.get(method))
+                foreach (MailAttribute mail in customAttributesMailOfMethodInfo.get(method))
                     foreach (MailEnum mailName in mailNames(mail, method))
                     {
                         MethodInfo target = method;
