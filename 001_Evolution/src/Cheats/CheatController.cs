@@ -67,7 +67,6 @@ namespace Cheats
             this.cheats.Add("help", null);
         }
 
-        [Il2CppDummyDll.AttributeAttribute(Name = "MailAttribute", RVA = "0x235DE8", Offset = "0x235DE8")]
         private void addToLog(string inText)
         {
             // Newest entry goes first; the whole text is rebuilt on each call, so cost grows with
@@ -215,20 +214,12 @@ namespace Cheats
         {
         }
 
-        [Il2CppDummyDll.TokenAttribute(Token = "0x4000674")]
-        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0xC")]
         private InputField inputField;
 
-        [Il2CppDummyDll.TokenAttribute(Token = "0x4000675")]
-        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x10")]
         private List<string> words;
 
-        [Il2CppDummyDll.TokenAttribute(Token = "0x4000676")]
-        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x14")]
         public Text outputText;
 
-        [Il2CppDummyDll.TokenAttribute(Token = "0x4000677")]
-        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x18")]
         private Dictionary<string, object> cheats;
     }
 }

@@ -52,8 +52,6 @@ namespace Evolution
             return null;
         }
 
-        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x8")]
-        [Il2CppDummyDll.AttributeAttribute(Name = "SeldalorInjectionAttribute", RVA = "0x234708", Offset = "0x234708")]
         private PersistentData _data;
     }
 }

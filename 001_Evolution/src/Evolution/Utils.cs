@@ -73,35 +73,23 @@ namespace Evolution
             return Resources.Load<TextAsset>(path).text;
         }
 
-        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x0")]
         private static LocaleType locale => Evolution.Models.PersistentData.Instance.locSetup;
 
-        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x4")]
         public static string locString;
 
-        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x8")]
         private static Dictionary<string, LocItem> locDict;
 
         /// <summary>
         /// Static singleton reference; Awake sets nothing here, so it stays null.
         /// </summary>
-        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0xC")]
         public static Localizator instance;
 
-        /// <summary>
-        /// Shares offset 0xC with the static instance field; static and instance fields are stored
-        /// apart, so they do not overlap.
-        /// </summary>
-        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0xC")]
         public Font fontMain;
 
-        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x10")]
         public Font fontSecond;
 
-        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x14")]
         public LocaleType local;
 
-        [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x18")]
         public LocItem[] locItems;
     }
 }

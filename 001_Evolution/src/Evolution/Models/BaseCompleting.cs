@@ -8,7 +8,7 @@ namespace Evolution.Models
     public class BaseCompleting
     {
         public bool isCompleted;
-        public bool completed { get; } // 0x36FD68
+        public bool completed { get; }
 
         public virtual void cheatCompleted() { }
         protected virtual bool completedAll() { return false; }

@@ -25,7 +25,7 @@ namespace Evolution.Models
 
         public static double now => clockStart + UnityEngine.Time.time;
 
-        public int HowMuchSecondsToFly { get { return howMuchSecondsToFly; } set { howMuchSecondsToFly = value; } } // 0x37BD94
+        public int HowMuchSecondsToFly { get { return howMuchSecondsToFly; } set { howMuchSecondsToFly = value; } }
         public bool isStarted() { return targetTime > 0; }
         public bool isFinished() { return isStarted() && getSecondsToEnd() <= 0f; }
         public void reset() { targetTime = 0; }

@@ -124,7 +124,7 @@ namespace Evolution.Models
                 addCurrent(CurrentStage, index, Math.Min((int)inValue, Evolution.DBs.DBGameConfig.Instance.gameConfigItem.settings.shuttle.stageTargets[CurrentStage][index] - getCurrent(CurrentStage, index)));
         }
 
-        public int CurrentStage => Math.Min(level, current.GetLength(0) - 1); // 0x37C130
+        public int CurrentStage => Math.Min(level, current.GetLength(0) - 1);
         public float getAllFuel(float inMaxTarget) { return 0f; }
         public bool IsActive { get { return false; } set { } }
 

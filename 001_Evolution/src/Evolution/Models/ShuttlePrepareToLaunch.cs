@@ -19,7 +19,7 @@ namespace Evolution.Models
         /// </summary>
         public bool[] passenger = new bool[3];
 
-        public float MaxFuel { get { return maxFuel; } set { maxFuel = value; } } // 0x3709F4
+        public float MaxFuel { get { return maxFuel; } set { maxFuel = value; } }
 
         public bool isMaxFuel() { return fuel >= maxFuel; }
         public bool isCompleted() { return isMaxFuel() && passenger.All(seat => seat); }

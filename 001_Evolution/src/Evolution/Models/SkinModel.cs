@@ -25,6 +25,6 @@ namespace Evolution.Models
         /// </summary>
         public static SkinModel createSkin(int inEvoLevel, BranchType inBranchType = BranchType.science) { return null; }
         public static int getHash(int inEvoLevel, BranchType inBranchType = BranchType.science) { return 0; }
-        public int hash { get; } // 0x37E92C
+        public int hash { get; }
     }
 }
