@@ -4,18 +4,6 @@ using UnityEngine;
 namespace Evolution
 {
     /// <summary>
-    /// setActiveTrue returns the object it activated, so its result can be chained.
-    /// </summary>
-    public class GOU
-    {
-        public static GameObject setActiveTrue(GameObject gameObject)
-        {
-            gameObject.SetActive(true);
-            return gameObject;
-        }
-    }
-
-    /// <summary>
     /// Localization: the strings file (Resources/Localization) holds a column per language, English
     /// where a language has no text; the language is the save's locSetup.
     /// </summary>
