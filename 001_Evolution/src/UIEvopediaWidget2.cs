@@ -4,11 +4,16 @@ using System.Linq;
 using SimpleJSON;
 using UnityEngine;
 using UnityEngine.UI;
+using DG.Tweening;
+using Evolution.Settings;
+using Evolution.Extensions;
+using Evolution.Bean;
+using TapticPlugin;
 
 /// <summary>
 /// Encyclopedia cell with a witness counter that turns epic once an evo has been seen twice.
 /// </summary>
-public partial class UIEvopediaWidget2 : MonoBehaviour
+public class UIEvopediaWidget2 : MonoBehaviour
 {
     // Data
     public int evoLevel; // 0 for empty widget
