@@ -752,7 +752,7 @@ public partial class GameController : BeanMonoBehaviour
             {
                 if(mover1.isHidden == false)
                 {
-                    G._playClash?.SendSpecialEglasses(mover1.creatureLevel);
+                    G._playClash?.SendSpecialCreature(mover1.creatureLevel);
                 }
             }
 
@@ -1609,7 +1609,7 @@ public partial class GameController : BeanMonoBehaviour
         G._dataManager.playerModel.AddGemsDataHistory("PURCHASE", gAdd, G._playerModel.serverTimestamp);
         G._dataManager.gems += gAdd;
 
-        G._purchasedGems.IsActive = productName == G._frtu.unlockPropositionProduct && G._playerModel.cheaterPetState == 0;
+        G._purchasedGems.IsActive = productName == G._firstPurchase.unlockPropositionProduct && G._playerModel.cheaterPetState == 0;
     }
 
     /// <summary>
@@ -1770,11 +1770,11 @@ public partial class GameController : BeanMonoBehaviour
     {
         foreach (var pair in cachedAchievements3)
         {
-            N.Log($"Save in cachedAchievements3: {pair.Key}");
+            Debug.Log($"Save in cachedAchievements3: {pair.Key}");
             bool isComRet = cachedAchievements3.TryGetValue(pair.Key, out bool result);
-            N.Log($"TryGetValue result: {isComRet}");
-            N.Log($"result of TryGetValue: {result}");
-            N.Log($"result of [{pair.Key}]: {cachedAchievements3[pair.Key]}");
+            Debug.Log($"TryGetValue result: {isComRet}");
+            Debug.Log($"result of TryGetValue: {result}");
+            Debug.Log($"result of [{pair.Key}]: {cachedAchievements3[pair.Key]}");
         }
     }
 
@@ -1937,7 +1937,7 @@ public partial class GameController : BeanMonoBehaviour
 
     public QuestManager questManager;
     public BackgroundFaderBehavior backgroundFaderBehavior;
-    public SuAm su_am;
+    public EggDropAnimation su_am;
     public ObjectsPool _spirits;
     public ObjectsPool _creatures;
     public MagnetResourceController _magnetResourceController;

@@ -3,7 +3,7 @@
 /// </summary>
 public class PlayClash
 {
-    public void SendSpecialEglasses(int inEvoLevel)
+    public void SendSpecialCreature(int inEvoLevel)
     {
         Firebase.Analytics.FirebaseAnalytics.LogEvent("special_creature", new Firebase.Analytics.Parameter("level", inEvoLevel));
     }

@@ -15,7 +15,7 @@ namespace Evolution.Bean
         public static PlayClash _playClash = new PlayClash();
         public static ServerChallengeService _serverChallengeService = new ServerChallengeService();
         public static PurchasedGems _purchasedGems = new PurchasedGems();
-        public static Frtu _frtu = new Frtu();
+        public static FirstPurchase _firstPurchase = new FirstPurchase();
 
         private static readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
 

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Анимация падения яиц.
 /// </summary>
-public class SuAm : MonoBehaviour
+public class EggDropAnimation : MonoBehaviour
 {
     public bool isAutoDrop;
 

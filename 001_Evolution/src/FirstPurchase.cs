@@ -1,7 +1,7 @@
 /// <summary>
 /// Первая покупка.
 /// </summary>
-public class Frtu
+public class FirstPurchase
 {
     /// <summary>
     /// Товар, который открывает предложение.
