@@ -9,7 +9,7 @@ public static class BaseManager
     private static bool? userDataLoaded;
     private static Action<bool> waiting;
 
-    public static void requestLupa()
+    public static void startUserDataRequest()
     {
         userDataLoaded = null;
         loadUserData(loaded =>

@@ -65,6 +65,6 @@ public class HonorPtController
 
 public class EggChestController
 {
-    public int egielQualityLevel { get => EvolutionController.levels.eggQuality; set => EvolutionController.levels.eggQuality = value; }
-    public int currentSpawnHonorPt { get => EvolutionController.levels.eggSpawn; set => EvolutionController.levels.eggSpawn = value; }
+    public int eggQualityLevel { get => EvolutionController.levels.eggQuality; set => EvolutionController.levels.eggQuality = value; }
+    public int eggSpawnLevel { get => EvolutionController.levels.eggSpawn; set => EvolutionController.levels.eggSpawn = value; }
 }

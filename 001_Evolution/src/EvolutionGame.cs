@@ -5,7 +5,7 @@ using Evolution.Models;
 /// </summary>
 public static class EvolutionGame
 {
-    public class AudioSettings
+    public class AdSettings
     {
         /// <summary>
         /// С этого уровня игроку показывается реклама.
@@ -15,7 +15,7 @@ public static class EvolutionGame
 
     public class StaticData
     {
-        public AudioSettings audioSettings = new AudioSettings();
+        public AdSettings adSettings = new AdSettings();
 
         public int level => PersistentData.Instance.evoMaxLevel;
 

@@ -1107,11 +1107,11 @@ public partial class GameController : BeanMonoBehaviour
         // random offset. Other sizes go to the small-area spawn point, moved by a per-size step.
         if (RandomZooPointType.Get(inZooCreatureModel.size) == ZooCreatureSize.XXXL || inZooCreatureModel.size == ZooCreatureSize.S1x1)
         {
-            ZooMover molodec = Instantiate(zooPrefabs.GetPrefab(inZooCreatureModel.size), new Vector3(0f, 0f, 0f), Quaternion.identity).GetComponent<ZooMover>();
+            ZooMover zooMover = Instantiate(zooPrefabs.GetPrefab(inZooCreatureModel.size), new Vector3(0f, 0f, 0f), Quaternion.identity).GetComponent<ZooMover>();
 
             Vector2 _point = new Vector2(_dataManager.zooModel.activeArea.spawnPosition.x + _dataManager.zooModel.size / 2, _dataManager.zooModel.activeArea.spawnPosition.y - _dataManager.zooModel.size / 2);
 
-            molodec.zooMobModel = inZooCreatureModel;
+            zooMover.zooMobModel = inZooCreatureModel;
             _dataManager.zooModel.currentUsedSpace += inZooCreatureModel.size;
 
             // Pass false when rebuilding mobs that are already saved, so the model is not added
@@ -1121,12 +1121,12 @@ public partial class GameController : BeanMonoBehaviour
 
             _point += new Vector2(BigSignNum.Rnd(-inZooCreatureModel.size / 2), BigSignNum.Rnd(-inZooCreatureModel.size / 2));
 
-            molodec.transform.localPosition = _point;
-            zooCreatures.Add(molodec);
+            zooMover.transform.localPosition = _point;
+            zooCreatures.Add(zooMover);
 
             AudioController.PlaySfx(AudioController.SFX.weld.ToString());
 
-            return molodec;
+            return zooMover;
         }
         else
         {
@@ -1154,22 +1154,22 @@ public partial class GameController : BeanMonoBehaviour
                     break;
             }
 
-            ZooMover molodec = Instantiate(zooPrefabs.GetPrefab(inZooCreatureModel.size), new Vector3(0f, 0f, 0f), Quaternion.identity).GetComponent<ZooMover>();
+            ZooMover zooMover = Instantiate(zooPrefabs.GetPrefab(inZooCreatureModel.size), new Vector3(0f, 0f, 0f), Quaternion.identity).GetComponent<ZooMover>();
 
             Vector2 _point = new Vector2(_dataManager.zooModel.activeArea.smallAreaSpawn.x + _step, _dataManager.zooModel.activeArea.smallAreaSpawn.y - _step);
 
-            molodec.zooMobModel = inZooCreatureModel;
+            zooMover.zooMobModel = inZooCreatureModel;
             _dataManager.zooModel.currentUsedSpace += inZooCreatureModel.size;
 
             if (isAddToDataManager)
                 _dataManager.zooModel.AddCreaturesModel(inZooCreatureModel);
 
-            molodec.transform.localPosition = _point;
-            zooCreatures.Add(molodec);
+            zooMover.transform.localPosition = _point;
+            zooCreatures.Add(zooMover);
 
             AudioController.PlaySfx(AudioController.SFX.weld.ToString());
 
-            return molodec;
+            return zooMover;
         }
     }
 
@@ -1252,7 +1252,7 @@ public partial class GameController : BeanMonoBehaviour
         }
         else if (token == 4)
         {
-            if (_dataManager.worldModel.isValueGC(0, BranchType.science) || _dataManager.researchModel.hiddenInformation.value > 0)
+            if (_dataManager.worldModel.hasCreatures(0, BranchType.science) || _dataManager.researchModel.hiddenInformation.value > 0)
             {
                 SpawnZoo(_dataManager.zooModel.RandomMobGenerate(BranchType.nothing, 25));
                 UIEnvironment.instance.popup.titlePopup = UIEnvironment.instance.zooRolledVoidMob.titlePopup;
@@ -1930,7 +1930,7 @@ public partial class GameController : BeanMonoBehaviour
         }
 
         this.trigger(MailEnum.SWITCH_GAMEMODE, gameMode);
-        _tutorialPanZoo?.TryActive3Panoramization();
+        _tutorialPanZoo?.TryShowHint();
     }
 
     #region Parts of the main screen that the code reads

@@ -54,7 +54,7 @@ public class GameLoader : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        BaseManager.requestLupa();
+        BaseManager.startUserDataRequest();
 
         ConnectivityManager.ConnectivityManager.instance.Initialize();
 

@@ -17,11 +17,11 @@ public class IntroPlayer : MonoBehaviour
                     // whatever the status.
                     MRGS.MRGSCore.instance.requestIDFATrackingAuthorizationWithCompleteHandler((status) => {
                         LoadNextScene();
-                        Sound.Play("GameMusic", null, muzon: true);
+                        Sound.Play("GameMusic", null, isMusic: true);
                     });
                 } else {
                     LoadNextScene();
-                    Sound.Play("GameMusic", null, muzon: true);
+                    Sound.Play("GameMusic", null, isMusic: true);
                     // Remembered so later offline launches do not wait on the data file and
                     // connection check.
                     PlayerPrefs.SetString("MaxInternetIntro", "No connection");
@@ -29,7 +29,7 @@ public class IntroPlayer : MonoBehaviour
             });
         } else {
             LoadNextScene();
-            Sound.Play("GameMusic", null, muzon: true);
+            Sound.Play("GameMusic", null, isMusic: true);
         }
     }
 

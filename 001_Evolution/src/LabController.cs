@@ -126,7 +126,7 @@ public class LabController : BeanMonoBehaviour
 	{
 		// The egg appears once the player's level reaches iAdAvailableOnLevel, and stays hidden
 		// below it.
-		eggObject.SetActive(EvolutionGame.staticData.level >= EvolutionGame.staticData.audioSettings.iAdAvailableOnLevel);
+		eggObject.SetActive(EvolutionGame.staticData.level >= EvolutionGame.staticData.adSettings.iAdAvailableOnLevel);
 	}
 
 	/// <summary>

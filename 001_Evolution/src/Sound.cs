@@ -39,18 +39,18 @@ public class Sound {
     }
 
     /// <summary>
-    /// Plays a sound by name on the given source, or on a new object of that name; music (muzon) loops
+    /// Plays a sound by name on the given source, or on a new object of that name; music (isMusic) loops
     /// and outlives the scene.
     /// </summary>
-    public static Sound Play(string name, AudioSource src = null, bool muzon = false) {
+    public static Sound Play(string name, AudioSource src = null, bool isMusic = false) {
         Sound sound = new Sound { name = name, volume = 1f };
         if (src == null) {
             src = new GameObject(name).AddComponent<AudioSource>();
-            if (muzon)
+            if (isMusic)
                 UnityEngine.Object.DontDestroyOnLoad(src.gameObject);
         }
         sound.SetSource(src);
-        if (muzon)
+        if (isMusic)
             sound.PlayMusic();
         else
             sound.Play();

@@ -10,7 +10,7 @@ public class TutorialPanZoo : MonoBehaviour
     /// <summary>
     /// Подсказка показывается один раз.
     /// </summary>
-    public void TryActive3Panoramization()
+    public void TryShowHint()
     {
         if (PlayerPrefs.GetInt("TutorialPanZoo", 0) == 1)
             return;

@@ -78,7 +78,7 @@ public class UpgradeEggQuality : UIBuyUpgradeWidget{
                 {
                     // Only the quality level goes up; dnaUpgradeLevel and nextDNALevel are only
                     // filled in above.
-                    eggChestController.egielQualityLevel++;
+                    eggChestController.eggQualityLevel++;
                     evolutionController.UpdateStats();
                     RefreshWidget();
                 },
@@ -109,10 +109,10 @@ public class UpgradeEggQuality : UIBuyUpgradeWidget{
     /// </summary>
     public void ShowInfo()
     {
-        int _eggSpawnLvl = eggChestController.egielQualityLevel;
+        int _eggQualityLvl = eggChestController.eggQualityLevel;
 
         // Hidden once the quality level runs past the maxLvlForCost list.
-        if (appController.maxLvlForCost.Count <= _eggSpawnLvl)
+        if (appController.maxLvlForCost.Count <= _eggQualityLvl)
         {
             this.gameObject.SetActive (false);
 			return;
@@ -122,9 +122,9 @@ public class UpgradeEggQuality : UIBuyUpgradeWidget{
 
         // Also hidden when there is no lock for this level or its lock is not yet met (current
         // differs from required).
-        if (_eggSpawnLvl >= EggController.eggQualityLocks.Length ||
-            EggController.eggQualityLocks [_eggSpawnLvl] == null ||
-            (EggController.eggQualityLocks[_eggSpawnLvl].current != EggController.eggQualityLocks[_eggSpawnLvl].required))
+        if (_eggQualityLvl >= EggController.eggQualityLocks.Length ||
+            EggController.eggQualityLocks [_eggQualityLvl] == null ||
+            (EggController.eggQualityLocks[_eggQualityLvl].current != EggController.eggQualityLocks[_eggQualityLvl].required))
         {
             this.gameObject.SetActive (false);
         }

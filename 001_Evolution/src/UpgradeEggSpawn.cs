@@ -10,7 +10,7 @@ public class UpgradeEggSpawn : UIBuyUpgradeWidget{
 	/// Refreshs the Widget
 	/// </summary>
 	public override void RefreshWidget(){
-        int _eggSpawnLvl = eggChestController.currentSpawnHonorPt;
+        int _eggSpawnLvl = eggChestController.eggSpawnLevel;
 
         // Past the last lock or unlock, the widget is hidden unless custom honor is on, in which
         // case it shows the level 9 spawn cap.

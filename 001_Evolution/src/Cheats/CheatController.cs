@@ -24,7 +24,7 @@ namespace Cheats
             // the first log entry.
             this.outputText = this.inputField.transform.Find("Text").GetComponent<Text>();
             this.inputField.onEndEdit.AddListener(new UnityAction<string>(this.OnEndEdit));
-            this.inputField.onValueChanged.AddListener(new UnityAction<string>(this.OnCalueChanged));
+            this.inputField.onValueChanged.AddListener(new UnityAction<string>(this.OnValueChanged));
             string s = this.outputText.text;
             this.addToLog(s);
             this.addToLog("OS: " + SystemInfo.operatingSystem);
@@ -91,7 +91,7 @@ namespace Cheats
             }
         }
 
-        private void OnCalueChanged(string arg0)
+        private void OnValueChanged(string arg0)
         {
             if (string.IsNullOrEmpty(arg0))
             {

@@ -268,12 +268,12 @@ namespace Evolution.Managers
 
         /// <summary>
         /// The mail's data goes to the method's parameters: one value to one parameter, an array
-        /// spread over several; defaul stands in for missing data.
+        /// spread over several; defaultData stands in for missing data.
         /// </summary>
         private void invoke(System.Object inObject, MethodInfo inMethod, MailAttribute inAttribute, Mail inMail)
         {
             ParameterInfo[] parameters = parametersOfMethodInfo.get(inMethod);
-            object data = inMail.data ?? inAttribute.defaul;
+            object data = inMail.data ?? inAttribute.defaultData;
             object[] args = new object[parameters.Length];
             object[] values = parameters.Length > 1 && data is object[] array ? array : new[] { data };
             for (int i = 0; i < parameters.Length; i++)

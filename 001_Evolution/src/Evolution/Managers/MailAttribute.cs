@@ -6,7 +6,7 @@ namespace Evolution.Managers
 {
     /// <summary>
     /// Only methods may carry this attribute, several times on one method. typeMail picks the
-    /// message, and defaul holds its default value. A mail given by a name (a string, or the
+    /// message, and defaultData holds its default value. A mail given by a name (a string, or the
     /// method's own name when none is given) is the MailEnum member spelled alike, case and
     /// underscores aside ("ReopenPopups" is REOPEN_POPUPS).
     /// </summary>
@@ -14,7 +14,7 @@ namespace Evolution.Managers
     public class MailAttribute : Attribute
     {
         public MailEnum typeMail { get; set; }
-        public object defaul { get; set; }
+        public object defaultData { get; set; }
 
         /// <summary>
         /// Остальные типы почты, на которые подписан метод.

@@ -11,7 +11,7 @@ namespace Evolution.Managers
     {
         [DagonInjection]
         private ISoundManager soundManager;
-        private int lastWordID = -1;
+        private int lastWorldID = -1;
         
         [UsedImplicitly]
         private class NameMusic
@@ -28,14 +28,14 @@ namespace Evolution.Managers
         private void switchLocation(int worldID)
         {
             // Re-entering the same world keeps the current track instead of restarting it.
-            if (lastWordID == worldID)
+            if (lastWorldID == worldID)
                 return;
             
-            lastWordID = worldID;
+            lastWorldID = worldID;
 
             // Track names are "bgm_" plus the world id, so world 3 plays "bgm_3"; the id is stored
             // before the name is built.
-            string musicName = $"{NameMusic.PREFIX}{lastWordID.ToString()}";
+            string musicName = $"{NameMusic.PREFIX}{lastWorldID.ToString()}";
             this.playMusic(musicName);
         }
 
@@ -58,7 +58,7 @@ namespace Evolution.Managers
             // world's track.
             if (windowInstance.id == EventsUtil.WINDOW_OPEN || windowInstance.id == EventsUtil.GAME_MODE_CHANGE_TO_NORMAL_MODE)
             {
-                playMusic($"{NameMusic.PREFIX}{lastWordID.ToString()}");
+                playMusic($"{NameMusic.PREFIX}{lastWorldID.ToString()}");
             }
         }
 
@@ -72,7 +72,7 @@ namespace Evolution.Managers
                 windowInstance.WindowType.Equals(typeof(ZooWindow))
             )
             {
-                playMusic($"{NameMusic.PREFIX}{lastWordID.ToString()}");
+                playMusic($"{NameMusic.PREFIX}{lastWorldID.ToString()}");
             }
         }
 
@@ -102,14 +102,14 @@ namespace Evolution.Managers
         {
             switch (inGameMode)
             {
-                // Passing lastWordID returns early because of the equality check, so only the
+                // Passing lastWorldID returns early because of the equality check, so only the
                 // "shuttle ready" track is played.
                 case GameMode.SHUTTLE_CONSTRUCT:
-                    switchLocation(lastWordID);
+                    switchLocation(lastWorldID);
                     playMusic(NameMusic.SHUTTLE_CONSTRACTION_COMPLETED);
                     break;
                 case GameMode.normal:
-                    playMusic($"{NameMusic.PREFIX}{lastWordID.ToString()}");
+                    playMusic($"{NameMusic.PREFIX}{lastWorldID.ToString()}");
                     break;
             }
         }

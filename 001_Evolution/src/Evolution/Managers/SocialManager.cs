@@ -8,7 +8,7 @@ namespace Evolution.Managers
 	/// Generic single-argument setter; the other two delegates take a Mail or return an object.
 	/// </summary>
 	public delegate void SetterDelegate<T>(T obj);
-	public delegate void MyDelegate(Mail inMail);
-	public delegate void MyDelegate<T>(Mail inMail);
+	public delegate void MailHandler(Mail inMail);
+	public delegate void MailHandler<T>(Mail inMail);
 	public delegate object GetterDelegate();
 }

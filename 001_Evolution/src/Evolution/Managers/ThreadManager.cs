@@ -14,7 +14,7 @@ namespace Evolution.Managers
         /// <summary>
         /// Метод вызывается на указанном объекте, а не на том, к которому привязан делегат.
         /// </summary>
-        public static void executeOnMainThread<T>(MyDelegate<T> inMethod, T inTarget, Mail inMail)
+        public static void executeOnMainThread<T>(MailHandler<T> inMethod, T inTarget, Mail inMail)
         {
             queue.Enqueue(() => inMethod.Method.Invoke(inTarget, new object[] { inMail }));
         }

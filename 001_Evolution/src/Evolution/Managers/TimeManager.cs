@@ -2,15 +2,15 @@ namespace Evolution.Managers
 {
     public class TimeManager
     {
-        public delegate void callback1();
+        public delegate void Callback();
 
-        private callback1 callback;
+        private Callback callback;
 
         private float currentCooldown;
 
         private float maxCooldown;
 
-        public TimeManager(float inMaxCooldown, callback1 inCallback)
+        public TimeManager(float inMaxCooldown, Callback inCallback)
         {
             maxCooldown = inMaxCooldown;
             callback = inCallback;

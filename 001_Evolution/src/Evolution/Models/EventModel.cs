@@ -184,7 +184,7 @@ namespace Evolution.Models
 		}
 
 		[Newtonsoft.Json.JsonIgnore]
-		public int daylic
+		public int storedEventDay
 		{
 			get { return PlayerPrefs.GetInt("DayEvent"); }
 			set 
@@ -206,9 +206,9 @@ namespace Evolution.Models
 				// True at most once per Monday: it needs a stored non-zero day different from
 				// today, and then writes today.
 				if (Utils.getCurrentDateTime().AddSeconds(GameController.instance.getSecondsToUTCEvent()).DayOfWeek == DayOfWeek.Monday
-					&& daylic != currentDays() && daylic != 0)
+					&& storedEventDay != currentDays() && storedEventDay != 0)
 				{
-					daylic = currentDays();
+					storedEventDay = currentDays();
 					return true;
 				}
 

@@ -54,7 +54,7 @@ namespace Evolution.Models
         /// <summary>
         /// В мире ветки есть существа.
         /// </summary>
-        public bool isValueGC(int inEvoWorld, BranchType inBranchType)
+        public bool hasCreatures(int inEvoWorld, BranchType inBranchType)
         {
             return ofBranch(inBranchType)[inEvoWorld].creaturesNum > 0;
         }

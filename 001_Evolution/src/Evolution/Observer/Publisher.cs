@@ -146,7 +146,7 @@ namespace Evolution.Observer
 			mail.target = inTarget;
 			mail.data = inData;
 			// отправка почты
-			ThreadManager.executeOnMainThread<Publisher>(new MyDelegate<Publisher>(this.sendMail), GameController.instance.PublisherMain, mail);
+			ThreadManager.executeOnMainThread<Publisher>(new MailHandler<Publisher>(this.sendMail), GameController.instance.PublisherMain, mail);
 		}
 
 		/// <summary>
@@ -181,14 +181,14 @@ namespace Evolution.Observer
 			/// <summary>
 			/// Функция обърачательщик.
 			/// </summary>
-			private MyDelegate method;
+			private MailHandler method;
 
 			/// <summary>
 			/// Владелец.
 			/// </summary>
 			private object owner;
 
-			public SubcriberMediator(MyDelegate inMethod, object inOwner)
+			public SubcriberMediator(MailHandler inMethod, object inOwner)
 			{
 				this.method = inMethod;
 				this.owner = inOwner;
