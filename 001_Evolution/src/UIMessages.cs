@@ -41,7 +41,7 @@ public class UIMessageRateUs : UIBaseWindow
 	}
 
 	/// <summary>
-	/// Coroutine entry point for the Google Play in-app review flow; as shown it returns null, so
+	/// Coroutine entry point for the Google Play in-app review flow; it returns null, so
 	/// starting it yields nothing to iterate.
 	/// </summary>
 	public static IEnumerator requestReviewFlow()
@@ -136,7 +136,7 @@ public class UIMessageTrophy : UIBaseWindow
 	}
 
 	/// <summary>
-	/// Returns the coin reward for the given era; as shown it always returns zero.
+	/// Returns the coin reward for the given era; it always returns zero.
 	/// </summary>
 	private float GetCoinsRewardValue(int era)
 	{

@@ -180,15 +180,15 @@ namespace Evolution.Models
 		}
 
 		/// <summary>
-		/// Clears per-session rates and cooldowns and forces the Classic branch, so any branch
-		/// stored in the save is overridden on every init.
-		/// </summary>
-		/// <summary>
 		/// The zoo creatures (zooCreatures) with their parameters.
 		/// </summary>
 		[JsonIgnore]
 		public CreaturesWithParameters creaturesWithParameters => new CreaturesWithParameters(zooCreatures);
 
+		/// <summary>
+		/// Clears per-session rates and cooldowns and forces the Classic branch, so any branch
+		/// stored in the save is overridden on every init.
+		/// </summary>
 		public void init()
 		{
 			coinsPS = 0f;

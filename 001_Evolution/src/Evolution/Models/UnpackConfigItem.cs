@@ -3,7 +3,7 @@ using UnityEngine;
 namespace Evolution.Models
 {
     /// <summary>
-    /// One reward entry used when unpacking. The shown code checks none of these fields, so nothing
+    /// One reward entry used when unpacking. No code checks these fields, so nothing
     /// here keeps min at or below max or sets a range for chance.
     /// </summary>
     public struct UnpackConfigItem
