@@ -180,10 +180,9 @@ public class AdManager : BeanMonoBehaviour
         // adGCDTimer counts seconds since the last ResetTimer call, and is meant to be compared
         // against adGCD.
         this.adGCDTimer += Time.deltaTime;
-        CrossPromoManager crossPromoManager = this.crossPromoManager;
-        if (crossPromoManager != null)
+        if (this.crossPromoManager != null)
         {
-            crossPromoManager.Update();
+            this.crossPromoManager.Update();
         }
     }
 

@@ -77,14 +77,12 @@ public class CreatureMover : MonoBehaviour
 
 	private bool IsPointerOverShuttleButton()
 	{
-		bool result = default(bool);
-		return result;
+		return false;
 	}
 
 	private bool IsUiActive()
 	{
-		bool result = default(bool);
-		return result;
+		return false;
 	}
 
 	public void stopDrag()

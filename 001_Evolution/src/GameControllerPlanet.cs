@@ -142,7 +142,7 @@ public class GameControllerPlanet : MonoBehaviour {
 
     public void SpawnCreature(int level)
     {
-        GameObject creature = (GameObject)Instantiate(creaturesPrefab[level - 1],new Vector3(UnityEngine.Random.Range(worldBounds[0].bounds.min.x,worldBounds[1].bounds.max.x),
+        GameObject creature = Instantiate(creaturesPrefab[level - 1],new Vector3(UnityEngine.Random.Range(worldBounds[0].bounds.min.x,worldBounds[1].bounds.max.x),
                                                                 UnityEngine.Random.Range(worldBounds[0].bounds.min.y,worldBounds[2].bounds.min.y),0),Quaternion.Euler(0,0,UnityEngine.Random.Range(0,360)));
         creature.transform.localScale += new Vector3(0.3f, 0.3f, 0.3f);
 

@@ -12,8 +12,7 @@ internal class StandardBoard : IBoard
 	/// </summary>
 	private static PropertyInfo GetSystemCopyBufferProperty()
 	{
-		Type typeFromHandle = typeof(GUIUtility);
-		PropertyInfo property = typeFromHandle.GetProperty("systemCopyBuffer", BindingFlags.Static | BindingFlags.NonPublic);
+		PropertyInfo property = typeof(GUIUtility).GetProperty("systemCopyBuffer", BindingFlags.Static | BindingFlags.NonPublic);
 		if (property != null && property.GetSetMethod(true) != null && property.GetGetMethod(true) != null)
 		{
 			return property;

@@ -94,7 +94,7 @@ public class UIGemShop : UIBaseWindow
                 // loop value.
                 int productIndex = i;
                 shopItems[i].buyButton.onClick.AddListener(() =>
-                    this.Buy_Bundle((int)products[productIndex].productType)
+                    this.Buy_Bundle(products[productIndex].productType)
                 );
 
                 shopItems[i].bonusWidget.SetActive(false);

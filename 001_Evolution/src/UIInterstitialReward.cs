@@ -9,10 +9,9 @@ public class UIInterstitialReward : UIBaseWindow
 	protected override void OnEnable()
 	{
 		base.OnEnable();
-		Text text = this.rewardText;
 		// A zero reward is shown as "0" instead of going through NumberPresenter.
 		double interstitialCoinsReward = DBGameConfig.Instance.gameConfigItem.settings.InterstitialCoinsReward;
-		text.text = ((interstitialCoinsReward != 0.0) ? NumberAbbreviator.Abbreviate((float)interstitialCoinsReward) : "0");
+		this.rewardText.text = ((interstitialCoinsReward != 0.0) ? NumberAbbreviator.Abbreviate((float)interstitialCoinsReward) : "0");
 	}
 
 	public void OnGetButtonPressed()

@@ -72,7 +72,7 @@ public class UILaboratory : UIBaseWindow {
     protected override void OnEnable() {
         // Cached here because OnPutPressed and the boost and hatch handlers use it. Those handlers
         // also re-fetch it if it is still null.
-        _labController = (LabController)LabController.instance;
+        _labController = LabController.instance;
         base.OnEnable();
         // Every time the window opens, it starts on the incubator tab.
         OnSwitchButton(0);
@@ -353,7 +353,7 @@ public class UILaboratory : UIBaseWindow {
     /// </summary>
     public void OnPutPressed() {
         if (_labController == null) {
-            _labController = (LabController)LabController.instance;
+            _labController = LabController.instance;
         }
 
         _labController.currentSelectedIncubator = currentOpenedIncubator;

@@ -21,8 +21,7 @@ public class UIMessageRemoteSaveFound : UIBaseWindow
 	public void Init(float timePlayed, float coins, float gems)
 	{
 		this.timePlayedText.text = GameController.PresentTime(timePlayed);
-		Text text = this.coinsValueText;
-		text.text = ((coins != 0f) ? NumberAbbreviator.Abbreviate(coins) : "0");
+		this.coinsValueText.text = ((coins != 0f) ? NumberAbbreviator.Abbreviate(coins) : "0");
 		this.gemsValueText.text = gems.ToString();
 	}
 

@@ -9,9 +9,8 @@ public class UpgradeTap : UIBuyUpgradeWidget
 			// The second argument is always 1, so the text reads for example "5 * 1x".
 			string text = "Each tap will generate {0} * {1}x<sprite=24>.";
 			object[] array = new object[2];
-			int num = 0;
-			double num2 = this.upgrade.currentValue;
-			array[num] = ((num2 != 0.0) ? NumberAbbreviator.Abbreviate((decimal)num2) : "0");
+			double currentValue = this.upgrade.currentValue;
+			array[0] = ((currentValue != 0.0) ? NumberAbbreviator.Abbreviate((decimal)currentValue) : "0");
 			array[1] = 1;
 			string text2 = string.Format(text, array);
 			this.infoWidget.AddInfo(this.itemNameText.text, text2, this.upgradeSprite.sprite, 240f);

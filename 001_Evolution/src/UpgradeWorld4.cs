@@ -8,9 +8,8 @@ public class UpgradeWorld4 : UIBuyUpgradeWidget
 		{
 			string text = "Your taps will wake up {0}<sprite=22>.";
 			object[] array = new object[1];
-			int num = 0;
 			double currentValue = this.upgrade.currentValue;
-			array[num] = ((currentValue != 0.0) ? NumberAbbreviator.Abbreviate((decimal)currentValue) : "0");
+			array[0] = ((currentValue != 0.0) ? NumberAbbreviator.Abbreviate((decimal)currentValue) : "0");
 			string text2 = string.Format(text, array);
 			this.infoWidget.AddInfo(this.itemNameText.text, text2, this.upgradeSprite.sprite, 240f);
 		}

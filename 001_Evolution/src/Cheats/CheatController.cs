@@ -25,8 +25,7 @@ namespace Cheats
             this.outputText = this.inputField.transform.Find("Text").GetComponent<Text>();
             this.inputField.onEndEdit.AddListener(new UnityAction<string>(this.OnEndEdit));
             this.inputField.onValueChanged.AddListener(new UnityAction<string>(this.OnValueChanged));
-            string s = this.outputText.text;
-            this.addToLog(s);
+            this.addToLog(this.outputText.text);
             this.addToLog("OS: " + SystemInfo.operatingSystem);
             this.addToLog("CPU: " + SystemInfo.processorType);
             this.addToLog("GPU: " + SystemInfo.graphicsDeviceName);
@@ -75,8 +74,7 @@ namespace Cheats
             this.outputText.text = "";
             for (int i = 0; i < this.words.Count; i++)
             {
-                Text text = this.outputText;
-                text.text += this.words[i];
+                this.outputText.text += this.words[i];
             }
         }
 

@@ -18,9 +18,7 @@ namespace Controllers
         /// </summary>
         public bool needRequest()
         {
-            bool result = policyModel.needRequest;
-
-            return result;
+            return policyModel.needRequest;
         }
 
         public void accepting()

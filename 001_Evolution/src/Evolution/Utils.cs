@@ -135,23 +135,23 @@ namespace Evolution {
 						{
 							// Dividing by 100, rounding, then dividing by 10 keeps one decimal;
 							// values near 9950 round up to "10K".
-							result = ((float)Mathf.Round(((float)number) / 100f) / 10f).ToString() + "K";
+							result = (Mathf.Round(number / 100f) / 10f).ToString() + "K";
 						}
 					}
 					else
 					{
-						result = ((int)Mathf.Round(((float)number) / 1000f)).ToString() + "K";
+						result = ((int)Mathf.Round(number / 1000f)).ToString() + "K";
 					}
 				}
 				else
 				{
 					if (number < 10000000)
 					{
-						result = ((float)Mathf.Round(((float)number) / 100000f) / 10f).ToString() + "M";
+						result = (Mathf.Round(number / 100000f) / 10f).ToString() + "M";
 					}
 					else
 					{
-						result = ((int)Mathf.Round(((float)number) / 1000000f)).ToString() + "M";
+						result = ((int)Mathf.Round(number / 1000000f)).ToString() + "M";
 					}
 				}
 			}
@@ -160,11 +160,11 @@ namespace Evolution {
 				// Reaching this branch means number is at least one billion.
 				if (number < 10000000000)
 				{
-					result = ((float)Mathf.Round(((float)number) / 100000000f) / 10f).ToString() + "B";
+					result = (Mathf.Round(number / 100000000f) / 10f).ToString() + "B";
 				}
 				else
 				{
-					result = ((int)Mathf.Round(((float)number) / 1000000000f)).ToString() + "B";
+					result = ((int)Mathf.Round(number / 1000000000f)).ToString() + "B";
 				}
 
 			}

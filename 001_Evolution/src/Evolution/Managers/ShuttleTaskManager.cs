@@ -60,7 +60,7 @@ namespace Evolution.Managers
 
             addEggToZoo(dataService.persistentData, inEgg);
 
-            dataService.gameProfile.droppedEggsCount += (int) inEgg.hatchCount;
+            dataService.gameProfile.droppedEggsCount += inEgg.hatchCount;
             sendEvent(TaskType.HATCH_CREATURES, inEgg.hatchCount);
 
             // Branches that met the last fuel check are emptied and their seats freed after each
@@ -70,9 +70,7 @@ namespace Evolution.Managers
 
         public bool[] getActivePassenger()
         {
-            var shuttle = dataService.shuttle;
-
-            return shuttle.active;
+            return dataService.shuttle.active;
         }
 
         public void setPassengerToSeat(BranchType inBranchType)

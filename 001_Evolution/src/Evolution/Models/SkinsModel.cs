@@ -34,9 +34,9 @@ namespace Evolution.Models {
       collected[(int)inItem.branch] += value;
 
       if (inItem.branch == BranchType.war) {
-        collectedWar[(int)inItem.world]++;
+        collectedWar[inItem.world]++;
       } else if (inItem.branch == BranchType.culture) {
-        collectedCul[(int)inItem.world]++;
+        collectedCul[inItem.world]++;
       }
     }
 
@@ -63,9 +63,9 @@ namespace Evolution.Models {
       collected[(int)inItem.branch] -= 1;
 
       if (inItem.branch == BranchType.war) {
-        collectedWar[(int)inItem.world]--;
+        collectedWar[inItem.world]--;
       } else if (inItem.branch == BranchType.culture) {
-        collectedCul[(int)inItem.world]--;
+        collectedCul[inItem.world]--;
       }
     }
 
@@ -116,7 +116,7 @@ namespace Evolution.Models {
     public int getCountUniqueSkinForWorldCollecting(int inWorldIndex, BranchType inBranchType = BranchType.science){
       return items.FindAll(a => 
           Equals(getCurrentBranchWorld(inWorldIndex,inBranchType), a.branch) &&
-          inWorldIndex == (int)a.world
+          inWorldIndex == a.world
         ).Count;
 
     }
@@ -127,7 +127,7 @@ namespace Evolution.Models {
     
     public int getCountCollectedInWorld(int inWorldIndex, BranchType inBranchType = BranchType.science){
       return items.FindAll(a => 
-        inWorldIndex == (int)a.world && 
+        inWorldIndex == a.world && 
         Equals(getCurrentBranchWorld(inWorldIndex,inBranchType), a.branch)).Count;
     }
 
