@@ -847,13 +847,13 @@ public partial class GameController : BeanMonoBehaviour
 
         if (CheckFuseNoDistance(cMover))
         {
-            GameObject[] creaturex = Creatures.ToArray();
+            GameObject[] creatureObjects = Creatures.ToArray();
             List<GameObject> creaturesToFuse = new List<GameObject>();
-            for (int j = 0; j < creaturex.Length; j++)
+            for (int j = 0; j < creatureObjects.Length; j++)
             {
-                var creature2 = creaturex[j].GetComponent<CreatureMover>();
+                var creature2 = creatureObjects[j].GetComponent<CreatureMover>();
 
-                if (creature2.MobType != MobType.BaseEvo || creaturex[j] == creature)
+                if (creature2.MobType != MobType.BaseEvo || creatureObjects[j] == creature)
                     continue;
                 
                 // The value 23 turns this filter off. With any other threshold, creatures at or above
@@ -866,7 +866,7 @@ public partial class GameController : BeanMonoBehaviour
                 {
                     if (creature2.creatureLevel == cMover.creatureLevel)
                     {
-                        creaturesToFuse.Add(creaturex[j]);
+                        creaturesToFuse.Add(creatureObjects[j]);
                     }
                 }
             }
@@ -1184,39 +1184,39 @@ public partial class GameController : BeanMonoBehaviour
     public void Resorting()
     {
         int _indexLayerZoo = 8;
-        int testArray = 0;
+        int posIndex = 0;
 
         _dataManager.zooModel.activeArea.posY.Sort();
-        while (_dataManager.zooModel.activeArea.posY.Count > testArray)
+        while (_dataManager.zooModel.activeArea.posY.Count > posIndex)
         {
             _dataManager.zooModel.activeArea.posY.Sort();
             foreach (ZooMover zooCreature in zooCreatures)
             {
-                if (zooCreature.gameObject.transform.localPosition.y < _dataManager.zooModel.activeArea.posY[testArray])
+                if (zooCreature.gameObject.transform.localPosition.y < _dataManager.zooModel.activeArea.posY[posIndex])
                 {
-                    zooCreature.spriteRenderer.sortingOrder = _dataManager.zooModel.activeArea.posY.Count - testArray;
+                    zooCreature.spriteRenderer.sortingOrder = _dataManager.zooModel.activeArea.posY.Count - posIndex;
                     continue;
                 }
             }
 
-            testArray++;
+            posIndex++;
         }
 
-        testArray = 0;
+        posIndex = 0;
         _dataManager.zooModel.activeArea.posX.Sort();
-        while (_dataManager.zooModel.activeArea.posX.Count > testArray)
+        while (_dataManager.zooModel.activeArea.posX.Count > posIndex)
         {
             _dataManager.zooModel.activeArea.posX.Sort();
             foreach (ZooMover zooCreature in zooCreatures)
             {
-                if (zooCreature.gameObject.transform.localPosition.x < _dataManager.zooModel.activeArea.posX[testArray])
+                if (zooCreature.gameObject.transform.localPosition.x < _dataManager.zooModel.activeArea.posX[posIndex])
                 {
                     zooCreature.spriteRenderer.sortingOrder = _indexLayerZoo--;
                     continue;
                 }
             }
 
-            testArray++;
+            posIndex++;
         }
     }
 
@@ -1292,7 +1292,7 @@ public partial class GameController : BeanMonoBehaviour
 
     public CreatureMover getCreatureMover(BranchType inBranchType, int inEvoLevel, int inEvoWorld)
     {
-        GameObject _t = Creatures.Where((creature) =>
+        GameObject creatureObject = Creatures.Where((creature) =>
         {
             var creatureMover = creature.GetComponent<CreatureMover>();
             return 
@@ -1300,7 +1300,7 @@ public partial class GameController : BeanMonoBehaviour
                 && creatureMover.creatureLevel == inEvoLevel 
                 && creatureMover.creatureWorld == inEvoWorld;
         }).FirstOrDefault();
-        return _t ? _t.GetComponent<CreatureMover>() : null;
+        return creatureObject ? creatureObject.GetComponent<CreatureMover>() : null;
     }
 
     /// <summary>
@@ -1771,8 +1771,8 @@ public partial class GameController : BeanMonoBehaviour
         foreach (var pair in cachedAchievements3)
         {
             Debug.Log($"Save in cachedAchievements3: {pair.Key}");
-            bool isComRet = cachedAchievements3.TryGetValue(pair.Key, out bool result);
-            Debug.Log($"TryGetValue result: {isComRet}");
+            bool found = cachedAchievements3.TryGetValue(pair.Key, out bool result);
+            Debug.Log($"TryGetValue result: {found}");
             Debug.Log($"result of TryGetValue: {result}");
             Debug.Log($"result of [{pair.Key}]: {cachedAchievements3[pair.Key]}");
         }
@@ -1786,10 +1786,10 @@ public partial class GameController : BeanMonoBehaviour
         for (int evoLevelBase = inEvoLevel; evoLevelBase < 24; evoLevelBase += 6)
         {
             CreatureMover templateCreature = getCreaturesArrayOfWorld(currentWorld, inBranchType)[0, evoLevelBase % 6].GetComponent<CreatureMover>();
-            CreatureMover trueCreatureMover = getCreatureMover(inBranchType, evoLevelBase % 6, currentWorld);
+            CreatureMover fieldCreatureMover = getCreatureMover(inBranchType, evoLevelBase % 6, currentWorld);
             // No creature of that level on the field: nothing to reskin.
-            if (trueCreatureMover == null) continue;
-            trueCreatureMover.gameObject.GetComponent<SpriteRenderer>().sprite = templateCreature.mobSkinWorld.GetComponent<SpriteRenderer>().sprite;
+            if (fieldCreatureMover == null) continue;
+            fieldCreatureMover.gameObject.GetComponent<SpriteRenderer>().sprite = templateCreature.mobSkinWorld.GetComponent<SpriteRenderer>().sprite;
         }
     }
 

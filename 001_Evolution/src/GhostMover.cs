@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class GhostMover : MonoBehaviour
 {
-	private GameController GM
+	private GameController gameController
 	{
 		get
 		{

@@ -312,7 +312,7 @@ public class UINewEvo : UIBaseWindow
 
 	public Sprite[] evoImagesWarSkin;
 
-	private int whatLevel;
+	private int creatureLevel;
 
 	private int gemReward;
 
@@ -322,7 +322,7 @@ public class UINewEvo : UIBaseWindow
 	/// </summary>
 	public void SetImage(int level)
 	{
-		whatLevel = level;
+		creatureLevel = level;
 		BranchType branch = _gameController._dataManager.currentBranch;
 		evoImage.sprite = Utils.GetCreatureImage(level, false, branch);
 		evoNameText.text = Utils.GetCreatureName(level, false, branch);
@@ -339,7 +339,7 @@ public class UINewEvo : UIBaseWindow
 	/// </summary>
 	public void CloseWindow()
 	{
-		_gameController.AddGems(gemReward, "NEW_CREATURE", whatLevel.ToString());
+		_gameController.AddGems(gemReward, "NEW_CREATURE", creatureLevel.ToString());
 		Hide();
 	}
 

@@ -12,12 +12,12 @@ public class UpgradeEggQualityEpic : UIBuyUpgradeWidget{
 	public override void RefreshWidget(){
         PerkController evolutionPerks = evolutionController.EvolutionPerkController;
         decimal _DNAinVault = decimal.Parse(vaultScript.dna.current.ToString());
-        int _prestigebonusLvl = evolutionPerks.dnaTierLevel;
+        int _tierLvl = evolutionPerks.dnaTierLevel;
         // Read before the final-tier check, so dnaTierLevel must already be below the count.
-        PerkController.DnaGroupData temp = appController.dnaGroupHolders[_prestigebonusLvl];
+        PerkController.DnaGroupData temp = appController.dnaGroupHolders[_tierLvl];
 
 		// Final tier: shows ACTIVE and the summary, with no cost or button text.
-		if ((_prestigebonusLvl + 1) == appController.dnaGroupHolders.Count){
+		if ((_tierLvl + 1) == appController.dnaGroupHolders.Count){
             displayDNA.enabled = true;
             descriptioninfo.enabled = false;
             basetext.enabled = false;
@@ -25,7 +25,7 @@ public class UpgradeEggQualityEpic : UIBuyUpgradeWidget{
             descriptionText.enabled = true;
 
             descriptionText.text = "DNA Collective Bonus, Final Upgrade";
-            textDNA.text = "DNA Collective Bonus " + (_prestigebonusLvl + 1);
+            textDNA.text = "DNA Collective Bonus " + (_tierLvl + 1);
             activeText.text = "ACTIVE";
             activeText.enabled = true;
             costTextButton.enabled = false;
@@ -54,7 +54,7 @@ public class UpgradeEggQualityEpic : UIBuyUpgradeWidget{
         {
             // Shows the next tier, so index stays below the count because of the final-tier check
             // above.
-            int index = _prestigebonusLvl + 1;
+            int index = _tierLvl + 1;
             // _incrDecimal formatted as a percent: 0.05 shows as "5%".
             costText.text = string.Format("{0:0.#%}", appController.dnaGroupHolders[index]._incrDecimal);
             thisButton.interactable = true;
@@ -66,7 +66,7 @@ public class UpgradeEggQualityEpic : UIBuyUpgradeWidget{
             descriptionText.enabled = true;
 
             string baseString;
-            baseString = "DNA Collective Bonus " + (_prestigebonusLvl + 1) + ", " + "+ " + ((appController.dnaGroupHolders[index]._incrDecimal)).ToString("N2") + " chance, ";
+            baseString = "DNA Collective Bonus " + (_tierLvl + 1) + ", " + "+ " + ((appController.dnaGroupHolders[index]._incrDecimal)).ToString("N2") + " chance, ";
             baseString = baseString + ("+" + (appController.dnaGroupHolders[index].bonus).ToString("F1")) + " rarity, ";
             baseString = baseString + ("+" + (appController.dnaGroupHolders[index].egg).ToString("F0")) + " rank egg, ";
             baseString = baseString + ("+" + (appController.dnaGroupHolders[index].slate).ToString("F0")) + " rank slate, ";
@@ -93,9 +93,9 @@ public class UpgradeEggQualityEpic : UIBuyUpgradeWidget{
         decimal dnaInVault = decimal.Parse(vaultScript.dna.current.ToString());
         PerkController evolutionPerks = evolutionController.EvolutionPerkController;
 
-        int _prestigebonusLvl = evolutionPerks.dnaTierLevel;
+        int _tierLvl = evolutionPerks.dnaTierLevel;
         // Nothing to buy at the final tier.
-        if (_prestigebonusLvl + 1 == appController.dnaGroupHolders.Count)
+        if (_tierLvl + 1 == appController.dnaGroupHolders.Count)
         {
             return;
         }

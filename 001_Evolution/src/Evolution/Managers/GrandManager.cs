@@ -161,16 +161,16 @@ namespace Evolution.Managers
             getInst().attachBeanTo(inBean);
         }
 
-        public void attachBeanTo(object inMonoBehaviour)
+        public void attachBeanTo(object inBean)
         {
-            if (subs.Contains(inMonoBehaviour))
+            if (subs.Contains(inBean))
                 return;
-            if (!beans.Contains(inMonoBehaviour))
-                beans.Add(inMonoBehaviour);
+            if (!beans.Contains(inBean))
+                beans.Add(inBean);
             // the new bean gets its beans, and the beans that wait for one of its type get it
             foreach (System.Object bean in beans.ToArray())
                 setClassInstance(bean, beans);
-            subsribe(inMonoBehaviour);
+            subsribe(inBean);
         }
 
         /// <summary>
@@ -181,12 +181,12 @@ namespace Evolution.Managers
             getInst().deattachBeanTo(inBean);
         }
 
-        public void deattachBeanTo(System.Object inMonoBehaviour)
+        public void deattachBeanTo(System.Object inBean)
         {
-            unsubsribe(inMonoBehaviour);
-            removeClassInstance(inMonoBehaviour, beans);
-            beans.Remove(inMonoBehaviour);
-            gettersInObject.Remove(inMonoBehaviour);
+            unsubsribe(inBean);
+            removeClassInstance(inBean, beans);
+            beans.Remove(inBean);
+            gettersInObject.Remove(inBean);
             // the fields it filled get another bean of its type, where there is one
             foreach (System.Object bean in beans.ToArray())
                 setClassInstance(bean, beans);
@@ -195,29 +195,29 @@ namespace Evolution.Managers
         /// <summary>
         /// Each empty [DagonInjection] field gets the first bean of its type.
         /// </summary>
-        private void setClassInstance(System.Object inMonoBehaviour, List<System.Object> inBeans)
+        private void setClassInstance(System.Object inBean, List<System.Object> inBeans)
         {
-            foreach (FieldInfo field in fieldInfoOfType.get(inMonoBehaviour.GetType()))
+            foreach (FieldInfo field in fieldInfoOfType.get(inBean.GetType()))
             {
-                if (!customAttributesDagonInjectionOfFieldInfo.get(field).Any() || field.GetValue(inMonoBehaviour) != null)
+                if (!customAttributesDagonInjectionOfFieldInfo.get(field).Any() || field.GetValue(inBean) != null)
                     continue;
-                System.Object value = inBeans.FirstOrDefault(bean => bean != inMonoBehaviour && field.FieldType.IsInstanceOfType(bean));
+                System.Object value = inBeans.FirstOrDefault(bean => bean != inBean && field.FieldType.IsInstanceOfType(bean));
                 if (value != null)
-                    field.SetValue(inMonoBehaviour, value);
+                    field.SetValue(inBean, value);
             }
         }
 
         /// <summary>
         /// The bean's own injected fields are emptied, and so are the fields that were filled with it.
         /// </summary>
-        private void removeClassInstance(System.Object inMonoBehaviour, List<System.Object> inBeans)
+        private void removeClassInstance(System.Object inBean, List<System.Object> inBeans)
         {
-            foreach (FieldInfo field in fieldInfoOfType.get(inMonoBehaviour.GetType()))
+            foreach (FieldInfo field in fieldInfoOfType.get(inBean.GetType()))
                 if (customAttributesDagonInjectionOfFieldInfo.get(field).Any() && !field.FieldType.IsValueType)
-                    field.SetValue(inMonoBehaviour, null);
+                    field.SetValue(inBean, null);
             foreach (System.Object bean in inBeans)
                 foreach (FieldInfo field in fieldInfoOfType.get(bean.GetType()))
-                    if (customAttributesDagonInjectionOfFieldInfo.get(field).Any() && field.GetValue(bean) == inMonoBehaviour)
+                    if (customAttributesDagonInjectionOfFieldInfo.get(field).Any() && field.GetValue(bean) == inBean)
                         field.SetValue(bean, null);
         }
 

@@ -198,10 +198,10 @@ namespace Evolution.Managers
         public float getProgressFuelInBranch(BranchType inBranchType)
         {
             var shuttle = dataService.shuttle;
-            var incubatorModel = getLastTaskWithFuel();
+            var fuelTask = getLastTaskWithFuel();
 
             // An unknown fuel type gives 0, and dividing by it yields infinity or NaN.
-            float maxFuelValue = incubatorModel.TypeFuel switch
+            float maxFuelValue = fuelTask.TypeFuel switch
             {
                 FuelType.COMMON => 3000,
                 FuelType.MEDIUM => 5000,
@@ -261,7 +261,7 @@ namespace Evolution.Managers
             }
 
             var taskFuel = getLastTaskWithFuel();
-            int value1 = taskFuel.TypeFuel switch
+            int fuelCapacity = taskFuel.TypeFuel switch
             {
                 FuelType.COMMON => 3000,
                 FuelType.MEDIUM => 5000,
@@ -297,7 +297,7 @@ namespace Evolution.Managers
 
                     // START fills every branch with the full capacity of the fuel type, for
                     // example 3000 each for COMMON.
-                    fuelAddAll(value1);
+                    fuelAddAll(fuelCapacity);
                     taskModel.TaskState = TaskStates.SHOW_EGG;
                     break;
                 case TaskStates.SHOW_EGG:
@@ -544,9 +544,9 @@ namespace Evolution.Managers
 
         public void checkActivation()
         {
-            TaskType indexTask = dataService.shuttle.shuttleTaskModelsQueue.Peek().type;
+            TaskType frontTaskType = dataService.shuttle.shuttleTaskModelsQueue.Peek().type;
 
-            switch (indexTask)
+            switch (frontTaskType)
             {
                 case TaskType.HATCH_CREATURES:
 
