@@ -147,15 +147,15 @@ public class InAppManager :  IStoreListener,IInAppManager{
     public ProductStruct getProduct(string inName)
     {
 
-        string nM = StoreForSystemResolve.getMainName(inName);
+        string mainName = StoreForSystemResolve.getMainName(inName);
 
-        if (!allProduct.ContainsKey(nM))
+        if (!allProduct.ContainsKey(mainName))
         {
-            Debug.Log("not found " + nM);
+            Debug.Log("not found " + mainName);
         }
-        ProductStruct nPS = allProduct[nM];
+        ProductStruct productStruct = allProduct[mainName];
 
-        return nPS;
+        return productStruct;
     }
 
     public void InitializePurchasing()
@@ -240,7 +240,7 @@ break;
                 builder.AddProduct(product.StoreID, ProductType.Consumable);
             else
             {
-                var tempProduct = StoreForSystemResolve.getSKUForName(product.name);
+                var sku = StoreForSystemResolve.getSKUForName(product.name);
                 // Only the Apple branch registers products with the builder; on every other
                 // purchase system SKU-backed products are not added.
                 switch (StoreForSystemResolve.getPurchaseSystem())
@@ -263,7 +263,7 @@ break;
                     case PurchaseSystem.Apple:
                         // Maps the resolved SKU to itself for the Apple App Store, so the
                         // store-specific ID equals the generic ID.
-                        builder.AddProduct(tempProduct, ProductType.Consumable, new IDs { { tempProduct, AppleAppStore.Name } });
+                        builder.AddProduct(sku, ProductType.Consumable, new IDs { { sku, AppleAppStore.Name } });
                         break;
                     case PurchaseSystem.Facebook:
 

@@ -24,30 +24,30 @@ public static class NativeShare
 		Debug.Log("ShareAndroid");
 		try
 		{
-			AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaClass androidJavaClass2 = new AndroidJavaClass("android.content.Intent");
-			AndroidJavaObject androidJavaObject = new AndroidJavaObject("android.content.Intent", new object[]
+			AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+			AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
+			AndroidJavaObject intent = new AndroidJavaObject("android.content.Intent", new object[]
 			{
-				androidJavaClass2.GetStatic<string>("ACTION_SEND")
+				intentClass.GetStatic<string>("ACTION_SEND")
 			});
-			androidJavaObject.Call<AndroidJavaObject>("putExtra", new object[]
+			intent.Call<AndroidJavaObject>("putExtra", new object[]
 			{
-				androidJavaClass2.GetStatic<string>("EXTRA_SUBJECT"),
+				intentClass.GetStatic<string>("EXTRA_SUBJECT"),
 				"Evolution Idle RPG " + url
 			});
-			androidJavaObject.Call<AndroidJavaObject>("putExtra", new object[]
+			intent.Call<AndroidJavaObject>("putExtra", new object[]
 			{
-				androidJavaClass2.GetStatic<string>("EXTRA_TEXT"),
+				intentClass.GetStatic<string>("EXTRA_TEXT"),
 				"Evolution Idle RPG " + url
 			});
-			androidJavaObject.Call<AndroidJavaObject>("setType", new object[]
+			intent.Call<AndroidJavaObject>("setType", new object[]
 			{
 				"text/plain"
 			});
-			AndroidJavaObject @static = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity");
-			@static.Call("startActivity", new object[]
+			AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+			currentActivity.Call("startActivity", new object[]
 			{
-				androidJavaObject
+				intent
 			});
 		}
 		catch (Exception ex)

@@ -141,11 +141,11 @@ public class UIShuttle : UIBaseWindow
 
 	public void OnWarpAdPressed()
 	{
-		bool flag = this.controller.UseAdForWarp();
-		if (flag)
+		bool warped = this.controller.UseAdForWarp();
+		if (warped)
 		{
 			float seconds = 0f;
-			if (flag)
+			if (warped)
 			{
 				// A successful ad warp skips warpAdHours hours. warpAdHours is only set when the
 				// ad offer was available at launch.
@@ -158,11 +158,11 @@ public class UIShuttle : UIBaseWindow
 
 	public void OnWarpGemsPressed()
 	{
-		bool flag = this._gameController.shuttleController.UseGemsForWarp();
-		if (flag)
+		bool warped = this._gameController.shuttleController.UseGemsForWarp();
+		if (warped)
 		{
 			float seconds = 0f;
-			if (flag)
+			if (warped)
 			{
 				// A gem warp always skips exactly one hour.
 				seconds = 3600f;
@@ -302,7 +302,7 @@ public class UIShuttle : UIBaseWindow
 				this.progressFrame.SetActive(true);
 			}
 		}
-		float num = 0f;
+		float percentSum = 0f;
 		for (int i = 0; i < 3; i++)
 		{
 			// id is 1-based and must be in the range of the stage rows, since id - 1 indexes them.
@@ -310,12 +310,12 @@ public class UIShuttle : UIBaseWindow
 			this.branchProgressTarget[i].text = this._gameController.shuttleController.stageTarget[id - 1, i].ToString();
 			// Each branch's percentage is truncated to an int. Max(target, 1) avoids dividing by
 			// zero.
-			num += (float)((int)((float)this._gameController.model.shuttle.current[id - 1, i] * 100f / Mathf.Max((float)this._gameController.shuttleController.stageTarget[id - 1, i], 1f)));
+			percentSum += (int)(this._gameController.model.shuttle.current[id - 1, i] * 100f / Mathf.Max(this._gameController.shuttleController.stageTarget[id - 1, i], 1f));
 		}
 		// The cost is 5 crystals per 10% still missing, plus one step. For example, an average of
 		// 45% gives (int)(55/10) + 1 = 6 steps, which is 30 crystals. A fully complete stage still
 		// costs 5.
-		this._instantBuildCost = Mathf.CeilToInt((float)(((int)((100f - num / 3f) / 10f) + 1) * 5));
+		this._instantBuildCost = Mathf.CeilToInt(((int)((100f - percentSum / 3f) / 10f) + 1) * 5);
 		this.buttonFinishInstantText.text = NumberAbbreviator.Abbreviate((float)this._instantBuildCost);
 	}
 
@@ -338,16 +338,16 @@ public class UIShuttle : UIBaseWindow
 
 	public void OnFinishStageClick()
 	{
-		bool flag = true;
+		bool allTargetsMet = true;
 		for (int i = 0; i < 3; i++)
 		{
 			// All three branches must meet their targets. A single shortfall blocks finishing.
 			if (this._gameController.model.shuttle.getCurrent(this._gameController.shuttleController.activeStage - 1, i) < this._gameController.shuttleController.stageTarget[this._gameController.shuttleController.activeStage - 1, i])
 			{
-				flag = false;
+				allTargetsMet = false;
 			}
 		}
-		if (!flag)
+		if (!allTargetsMet)
 		{
 			return;
 		}
@@ -361,11 +361,11 @@ public class UIShuttle : UIBaseWindow
 		// level stay visible. Progress for levels 0 to 2 is zeroed.
 		for (int i = 0; i < 9; i++)
 		{
-			int num = i / 3;
-			this.stageButtons[i].SetActive(this._gameController.model.shuttle.level == num);
+			int level = i / 3;
+			this.stageButtons[i].SetActive(this._gameController.model.shuttle.level == level);
 			for (int j = 0; j < 3; j++)
 			{
-				this._gameController.model.shuttle.current[num, j] = 0;
+				this._gameController.model.shuttle.current[level, j] = 0;
 			}
 		}
 		for (int k = 0; k < 3; k++)

@@ -42,21 +42,21 @@ namespace Cheats
             {
                 foreach (MethodInfo methodInfo in type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
                 {
-                    string[] customDataArray = methodInfo.IsDefined(typeof(CheatCommand), true)
+                    string[] commandNames = methodInfo.IsDefined(typeof(CheatCommand), true)
                         ? new string[] { methodInfo.Name }
                         : new string[0];
-                    foreach (string text3 in customDataArray)
+                    foreach (string commandName in commandNames)
                     {
                         // Names collide across types regardless of case, so Era.full and
                         // Shuttle.full compete; the first one enumerated wins and later ones are
                         // only logged.
-                        if (this.cheats.ContainsKey(text3.ToLower()))
+                        if (this.cheats.ContainsKey(commandName.ToLower()))
                         {
-                            Debug.Log(text3 + " already have definition!");
+                            Debug.Log(commandName + " already have definition!");
                         }
                         else
                         {
-                            this.cheats.Add(text3.ToLower(), methodInfo);
+                            this.cheats.Add(commandName.ToLower(), methodInfo);
                         }
                     }
                 }
