@@ -268,7 +268,7 @@ public class UISettings : UIBaseWindow {
     {
         int ind = (int)PersistentData.Instance.locSetup;
 
-        string locStr = Localizator.GetLoc("ID") + ": " + ind; ;
+        string locStr = Localizator.GetLoc("ID") + ": " + ind;
 
         locRegion.text = locStr;
     }

@@ -36,7 +36,7 @@ public class UpgradeDNADrop : UIBuyUpgradeWidget{
         baseNumbers.text = appController.DnaDropPerk.
             GetScoreAtLevel(evolutionController.DnaDropController.dnaDropLevel + 1, gemIndex).ToString("P1");
 
-        descriptionText.text = "DNA Quantity"; ;
+        descriptionText.text = "DNA Quantity";
         descriptioninfo.text = "Chance to find bonus DNA in any Egg or Rune Chest";
 
         //Red number on bottom of panel
