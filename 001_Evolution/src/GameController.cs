@@ -1782,8 +1782,8 @@ public partial class GameController : BeanMonoBehaviour
 
     public void reSkining(int inEvoLevel, BranchType inBranchType)
     {
-        // Steps through the same column in each block of six levels, up to 24.
-        for (int evoLevelBase = inEvoLevel; evoLevelBase < 24; evoLevelBase += 6)
+        // Steps through the same column in each block of six levels, up to the world's last level.
+        for (int evoLevelBase = inEvoLevel; evoLevelBase < Settings.LEVEL_FINISH_WORLD; evoLevelBase += 6)
         {
             CreatureMover templateCreature = getCreaturesArrayOfWorld(currentWorld, inBranchType)[0, evoLevelBase % 6].GetComponent<CreatureMover>();
             CreatureMover fieldCreatureMover = getCreatureMover(inBranchType, evoLevelBase % 6, currentWorld);
